@@ -1,0 +1,57 @@
+using System;
+using System.IO;
+using Android.OS;
+using Org.Jsoup;
+
+namespace Trigger.Droid
+{
+    /// <summary>
+    /// Reads the published version from the Play Store page; returns null when the request or
+    /// parsing fails.
+    /// </summary>
+    public class ForceApplicationUpdate : AsyncTask<string, string, string>
+    {
+        private string PackageName;
+        private string newVersion;
+
+        /// <summary>
+        /// The parameter holds the package name despite its name.
+        /// </summary>
+        public ForceApplicationUpdate(string context)
+        {
+            this.PackageName = context;
+        }
+    
+        protected override string RunInBackground(params string[] @params)
+        {
+
+            try
+            {
+                // The &hl=en parameter fixes the page language so the layout used below stays the
+                // same.
+                var document = Jsoup.Connect($"https://play.google.com/store/apps/details?id={PackageName}&hl=en").Timeout(50000)
+                    .UserAgent("Mozilla/5.0 (Windows; U; WindowsNT 5.1; en-US; rv1.8.1.6) Gecko/20070725 Firefox/2.0.0.6")
+                    .Referrer("http://www.google.com").Get();
+
+                var element = document.Select(".htlgb");//selecting class which contain current version.
+
+                // The eighth matching element is taken to be the version row; other page layouts
+                // throw and fall through.
+                var sectionNumberString = element.Get(7).ToString();
+                // Only four characters after the first ">" are kept, so "1.2.3" is read as "1.2."
+                // and "10.1.2" as "10.1".
+                newVersion = sectionNumberString.Substring(sectionNumberString.IndexOf(">") + 1, 4);
+
+            }
+            catch (IOException e)
+            {
+                System.Console.WriteLine(e.Message);
+            }
+            catch (Java.Net.UnknownHostException)
+            {
+            }
+            return newVersion;
+            
+        }
+    }
+}
