@@ -428,12 +428,9 @@ namespace Trigger
             return JsonConvert.DeserializeObject<ModelCommonResponse>(await this.PutAsync("/api/SendActionWiseEmail", "2.0", sendActionWiseEmail, key));
         }
 
-        /// <summary>
-        /// The route keeps an empty segment before the company id, as written.
-        /// </summary>
         public async Task<ColumnConfigResponseModel> GetColumnConfigEmployeeWise(string key, int companyId, int empId)
         {
-            return JsonConvert.DeserializeObject<ColumnConfigResponseModel>(await this.GetAsync("/api/CustomColumnConfig//" + companyId + "/" + empId, "1.0", key));
+            return JsonConvert.DeserializeObject<ColumnConfigResponseModel>(await this.GetAsync("/api/CustomColumnConfig/" + companyId + "/" + empId, "1.0", key));
         }
 
         public async Task<DimensionElementReponseModel> GetDimensionElementApiCall(string key)

@@ -1,5 +1,3 @@
-using Xamarin.Auth;
-
 namespace Trigger
 {
     // class EnvConfig
@@ -64,6 +62,15 @@ namespace Trigger
             config.NotificationHubName = env.NotificationHubName;
             config.AndroidConnectionString = env.AndroidConnectionString;
             config.IOSConnectionString = env.IOSConnectionString;
+
+            // TRIGGER_ENDPOINT_URL, when set, replaces the service and sign-in base addresses.
+            var endPoint = System.Environment.GetEnvironmentVariable("TRIGGER_ENDPOINT_URL");
+            if (!string.IsNullOrEmpty(endPoint))
+            {
+                config.EndPointUrl = config.OneAuthorityUrl = endPoint.TrimEnd('/');
+                config.OneAuthorityConnectUrl = config.OneAuthorityUrl + "/connect/token";
+                config.OneAuthorityAuthorizeUrl = config.OneAuthorityUrl + "/connect/authorize";
+            }
         }
     }
 }

@@ -4,9 +4,6 @@ using SQLite;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
 
-using Trigger.Mobile.Services;
-using Trigger.Mobile.Models;
-
 namespace Trigger
 {
     /// <summary>

@@ -56,7 +56,7 @@ namespace Trigger
             var evaluation = "<div style =\"margin-top: 20px;display: inline-flex;flex-direction: column;width: 100%;\"><div style =\"background-color: #3a97eb; color: #fff; padding: 5px" +
                 " 10px;font-size: 14px; font-weight: 800;\">LIST OF EVALUATION</div><div style =\"padding: 10px 10px;border-bottom: 1px solid #ebecf1; display: inline-flex;\">" +
                 " <div style =\"width: 33.33%; font-size: 14px; font-weight: 600;\">DATE </div> <div style =\"width: 33.33%; font-size: 14px; font-weight: 600;\">EVALUATOR </div><div " +
-                "style =\"width: 33.33%; font-size: 14px; font-weight: 600;\">EVALUATE SCORES</div></div></ div > " + evaluationBuilder.ToString();
+                "style =\"width: 33.33%; font-size: 14px; font-weight: 600;\">EVALUATE SCORES</div></div></div> " + evaluationBuilder.ToString();
 
             StringBuilder commentBuilder = new StringBuilder();
 
@@ -211,7 +211,7 @@ namespace Trigger
             var evaluation = "<div style =\"margin-top: 20px;display: inline-flex;flex-direction: column;width: 100%;\"><div style =\"background-color: #3a97eb; color: #fff; padding: 5px" +
                 " 10px;font-size: 14px; font-weight: 800;\">LIST OF EVALUATION</div><div style =\"padding: 10px 10px;border-bottom: 1px solid #ebecf1; display: inline-flex;\">" +
                 " <div style =\"color: #fff; width: 33.33%; font-size: 14px; font-weight: 600;\">DATE </div> <div style =\" color: #fff;width: 33.33%; font-size: 14px; font-weight: 600;\">" +
-                "EVALUATOR </div><div style =\"color: #fff; width: 33.33%; font-size: 14px; font-weight: 600;\">EVALUATE SCORES</div></div></ div > " + evaluationBuilder.ToString();
+                "EVALUATOR </div><div style =\"color: #fff; width: 33.33%; font-size: 14px; font-weight: 600;\">EVALUATE SCORES</div></div></div> " + evaluationBuilder.ToString();
 
             StringBuilder commentBuilder = new StringBuilder();
 

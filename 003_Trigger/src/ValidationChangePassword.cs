@@ -1,5 +1,4 @@
 using System;
-using Trigger.Validation;
 
 namespace Trigger
 {

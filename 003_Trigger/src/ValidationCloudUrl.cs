@@ -1,5 +1,3 @@
-using Trigger.Validation;
-
 namespace Trigger
 {
     public static class ValidationCloudUrl
