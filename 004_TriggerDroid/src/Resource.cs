@@ -2,6 +2,190 @@
 
 namespace Trigger.Droid {
 	public partial class Resource {
+		public partial class Animation {
+			public const int Slide_out_animation = 2130771968;
+
+			public const int Slide_up_animation = 2130771969;
+
+			public const int blinking = 2130771970;
+
+			public const int hide_blinking = 2130771971;
+
+			public const int slide_left = 2130771972;
+
+			public const int slide_right = 2130771973;
+		}
+
+		public partial class Color {
+			public const int BlackColor = 2131034112;
+
+			public const int CardBgColor = 2131034113;
+
+			public const int LLAM_Blue = 2131034114;
+
+			public const int NotificationRowsColor = 2131034115;
+
+			public const int UncheckedColor = 2131034116;
+
+			public const int Wall_Comment_color = 2131034117;
+
+			public const int Wall_Like_color = 2131034118;
+
+			public const int app_color_black = 2131034119;
+
+			public const int app_color_gray = 2131034120;
+
+			public const int app_color_green_line = 2131034121;
+
+			public const int app_color_white = 2131034122;
+
+			public const int barDataColorGradeA = 2131034123;
+
+			public const int barDataColorGradeB = 2131034124;
+
+			public const int barDataColorGradeC = 2131034125;
+
+			public const int barDataColorGradeIP = 2131034126;
+
+			public const int barDataColorGradeRP = 2131034127;
+
+			public const int black = 2131034128;
+
+			public const int blue = 2131034129;
+
+			public const int chart_ranka = 2131034130;
+
+			public const int chart_rankb = 2131034131;
+
+			public const int chart_rankc = 2131034132;
+
+			public const int chart_rankip = 2131034133;
+
+			public const int chart_rankrp = 2131034134;
+
+			public const int colorAccent = 2131034135;
+
+			public const int colorBlack = 2131034136;
+
+			public const int colorBlackTextPrimary = 2131034137;
+
+			public const int colorBlue = 2131034138;
+
+			public const int colorPrimary = 2131034139;
+
+			public const int colorTrue = 2131034140;
+
+			public const int colorWhite = 2131034141;
+
+			public const int common_white = 2131034142;
+
+			public const int doughnutChartGreen = 2131034143;
+
+			public const int doughnutChartLightGrey = 2131034144;
+
+			public const int doughnutChartOrange = 2131034145;
+
+			public const int doughnutChartRed = 2131034146;
+
+			public const int doughnutChartYellow = 2131034147;
+
+			public const int fbLikeColorBlue = 2131034148;
+
+			public const int heartRed = 2131034149;
+
+			public const int light_blue = 2131034150;
+
+			public const int per_black = 2131034151;
+
+			public const int per_indicator1 = 2131034152;
+
+			public const int per_userName = 2131034153;
+
+			public const int pinkWhite = 2131034154;
+
+			public const int silver = 2131034155;
+
+			public const int textBlackColor = 2131034156;
+
+			public const int white = 2131034157;
+		}
+
+		public partial class Dimension {
+			public const int item_offset = 2131099648;
+
+			public const int order_and_approval_margin_top_bottom_width_height = 2131099649;
+		}
+
+		public partial class Drawable {
+			public const int BG = 2131165184;
+
+			public const int arrow_down_new = 2131165185;
+
+			public const int back_arrow = 2131165186;
+
+			public const int back_white_border_bottom_round_corner = 2131165187;
+
+			public const int back_white_border_middle_round_corner = 2131165188;
+
+			public const int blue_point = 2131165189;
+
+			public const int checkedcircle = 2131165190;
+
+			public const int commentarrow = 2131165191;
+
+			public const int down_arrow_icon = 2131165192;
+
+			public const int green_point = 2131165193;
+
+			public const int ic_arrow_up_new = 2131165194;
+
+			public const int ic_chevron_down_black = 2131165195;
+
+			public const int ic_chevron_up_black = 2131165196;
+
+			public const int ic_down_arrow = 2131165197;
+
+			public const int ic_success_send = 2131165198;
+
+			public const int ic_track_location_green = 2131165199;
+
+			public const int ic_up_arrow = 2131165200;
+
+			public const int info_back_arrow = 2131165201;
+
+			public const int like = 2131165202;
+
+			public const int recently_rewards = 2131165203;
+
+			public const int red_point = 2131165204;
+
+			public const int round_layout_border_grey = 2131165205;
+
+			public const int round_layout_border_grey_thin = 2131165206;
+
+			public const int rounded_corners_white_backgroud = 2131165207;
+
+			public const int rounded_cornes_greyborder_box_background = 2131165208;
+
+			public const int success = 2131165209;
+
+			public const int toolbarBackIcon = 2131165210;
+
+			public const int up_top_arrow_icon = 2131165211;
+
+			public const int white_all_curved_background = 2131165212;
+
+			public const int white_top_curved_rect_with_line = 2131165213;
+		}
+
+		public partial class Font {
+			public const int AvenirNext_DemiBold = 2131230720;
+
+			public const int Montserrat_Regular = 2131230721;
+
+			public const int muli_bold = 2131230722;
+		}
+
 		public partial class Id {
 			/// <summary>
 			/// Values are C# const, so callers copy the number into their own compiled code at
@@ -2820,6 +3004,1486 @@ namespace Trigger.Droid {
 			/// gives 1340 entries with no gaps.
 			/// </summary>
 			public const int zero_corner_chip = 2131363131;
+
+			/// <summary>
+			/// The app identifiers below were added after that block. They continue from 2131363132
+			/// in ordinal order of their own names, so every number above stays as it was.
+			/// </summary>
+			public const int ActionButton = 2131363132;
+
+			public const int AssessmentDateTextView = 2131363133;
+
+			public const int AssessorTextView = 2131363134;
+
+			public const int AttachmentImageView = 2131363135;
+
+			public const int Avatar = 2131363136;
+
+			public const int AvatarChildImageView = 2131363137;
+
+			public const int BackArrowImageView = 2131363138;
+
+			public const int CancelButton = 2131363139;
+
+			public const int CategoryDateTimeTextView = 2131363140;
+
+			public const int ChildCommentEditText = 2131363141;
+
+			public const int ChildCommentLinearLayout = 2131363142;
+
+			public const int ChildName = 2131363143;
+
+			public const int CloudUrlEditText = 2131363144;
+
+			public const int CommentEditText = 2131363145;
+
+			public const int CurrentYearTextView = 2131363146;
+
+			public const int DateTextView = 2131363147;
+
+			public const int DateTimeSentToEmployee = 2131363148;
+
+			public const int DeleteAttachmentImageView = 2131363149;
+
+			public const int DescriptionLinearLayout = 2131363150;
+
+			public const int DescriptionMoreTextView = 2131363151;
+
+			public const int DescriptionReadMoreTextView = 2131363152;
+
+			public const int DescriptionTextView = 2131363153;
+
+			public const int EmployeeNameChildCommentTextView = 2131363154;
+
+			public const int EmployeeNameTextView = 2131363155;
+
+			public const int EmployeeReplyImageView = 2131363156;
+
+			public const int FileNameTextView = 2131363157;
+
+			public const int FrameLayoutA = 2131363158;
+
+			public const int FrameLayoutB = 2131363159;
+
+			public const int FrameLayoutC = 2131363160;
+
+			public const int FrameLayoutIP = 2131363161;
+
+			public const int FrameLayoutRP = 2131363162;
+
+			public const int FrameLayoutSubmitComment = 2131363163;
+
+			public const int FrustrationAttachmentImageView = 2131363164;
+
+			public const int FrustrationDeleteAttachmentImageView = 2131363165;
+
+			public const int FrustrationFileNameTextView = 2131363166;
+
+			public const int FrustrationRemarkEditText = 2131363167;
+
+			public const int FrustrationRemarkLinearLayout = 2131363168;
+
+			public const int FullTextAMinusTextView = 2131363169;
+
+			public const int FullTextAMinusTextView1 = 2131363170;
+
+			public const int FullTextAMinusTextView2 = 2131363171;
+
+			public const int FullTextAPlusTextView = 2131363172;
+
+			public const int FullTextAPlusTextView1 = 2131363173;
+
+			public const int FullTextAPlusTextView2 = 2131363174;
+
+			public const int FullTextATextView = 2131363175;
+
+			public const int FullTextATextView1 = 2131363176;
+
+			public const int FullTextATextView2 = 2131363177;
+
+			public const int FullTextBMinusTextView = 2131363178;
+
+			public const int FullTextBMinusTextView1 = 2131363179;
+
+			public const int FullTextBMinusTextView2 = 2131363180;
+
+			public const int FullTextBPlusTextView = 2131363181;
+
+			public const int FullTextBPlusTextView1 = 2131363182;
+
+			public const int FullTextBPlusTextView2 = 2131363183;
+
+			public const int FullTextBTextView = 2131363184;
+
+			public const int FullTextBTextView1 = 2131363185;
+
+			public const int FullTextBTextView2 = 2131363186;
+
+			public const int FullTextCMinusTextView = 2131363187;
+
+			public const int FullTextCMinusTextView1 = 2131363188;
+
+			public const int FullTextCMinusTextView2 = 2131363189;
+
+			public const int FullTextCPlusTextView = 2131363190;
+
+			public const int FullTextCPlusTextView1 = 2131363191;
+
+			public const int FullTextCPlusTextView2 = 2131363192;
+
+			public const int FullTextCTextView = 2131363193;
+
+			public const int FullTextCTextView1 = 2131363194;
+
+			public const int FullTextCTextView2 = 2131363195;
+
+			public const int FullTextIPTextView = 2131363196;
+
+			public const int FullTextIPTextView1 = 2131363197;
+
+			public const int FullTextIPTextView2 = 2131363198;
+
+			public const int FullTextRPTextView = 2131363199;
+
+			public const int FullTextRPTextView1 = 2131363200;
+
+			public const int FullTextRPTextView2 = 2131363201;
+
+			public const int GeneralAttachmentImageView = 2131363202;
+
+			public const int GeneralCommentEditText = 2131363203;
+
+			public const int GeneralDateTimeTextView = 2131363204;
+
+			public const int GeneralDeleteAttachmentImageView = 2131363205;
+
+			public const int GeneralFileNameTextView = 2131363206;
+
+			public const int GivenByTextView = 2131363207;
+
+			public const int GradAMinusTextView = 2131363208;
+
+			public const int GradAMinusTextView1 = 2131363209;
+
+			public const int GradAMinusTextView2 = 2131363210;
+
+			public const int GradAPlusTextView = 2131363211;
+
+			public const int GradAPlusTextView1 = 2131363212;
+
+			public const int GradAPlusTextView2 = 2131363213;
+
+			public const int GradATextView = 2131363214;
+
+			public const int GradATextView1 = 2131363215;
+
+			public const int GradATextView2 = 2131363216;
+
+			public const int GradBMinusTextView = 2131363217;
+
+			public const int GradBMinusTextView1 = 2131363218;
+
+			public const int GradBMinusTextView2 = 2131363219;
+
+			public const int GradBPlusTextView = 2131363220;
+
+			public const int GradBPlusTextView1 = 2131363221;
+
+			public const int GradBPlusTextView2 = 2131363222;
+
+			public const int GradBTextView = 2131363223;
+
+			public const int GradBTextView1 = 2131363224;
+
+			public const int GradBTextView2 = 2131363225;
+
+			public const int GradCMinusTextView = 2131363226;
+
+			public const int GradCMinusTextView1 = 2131363227;
+
+			public const int GradCMinusTextView2 = 2131363228;
+
+			public const int GradCPlusTextView = 2131363229;
+
+			public const int GradCPlusTextView1 = 2131363230;
+
+			public const int GradCPlusTextView2 = 2131363231;
+
+			public const int GradCTextView = 2131363232;
+
+			public const int GradCTextView1 = 2131363233;
+
+			public const int GradCTextView2 = 2131363234;
+
+			public const int GradIPTextView = 2131363235;
+
+			public const int GradIPTextView1 = 2131363236;
+
+			public const int GradIPTextView2 = 2131363237;
+
+			public const int GradRPTextView = 2131363238;
+
+			public const int GradRPTextView1 = 2131363239;
+
+			public const int GradRPTextView2 = 2131363240;
+
+			public const int Image = 2131363241;
+
+			public const int ImageCountTextView = 2131363242;
+
+			public const int ImageViewIP = 2131363243;
+
+			public const int LastYearTextView = 2131363244;
+
+			public const int LikeLayout = 2131363245;
+
+			public const int LikeTextView = 2131363246;
+
+			public const int LinearLayout0 = 2131363247;
+
+			public const int LinearLayout1 = 2131363248;
+
+			public const int LinearLayout2 = 2131363249;
+
+			public const int LinearLayout3 = 2131363250;
+
+			public const int LinearLayoutDoughnutChartDirectReport = 2131363251;
+
+			public const int LinearLayoutIndicator = 2131363252;
+
+			public const int LinearLayoutIndicatorDirectReport = 2131363253;
+
+			public const int MainLinearLayout = 2131363254;
+
+			public const int MessageText = 2131363255;
+
+			public const int MoreRepliedTextView = 2131363256;
+
+			public const int MoreReplyLinearLayout = 2131363257;
+
+			public const int MyWallLike = 2131363258;
+
+			public const int MyWallLikeImageView = 2131363259;
+
+			public const int MyWallLikeTextView = 2131363260;
+
+			public const int MyWallTotalCommentTextView = 2131363261;
+
+			public const int MyWallTotalComments = 2131363262;
+
+			public const int MyWallTotalReact = 2131363263;
+
+			public const int MyWallTotalReactTextView = 2131363264;
+
+			public const int NameTextView = 2131363265;
+
+			public const int NextButton = 2131363266;
+
+			public const int OfflineEvaluationTextView = 2131363267;
+
+			public const int OfflineSparkTextView = 2131363268;
+
+			public const int ProgressBarA = 2131363269;
+
+			public const int ProgressBarB = 2131363270;
+
+			public const int ProgressBarC = 2131363271;
+
+			public const int ProgressBarIP = 2131363272;
+
+			public const int ProgressBarRP = 2131363273;
+
+			public const int QuesAnsViewFlipper = 2131363274;
+
+			public const int ReactImageView = 2131363275;
+
+			public const int ReactImageView2 = 2131363276;
+
+			public const int ReactImageView3 = 2131363277;
+
+			public const int ReadMoreTextView = 2131363278;
+
+			public const int RecyclerViewAllReact = 2131363279;
+
+			public const int RelativeLayoutA = 2131363280;
+
+			public const int RelativeLayoutB = 2131363281;
+
+			public const int RelativeLayoutC = 2131363282;
+
+			public const int RelativeLayoutIP = 2131363283;
+
+			public const int RelativeLayoutRP = 2131363284;
+
+			public const int Remark = 2131363285;
+
+			public const int RemarkTitleTextView = 2131363286;
+
+			public const int RemarksTextView = 2131363287;
+
+			public const int ReplyNameTextView = 2131363288;
+
+			public const int ReplyTextView = 2131363289;
+
+			public const int ReportName = 2131363290;
+
+			public const int RoundedImageViewIPCDReport = 2131363291;
+
+			public const int RoundedImageViewIPCDirect = 2131363292;
+
+			public const int RoundedImageViewIPDCDirect = 2131363293;
+
+			public const int RoundedImageViewIPDChartOrg = 2131363294;
+
+			public const int ScoreTextView = 2131363295;
+
+			public const int SecondEmployeeFrameLayout = 2131363296;
+
+			public const int SecondEmployeeImageView = 2131363297;
+
+			public const int SecondEmployeeTextView = 2131363298;
+
+			public const int ShareCommentSwitch = 2131363299;
+
+			public const int SparkByProfilerRoundedImageView = 2131363300;
+
+			public const int SparksLinearLayout = 2131363301;
+
+			public const int SparksNoDataTextView = 2131363302;
+
+			public const int Status = 2131363303;
+
+			public const int SubmitButton = 2131363304;
+
+			public const int SubmitCloudUrlFrameLayout = 2131363305;
+
+			public const int SurveyRecyclerView = 2131363306;
+
+			public const int TenantSuperVisorProfileTextView = 2131363307;
+
+			public const int TextViewAChart = 2131363308;
+
+			public const int TextViewBChart = 2131363309;
+
+			public const int TextViewCChart = 2131363310;
+
+			public const int TextViewCurrentYear = 2131363311;
+
+			public const int TextViewCurrentYearRatings = 2131363312;
+
+			public const int TextViewIPChart = 2131363313;
+
+			public const int TextViewIPChartDirect = 2131363314;
+
+			public const int TextViewIPChartReport = 2131363315;
+
+			public const int TextViewIPDChartDirect = 2131363316;
+
+			public const int TextViewIPDChartOrg = 2131363317;
+
+			public const int TextViewLastGeneralScoreRank = 2131363318;
+
+			public const int TextViewLastScoreSummary = 2131363319;
+
+			public const int TextViewLastYear = 2131363320;
+
+			public const int TextViewLastYearRatings = 2131363321;
+
+			public const int TextViewMyDirectReportstoDate = 2131363322;
+
+			public const int TextViewMyOrganizationtoDate = 2131363323;
+
+			public const int TextViewNoReport = 2131363324;
+
+			public const int TextViewProfileName = 2131363325;
+
+			public const int TextViewRPChart = 2131363326;
+
+			public const int TextViewRemark = 2131363327;
+
+			public const int TextViewTriggerCompleted = 2131363328;
+
+			public const int TitleRelativeLayout = 2131363329;
+
+			public const int TitleTextView = 2131363330;
+
+			public const int TotalLikeTextView = 2131363331;
+
+			public const int TotalReactLayout = 2131363332;
+
+			public const int addSparkAssigneeChipGroup = 2131363333;
+
+			public const int allQuesAnsLinearLayout = 2131363334;
+
+			public const int answerRecyclerView = 2131363335;
+
+			public const int arrowBackview = 2131363336;
+
+			public const int assigneeChipNestedScrollView = 2131363337;
+
+			public const int attitudeFileImageLinearLayout = 2131363338;
+
+			public const int attitudeImageView = 2131363339;
+
+			public const int attitudeReadMoreButton = 2131363340;
+
+			public const int attitudeRecyclerView = 2131363341;
+
+			public const int attitude_denote = 2131363342;
+
+			public const int attitude_divider = 2131363343;
+
+			public const int attitude_moretext = 2131363344;
+
+			public const int attitude_readmore = 2131363345;
+
+			public const int attitude_relative = 2131363346;
+
+			public const int attitude_text = 2131363347;
+
+			public const int averageScore_textView = 2131363348;
+
+			public const int backAssessmentTextView = 2131363349;
+
+			public const int badgeCount = 2131363350;
+
+			public const int btnLogin = 2131363351;
+
+			public const int btn_export_report = 2131363352;
+
+			public const int buttonReset = 2131363353;
+
+			public const int button_back = 2131363354;
+
+			public const int button_dialog_select_manager_apply = 2131363355;
+
+			public const int button_submit = 2131363356;
+
+			public const int button_teamMembers = 2131363357;
+
+			public const int cardview_New_Posts = 2131363358;
+
+			public const int category_textView = 2131363359;
+
+			public const int chartLinearLayout = 2131363360;
+
+			public const int chartLinearLayoutCurrentMonth = 2131363361;
+
+			public const int chartLinearLayoutYearly = 2131363362;
+
+			public const int checkBox_Answer = 2131363363;
+
+			public const int chkManager = 2131363364;
+
+			public const int civProfilePic = 2131363365;
+
+			public const int classification_textView = 2131363366;
+
+			public const int commentCheckbox = 2131363367;
+
+			public const int commentby_text = 2131363368;
+
+			public const int containerLinearLayoutDashboard = 2131363369;
+
+			public const int contextalContainLinearLayout = 2131363370;
+
+			public const int createdByNameTextView = 2131363371;
+
+			public const int currentMonth = 2131363372;
+
+			public const int currentScore_textView = 2131363373;
+
+			public const int currentScoredate_textView = 2131363374;
+
+			public const int currentYear_textView = 2131363375;
+
+			public const int dateTime_textView = 2131363376;
+
+			public const int date_text = 2131363377;
+
+			public const int del_react_id = 2131363378;
+
+			public const int denote_Imageview = 2131363379;
+
+			public const int dialogDataEditText = 2131363380;
+
+			public const int dimension_title = 2131363381;
+
+			public const int directReportsByAverageScoreLinearLayout = 2131363382;
+
+			public const int editTextDialogAttachmentChooserCloudUrl = 2131363383;
+
+			public const int editTextEditCommentFragmentDialogAttitude = 2131363384;
+
+			public const int editTextEditCommentFragmentDialogMaintenance = 2131363385;
+
+			public const int editTextEditCommentFragmentDialogOtherCAD = 2131363386;
+
+			public const int editTextEditCommentFragmentDialogPerformance = 2131363387;
+
+			public const int editText_AttachmentChooserDialog_cloudUrl = 2131363388;
+
+			public const int editText_EditSparkDialog_spark = 2131363389;
+
+			public const int editText_comment = 2131363390;
+
+			public const int editText_findTeamMember = 2131363391;
+
+			public const int edittext_add_spark = 2131363392;
+
+			public const int edittext_dialog_manager_remark = 2131363393;
+
+			public const int edittext_dialog_select_manager = 2131363394;
+
+			public const int edittext_dialog_spark_remark = 2131363395;
+
+			public const int edt_cloud_url = 2131363396;
+
+			public const int employeesSpinner = 2131363397;
+
+			public const int evaluation_bot_tooltip = 2131363398;
+
+			public const int evaluator_text = 2131363399;
+
+			public const int expandable_toggle_button = 2131363400;
+
+			public const int findManager = 2131363401;
+
+			public const int fl_submit_cloud_url = 2131363402;
+
+			public const int fl_submit_comment = 2131363403;
+
+			public const int fragmentOfflineSyncPlaceHolderFrameLayout = 2131363404;
+
+			public const int frameLayoutDialogAttachmentChooserCloudUrlSubmit = 2131363405;
+
+			public const int frameLayoutEditCommentFragmentDialogSubmit = 2131363406;
+
+			public const int frameLayout_AttachmentChooserDialog_done = 2131363407;
+
+			public const int frameLayout_EditSparkDialog_submit_comment = 2131363408;
+
+			public const int framelayout_item_spark_remark = 2131363409;
+
+			public const int full_text_view_non_reporting = 2131363410;
+
+			public const int full_text_view_non_reporting_1 = 2131363411;
+
+			public const int full_text_view_non_reporting_3 = 2131363412;
+
+			public const int full_text_view_tier_13 = 2131363413;
+
+			public const int full_text_view_tier_13_1 = 2131363414;
+
+			public const int full_text_view_tier_13_3 = 2131363415;
+
+			public const int full_text_view_tier_19 = 2131363416;
+
+			public const int full_text_view_tier_19_1 = 2131363417;
+
+			public const int full_text_view_tier_19_3 = 2131363418;
+
+			public const int full_text_view_tier_23 = 2131363419;
+
+			public const int full_text_view_tier_23_1 = 2131363420;
+
+			public const int full_text_view_tier_23_3 = 2131363421;
+
+			public const int full_text_view_tier_29 = 2131363422;
+
+			public const int full_text_view_tier_29_1 = 2131363423;
+
+			public const int full_text_view_tier_29_3 = 2131363424;
+
+			public const int full_text_view_tier_3 = 2131363425;
+
+			public const int full_text_view_tier_33 = 2131363426;
+
+			public const int full_text_view_tier_33_1 = 2131363427;
+
+			public const int full_text_view_tier_33_3 = 2131363428;
+
+			public const int full_text_view_tier_38 = 2131363429;
+
+			public const int full_text_view_tier_38_1 = 2131363430;
+
+			public const int full_text_view_tier_38_3 = 2131363431;
+
+			public const int full_text_view_tier_3_1 = 2131363432;
+
+			public const int full_text_view_tier_3_3 = 2131363433;
+
+			public const int full_text_view_tier_43 = 2131363434;
+
+			public const int full_text_view_tier_43_1 = 2131363435;
+
+			public const int full_text_view_tier_43_3 = 2131363436;
+
+			public const int full_text_view_tier_57 = 2131363437;
+
+			public const int full_text_view_tier_57_1 = 2131363438;
+
+			public const int full_text_view_tier_57_3 = 2131363439;
+
+			public const int full_text_view_tier_7 = 2131363440;
+
+			public const int full_text_view_tier_7_1 = 2131363441;
+
+			public const int full_text_view_tier_7_3 = 2131363442;
+
+			public const int generalFileImageLinearLayout = 2131363443;
+
+			public const int generalReadMoreButton = 2131363444;
+
+			public const int general_denote = 2131363445;
+
+			public const int general_divider = 2131363446;
+
+			public const int general_moretext = 2131363447;
+
+			public const int general_readmore = 2131363448;
+
+			public const int general_relative = 2131363449;
+
+			public const int general_text = 2131363450;
+
+			public const int imageViewClose = 2131363451;
+
+			public const int imageViewEditCommentFragmentDialogAttachmentAttitude = 2131363452;
+
+			public const int imageViewEditCommentFragmentDialogAttachmentMaintenance = 2131363453;
+
+			public const int imageViewEditCommentFragmentDialogAttachmentOtherCAD = 2131363454;
+
+			public const int imageViewEditCommentFragmentDialogAttachmentPerformance = 2131363455;
+
+			public const int imageViewEditCommentFragmentDialogDeleteAttachmentAttitude = 2131363456;
+
+			public const int imageViewEditCommentFragmentDialogDeleteAttachmentMaintenance = 2131363457;
+
+			public const int imageViewEditCommentFragmentDialogDeleteAttachmentOtherCAD = 2131363458;
+
+			public const int imageViewEditCommentFragmentDialogDeleteAttachmentPerformance = 2131363459;
+
+			public const int imageViewEmployee = 2131363460;
+
+			public const int imageViewNext = 2131363461;
+
+			public const int imageView_EditSparkDialog_attachment = 2131363462;
+
+			public const int imageView_EditSparkDialog_delete = 2131363463;
+
+			public const int imageView_NextMonth = 2131363464;
+
+			public const int imageView_PreviousMonth = 2131363465;
+
+			public const int imageView_cancel = 2131363466;
+
+			public const int imageView_close = 2131363467;
+
+			public const int imageView_expand = 2131363468;
+
+			public const int imageView_spark_reply_thumbnail = 2131363469;
+
+			public const int imageView_spark_sent_block = 2131363470;
+
+			public const int imageView_spark_star = 2131363471;
+
+			public const int imageView_spark_thumbnail = 2131363472;
+
+			public const int imageviewDenote = 2131363473;
+
+			public const int imageview_dialog_select_manager_cancel = 2131363474;
+
+			public const int img_add_spark_attachment = 2131363475;
+
+			public const int img_delete_spark_attachment = 2131363476;
+
+			public const int ivLeft = 2131363477;
+
+			public const int ivSurvey = 2131363478;
+
+			public const int ivViewHistory = 2131363479;
+
+			public const int iv_arrow_image = 2131363480;
+
+			public const int layoutAboutUsMenu = 2131363481;
+
+			public const int layoutChangePasswordMenu = 2131363482;
+
+			public const int layoutKnowledgeCenterMenu = 2131363483;
+
+			public const int layoutNewFeaturesMenu = 2131363484;
+
+			public const int layoutResourcesinSpanishMenu = 2131363485;
+
+			public const int layoutSignOutMenu = 2131363486;
+
+			public const int layoutSupportMenu = 2131363487;
+
+			public const int layout_header_default = 2131363488;
+
+			public const int lineView5 = 2131363489;
+
+			public const int linearLayoutDelete = 2131363490;
+
+			public const int linearLayoutEdit = 2131363491;
+
+			public const int linearLayoutLastFilter = 2131363492;
+
+			public const int linearLayoutTeamMemberStatus = 2131363493;
+
+			public const int linearLayout_spark_approve = 2131363494;
+
+			public const int linearLayout_spark_delete = 2131363495;
+
+			public const int linearLayout_spark_edit = 2131363496;
+
+			public const int linearLayout_spark_preview = 2131363497;
+
+			public const int linearLayout_spark_reject = 2131363498;
+
+			public const int linearLayout_spark_reply = 2131363499;
+
+			public const int linearLayout_spark_replyCount = 2131363500;
+
+			public const int linearLayout_spark_reply_file = 2131363501;
+
+			public const int llFile = 2131363502;
+
+			public const int ll_spark_privacy = 2131363503;
+
+			public const int locationLL = 2131363504;
+
+			public const int locationManagementRecyclerView = 2131363505;
+
+			public const int mButtonSubmit = 2131363506;
+
+			public const int mEditTextConfirmNewPassword = 2131363507;
+
+			public const int mEditTextCurrentPassword = 2131363508;
+
+			public const int mEditTextMessage = 2131363509;
+
+			public const int mEditTextNewPassword = 2131363510;
+
+			public const int mEditTextSubject = 2131363511;
+
+			public const int mImageViewToolbarLeftSide = 2131363512;
+
+			public const int mLinearLayoutDoughnutChartOrganizationDate = 2131363513;
+
+			public const int mRelativeLayoutToolbarMain = 2131363514;
+
+			public const int mTextViewCancel = 2131363515;
+
+			public const int mTextViewMyOrganizationtoDate = 2131363516;
+
+			public const int mTextViewToolbar = 2131363517;
+
+			public const int mTextViewTriggerCompleted = 2131363518;
+
+			public const int mToolbar = 2131363519;
+
+			public const int maintenanceFileImageLinearLayout = 2131363520;
+
+			public const int maintenanceImageView = 2131363521;
+
+			public const int maintenanceReadMoreButton = 2131363522;
+
+			public const int maintenanceRecyclerView = 2131363523;
+
+			public const int maintenance_denote = 2131363524;
+
+			public const int maintenance_divider = 2131363525;
+
+			public const int maintenance_moretext = 2131363526;
+
+			public const int maintenance_readmore = 2131363527;
+
+			public const int maintenance_relative = 2131363528;
+
+			public const int maintenance_text = 2131363529;
+
+			public const int manager_bot_tooltip = 2131363530;
+
+			public const int manager_checkBox = 2131363531;
+
+			public const int manager_textView = 2131363532;
+
+			public const int managersRecycleList = 2131363533;
+
+			public const int materialLayoutEditCommentFragmentDialogAttitude = 2131363534;
+
+			public const int materialLayoutEditCommentFragmentDialogMaintenance = 2131363535;
+
+			public const int materialLayoutEditCommentFragmentDialogOtherCAD = 2131363536;
+
+			public const int materialLayoutEditCommentFragmentDialogPerformance = 2131363537;
+
+			public const int menuEmailTextview = 2131363538;
+
+			public const int menuNameTextview = 2131363539;
+
+			public const int menuProfileImageView = 2131363540;
+
+			public const int no_evaluation_status = 2131363541;
+
+			public const int no_trend_status = 2131363542;
+
+			public const int organizationByAverageScoreLinearLayout = 2131363543;
+
+			public const int parentCommentEditText = 2131363544;
+
+			public const int performanceFileImageLinearLayout = 2131363545;
+
+			public const int performanceImageView = 2131363546;
+
+			public const int performanceReadMoreButton = 2131363547;
+
+			public const int performanceRecyclerView = 2131363548;
+
+			public const int performance_denote = 2131363549;
+
+			public const int performance_divider = 2131363550;
+
+			public const int performance_moretext = 2131363551;
+
+			public const int performance_readmore = 2131363552;
+
+			public const int performance_relative = 2131363553;
+
+			public const int performance_text = 2131363554;
+
+			public const int profileDialogDataUpdateButton = 2131363555;
+
+			public const int profileLinearLayout = 2131363556;
+
+			public const int profileNameMenuTextview = 2131363557;
+
+			public const int progressLinearLayout = 2131363558;
+
+			public const int progressbarPaging = 2131363559;
+
+			public const int quesAnsLinearLayout = 2131363560;
+
+			public const int questionNoTextView = 2131363561;
+
+			public const int rb_private_spark = 2131363562;
+
+			public const int rb_public_spark = 2131363563;
+
+			public const int react_iv0 = 2131363564;
+
+			public const int react_iv1 = 2131363565;
+
+			public const int react_iv2 = 2131363566;
+
+			public const int readMore_textView = 2131363567;
+
+			public const int recyclerMyWalls = 2131363568;
+
+			public const int recyclerSparkReceiverList = 2131363569;
+
+			public const int recyclerView = 2131363570;
+
+			public const int recyclerViewOfflineEvaluation = 2131363571;
+
+			public const int recyclerViewOfflineSpark = 2131363572;
+
+			public const int recyclerViewWallComments = 2131363573;
+
+			public const int recyclerViewWorkLocation = 2131363574;
+
+			public const int recyclerView_country_code = 2131363575;
+
+			public const int recyclerView_element = 2131363576;
+
+			public const int recyclerView_survey_Answer = 2131363577;
+
+			public const int recyclerView_teamMembers = 2131363578;
+
+			public const int recyclerview_dialog_select_manager = 2131363579;
+
+			public const int recyclerview_dialog_team_list = 2131363580;
+
+			public const int recyclerview_dialog_team_year_list = 2131363581;
+
+			public const int relativeLayout_question = 2131363582;
+
+			public const int relative_layout_no_evaluation_status = 2131363583;
+
+			public const int relative_layout_no_trend_status = 2131363584;
+
+			public const int remarks_moreTextView = 2131363585;
+
+			public const int remarks_textView = 2131363586;
+
+			public const int reportingContextualRelativeLayout = 2131363587;
+
+			public const int reportingDetailRelativeLayout = 2131363588;
+
+			public const int reportingScoreRelativeLayout = 2131363589;
+
+			public const int reportingSummeryRelativeLayout = 2131363590;
+
+			public const int requestLinearLayout = 2131363591;
+
+			public const int requestRelativeLayout = 2131363592;
+
+			public const int rl_country_code = 2131363593;
+
+			public const int rl_private_spark = 2131363594;
+
+			public const int rl_public_spark = 2131363595;
+
+			public const int roundedImageSparkReciever = 2131363596;
+
+			public const int roundedImageViewIPMyDirad = 2131363597;
+
+			public const int saveButton = 2131363598;
+
+			public const int score_text = 2131363599;
+
+			public const int sendActionImageView = 2131363600;
+
+			public const int showHideImageView = 2131363601;
+
+			public const int sparkBy_textView = 2131363602;
+
+			public const int spark_checkBox = 2131363603;
+
+			public const int spinnerDepartment = 2131363604;
+
+			public const int spinnerLinearLayout = 2131363605;
+
+			public const int spinnerManagerAction = 2131363606;
+
+			public const int spinnerScore = 2131363607;
+
+			public const int spinnerTeamMemberStatus = 2131363608;
+
+			public const int spinnerTrending = 2131363609;
+
+			public const int spinner_EditSparkDialog_category = 2131363610;
+
+			public const int spinner_EditSparkDialog_classification = 2131363611;
+
+			public const int spinnerdepartment = 2131363612;
+
+			public const int surveyNameTextView = 2131363613;
+
+			public const int surveyTypeTextView = 2131363614;
+
+			public const int switch_send_email = 2131363615;
+
+			public const int teamName = 2131363616;
+
+			public const int textSparkReceiverName = 2131363617;
+
+			public const int textSparkRecieverInitial = 2131363618;
+
+			public const int textViewAllReact = 2131363619;
+
+			public const int textViewAttitudeFile = 2131363620;
+
+			public const int textViewCategory = 2131363621;
+
+			public const int textViewClassification = 2131363622;
+
+			public const int textViewDateTime = 2131363623;
+
+			public const int textViewDialogAttachmentChooserLocalStorage = 2131363624;
+
+			public const int textViewEditCommentFragmentDialogDocumentAttitude = 2131363625;
+
+			public const int textViewEditCommentFragmentDialogDocumentMaintenance = 2131363626;
+
+			public const int textViewEditCommentFragmentDialogDocumentOtherCAD = 2131363627;
+
+			public const int textViewEditCommentFragmentDialogDocumentPerformance = 2131363628;
+
+			public const int textViewEmployeeName = 2131363629;
+
+			public const int textViewGeneralFile = 2131363630;
+
+			public const int textViewGivenBy = 2131363631;
+
+			public const int textViewIPMyDirad = 2131363632;
+
+			public const int textViewIPTitleDirect = 2131363633;
+
+			public const int textViewIPTitleMyOrg = 2131363634;
+
+			public const int textViewLastGuidanceDate = 2131363635;
+
+			public const int textViewMaintenanceFile = 2131363636;
+
+			public const int textViewPerformanceFile = 2131363637;
+
+			public const int textViewRemarks = 2131363638;
+
+			public const int textViewRemarksMore = 2131363639;
+
+			public const int textViewSkills = 2131363640;
+
+			public const int textView_AttachmentChooserDialog_chooseFromLocalStorage = 2131363641;
+
+			public const int textView_EditSparkDialog_attachment = 2131363642;
+
+			public const int textView_EditSparkDialog_date = 2131363643;
+
+			public const int textView_EditSparkDialog_title = 2131363644;
+
+			public const int textView_LastGeneralScoreRank = 2131363645;
+
+			public const int textView_LastManagerAction = 2131363646;
+
+			public const int textView_LastScoreSummary = 2131363647;
+
+			public const int textView_LastYear = 2131363648;
+
+			public const int textView_Monthly = 2131363649;
+
+			public const int textView_Remark = 2131363650;
+
+			public const int textView_Weekly = 2131363651;
+
+			public const int textView_answer = 2131363652;
+
+			public const int textView_deselectAll = 2131363653;
+
+			public const int textView_mandatory = 2131363654;
+
+			public const int textView_question = 2131363655;
+
+			public const int textView_question_no = 2131363656;
+
+			public const int textView_selectAll = 2131363657;
+
+			public const int textView_spark_category = 2131363658;
+
+			public const int textView_spark_classification = 2131363659;
+
+			public const int textView_spark_date = 2131363660;
+
+			public const int textView_spark_employeeName = 2131363661;
+
+			public const int textView_spark_givenBy = 2131363662;
+
+			public const int textView_spark_name = 2131363663;
+
+			public const int textView_spark_readMore = 2131363664;
+
+			public const int textView_spark_remarks = 2131363665;
+
+			public const int textView_spark_remarks_more = 2131363666;
+
+			public const int textView_spark_reply = 2131363667;
+
+			public const int textView_spark_replyCount = 2131363668;
+
+			public const int textView_spark_reply_date = 2131363669;
+
+			public const int textView_spark_reply_employeeName = 2131363670;
+
+			public const int textView_spark_reply_file = 2131363671;
+
+			public const int textView_teamYear_name = 2131363672;
+
+			public const int textView_team_name = 2131363673;
+
+			public const int textView_unapprovedSparks_prankFor = 2131363674;
+
+			public const int text_view_A = 2131363675;
+
+			public const int text_view_A_1 = 2131363676;
+
+			public const int text_view_A_3 = 2131363677;
+
+			public const int text_view_A_minus = 2131363678;
+
+			public const int text_view_A_minus_1 = 2131363679;
+
+			public const int text_view_A_minus_3 = 2131363680;
+
+			public const int text_view_A_plus = 2131363681;
+
+			public const int text_view_A_plus_1 = 2131363682;
+
+			public const int text_view_A_plus_3 = 2131363683;
+
+			public const int text_view_B = 2131363684;
+
+			public const int text_view_B_1 = 2131363685;
+
+			public const int text_view_B_3 = 2131363686;
+
+			public const int text_view_B_minus = 2131363687;
+
+			public const int text_view_B_minus_1 = 2131363688;
+
+			public const int text_view_B_minus_3 = 2131363689;
+
+			public const int text_view_B_plus = 2131363690;
+
+			public const int text_view_B_plus_1 = 2131363691;
+
+			public const int text_view_B_plus_3 = 2131363692;
+
+			public const int text_view_C = 2131363693;
+
+			public const int text_view_C_1 = 2131363694;
+
+			public const int text_view_C_3 = 2131363695;
+
+			public const int text_view_C_minus = 2131363696;
+
+			public const int text_view_C_minus_1 = 2131363697;
+
+			public const int text_view_C_minus_3 = 2131363698;
+
+			public const int text_view_C_plus = 2131363699;
+
+			public const int text_view_C_plus_1 = 2131363700;
+
+			public const int text_view_C_plus_3 = 2131363701;
+
+			public const int text_view_IP = 2131363702;
+
+			public const int text_view_IP_1 = 2131363703;
+
+			public const int text_view_IP_3 = 2131363704;
+
+			public const int text_view_RP = 2131363705;
+
+			public const int text_view_RP_1 = 2131363706;
+
+			public const int text_view_RP_3 = 2131363707;
+
+			public const int textviewAttitude = 2131363708;
+
+			public const int textviewGeneral = 2131363709;
+
+			public const int textviewMaintenance = 2131363710;
+
+			public const int textviewNoComments = 2131363711;
+
+			public const int textviewPerformance = 2131363712;
+
+			public const int textview_dialog_select_manager_deselect_all = 2131363713;
+
+			public const int textview_dialog_select_manager_select_all = 2131363714;
+
+			public const int textview_dialog_select_manager_title = 2131363715;
+
+			public const int textview_evaluation_date = 2131363716;
+
+			public const int textview_evaluation_descriptionqualifier = 2131363717;
+
+			public const int textview_evaluation_status = 2131363718;
+
+			public const int textview_lastguidancedate = 2131363719;
+
+			public const int textview_trend_date = 2131363720;
+
+			public const int textview_trend_descriptionqualifier = 2131363721;
+
+			public const int textview_trend_status = 2131363722;
+
+			public const int toolBar = 2131363723;
+
+			public const int toolBarLayout = 2131363724;
+
+			public const int toolBarRelLayout = 2131363725;
+
+			public const int toolBarTitle = 2131363726;
+
+			public const int toolbarAbout = 2131363727;
+
+			public const int totalQuestionTextView = 2131363728;
+
+			public const int transperantLayout = 2131363729;
+
+			public const int transperant_linear_layout = 2131363730;
+
+			public const int trend_bot_tooltip = 2131363731;
+
+			public const int tvAboutContent = 2131363732;
+
+			public const int tvDate = 2131363733;
+
+			public const int tvDateTime = 2131363734;
+
+			public const int tvEmployeeName = 2131363735;
+
+			public const int tvFile = 2131363736;
+
+			public const int tvLocation = 2131363737;
+
+			public const int tvName = 2131363738;
+
+			public const int tvRemarks = 2131363739;
+
+			public const int tvTriggerAssessment = 2131363740;
+
+			public const int tv_local_storage = 2131363741;
+
+			public const int tv_spark_date = 2131363742;
+
+			public const int tv_spark_file_name = 2131363743;
+
+			public const int txtAddTeamMember = 2131363744;
+
+			public const int txtManagerName = 2131363745;
+
+			public const int txt_loader_message = 2131363746;
+
+			public const int view_spark_line = 2131363747;
+
+			public const int year_textView = 2131363748;
+		}
+
+		public partial class Layout {
+			public const int ChangePassword = 2131492864;
+
+			public const int ContactSupportView = 2131492865;
+
+			public const int CustomSpinnerDropDownItem = 2131492866;
+
+			public const int CustomSpinnerSingleTextView = 2131492867;
+
+			public const int DashboardFragmentLayout = 2131492868;
+
+			public const int EvaluationCheckInNotificationTemplate = 2131492869;
+
+			public const int FragmentMyWall = 2131492870;
+
+			public const int FragmentSparkReceivers = 2131492871;
+
+			public const int LayoutSparkReceiver = 2131492872;
+
+			public const int MyDashboard = 2131492873;
+
+			public const int MyWallWithSuperImageTemplate = 2131492874;
+
+			public const int MywallCommentsActivity = 2131492875;
+
+			public const int ReactDialogTemplate = 2131492876;
+
+			public const int SpinnerAgendaCustomStyle = 2131492877;
+
+			public const int SpinnerCustomView = 2131492878;
+
+			public const int activity_about = 2131492879;
+
+			public const int activity_team_member_dashboard = 2131492880;
+
+			public const int adapter_survey_list_child = 2131492881;
+
+			public const int adapter_survey_list_group = 2131492882;
+
+			public const int attachment_alert_dialog = 2131492883;
+
+			public const int card_checkbox = 2131492884;
+
+			public const int cardview_chart_directreport = 2131492885;
+
+			public const int cardview_chart_organization = 2131492886;
+
+			public const int cardview_doughnutchart_directreport = 2131492887;
+
+			public const int country_code_dialog = 2131492888;
+
+			public const int custom_filter_spinner = 2131492889;
+
+			public const int dialog_attachment_chooser = 2131492890;
+
+			public const int dialog_fragment_spark_remark = 2131492891;
+
+			public const int dialog_group_spark_filter = 2131492892;
+
+			public const int dialog_select_manager_list = 2131492893;
+
+			public const int dialog_select_work_location = 2131492894;
+
+			public const int fragment_assessment = 2131492895;
+
+			public const int fragment_edit_salary_dialog = 2131492896;
+
+			public const int fragment_edit_spark_dialog = 2131492897;
+
+			public const int fragment_employee_filter = 2131492898;
+
+			public const int fragment_group_spark = 2131492899;
+
+			public const int fragment_manager_dashboard = 2131492900;
+
+			public const int fragment_offline_evaluation = 2131492901;
+
+			public const int fragment_offline_spark = 2131492902;
+
+			public const int fragment_react_bottom_sheet = 2131492903;
+
+			public const int fragment_select_department = 2131492904;
+
+			public const int fragment_select_year = 2131492905;
+
+			public const int fragment_survey_list = 2131492906;
+
+			public const int fragment_survey_single = 2131492907;
+
+			public const int fragment_team_dashboard = 2131492908;
+
+			public const int groupSparkTeamMemberSelectionDialog = 2131492909;
+
+			public const int history_item_layout = 2131492910;
+
+			public const int item_work_location = 2131492911;
+
+			public const int layout_anual_report_leader_item = 2131492912;
+
+			public const int layout_anual_report_spark_item = 2131492913;
+
+			public const int layout_attachment_chooser = 2131492914;
+
+			public const int layout_dialog_attachment_chooser = 2131492915;
+
+			public const int layout_doughnut_chart_organization = 2131492916;
+
+			public const int layout_edit_comment_fragment_dialog = 2131492917;
+
+			public const int layout_emplyee_answer_free_form_item = 2131492918;
+
+			public const int layout_emplyee_multi_choice_item = 2131492919;
+
+			public const int layout_loader = 2131492920;
+
+			public const int layout_menu = 2131492921;
+
+			public const int layout_notificationScreen = 2131492922;
+
+			public const int layout_offline_sync = 2131492923;
+
+			public const int layout_spark_adapter = 2131492924;
+
+			public const int layout_spark_detail_item = 2131492925;
+
+			public const int layout_spark_detail_item_right = 2131492926;
+
+			public const int layout_survey_question_item = 2131492927;
+
+			public const int layout_teamYear_adapter = 2131492928;
+
+			public const int layout_team_adapter = 2131492929;
+
+			public const int layout_team_recyler_list = 2131492930;
+
+			public const int layout_team_year_recyler_list = 2131492931;
+
+			public const int layout_unapproved_sparks_adapter = 2131492932;
+
+			public const int layout_year_item = 2131492933;
+
+			public const int managers = 2131492934;
+
+			public const int my_wall_add_comment_layout = 2131492935;
+
+			public const int my_wall_child_comment_list = 2131492936;
+
+			public const int my_wall_parent_comment_list = 2131492937;
+
+			public const int notification_handler = 2131492938;
+
+			public const int recycler_list_all_reacts = 2131492939;
+
+			public const int recyclerview_dashboard_comments = 2131492940;
+
+			public const int report_history_childview = 2131492941;
+
+			public const int report_history_groupview = 2131492942;
+
+			public const int row_annualreport_comments_view = 2131492943;
+
+			public const int row_detailedscore_view = 2131492944;
+
+			public const int row_dimension_view = 2131492945;
+
+			public const int row_spinner_drop_down = 2131492946;
+
+			public const int snackbar_layout = 2131492947;
+
+			public const int sparkinfo_rv_list = 2131492948;
+
+			public const int spinnerRowAssessment = 2131492949;
+
+			public const int spinner_drop_down_item = 2131492950;
+
+			public const int spinner_dropdown = 2131492951;
+
+			public const int spinner_dropdown_item = 2131492952;
+
+			public const int spinner_item = 2131492953;
+
+			public const int spinner_item_with_background = 2131492954;
+
+			public const int spinnerdepartment_adapter = 2131492955;
+
+			public const int survey_bottom_sheet_design = 2131492956;
+
+			public const int tooltip_chart_design = 2131492957;
+
+			public const int viewpager_child = 2131492958;
+		}
+
+		public partial class Mipmap {
+			public const int add_blue_icon = 2131623936;
+
+			public const int minus_icon = 2131623937;
+		}
+
+		public partial class String {
+			public const int Evaluation = 2131755008;
+
+			public const int LblQualifiers = 2131755009;
+
+			public const int ManagerDashboard = 2131755010;
+
+			public const int apply = 2131755011;
+
+			public const int contact_support = 2131755012;
+
+			public const int current_status = 2131755013;
+
+			public const int manager_dashboard_tag = 2131755014;
+
+			public const int my_dashboard_tag = 2131755015;
+
+			public const int strtitle_my_Wall = 2131755016;
+
+			public const int team_dashboard_tag = 2131755017;
+
+			public const int text_edittext_SelectTriggerFindManagerHint = 2131755018;
+
+			public const int text_textview_SelectTriggerManagerTitle = 2131755019;
+		}
+
+		public partial class Style {
+			public const int AlertDialogBoxStyle = 2131820544;
+
+			public const int AlertDialogCorners = 2131820545;
+
+			public const int AlertDialogStyle = 2131820546;
+
+			public const int AlertDialogTheme = 2131820547;
+
+			public const int AppCompatAlertDialogStyle = 2131820548;
+
+			public const int CustomAlertDialogStyle = 2131820549;
+
+			public const int Label_Header_Style = 2131820550;
+
+			public const int MyDialogTheme = 2131820551;
 		}
 	}
 }
