@@ -259,11 +259,11 @@ namespace Org.Jsoup.Helper {
         /// Unlike the other Data overloads, this one returns a key/value entry instead of the
         /// connection. Its result cannot be chained like the others.
         /// </summary>
-        [Register ("data", "(Ljava/lang/String;)Lorg/jsoup/helper/KeyVal;", "GetData_Ljava_lang_String_Handler")]
+        [Register ("data", "(Ljava/lang/String;)Lorg/jsoup/Connection$KeyVal;", "GetData_Ljava_lang_String_Handler")]
         public virtual unsafe global::Org.Jsoup.Helper.IKeyVal Data(string p0)
         {
             if (id_data_Ljava_lang_String_ == IntPtr.Zero)
-                id_data_Ljava_lang_String_ = JNIEnv.GetMethodID (class_ref, "data", "(Ljava/lang/String;)Lorg/jsoup/helper/KeyVal;");
+                id_data_Ljava_lang_String_ = JNIEnv.GetMethodID (class_ref, "data", "(Ljava/lang/String;)Lorg/jsoup/Connection$KeyVal;");
             IntPtr native_p0 = JNIEnv.NewString (p0);
             try {
                 JValue* __args = stackalloc JValue [1];
@@ -271,7 +271,7 @@ namespace Org.Jsoup.Helper {
                 if (GetType() == ThresholdType)
                     return global::Java.Lang.Object.GetObject<global::Org.Jsoup.Helper.IKeyVal>(JNIEnv.CallObjectMethod(Handle, id_data_Ljava_lang_String_, __args), JniHandleOwnership.TransferLocalRef);
                 else
-                    return global::Java.Lang.Object.GetObject<global::Org.Jsoup.Helper.IKeyVal>(JNIEnv.CallNonvirtualObjectMethod(Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "data", "(Ljava/lang/String;)Lorg/jsoup/helper/KeyVal;"), __args), JniHandleOwnership.TransferLocalRef);
+                    return global::Java.Lang.Object.GetObject<global::Org.Jsoup.Helper.IKeyVal>(JNIEnv.CallNonvirtualObjectMethod(Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "data", "(Ljava/lang/String;)Lorg/jsoup/Connection$KeyVal;"), __args), JniHandleOwnership.TransferLocalRef);
             } finally {
                 JNIEnv.DeleteLocalRef(native_p0);
             }
@@ -526,5 +526,145 @@ namespace Org.Jsoup.Helper {
             return JNIEnv.ToLocalJniHandle (__this.Execute ());
         }
 #pragma warning restore 0169
+
+        [Register ("execute", "()Lorg/jsoup/Connection$Response;", "GetExecuteHandler")]
+        public virtual unsafe global::Org.Jsoup.IConnectionResponse Execute()
+        {
+            if (id_execute == IntPtr.Zero)
+                id_execute = JNIEnv.GetMethodID (class_ref, "execute", "()Lorg/jsoup/Connection$Response;");
+            if (GetType() == ThresholdType)
+                return global::Java.Lang.Object.GetObject<global::Org.Jsoup.IConnectionResponse>(JNIEnv.CallObjectMethod(Handle, id_execute, null), JniHandleOwnership.TransferLocalRef);
+            else
+                return global::Java.Lang.Object.GetObject<global::Org.Jsoup.IConnectionResponse>(JNIEnv.CallNonvirtualObjectMethod(Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "execute", "()Lorg/jsoup/Connection$Response;"), null), JniHandleOwnership.TransferLocalRef);
+        }
+
+#pragma warning disable 0169
+        static Delegate GetGetHandler ()
+        {
+            if (cb_get == null)
+                cb_get = JNINativeWrapper.CreateDelegate ((Func<IntPtr, IntPtr, IntPtr>) n_Get);
+            return cb_get;
+        }
+
+        static IntPtr n_Get (IntPtr jnienv, IntPtr native__this)
+        {
+            global::Org.Jsoup.Helper.HttpConnection __this = global::Java.Lang.Object.GetObject<global::Org.Jsoup.Helper.HttpConnection> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+            return JNIEnv.ToLocalJniHandle (__this.Get ());
+        }
+#pragma warning restore 0169
+
+        /// <summary>
+        /// Executes the request as a GET and parses the response. HTTP errors and timeouts arrive as
+        /// Java.IO.IOException.
+        /// </summary>
+        [Register ("get", "()Lorg/jsoup/nodes/Document;", "GetGetHandler")]
+        public virtual unsafe global::Org.Jsoup.Nodes.Document Get()
+        {
+            if (id_get == IntPtr.Zero)
+                id_get = JNIEnv.GetMethodID (class_ref, "get", "()Lorg/jsoup/nodes/Document;");
+            if (GetType() == ThresholdType)
+                return global::Java.Lang.Object.GetObject<global::Org.Jsoup.Nodes.Document>(JNIEnv.CallObjectMethod(Handle, id_get, null), JniHandleOwnership.TransferLocalRef);
+            else
+                return global::Java.Lang.Object.GetObject<global::Org.Jsoup.Nodes.Document>(JNIEnv.CallNonvirtualObjectMethod(Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "get", "()Lorg/jsoup/nodes/Document;"), null), JniHandleOwnership.TransferLocalRef);
+        }
+
+#pragma warning disable 0169
+        static Delegate GetReferrer_Ljava_lang_String_Handler ()
+        {
+            if (cb_referrer_Ljava_lang_String_ == null)
+                cb_referrer_Ljava_lang_String_ = JNINativeWrapper.CreateDelegate ((Func<IntPtr, IntPtr, IntPtr, IntPtr>) n_Referrer_Ljava_lang_String_);
+            return cb_referrer_Ljava_lang_String_;
+        }
+
+        static IntPtr n_Referrer_Ljava_lang_String_ (IntPtr jnienv, IntPtr native__this, IntPtr native_p0)
+        {
+            global::Org.Jsoup.Helper.HttpConnection __this = global::Java.Lang.Object.GetObject<global::Org.Jsoup.Helper.HttpConnection> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+            string p0 = JNIEnv.GetString (native_p0, JniHandleOwnership.DoNotTransfer);
+            return JNIEnv.ToLocalJniHandle (__this.Referrer (p0));
+        }
+#pragma warning restore 0169
+
+        [Register ("referrer", "(Ljava/lang/String;)Lorg/jsoup/Connection;", "GetReferrer_Ljava_lang_String_Handler")]
+        public virtual unsafe global::Org.Jsoup.IConnection Referrer(string p0)
+        {
+            if (id_referrer_Ljava_lang_String_ == IntPtr.Zero)
+                id_referrer_Ljava_lang_String_ = JNIEnv.GetMethodID (class_ref, "referrer", "(Ljava/lang/String;)Lorg/jsoup/Connection;");
+            IntPtr native_p0 = JNIEnv.NewString (p0);
+            try {
+                JValue* __args = stackalloc JValue [1];
+                __args [0] = new JValue (native_p0);
+                if (GetType() == ThresholdType)
+                    return global::Java.Lang.Object.GetObject<global::Org.Jsoup.IConnection>(JNIEnv.CallObjectMethod(Handle, id_referrer_Ljava_lang_String_, __args), JniHandleOwnership.TransferLocalRef);
+                else
+                    return global::Java.Lang.Object.GetObject<global::Org.Jsoup.IConnection>(JNIEnv.CallNonvirtualObjectMethod(Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "referrer", "(Ljava/lang/String;)Lorg/jsoup/Connection;"), __args), JniHandleOwnership.TransferLocalRef);
+            } finally {
+                JNIEnv.DeleteLocalRef(native_p0);
+            }
+        }
+
+#pragma warning disable 0169
+        static Delegate GetTimeout_IHandler ()
+        {
+            if (cb_timeout_I == null)
+                cb_timeout_I = JNINativeWrapper.CreateDelegate ((Func<IntPtr, IntPtr, int, IntPtr>) n_Timeout_I);
+            return cb_timeout_I;
+        }
+
+        static IntPtr n_Timeout_I (IntPtr jnienv, IntPtr native__this, int p0)
+        {
+            global::Org.Jsoup.Helper.HttpConnection __this = global::Java.Lang.Object.GetObject<global::Org.Jsoup.Helper.HttpConnection> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+            return JNIEnv.ToLocalJniHandle (__this.Timeout (p0));
+        }
+#pragma warning restore 0169
+
+        /// <summary>
+        /// Connect and read timeout in milliseconds; 0 waits without limit.
+        /// </summary>
+        [Register ("timeout", "(I)Lorg/jsoup/Connection;", "GetTimeout_IHandler")]
+        public virtual unsafe global::Org.Jsoup.IConnection Timeout(int p0)
+        {
+            if (id_timeout_I == IntPtr.Zero)
+                id_timeout_I = JNIEnv.GetMethodID (class_ref, "timeout", "(I)Lorg/jsoup/Connection;");
+            JValue* __args = stackalloc JValue [1];
+            __args [0] = new JValue (p0);
+            if (GetType() == ThresholdType)
+                return global::Java.Lang.Object.GetObject<global::Org.Jsoup.IConnection>(JNIEnv.CallObjectMethod(Handle, id_timeout_I, __args), JniHandleOwnership.TransferLocalRef);
+            else
+                return global::Java.Lang.Object.GetObject<global::Org.Jsoup.IConnection>(JNIEnv.CallNonvirtualObjectMethod(Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "timeout", "(I)Lorg/jsoup/Connection;"), __args), JniHandleOwnership.TransferLocalRef);
+        }
+
+#pragma warning disable 0169
+        static Delegate GetUserAgent_Ljava_lang_String_Handler ()
+        {
+            if (cb_userAgent_Ljava_lang_String_ == null)
+                cb_userAgent_Ljava_lang_String_ = JNINativeWrapper.CreateDelegate ((Func<IntPtr, IntPtr, IntPtr, IntPtr>) n_UserAgent_Ljava_lang_String_);
+            return cb_userAgent_Ljava_lang_String_;
+        }
+
+        static IntPtr n_UserAgent_Ljava_lang_String_ (IntPtr jnienv, IntPtr native__this, IntPtr native_p0)
+        {
+            global::Org.Jsoup.Helper.HttpConnection __this = global::Java.Lang.Object.GetObject<global::Org.Jsoup.Helper.HttpConnection> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+            string p0 = JNIEnv.GetString (native_p0, JniHandleOwnership.DoNotTransfer);
+            return JNIEnv.ToLocalJniHandle (__this.UserAgent (p0));
+        }
+#pragma warning restore 0169
+
+        [Register ("userAgent", "(Ljava/lang/String;)Lorg/jsoup/Connection;", "GetUserAgent_Ljava_lang_String_Handler")]
+        public virtual unsafe global::Org.Jsoup.IConnection UserAgent(string p0)
+        {
+            if (id_userAgent_Ljava_lang_String_ == IntPtr.Zero)
+                id_userAgent_Ljava_lang_String_ = JNIEnv.GetMethodID (class_ref, "userAgent", "(Ljava/lang/String;)Lorg/jsoup/Connection;");
+            IntPtr native_p0 = JNIEnv.NewString (p0);
+            try {
+                JValue* __args = stackalloc JValue [1];
+                __args [0] = new JValue (native_p0);
+                if (GetType() == ThresholdType)
+                    return global::Java.Lang.Object.GetObject<global::Org.Jsoup.IConnection>(JNIEnv.CallObjectMethod(Handle, id_userAgent_Ljava_lang_String_, __args), JniHandleOwnership.TransferLocalRef);
+                else
+                    return global::Java.Lang.Object.GetObject<global::Org.Jsoup.IConnection>(JNIEnv.CallNonvirtualObjectMethod(Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "userAgent", "(Ljava/lang/String;)Lorg/jsoup/Connection;"), __args), JniHandleOwnership.TransferLocalRef);
+            } finally {
+                JNIEnv.DeleteLocalRef(native_p0);
+            }
+        }
     }
 }

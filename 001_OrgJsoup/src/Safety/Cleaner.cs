@@ -29,7 +29,7 @@ namespace Org.Jsoup.Safety
 
 		static IntPtr id_ctor_Lorg_jsoup_safety_Whitelist_;
 		// Metadata.xml XPath constructor reference: path="/api/package[@name='org.jsoup.safety']/class[@name='Cleaner']/constructor[@name='Cleaner' and count(parameter)=1 and parameter[1][@type='org.jsoup.safety.Whitelist']]"
-		[Register (".ctor", "(Lorg/jsoup/safety/Whitelist;)V", "")]
+		[Register (".ctor", "(Lorg/jsoup/safety/Safelist;)V", "")]
 		public unsafe Cleaner (global::Org.Jsoup.Safety.Whitelist p0) : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
 		{
 			// A nonzero handle means an existing Java Cleaner is being wrapped, so the Java
@@ -47,14 +47,14 @@ namespace Org.Jsoup.Safety
 				// allow-list to the Java constructor.
 				if (GetType () != typeof (Cleaner)) {
 					SetHandle (
-							JNIEnv.StartCreateInstance (GetType (), "(Lorg/jsoup/safety/Whitelist;)V", __args),
+							JNIEnv.StartCreateInstance (GetType (), "(Lorg/jsoup/safety/Safelist;)V", __args),
 							JniHandleOwnership.TransferLocalRef);
-					JNIEnv.FinishCreateInstance (Handle, "(Lorg/jsoup/safety/Whitelist;)V", __args);
+					JNIEnv.FinishCreateInstance (Handle, "(Lorg/jsoup/safety/Safelist;)V", __args);
 					return;
 				}
 
 				if (id_ctor_Lorg_jsoup_safety_Whitelist_ == IntPtr.Zero)
-					id_ctor_Lorg_jsoup_safety_Whitelist_ = JNIEnv.GetMethodID (class_ref, "<init>", "(Lorg/jsoup/safety/Whitelist;)V");
+					id_ctor_Lorg_jsoup_safety_Whitelist_ = JNIEnv.GetMethodID (class_ref, "<init>", "(Lorg/jsoup/safety/Safelist;)V");
 				SetHandle (
 						JNIEnv.StartCreateInstance (class_ref, id_ctor_Lorg_jsoup_safety_Whitelist_, __args),
 						JniHandleOwnership.TransferLocalRef);

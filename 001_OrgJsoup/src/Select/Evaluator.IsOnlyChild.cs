@@ -5,8 +5,71 @@ using Org.Jsoup.Nodes;
 namespace Org.Jsoup.Select
 {
 	 public partial class Evaluator {
-        public new partial class IsOnlyChild
+        [Register ("org/jsoup/select/Evaluator$IsOnlyChild", DoNotGenerateAcw=true)]
+        public new partial class IsOnlyChild : Evaluator, IEvalutorInterface
         {
+            internal static new IntPtr java_class_handle;
+            internal static new IntPtr class_ref {
+                get {
+                    return JNIEnv.FindClass ("org/jsoup/select/Evaluator$IsOnlyChild", ref java_class_handle);
+                }
+            }
+
+            protected override IntPtr ThresholdClass {
+                get {
+                    return class_ref;
+                }
+            }
+
+            protected override Type ThresholdType {
+                get {
+                    return typeof (IsOnlyChild);
+                }
+            }
+
+            protected IsOnlyChild (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer)
+            {
+            }
+
+            private static Delegate cb_matches_Lorg_jsoup_nodes_Element_Lorg_jsoup_nodes_Element_;
+            private static IntPtr id_ctor;
+            private static IntPtr id_matches_Lorg_jsoup_nodes_Element_Lorg_jsoup_nodes_Element_;
+            static Delegate GetMatches_Lorg_jsoup_nodes_Element_Lorg_jsoup_nodes_Element_Handler ()
+            {
+                if (cb_matches_Lorg_jsoup_nodes_Element_Lorg_jsoup_nodes_Element_ == null)
+                    cb_matches_Lorg_jsoup_nodes_Element_Lorg_jsoup_nodes_Element_ = JNINativeWrapper.CreateDelegate ((Func<IntPtr, IntPtr, IntPtr, IntPtr, bool>) n_Matches_Lorg_jsoup_nodes_Element_Lorg_jsoup_nodes_Element_);
+                return cb_matches_Lorg_jsoup_nodes_Element_Lorg_jsoup_nodes_Element_;
+            }
+
+            static bool n_Matches_Lorg_jsoup_nodes_Element_Lorg_jsoup_nodes_Element_ (IntPtr jnienv, IntPtr native__this, IntPtr native_p0, IntPtr native_p1)
+            {
+                IsOnlyChild __this = global::Java.Lang.Object.GetObject<IsOnlyChild> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+                global::Org.Jsoup.Nodes.Element p0 = global::Java.Lang.Object.GetObject<global::Org.Jsoup.Nodes.Element> (native_p0, JniHandleOwnership.DoNotTransfer);
+                global::Org.Jsoup.Nodes.Element p1 = global::Java.Lang.Object.GetObject<global::Org.Jsoup.Nodes.Element> (native_p1, JniHandleOwnership.DoNotTransfer);
+                return __this.Matches (p0, p1);
+            }
+
+            // Metadata.xml XPath constructor reference: path="//class[@jni-name='org/jsoup/select/Evaluator$IsOnlyChild']/constructor[@name='Evaluator.IsOnlyChild' and count(parameter)=0]"
+            [Register (".ctor", "()V", "")]
+            public unsafe IsOnlyChild () : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
+            {
+                if (Handle != IntPtr.Zero)
+                    return;
+
+                if (GetType () != typeof (IsOnlyChild)) {
+                    SetHandle (
+                            JNIEnv.StartCreateInstance (GetType (), "()V"),
+                            JniHandleOwnership.TransferLocalRef);
+                    JNIEnv.FinishCreateInstance (Handle, "()V");
+                    return;
+                }
+                if (id_ctor == IntPtr.Zero)
+                    id_ctor = JNIEnv.GetMethodID (class_ref, "<init>", "()V");
+                SetHandle (
+                        JNIEnv.StartCreateInstance (class_ref, id_ctor),
+                        JniHandleOwnership.TransferLocalRef);
+                JNIEnv.FinishCreateInstance (Handle, class_ref, id_ctor);
+            }
 
             /// <summary>
             /// Calls the Java matches method with p0 and p1 and returns its boolean result.

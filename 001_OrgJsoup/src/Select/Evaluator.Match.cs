@@ -5,7 +5,7 @@ using Org.Jsoup.Nodes;
 namespace Org.Jsoup.Select
 {
 	 public partial class Evaluator {
-        [Register ("org/jsoup/select/Evaluator$Match", DoNotGenerateAcw=true)]
+        [Register ("org/jsoup/select/Evaluator$Matches", DoNotGenerateAcw=true)]
         public new partial class Match : Evaluator, IEvalutorInterface
         {
             /// <summary>
@@ -14,7 +14,7 @@ namespace Org.Jsoup.Select
             internal static new IntPtr java_class_handle;
             internal static new IntPtr class_ref {
                 get {
-                    return JNIEnv.FindClass ("org/jsoup/select/Evaluator$Match", ref java_class_handle);
+                    return JNIEnv.FindClass ("org/jsoup/select/Evaluator$Matches", ref java_class_handle);
                 }
             }
             /// <summary>
@@ -67,7 +67,7 @@ namespace Org.Jsoup.Select
         return __ret;
     }
 
-    // Metadata.xml XPath method reference: path="//class[@jni-name='org/jsoup/select/Evaluator$Match']/method[@jni-name='matches' and count(parameter)=2 and parameter[1][@type='org.jsoup.nodes.Element'] and parameter[2][@type='org.jsoup.nodes.Element']]"
+    // Metadata.xml XPath method reference: path="//class[@jni-name='org/jsoup/select/Evaluator$Matches']/method[@jni-name='matches' and count(parameter)=2 and parameter[1][@type='org.jsoup.nodes.Element'] and parameter[2][@type='org.jsoup.nodes.Element']]"
     [Register ("matches", "(Lorg/jsoup/nodes/Element;Lorg/jsoup/nodes/Element;)Z", "GetMatches_Lorg_jsoup_nodes_Element_Lorg_jsoup_nodes_Element_Handler")]
     public virtual unsafe bool Matches (Org.Jsoup.Nodes.Element p0, Org.Jsoup.Nodes.Element p1)
     {
@@ -93,7 +93,7 @@ namespace Org.Jsoup.Select
         }
     }
 	
-        // Metadata.xml XPath constructor reference: path="//class[@jni-name='org/jsoup/select/Evaluator$Match']/constructor[@name='Evaluator.Match' and count(parameter)=1 and parameter[1][@type='java.util.regex.Pattern']]"
+        // Metadata.xml XPath constructor reference: path="//class[@jni-name='org/jsoup/select/Evaluator$Matches']/constructor[@name='Evaluator.Match' and count(parameter)=1 and parameter[1][@type='java.util.regex.Pattern']]"
         [Register (".ctor", "(Ljava/util/regex/Pattern;)V", "")]
         public unsafe Match (Java.Util.Regex.Pattern p0) : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
         {

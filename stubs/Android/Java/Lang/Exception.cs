@@ -1,0 +1,15 @@
+// Stand-in for Mono.Android's Java.Lang.Exception (java/lang/Exception).
+using System;
+using Android.Runtime;
+
+namespace Java.Lang
+{
+    [Register ("java/lang/Exception", DoNotGenerateAcw = true)]
+    public class Exception : Throwable
+    {
+        public Exception(IntPtr handle, JniHandleOwnership transfer)
+            : base(handle, transfer)
+        {
+        }
+    }
+}
