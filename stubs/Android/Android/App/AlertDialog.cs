@@ -1,0 +1,298 @@
+// Stand-in for Mono.Android's Android.App.AlertDialog and its Builder: a dialog with a title,
+// a message or a custom view or a list of items, and up to three buttons. Its content is a real
+// view tree (title, message, view, buttons with the platform's button1/2/3 ids), so the host
+// presses a button like any other view; a button runs its handler, then dismisses the dialog.
+using System;
+using System.Collections.Generic;
+using Android.Content;
+using Android.Views;
+using Android.Widget;
+using Java.Lang;
+
+namespace Android.App
+{
+    public class AlertDialog : Dialog
+    {
+        internal readonly AlertController Alert;
+
+        protected internal AlertDialog(Context context)
+            : base(context)
+        {
+            Alert = new AlertController(this);
+        }
+
+        protected AlertDialog(Context context, int themeResId)
+            : this(context)
+        {
+        }
+
+        public Button GetButton(int whichButton)
+        {
+            return Alert.GetButton(whichButton);
+        }
+
+        public void SetMessage(string message)
+        {
+            Alert.Message = message;
+        }
+
+        public override void SetTitle(string title)
+        {
+            base.SetTitle(title);
+            Alert.Title = title;
+        }
+
+        public void SetView(View view)
+        {
+            Alert.View = view;
+        }
+
+        public void SetButton(int whichButton, string text, EventHandler<DialogClickEventArgs> handler)
+        {
+            Alert.SetButton(whichButton, text, handler);
+        }
+
+        public override void Show()
+        {
+            if (!IsShowing)
+                Alert.Install();
+            base.Show();
+        }
+
+        public class Builder : Java.Lang.Object
+        {
+            readonly AlertController.Params p = new AlertController.Params();
+
+            public Builder(Context context)
+            {
+                Context = context;
+            }
+
+            public Builder(Context context, int themeResId)
+                : this(context)
+            {
+            }
+
+            public Context Context { get; }
+
+            public Builder SetTitle(string title) { p.Title = title; return this; }
+            public Builder SetTitle(int titleId) { p.Title = Context.GetString(titleId); return this; }
+            public Builder SetTitle(ICharSequence title) { p.Title = title?.ToString(); return this; }
+            public Builder SetMessage(string message) { p.Message = message; return this; }
+            public Builder SetMessage(int messageId) { p.Message = Context.GetString(messageId); return this; }
+            public Builder SetMessage(ICharSequence message) { p.Message = message?.ToString(); return this; }
+            public Builder SetView(View view) { p.View = view; return this; }
+            public Builder SetView(int layoutResId) { p.ViewLayout = layoutResId; return this; }
+            public Builder SetIcon(int iconId) { return this; }
+            public Builder SetCancelable(bool cancelable) { p.Cancelable = cancelable; return this; }
+            public Builder SetPositiveButton(string text, EventHandler<DialogClickEventArgs> handler) { p.Buttons[AlertController.Positive] = (text, handler); return this; }
+            public Builder SetPositiveButton(int textId, EventHandler<DialogClickEventArgs> handler) => SetPositiveButton(Context.GetString(textId), handler);
+            public Builder SetNegativeButton(string text, EventHandler<DialogClickEventArgs> handler) { p.Buttons[AlertController.Negative] = (text, handler); return this; }
+            public Builder SetNegativeButton(int textId, EventHandler<DialogClickEventArgs> handler) => SetNegativeButton(Context.GetString(textId), handler);
+            public Builder SetNeutralButton(string text, EventHandler<DialogClickEventArgs> handler) { p.Buttons[AlertController.Neutral] = (text, handler); return this; }
+            public Builder SetNeutralButton(int textId, EventHandler<DialogClickEventArgs> handler) => SetNeutralButton(Context.GetString(textId), handler);
+            public Builder SetItems(string[] items, EventHandler<DialogClickEventArgs> handler) { p.Items = items; p.ItemHandler = handler; return this; }
+            public Builder SetOnDismissListener(IDialogInterfaceOnDismissListener listener) { p.DismissListener = listener; return this; }
+            public Builder SetOnCancelListener(IDialogInterfaceOnCancelListener listener) { p.CancelListener = listener; return this; }
+
+            public AlertDialog Create()
+            {
+                var dialog = new AlertDialog(Context);
+                p.Apply(dialog, dialog.Alert);
+                return dialog;
+            }
+
+            public AlertDialog Show()
+            {
+                AlertDialog dialog = Create();
+                dialog.Show();
+                return dialog;
+            }
+        }
+    }
+
+    /// <summary>
+    /// Builds an alert dialog's views and runs its buttons and items (shared by the platform's
+    /// and AppCompat's AlertDialog).
+    /// </summary>
+    internal sealed class AlertController
+    {
+        public const int Positive = -1;
+        public const int Negative = -2;
+        public const int Neutral = -3;
+
+        readonly Dialog dialog;
+        readonly SortedDictionary<int, (string text, EventHandler<DialogClickEventArgs> handler)> buttons =
+            new SortedDictionary<int, (string, EventHandler<DialogClickEventArgs>)>(Comparer<int>.Create((a, b) => b.CompareTo(a)));
+        readonly Dictionary<int, Button> buttonViews = new Dictionary<int, Button>();
+        bool installed;
+
+        public AlertController(Dialog dialog)
+        {
+            this.dialog = dialog;
+        }
+
+        public string Title { get; set; }
+
+        TextView messageView;
+        string message;
+
+        public string Message
+        {
+            get => message;
+            set
+            {
+                message = value;
+                if (messageView != null)
+                    messageView.Text = value;
+            }
+        }
+
+        public View View { get; set; }
+
+        public string[] Items { get; set; }
+
+        public EventHandler<DialogClickEventArgs> ItemHandler { get; set; }
+
+        public void SetButton(int which, string text, EventHandler<DialogClickEventArgs> handler)
+        {
+            buttons[which] = (text, handler);
+        }
+
+        public Button GetButton(int which)
+        {
+            Install();
+            return buttonViews.TryGetValue(which, out Button b) ? b : null;
+        }
+
+        /// <summary>
+        /// Puts the title, message, custom view, items and buttons into the dialog's content.
+        /// </summary>
+        public void Install()
+        {
+            if (installed)
+                return;
+            installed = true;
+            Context context = dialog.Context;
+            var root = new LinearLayout(context) { Orientation = Orientation.Vertical };
+            if (Title != null)
+                root.AddView(new TextView(context) { Id = Android.Resource.Id.Title, Text = Title });
+            if (Message != null)
+            {
+                messageView = new TextView(context) { Id = Android.Resource.Id.Message, Text = Message };
+                root.AddView(messageView);
+            }
+            if (Items != null)
+            {
+                var list = new ListView(context) { Id = Android.Resource.Id.List };
+                list.Adapter = new ArrayAdapter<string>(context, Android.Resource.Layout.SimpleListItem1, Items);
+                list.ItemClick += (s, e) =>
+                {
+                    ItemHandler?.Invoke(dialog, new DialogClickEventArgs(e.Position));
+                    dialog.Dismiss();
+                };
+                root.AddView(list);
+            }
+            if (View != null)
+            {
+                (View.Parent as ViewGroup)?.RemoveView(View);
+                root.AddView(View);
+            }
+            foreach (var pair in buttons)
+            {
+                int which = pair.Key;
+                var handler = pair.Value.handler;
+                var button = new Button(context) { Id = ButtonId(which), Text = pair.Value.text };
+                button.Click += (s, e) =>
+                {
+                    handler?.Invoke(dialog, new DialogClickEventArgs(which));
+                    dialog.Dismiss();
+                };
+                buttonViews[which] = button;
+                root.AddView(button);
+            }
+            dialog.SetContentView(root);
+        }
+
+        static int ButtonId(int which)
+        {
+            return which == Positive ? 16908313 : which == Negative ? 16908314 : 16908315;
+        }
+
+        /// <summary>
+        /// What a builder collects before Create.
+        /// </summary>
+        public sealed class Params
+        {
+            public string Title;
+            public string Message;
+            public View View;
+            public int ViewLayout;
+            public bool Cancelable = true;
+            public string[] Items;
+            public EventHandler<DialogClickEventArgs> ItemHandler;
+            public IDialogInterfaceOnDismissListener DismissListener;
+            public IDialogInterfaceOnCancelListener CancelListener;
+            public readonly Dictionary<int, (string, EventHandler<DialogClickEventArgs>)> Buttons = new Dictionary<int, (string, EventHandler<DialogClickEventArgs>)>();
+
+            public void Apply(Dialog dialog, AlertController alert)
+            {
+                if (Title != null)
+                    dialog.SetTitle(Title);
+                alert.Title = Title;
+                alert.Message = Message;
+                alert.View = View ?? (ViewLayout != 0 ? LayoutInflater.From(dialog.Context).Inflate(ViewLayout, null) : null);
+                alert.Items = Items;
+                alert.ItemHandler = ItemHandler;
+                foreach (var pair in Buttons)
+                    alert.SetButton(pair.Key, pair.Value.Item1, pair.Value.Item2);
+                dialog.SetCancelable(Cancelable);
+                if (DismissListener != null)
+                    dialog.SetOnDismissListener(DismissListener);
+                if (CancelListener != null)
+                    dialog.SetOnCancelListener(CancelListener);
+            }
+        }
+    }
+
+    /// <summary>
+    /// Stand-in for Android.App.ProgressDialog: an alert dialog showing a message while work runs.
+    /// </summary>
+    public class ProgressDialog : AlertDialog
+    {
+        public ProgressDialog(Context context)
+            : base(context)
+        {
+        }
+
+        public ProgressDialog(Context context, int theme)
+            : base(context)
+        {
+        }
+
+        public bool Indeterminate { get; set; }
+
+        public int Max { get; set; } = 100;
+
+        public int Progress { get; set; }
+
+        public void SetProgressStyle(ProgressDialogStyle style)
+        {
+        }
+
+        public static ProgressDialog Show(Context context, string title, string message)
+        {
+            var dialog = new ProgressDialog(context);
+            dialog.SetTitle(title);
+            dialog.SetMessage(message);
+            dialog.Show();
+            return dialog;
+        }
+    }
+
+    public enum ProgressDialogStyle
+    {
+        Spinner = 0,
+        Horizontal = 1,
+    }
+}

@@ -1,0 +1,190 @@
+// Stand-in for Mono.Android's Android.App.Dialog: a window over the activity with its own view
+// tree. Show keeps it in ActivityThread.Dialogs (so the host can show it and act in it) until
+// Dismiss or Cancel.
+using System;
+using Android.Content;
+using Android.OS;
+using Android.Runtime;
+using Android.Views;
+
+namespace Android.App
+{
+    public class Dialog : Java.Lang.Object, IDialogInterface
+    {
+        Window window;
+        bool created;
+        IDialogInterfaceOnDismissListener dismissListener;
+        IDialogInterfaceOnCancelListener cancelListener;
+
+        public Dialog(Context context)
+        {
+            Context = context;
+            Owner = context as Activity;
+        }
+
+        public Dialog(Context context, int themeResId)
+            : this(context)
+        {
+        }
+
+        protected Dialog(IntPtr javaReference, JniHandleOwnership transfer)
+            : base(javaReference, transfer)
+        {
+        }
+
+        public Context Context { get; }
+
+        internal Activity Owner { get; }
+
+        /// <summary>
+        /// The dialog fragment this dialog belongs to, if any.
+        /// </summary>
+        internal AndroidX.Fragment.App.DialogFragment Fragment { get; set; }
+
+        public Window Window => window ??= new Window(Context);
+
+        public LayoutInflater LayoutInflater => LayoutInflater.From(Context);
+
+        public bool IsShowing { get; private set; }
+
+        /// <summary>
+        /// The title set (shown by the host).
+        /// </summary>
+        internal string Title { get; private set; }
+
+        internal bool Cancelable { get; private set; } = true;
+
+        public event EventHandler DismissEvent;
+
+        public event EventHandler CancelEvent;
+
+        public event EventHandler ShowEvent;
+
+        public virtual void SetContentView(int layoutResID)
+        {
+            Window.Content.RemoveAllViews();
+            LayoutInflater.Inflate(layoutResID, Window.Content, true);
+        }
+
+        public virtual void SetContentView(View view)
+        {
+            Window.Content.RemoveAllViews();
+            Window.Content.AddView(view);
+        }
+
+        public virtual void SetContentView(View view, ViewGroup.LayoutParams @params)
+        {
+            SetContentView(view);
+        }
+
+        public T FindViewById<T>(int id) where T : View
+        {
+            return (T)FindViewById(id);
+        }
+
+        public View FindViewById(int id)
+        {
+            return Window.DecorView.FindViewById(id);
+        }
+
+        public virtual void SetTitle(string title)
+        {
+            Title = title;
+        }
+
+        public void SetTitle(int titleId)
+        {
+            SetTitle(Context.GetString(titleId));
+        }
+
+        public void SetCancelable(bool flag)
+        {
+            Cancelable = flag;
+        }
+
+        public void SetCanceledOnTouchOutside(bool cancel)
+        {
+        }
+
+        public void SetOnDismissListener(IDialogInterfaceOnDismissListener listener)
+        {
+            dismissListener = listener;
+        }
+
+        public void SetOnCancelListener(IDialogInterfaceOnCancelListener listener)
+        {
+            cancelListener = listener;
+        }
+
+        protected virtual void OnCreate(Bundle savedInstanceState)
+        {
+        }
+
+        protected virtual void OnStart()
+        {
+        }
+
+        protected virtual void OnStop()
+        {
+        }
+
+        public virtual void Show()
+        {
+            if (IsShowing)
+            {
+                lock (ActivityThread.Dialogs)
+                {
+                    if (!ActivityThread.Dialogs.Contains(this))
+                        ActivityThread.Dialogs.Add(this);
+                }
+                return;
+            }
+            if (!created)
+            {
+                created = true;
+                OnCreate(null);
+            }
+            OnStart();
+            IsShowing = true;
+            lock (ActivityThread.Dialogs)
+                ActivityThread.Dialogs.Add(this);
+            ShowEvent?.Invoke(this, EventArgs.Empty);
+        }
+
+        public void Hide()
+        {
+            lock (ActivityThread.Dialogs)
+                ActivityThread.Dialogs.Remove(this);
+        }
+
+        public virtual void Dismiss()
+        {
+            if (!IsShowing)
+                return;
+            IsShowing = false;
+            lock (ActivityThread.Dialogs)
+                ActivityThread.Dialogs.Remove(this);
+            OnStop();
+            dismissListener?.OnDismiss(this);
+            DismissEvent?.Invoke(this, EventArgs.Empty);
+            Fragment?.OnDialogDismissed(this);
+        }
+
+        /// <summary>
+        /// Back (or a tap outside): the cancel callbacks run, then the dialog is dismissed.
+        /// </summary>
+        public virtual void Cancel()
+        {
+            cancelListener?.OnCancel(this);
+            CancelEvent?.Invoke(this, EventArgs.Empty);
+            Fragment?.OnDialogCancelled(this);
+            Dismiss();
+        }
+
+        public virtual void OnBackPressed()
+        {
+            if (Cancelable)
+                Cancel();
+        }
+    }
+}

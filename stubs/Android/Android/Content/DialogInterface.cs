@@ -1,0 +1,46 @@
+// Stand-in for Mono.Android's Android.Content.IDialogInterface and the dialog button event
+// args: what a dialog's button, cancel and dismiss callbacks receive.
+using System;
+using Android.Runtime;
+
+namespace Android.Content
+{
+    public interface IDialogInterface : IJavaObject
+    {
+        void Cancel();
+
+        void Dismiss();
+    }
+
+    public interface IDialogInterfaceOnClickListener : IJavaObject
+    {
+        void OnClick(IDialogInterface dialog, int which);
+    }
+
+    public interface IDialogInterfaceOnCancelListener : IJavaObject
+    {
+        void OnCancel(IDialogInterface dialog);
+    }
+
+    public interface IDialogInterfaceOnDismissListener : IJavaObject
+    {
+        void OnDismiss(IDialogInterface dialog);
+    }
+
+    public class DialogClickEventArgs : EventArgs
+    {
+        public DialogClickEventArgs(int which)
+        {
+            Which = which;
+        }
+
+        public int Which { get; }
+    }
+
+    public enum DialogButtonType
+    {
+        Neutral = -3,
+        Negative = -2,
+        Positive = -1,
+    }
+}

@@ -1,0 +1,64 @@
+// Stand-in for Mono.Android's Android.Content.PM: the package manager (the app's own package
+// info) and the permission / orientation / config enums the apps name.
+using System;
+
+namespace Android.Content.PM
+{
+    public class PackageManager : Java.Lang.Object
+    {
+        public PackageInfo GetPackageInfo(string packageName, PackageInfoFlags flags)
+        {
+            var version = App.ActivityThread.AppAssembly?.GetName().Version ?? new Version(1, 0);
+            return new PackageInfo
+            {
+                PackageName = packageName,
+                VersionName = version.Major + "." + version.Minor + (version.Build > 0 ? "." + version.Build : ""),
+                VersionCode = version.Major,
+            };
+        }
+    }
+
+    public class PackageInfo : Java.Lang.Object
+    {
+        public string PackageName { get; set; }
+
+        public string VersionName { get; set; }
+
+        public int VersionCode { get; set; }
+    }
+
+    [Flags]
+    public enum PackageInfoFlags
+    {
+        Activities = 1,
+        Receivers = 2,
+        Services = 4,
+        MetaData = 128,
+    }
+
+    public enum Permission
+    {
+        Denied = -1,
+        Granted = 0,
+    }
+
+    public enum ScreenOrientation
+    {
+        Unspecified = -1,
+        Landscape = 0,
+        Portrait = 1,
+        Sensor = 4,
+        Locked = 14,
+    }
+
+    [Flags]
+    public enum ConfigChanges
+    {
+        Keyboard = 16,
+        KeyboardHidden = 32,
+        Orientation = 128,
+        UiMode = 512,
+        ScreenSize = 1024,
+        ScreenLayout = 256,
+    }
+}

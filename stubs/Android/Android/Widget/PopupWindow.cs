@@ -1,0 +1,97 @@
+// Stand-in for Mono.Android's Android.Widget.PopupWindow: a floating view over the activity. It
+// is kept like a dialog (in ActivityThread.Dialogs) while showing, so the host shows it and acts
+// in it.
+using System;
+using Android.App;
+using Android.Graphics.Drawables;
+using Android.Views;
+
+namespace Android.Widget
+{
+    public class PopupWindow : Java.Lang.Object
+    {
+        Dialog window;
+        View contentView;
+
+        public PopupWindow()
+        {
+        }
+
+        public PopupWindow(View contentView, int width, int height)
+            : this(contentView, width, height, false)
+        {
+        }
+
+        public PopupWindow(View contentView, int width, int height, bool focusable)
+        {
+            ContentView = contentView;
+            Width = width;
+            Height = height;
+            Focusable = focusable;
+        }
+
+        public View ContentView
+        {
+            get => contentView;
+            set => contentView = value;
+        }
+
+        public int Width { get; set; }
+
+        public int Height { get; set; }
+
+        public bool Focusable { get; set; }
+
+        public bool OutsideTouchable { get; set; }
+
+        public int AnimationStyle { get; set; }
+
+        public float Elevation { get; set; }
+
+        public bool IsShowing => window != null && window.IsShowing;
+
+        public event EventHandler DismissEvent;
+
+        public void SetBackgroundDrawable(Drawable background)
+        {
+        }
+
+        public void ShowAsDropDown(View anchor)
+        {
+            Show(anchor);
+        }
+
+        public void ShowAsDropDown(View anchor, int xoff, int yoff)
+        {
+            Show(anchor);
+        }
+
+        public void ShowAtLocation(View parent, GravityFlags gravity, int x, int y)
+        {
+            Show(parent);
+        }
+
+        void Show(View anchor)
+        {
+            if (IsShowing || contentView == null)
+                return;
+            window = new Dialog(anchor.Context);
+            window.SetContentView(contentView);
+            window.DismissEvent += (s, e) =>
+            {
+                (contentView.Parent as ViewGroup)?.RemoveView(contentView);
+                DismissEvent?.Invoke(this, EventArgs.Empty);
+            };
+            window.Show();
+        }
+
+        public void Dismiss()
+        {
+            window?.Dismiss();
+        }
+
+        public void Update()
+        {
+        }
+    }
+}

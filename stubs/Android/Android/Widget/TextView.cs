@@ -1,0 +1,341 @@
+// Stand-in for Mono.Android's Android.Widget.TextView: keeps its text and hint and raises the
+// text watcher events (BeforeTextChanged, TextChanged, AfterTextChanged) whenever the text is
+// set, by the app or by the host typing; colours, fonts and sizes only draw.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Android.Content;
+using Android.Content.Res;
+using Android.Graphics;
+using Android.Graphics.Drawables;
+using Android.Runtime;
+using Android.Text;
+using Android.Text.Method;
+using Android.Util;
+using Android.Views;
+using Android.Views.InputMethods;
+using Java.Lang;
+
+namespace Android.Widget
+{
+    public class TextView : View
+    {
+        ICharSequence text = new SpannableStringBuilder("");
+        IInputFilter[] filters = new IInputFilter[0];
+        readonly List<ITextWatcher> watchers = new List<ITextWatcher>();
+
+        public TextView(Context context)
+            : base(context)
+        {
+        }
+
+        public TextView(Context context, IAttributeSet attrs)
+            : base(context, attrs)
+        {
+        }
+
+        public TextView(Context context, IAttributeSet attrs, int defStyleAttr)
+            : base(context, attrs, defStyleAttr)
+        {
+        }
+
+        protected TextView(IntPtr javaReference, JniHandleOwnership transfer)
+            : base(javaReference, transfer)
+        {
+        }
+
+        public string Text
+        {
+            get => text.ToString();
+            set => SetText(new SpannableString(value ?? ""));
+        }
+
+        public ICharSequence TextFormatted
+        {
+            get => text;
+            set => SetText(value ?? new SpannableString(""));
+        }
+
+        public string Hint { get; set; }
+
+        public ICharSequence HintFormatted
+        {
+            get => Hint == null ? null : new SpannableString(Hint);
+            set => Hint = value?.ToString();
+        }
+
+        public IEditable EditableText => text as IEditable;
+
+        public Layout Layout => new Layout(Text);
+
+        public int LineCount => Layout.LineCount;
+
+        public int MaxLines { get; set; } = int.MaxValue;
+
+        public float TextSize { get; set; } = 14;
+
+        public Typeface Typeface { get; private set; }
+
+        public GravityFlags Gravity { get; set; }
+
+        public InputTypes InputType { get; set; }
+
+        public ImeAction ImeOptions { get; set; }
+
+        public MovementMethod MovementMethod { get; set; }
+
+        public TransformationMethod TransformationMethod { get; set; }
+
+        public PaintFlags PaintFlags { get; set; }
+
+        public bool LinksClickable { get; set; }
+
+        public ColorStateList TextColors { get; private set; }
+
+        public event EventHandler<TextChangedEventArgs> BeforeTextChanged;
+
+        public event EventHandler<TextChangedEventArgs> TextChanged;
+
+        public event EventHandler<AfterTextChangedEventArgs> AfterTextChanged;
+
+        public event EventHandler<EditorActionEventArgs> EditorAction;
+
+        public void SetText(string text)
+        {
+            Text = text;
+        }
+
+        public void SetText(int resid)
+        {
+            Text = Context.GetString(resid);
+        }
+
+        public void SetText(ICharSequence text, BufferType type)
+        {
+            TextFormatted = text;
+        }
+
+        public void SetText(string text, BufferType type)
+        {
+            Text = text;
+        }
+
+        /// <summary>
+        /// Replaces the text: input filters apply (as on Android), then the watchers run.
+        /// </summary>
+        void SetText(ICharSequence value)
+        {
+            string before = text.ToString();
+            foreach (IInputFilter filter in filters)
+            {
+                ICharSequence filtered = filter.FilterFormatted(value, 0, value.Length(), new SpannableString(""), 0, 0);
+                if (filtered != null)
+                    value = filtered;
+            }
+            string after = value.ToString();
+            foreach (ITextWatcher w in watchers.ToList())
+                w.BeforeTextChanged(new SpannableString(before), 0, before.Length, after.Length);
+            BeforeTextChanged?.Invoke(this, new TextChangedEventArgs(before, 0, before.Length, after.Length));
+            text = this is EditText ? new SpannableStringBuilder(after) : value;
+            foreach (ITextWatcher w in watchers.ToList())
+                w.OnTextChanged(text, 0, before.Length, after.Length);
+            TextChanged?.Invoke(this, new TextChangedEventArgs(after, 0, before.Length, after.Length));
+            var editable = text as IEditable ?? new SpannableStringBuilder(after);
+            foreach (ITextWatcher w in watchers.ToList())
+                w.AfterTextChanged(editable);
+            AfterTextChanged?.Invoke(this, new AfterTextChangedEventArgs(editable));
+        }
+
+        public void SetHint(int resid)
+        {
+            Hint = Context.GetString(resid);
+        }
+
+        public void Append(string text)
+        {
+            Text = Text + text;
+        }
+
+        public void AddTextChangedListener(ITextWatcher watcher)
+        {
+            watchers.Add(watcher);
+        }
+
+        public void RemoveTextChangedListener(ITextWatcher watcher)
+        {
+            watchers.Remove(watcher);
+        }
+
+        public void SetFilters(IInputFilter[] filters)
+        {
+            this.filters = filters ?? new IInputFilter[0];
+        }
+
+        public IInputFilter[] GetFilters()
+        {
+            return filters;
+        }
+
+        /// <summary>
+        /// The keyboard's action key (Done, Search ...) in this field; true if a handler took it.
+        /// </summary>
+        public bool OnEditorAction(ImeAction actionCode)
+        {
+            if (EditorAction == null)
+                return false;
+            var e = new EditorActionEventArgs(true, actionCode, null);
+            EditorAction(this, e);
+            return e.Handled;
+        }
+
+        // Drawing only.
+        public void SetTextColor(Color color) { }
+        public void SetTextColor(ColorStateList colors) { TextColors = colors; }
+        public void SetHintTextColor(Color color) { }
+        public void SetLinkTextColor(Color color) { }
+        public void SetTextSize(ComplexUnitType unit, float size) { TextSize = size; }
+        public void SetTypeface(Typeface tf) { Typeface = tf; }
+        public void SetTypeface(Typeface tf, TypefaceStyle style) { Typeface = tf; }
+        public void SetTextAppearance(int resId) { }
+        public void SetTextAppearance(Context context, int resId) { }
+        public void SetMaxLines(int maxLines) { MaxLines = maxLines; }
+        public void SetLines(int lines) { }
+        public void SetSingleLine(bool singleLine) { }
+        public void SetAllCaps(bool allCaps) { }
+        public void SetLineSpacing(float add, float mult) { }
+        public void SetCompoundDrawablesWithIntrinsicBounds(int left, int top, int right, int bottom) { }
+        public void SetCompoundDrawablesWithIntrinsicBounds(Drawable left, Drawable top, Drawable right, Drawable bottom) { }
+        public void SetCompoundDrawables(Drawable left, Drawable top, Drawable right, Drawable bottom) { }
+        public void SetCompoundDrawablePadding(int pad) { }
+        public void SetRawInputType(InputTypes type) { InputType = type; }
+        public void SetHorizontallyScrolling(bool whether) { }
+
+        public class EditorActionEventArgs : EventArgs
+        {
+            public EditorActionEventArgs(bool handled, ImeAction actionId, KeyEvent e)
+            {
+                Handled = handled;
+                ActionId = actionId;
+                Event = e;
+            }
+
+            public bool Handled { get; set; }
+
+            public ImeAction ActionId { get; }
+
+            public KeyEvent Event { get; }
+        }
+
+        public sealed class BufferType : Java.Lang.Object
+        {
+            BufferType()
+            {
+            }
+
+            public static BufferType Normal { get; } = new BufferType();
+
+            public static BufferType Spannable { get; } = new BufferType();
+
+            public static BufferType Editable { get; } = new BufferType();
+        }
+
+        internal override void ApplyAttributes(XmlAttributeSet attrs)
+        {
+            base.ApplyAttributes(attrs);
+            string value = attrs.Get("text");
+            if (value != null)
+                text = this is EditText ? new SpannableStringBuilder(ResourceTable.ResolveText(value)) : new SpannableString(ResourceTable.ResolveText(value));
+            value = attrs.Get("hint");
+            if (value != null)
+                Hint = ResourceTable.ResolveText(value);
+        }
+    }
+
+    public class EditText : TextView
+    {
+        public EditText(Context context)
+            : base(context)
+        {
+            Clickable = true;
+        }
+
+        public EditText(Context context, IAttributeSet attrs)
+            : base(context, attrs)
+        {
+            Clickable = true;
+        }
+
+        public EditText(Context context, IAttributeSet attrs, int defStyleAttr)
+            : base(context, attrs, defStyleAttr)
+        {
+            Clickable = true;
+        }
+
+        protected EditText(IntPtr javaReference, JniHandleOwnership transfer)
+            : base(javaReference, transfer)
+        {
+        }
+
+        public int SelectionStart { get; private set; }
+
+        public int SelectionEnd { get; private set; }
+
+        public void SetSelection(int index)
+        {
+            SetSelection(index, index);
+        }
+
+        public void SetSelection(int start, int stop)
+        {
+            if (start < 0 || stop > Text.Length)
+                throw new IndexOutOfRangeException("setSelection(" + start + ", " + stop + ") out of bounds for length " + Text.Length);
+            SelectionStart = start;
+            SelectionEnd = stop;
+        }
+
+        public void SelectAll()
+        {
+            SetSelection(0, Text.Length);
+        }
+    }
+
+    public class AutoCompleteTextView : EditText
+    {
+        public AutoCompleteTextView(Context context)
+            : base(context)
+        {
+        }
+
+        public AutoCompleteTextView(Context context, IAttributeSet attrs)
+            : base(context, attrs)
+        {
+        }
+
+        public IListAdapter Adapter { get; set; }
+
+        public int Threshold { get; set; } = 2;
+    }
+
+    public class Button : TextView
+    {
+        public Button(Context context)
+            : base(context)
+        {
+        }
+
+        public Button(Context context, IAttributeSet attrs)
+            : base(context, attrs)
+        {
+        }
+
+        public Button(Context context, IAttributeSet attrs, int defStyleAttr)
+            : base(context, attrs, defStyleAttr)
+        {
+        }
+
+        protected Button(IntPtr javaReference, JniHandleOwnership transfer)
+            : base(javaReference, transfer)
+        {
+        }
+    }
+}

@@ -1,0 +1,75 @@
+// Stand-in for Mono.Android's Android.Widget.Toast: a short message; Show keeps it in
+// ActivityThread.Toasts for the host to show.
+using Android.App;
+using Android.Content;
+using Android.Views;
+using Java.Lang;
+
+namespace Android.Widget
+{
+    public class Toast : Java.Lang.Object
+    {
+        public Toast(Context context)
+        {
+            Context = context;
+        }
+
+        public Context Context { get; }
+
+        /// <summary>
+        /// The message shown.
+        /// </summary>
+        public string Text { get; private set; }
+
+        public ToastLength Duration { get; set; }
+
+        public View View { get; set; }
+
+        public static Toast MakeText(Context context, string text, ToastLength duration)
+        {
+            return new Toast(context) { Text = text, Duration = duration };
+        }
+
+        public static Toast MakeText(Context context, ICharSequence text, ToastLength duration)
+        {
+            return MakeText(context, text?.ToString(), duration);
+        }
+
+        public static Toast MakeText(Context context, int resId, ToastLength duration)
+        {
+            return MakeText(context, context.GetString(resId), duration);
+        }
+
+        public void SetText(string s)
+        {
+            Text = s;
+        }
+
+        public void SetGravity(GravityFlags gravity, int xOffset, int yOffset)
+        {
+        }
+
+        public void Show()
+        {
+            if (Text == null && View != null)
+                Text = (View as TextView)?.Text ?? View.FindViewById<TextView>(Android.Resource.Id.Message)?.Text;
+            lock (ActivityThread.Toasts)
+                ActivityThread.Toasts.Add(this);
+        }
+
+        public void Cancel()
+        {
+        }
+
+        public override string ToString()
+        {
+            return Text;
+        }
+    }
+
+    public enum ToastLength
+    {
+        Short = 0,
+        Long = 1,
+    }
+}

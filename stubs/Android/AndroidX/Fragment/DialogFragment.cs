@@ -1,0 +1,165 @@
+// Stand-in for Xamarin.AndroidX.Fragment's DialogFragment: a fragment shown as a dialog. Show
+// adds it (by tag) to a fragment manager; its view creation makes the Dialog (OnCreateDialog)
+// and puts OnCreateView's view in it, OnStart shows the dialog, and Dismiss (or the dialog
+// being dismissed) removes the fragment again.
+using System;
+using Android.App;
+using Android.Content;
+using Android.OS;
+using Android.Runtime;
+using Android.Views;
+
+namespace AndroidX.Fragment.App
+{
+    public class DialogFragment : Fragment, IDialogInterfaceOnCancelListener, IDialogInterfaceOnDismissListener
+    {
+        public const int StyleNormal = 0;
+        public const int StyleNoTitle = 1;
+        public const int StyleNoFrame = 2;
+        public const int StyleNoInput = 3;
+
+        bool dismissed;
+
+        public DialogFragment()
+        {
+        }
+
+        protected DialogFragment(IntPtr javaReference, JniHandleOwnership transfer)
+            : base(javaReference, transfer)
+        {
+        }
+
+        public Dialog Dialog { get; private set; }
+
+        public bool Cancelable { get; set; } = true;
+
+        public bool ShowsDialog { get; set; } = true;
+
+        public int Theme { get; private set; }
+
+        public void SetStyle(int style, int theme)
+        {
+            Theme = theme;
+        }
+
+        public Dialog RequireDialog()
+        {
+            return Dialog ?? throw new InvalidOperationException("DialogFragment " + this + " does not have a Dialog.");
+        }
+
+        public virtual void Show(FragmentManager manager, string tag)
+        {
+            dismissed = false;
+            manager.BeginTransaction().Add(this, tag).Commit();
+        }
+
+        public virtual int Show(FragmentTransaction transaction, string tag)
+        {
+            dismissed = false;
+            return transaction.Add(this, tag).Commit();
+        }
+
+        public void ShowNow(FragmentManager manager, string tag)
+        {
+            dismissed = false;
+            manager.BeginTransaction().Add(this, tag).CommitNow();
+        }
+
+        public virtual void Dismiss()
+        {
+            DismissInternal();
+        }
+
+        public virtual void DismissAllowingStateLoss()
+        {
+            DismissInternal();
+        }
+
+        void DismissInternal()
+        {
+            if (dismissed)
+                return;
+            dismissed = true;
+            if (Dialog != null && Dialog.IsShowing)
+                Dialog.Dismiss();
+            FragmentManager manager = Manager;
+            if (manager != null)
+                manager.Remove(this);
+        }
+
+        public virtual Dialog OnCreateDialog(Bundle savedInstanceState)
+        {
+            return new Dialog(RequireContext(), Theme);
+        }
+
+        public virtual void OnCancel(IDialogInterface dialog)
+        {
+        }
+
+        public virtual void OnDismiss(IDialogInterface dialog)
+        {
+            DismissInternal();
+        }
+
+        internal void OnDialogCancelled(Dialog dialog)
+        {
+            OnCancel(dialog);
+        }
+
+        internal void OnDialogDismissed(Dialog dialog)
+        {
+            if (!dismissed)
+                OnDismiss(dialog);
+        }
+
+        internal override void PerformCreateView()
+        {
+            if (!ShowsDialog)
+            {
+                base.PerformCreateView();
+                return;
+            }
+            Dialog = OnCreateDialog(null);
+            Dialog.Fragment = this;
+            Dialog.SetCancelable(Cancelable);
+            View = OnCreateView(LayoutInflater, null, null);
+            if (View != null)
+            {
+                if (View.Parent == null)
+                    Dialog.SetContentView(View);
+                OnViewCreated(View, null);
+            }
+            OnActivityCreated(null);
+        }
+
+        public override void OnStart()
+        {
+            base.OnStart();
+            if (Dialog != null && !dismissed)
+            {
+                Dialog.SetCancelable(Cancelable);
+                Dialog.Show();
+            }
+        }
+
+        public override void OnStop()
+        {
+            base.OnStop();
+            Dialog?.Hide();
+        }
+
+        internal override void PerformDestroyView()
+        {
+            Dialog dialog = Dialog;
+            if (dialog != null && dialog.IsShowing)
+            {
+                dismissed = true;
+                dialog.Dismiss();
+            }
+            OnDestroyView();
+            View = null;
+            Dialog = null;
+        }
+    }
+
+}

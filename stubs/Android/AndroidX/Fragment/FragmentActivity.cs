@@ -1,0 +1,66 @@
+// Stand-in for Xamarin.AndroidX.Fragment's FragmentActivity: an activity hosting fragments
+// (SupportFragmentManager), which follow its lifecycle; back pops the fragment back stack first.
+using System;
+using Android.App;
+using Android.Runtime;
+
+namespace AndroidX.Fragment.App
+{
+    public class FragmentActivity : Activity
+    {
+        FragmentManager manager;
+
+        public FragmentActivity()
+        {
+        }
+
+        protected FragmentActivity(IntPtr javaReference, JniHandleOwnership transfer)
+            : base(javaReference, transfer)
+        {
+        }
+
+        public FragmentManager SupportFragmentManager => manager ??= new FragmentManager(this, null);
+
+        public override void OnBackPressed()
+        {
+            if (!SupportFragmentManager.PopBackStackImmediate())
+                base.OnBackPressed();
+        }
+
+        internal override void PerformCreate()
+        {
+            base.PerformCreate();
+            manager?.DispatchState();
+        }
+
+        internal override void PerformStart()
+        {
+            base.PerformStart();
+            manager?.DispatchState();
+        }
+
+        internal override void PerformResume()
+        {
+            base.PerformResume();
+            manager?.DispatchState();
+        }
+
+        internal override void PerformPause()
+        {
+            base.PerformPause();
+            manager?.DispatchState();
+        }
+
+        internal override void PerformStop()
+        {
+            base.PerformStop();
+            manager?.DispatchState();
+        }
+
+        internal override void PerformDestroy()
+        {
+            base.PerformDestroy();
+            manager?.DispatchState();
+        }
+    }
+}

@@ -1,0 +1,390 @@
+// Stand-in for Xamarin.AndroidX.Fragment's FragmentManager and FragmentTransaction: the
+// fragments of an activity (SupportFragmentManager) or of a fragment (ChildFragmentManager).
+// A committed transaction runs on the UI thread's next turn (CommitNow at once), moving each
+// added fragment up to its host's state and each removed one down; AddToBackStack lets back undo it.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Android.App;
+using Android.Views;
+
+namespace AndroidX.Fragment.App
+{
+    public class FragmentManager : Java.Lang.Object
+    {
+        readonly List<Fragment> fragments = new List<Fragment>();
+        readonly List<List<Action>> backStack = new List<List<Action>>();
+        int nextCommit;
+
+        internal FragmentManager(FragmentActivity host, Fragment parent)
+        {
+            Host = host;
+            Parent = parent;
+        }
+
+        internal FragmentActivity Host { get; }
+
+        internal Fragment Parent { get; }
+
+        public IList<Fragment> Fragments => fragments.ToList();
+
+        public int BackStackEntryCount => backStack.Count;
+
+        public bool IsDestroyed => HostState == Fragment.Initializing && (Host?.IsDestroyed ?? true);
+
+        public bool IsStateSaved => false;
+
+        public FragmentTransaction BeginTransaction()
+        {
+            return new FragmentTransaction(this);
+        }
+
+        public Fragment FindFragmentByTag(string tag)
+        {
+            return fragments.LastOrDefault(f => f.Tag == tag);
+        }
+
+        public Fragment FindFragmentById(int id)
+        {
+            return fragments.LastOrDefault(f => f.ContainerId == id);
+        }
+
+        public bool ExecutePendingTransactions()
+        {
+            return false;
+        }
+
+        public void PopBackStack()
+        {
+            ActivityThread.Post(() => PopBackStackImmediate());
+        }
+
+        public bool PopBackStackImmediate()
+        {
+            if (backStack.Count == 0)
+                return false;
+            List<Action> undo = backStack[backStack.Count - 1];
+            backStack.RemoveAt(backStack.Count - 1);
+            foreach (Action a in undo.AsEnumerable().Reverse())
+                a();
+            return true;
+        }
+
+        /// <summary>
+        /// The state fragments here move to: the host activity's, or the parent fragment's.
+        /// </summary>
+        internal int HostState
+        {
+            get
+            {
+                if (Parent != null)
+                    return Parent.State;
+                if (Host == null || Host.IsDestroyed)
+                    return Fragment.Initializing;
+                if (Host.IsResumed)
+                    return Fragment.Resumed;
+                if (Host.IsStarted)
+                    return Fragment.Started;
+                return Host.IsCreated ? Fragment.ViewCreated : Fragment.Created;
+            }
+        }
+
+        internal ViewGroup FindContainer(int id)
+        {
+            View root = Parent != null ? Parent.View : Host?.Window.DecorView;
+            return root?.FindViewById(id) as ViewGroup;
+        }
+
+        internal int Commit(List<Action<List<Action>>> ops, bool addToBackStack)
+        {
+            int id = addToBackStack ? nextCommit++ : -1;
+            ActivityThread.Post(() => Execute(ops, addToBackStack));
+            return id;
+        }
+
+        internal void Execute(List<Action<List<Action>>> ops, bool addToBackStack)
+        {
+            var undo = new List<Action>();
+            foreach (var op in ops)
+                op(undo);
+            if (addToBackStack)
+                backStack.Add(undo);
+        }
+
+        internal void Add(Fragment fragment, int containerId, ViewGroup container, string tag)
+        {
+            if (fragments.Contains(fragment))
+                throw new InvalidOperationException("Fragment already added: " + fragment);
+            fragment.Manager = this;
+            fragment.ContainerId = containerId;
+            fragment.Container = container;
+            if (tag != null)
+                fragment.Tag = tag;
+            fragment.IsRemoving = false;
+            fragments.Add(fragment);
+            MoveToState(fragment, HostState);
+        }
+
+        internal void Remove(Fragment fragment)
+        {
+            if (!fragments.Contains(fragment))
+                return;
+            fragment.IsRemoving = true;
+            MoveToState(fragment, Fragment.Initializing);
+            fragments.Remove(fragment);
+            fragment.Manager = null;
+        }
+
+        internal void SetHidden(Fragment fragment, bool hidden)
+        {
+            if (fragment.IsHidden == hidden)
+                return;
+            fragment.IsHidden = hidden;
+            if (fragment.View != null)
+                fragment.View.Visibility = hidden ? ViewStates.Gone : ViewStates.Visible;
+            fragment.OnHiddenChanged(hidden);
+        }
+
+        /// <summary>
+        /// Moves every fragment here (and their children) to the host's state.
+        /// </summary>
+        internal void DispatchState()
+        {
+            int target = HostState;
+            foreach (Fragment f in fragments.ToList())
+                MoveToState(f, f.IsDetached ? Math.Min(target, Fragment.Created) : target);
+        }
+
+        internal static void MoveToState(Fragment f, int target)
+        {
+            FragmentManager manager = f.Manager;
+            if (f.State < target)
+            {
+                if (f.State < Fragment.Created)
+                {
+                    f.OnAttach(manager.Host);
+                    f.OnCreate(null);
+                    f.State = Fragment.Created;
+                }
+                if (target >= Fragment.ViewCreated && f.State < Fragment.ViewCreated)
+                {
+                    f.PerformCreateView();
+                    f.State = Fragment.ViewCreated;
+                }
+                if (target >= Fragment.Started && f.State < Fragment.Started)
+                {
+                    f.PerformStart();
+                    f.State = Fragment.Started;
+                }
+                if (target >= Fragment.Resumed && f.State < Fragment.Resumed)
+                {
+                    f.OnResume();
+                    f.State = Fragment.Resumed;
+                }
+            }
+            else
+            {
+                if (target < Fragment.Resumed && f.State >= Fragment.Resumed)
+                {
+                    f.OnPause();
+                    f.State = Fragment.Started;
+                }
+                if (target < Fragment.Started && f.State >= Fragment.Started)
+                {
+                    f.PerformStop();
+                    f.State = Fragment.ViewCreated;
+                }
+                if (target < Fragment.ViewCreated && f.State >= Fragment.ViewCreated)
+                {
+                    f.ChildManagerIfAny?.DispatchDown(Fragment.Created);
+                    f.PerformDestroyView();
+                    f.State = Fragment.Created;
+                }
+                if (target < Fragment.Created && f.State >= Fragment.Created)
+                {
+                    f.ChildManagerIfAny?.DispatchDown(Fragment.Initializing);
+                    f.OnDestroy();
+                    f.OnDetach();
+                    f.State = Fragment.Initializing;
+                }
+            }
+            f.ChildManagerIfAny?.DispatchState();
+        }
+
+        void DispatchDown(int target)
+        {
+            foreach (Fragment f in fragments.ToList())
+                MoveToState(f, target);
+        }
+    }
+
+    public class FragmentTransaction : Java.Lang.Object
+    {
+        readonly FragmentManager manager;
+        readonly List<Action<List<Action>>> ops = new List<Action<List<Action>>>();
+        bool addToBackStack;
+        bool committed;
+
+        internal FragmentTransaction(FragmentManager manager)
+        {
+            this.manager = manager;
+        }
+
+        public FragmentTransaction Add(Fragment fragment, string tag)
+        {
+            return Add(0, fragment, tag);
+        }
+
+        public FragmentTransaction Add(int containerViewId, Fragment fragment)
+        {
+            return Add(containerViewId, fragment, null);
+        }
+
+        public FragmentTransaction Add(int containerViewId, Fragment fragment, string tag)
+        {
+            ops.Add(undo =>
+            {
+                manager.Add(fragment, containerViewId, null, tag);
+                undo.Add(() => manager.Remove(fragment));
+            });
+            return this;
+        }
+
+        internal FragmentTransaction Add(ViewGroup container, Fragment fragment, string tag)
+        {
+            ops.Add(undo => manager.Add(fragment, container.Id, container, tag));
+            return this;
+        }
+
+        public FragmentTransaction Replace(int containerViewId, Fragment fragment)
+        {
+            return Replace(containerViewId, fragment, null);
+        }
+
+        /// <summary>
+        /// Removes the fragments in the container, then adds this one.
+        /// </summary>
+        public FragmentTransaction Replace(int containerViewId, Fragment fragment, string tag)
+        {
+            ops.Add(undo =>
+            {
+                foreach (Fragment old in manager.Fragments.Where(f => f.ContainerId == containerViewId && f != fragment))
+                {
+                    string oldTag = old.Tag;
+                    manager.Remove(old);
+                    undo.Add(() => manager.Add(old, containerViewId, null, oldTag));
+                }
+                manager.Add(fragment, containerViewId, null, tag);
+                undo.Add(() => manager.Remove(fragment));
+            });
+            return this;
+        }
+
+        public FragmentTransaction Remove(Fragment fragment)
+        {
+            ops.Add(undo =>
+            {
+                int container = fragment.ContainerId;
+                string tag = fragment.Tag;
+                manager.Remove(fragment);
+                undo.Add(() => manager.Add(fragment, container, null, tag));
+            });
+            return this;
+        }
+
+        public FragmentTransaction Hide(Fragment fragment)
+        {
+            ops.Add(undo =>
+            {
+                manager.SetHidden(fragment, true);
+                undo.Add(() => manager.SetHidden(fragment, false));
+            });
+            return this;
+        }
+
+        public FragmentTransaction Show(Fragment fragment)
+        {
+            ops.Add(undo =>
+            {
+                manager.SetHidden(fragment, false);
+                undo.Add(() => manager.SetHidden(fragment, true));
+            });
+            return this;
+        }
+
+        public FragmentTransaction Detach(Fragment fragment)
+        {
+            ops.Add(undo =>
+            {
+                fragment.IsDetached = true;
+                FragmentManager.MoveToState(fragment, Fragment.Created);
+            });
+            return this;
+        }
+
+        public FragmentTransaction Attach(Fragment fragment)
+        {
+            ops.Add(undo =>
+            {
+                fragment.IsDetached = false;
+                FragmentManager.MoveToState(fragment, manager.HostState);
+            });
+            return this;
+        }
+
+        public FragmentTransaction AddToBackStack(string name)
+        {
+            addToBackStack = true;
+            return this;
+        }
+
+        public FragmentTransaction SetCustomAnimations(int enter, int exit)
+        {
+            return this;
+        }
+
+        public FragmentTransaction SetCustomAnimations(int enter, int exit, int popEnter, int popExit)
+        {
+            return this;
+        }
+
+        public FragmentTransaction SetTransition(int transit)
+        {
+            return this;
+        }
+
+        public FragmentTransaction SetReorderingAllowed(bool reorderingAllowed)
+        {
+            return this;
+        }
+
+        public int Commit()
+        {
+            CheckOnce();
+            return manager.Commit(ops, addToBackStack);
+        }
+
+        public int CommitAllowingStateLoss()
+        {
+            return Commit();
+        }
+
+        public void CommitNow()
+        {
+            CheckOnce();
+            manager.Execute(ops, false);
+        }
+
+        public void CommitNowAllowingStateLoss()
+        {
+            CommitNow();
+        }
+
+        void CheckOnce()
+        {
+            if (committed)
+                throw new InvalidOperationException("commit already called");
+            committed = true;
+        }
+    }
+}

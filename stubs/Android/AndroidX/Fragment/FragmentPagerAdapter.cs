@@ -1,0 +1,104 @@
+// Stand-in for Xamarin.AndroidX.Fragment's FragmentPagerAdapter and FragmentStatePagerAdapter:
+// pager adapters whose pages are fragments (GetItem), added to the pager's fragment manager with
+// the pager as their container. A page that leaves the pager's range loses its view
+// (FragmentPagerAdapter) or is removed (FragmentStatePagerAdapter).
+using System;
+using Android.Runtime;
+using Android.Views;
+using AndroidX.ViewPager.Widget;
+
+namespace AndroidX.Fragment.App
+{
+    public abstract class FragmentPagerAdapter : PagerAdapter
+    {
+        public const int BehaviorSetUserVisibleHint = 0;
+        public const int BehaviorResumeOnlyCurrentFragment = 1;
+
+        readonly FragmentManager manager;
+
+        protected FragmentPagerAdapter(FragmentManager fm)
+            : this(fm, BehaviorSetUserVisibleHint)
+        {
+        }
+
+        protected FragmentPagerAdapter(FragmentManager fm, int behavior)
+        {
+            manager = fm;
+        }
+
+        protected FragmentPagerAdapter(IntPtr javaReference, JniHandleOwnership transfer)
+            : base(javaReference, transfer)
+        {
+        }
+
+        public abstract Fragment GetItem(int position);
+
+        public virtual long GetItemId(int position)
+        {
+            return position;
+        }
+
+        public override Java.Lang.Object InstantiateItem(ViewGroup container, int position)
+        {
+            string tag = "android:switcher:" + container.Id + ":" + GetItemId(position);
+            Fragment fragment = manager.FindFragmentByTag(tag);
+            if (fragment != null)
+            {
+                fragment.IsDetached = false;
+                FragmentManager.MoveToState(fragment, manager.HostState);
+                if (fragment.View != null && fragment.View.Parent == null)
+                    container.AddView(fragment.View);
+                return fragment;
+            }
+            fragment = GetItem(position);
+            manager.BeginTransaction().Add(container, fragment, tag).CommitNow();
+            return fragment;
+        }
+
+        public override void DestroyItem(ViewGroup container, int position, Java.Lang.Object @object)
+        {
+            var fragment = (Fragment)@object;
+            fragment.IsDetached = true;
+            FragmentManager.MoveToState(fragment, Fragment.Created);
+        }
+
+        public override bool IsViewFromObject(View view, Java.Lang.Object @object)
+        {
+            return ((Fragment)@object).View == view;
+        }
+    }
+
+    public abstract class FragmentStatePagerAdapter : PagerAdapter
+    {
+        readonly FragmentManager manager;
+
+        protected FragmentStatePagerAdapter(FragmentManager fm)
+            : this(fm, 0)
+        {
+        }
+
+        protected FragmentStatePagerAdapter(FragmentManager fm, int behavior)
+        {
+            manager = fm;
+        }
+
+        public abstract Fragment GetItem(int position);
+
+        public override Java.Lang.Object InstantiateItem(ViewGroup container, int position)
+        {
+            Fragment fragment = GetItem(position);
+            manager.BeginTransaction().Add(container, fragment, null).CommitNow();
+            return fragment;
+        }
+
+        public override void DestroyItem(ViewGroup container, int position, Java.Lang.Object @object)
+        {
+            manager.Remove((Fragment)@object);
+        }
+
+        public override bool IsViewFromObject(View view, Java.Lang.Object @object)
+        {
+            return ((Fragment)@object).View == view;
+        }
+    }
+}

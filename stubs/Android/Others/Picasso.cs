@@ -1,0 +1,75 @@
+// Stand-in for Square.Picasso: image loading into an ImageView. Nothing is downloaded; Into
+// records the image's URL on the view (the host shows it) and reports success.
+using System;
+using Android.Content;
+using Android.OS;
+using Android.Runtime;
+using Android.Widget;
+
+namespace Square.Picasso
+{
+    public class Picasso : Java.Lang.Object
+    {
+        static readonly Picasso instance = new Picasso();
+
+        public static Picasso With(Context context)
+        {
+            return instance;
+        }
+
+        public static Picasso Get()
+        {
+            return instance;
+        }
+
+        public RequestCreator Load(string path)
+        {
+            if (path != null && path.Trim().Length == 0)
+                throw new ArgumentException("Path must not be empty.");
+            return new RequestCreator(path);
+        }
+
+        public RequestCreator Load(int resourceId)
+        {
+            return new RequestCreator("@drawable/" + (Android.Content.Res.ResourceTable.Name("drawable", resourceId) ?? resourceId.ToString()));
+        }
+    }
+
+    public class RequestCreator : Java.Lang.Object
+    {
+        readonly string path;
+
+        internal RequestCreator(string path)
+        {
+            this.path = path;
+        }
+
+        public RequestCreator Resize(int targetWidth, int targetHeight) => this;
+        public RequestCreator CenterCrop() => this;
+        public RequestCreator CenterInside() => this;
+        public RequestCreator Fit() => this;
+        public RequestCreator Placeholder(int placeholderResId) => this;
+        public RequestCreator Error(int errorResId) => this;
+
+        public void Into(ImageView target)
+        {
+            Into(target, null);
+        }
+
+        public void Into(ImageView target, ICallback callback)
+        {
+            if (path == null)
+                return;
+            target.Image = path;
+            if (callback != null)
+                new Handler().Post(callback.OnSuccess);
+        }
+    }
+
+    public interface ICallback : IJavaObject
+    {
+        void OnSuccess();
+
+        void OnError();
+    }
+}
