@@ -145,6 +145,8 @@ namespace SMSConveyPro
 			
 			public const int envelope = 2130903068;
 			
+			public const int freeupdateicon = 2130903097;
+			
 			public const int googleg_disabled_color_18 = 2130903069;
 			
 			public const int googleg_standard_color_18 = 2130903070;
@@ -201,6 +203,8 @@ namespace SMSConveyPro
 			
 			public const int update = 2130903096;
 			
+			public const int updatechecked = 2130903098;
+			
 			static Drawable()
 			{
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -215,6 +219,8 @@ namespace SMSConveyPro
 		{
 			
 			public const int activeGroupSwitch = 2130968578;
+			
+			public const int ActiveGroupSwitch = 2130968645;
 			
 			public const int activeSwitch = 2130968579;
 			
@@ -234,6 +240,8 @@ namespace SMSConveyPro
 			
 			public const int advanceImageButton = 2130968588;
 			
+			public const int AdvanceImageButton = 2130968646;
+			
 			public const int adView = 2130968582;
 			
 			public const int arProgressBar = 2130968589;
@@ -248,11 +256,19 @@ namespace SMSConveyPro
 			
 			public const int deleteGroupButton = 2130968594;
 			
+			public const int DeleteGroupButton = 2130968647;
+			
 			public const int deleteGroupImageButton = 2130968595;
+			
+			public const int DeleteGroupImageButton = 2130968648;
+			
+			public const int fliterListString = 2130968649;
 			
 			public const int googlePlayButton = 2130968596;
 			
 			public const int groupActiveSwitch = 2130968597;
+			
+			public const int GroupNameEdit = 2130968650;
 			
 			public const int groupNameTextView = 2130968598;
 			
@@ -292,7 +308,15 @@ namespace SMSConveyPro
 			
 			public const int permissionimage = 2130968614;
 			
+			public const int PhoneAddressButton = 2130968651;
+			
+			public const int ReceivedLinearLayout1 = 2130968652;
+			
 			public const int receivedPhoneAddressButton = 2130968615;
+			
+			public const int ReceivedPhoneAddressButton = 2130968653;
+			
+			public const int ReceivedPhoneNoEdit = 2130968654;
 			
 			public const int relativeLayout1 = 2130968616;
 			
@@ -304,7 +328,11 @@ namespace SMSConveyPro
 			
 			public const int saveGroupButton = 2130968620;
 			
+			public const int SaveGroupButton = 2130968655;
+			
 			public const int saveGroupImageButton = 2130968621;
+			
+			public const int SaveGroupImageButton = 2130968656;
 			
 			public const int selectSmsBody = 2130968622;
 			
@@ -312,7 +340,11 @@ namespace SMSConveyPro
 			
 			public const int selectSmsContract = 2130968624;
 			
+			public const int SenderPhoneNoEdit = 2130968657;
+			
 			public const int smsAddressButton = 2130968625;
+			
+			public const int SMSAddressButton = 2130968658;
 			
 			public const int smsBody = 2130968626;
 			
@@ -383,6 +415,8 @@ namespace SMSConveyPro
 			public const int Advanced = 2131099648;
 			
 			public const int CreateGroup = 2131099649;
+			
+			public const int CreateGroupLayout = 2131099658;
 			
 			public const int CreateGroupNew = 2131099650;
 			
