@@ -12,5 +12,8 @@ namespace Trigger
 
         [JsonProperty("access_token")]
         public string AccessToken { get; set; }
+
+        [JsonProperty("refresh_token")]
+        public string RefreshToken { get; set; }
     }
 }

@@ -5,15 +5,9 @@ using Android.Views;
 using Android.Widget;
 using AndroidX.AppCompat.App;
 using AndroidX.AppCompat.Widget;
-using Trigger.Droid.Activities.Common;
 using Toolbar = AndroidX.AppCompat.Widget.Toolbar;
-using Trigger.Droid.Activities.Appraisals;
-using Trigger.Core.ApiProvider;
 using Java.Lang;
 using Google.Android.Material.Button;
-using Trigger.Core.Data.Model;
-using Trigger.Core.ApiHandler;
-using Trigger.Core.Data;
 using Android.Content;
 
 namespace Trigger.Droid

@@ -4,7 +4,6 @@ using Android.Util;
 using Android.Views;
 using Android.Widget;
 using AndroidX.RecyclerView.Widget;
-using Trigger.WorkFlowService;
 using System;
 using System.Collections.Generic;
 

@@ -3,7 +3,6 @@ using Android.Content;
 using Android.Views;
 using Android.Widget;
 using AndroidX.RecyclerView.Widget;
-using Trigger.Droid.ViewModels;
 
 namespace Trigger.Droid
 {  

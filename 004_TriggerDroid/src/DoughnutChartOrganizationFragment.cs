@@ -12,8 +12,6 @@ using Java.Util;
 using Newtonsoft.Json;
 using Plugin.Connectivity;
 using SignaturePad;
-using Trigger.Shared.Helpers;
-using Trigger.Shared.Models;
 
 namespace Trigger.Droid
 {

@@ -151,25 +151,25 @@ namespace Trigger.Droid
 
         void PerformanceDeleteAttachmentImageView_Click(object sender, EventArgs e)
         {
-            _comment = Comment.PerformanceRemark;
+            _comment = Comment.Performance;
             DeleteAttachment();
         }
 
         void AttitudeDeleteAttachmentImageView_Click(object sender, EventArgs e)
         {
-            _comment = Comment.AttitudeRemark;
+            _comment = Comment.Attitude;
             DeleteAttachment();
         }
 
         void MaintenanceDeleteAttachmentImageView_Click(object sender, EventArgs e)
         {
-            _comment = Comment.MaintenanceRemark;
+            _comment = Comment.Maintenance;
             DeleteAttachment();
         }
 
         void GeneralDeleteAttachmentImageView_Click(object sender, EventArgs e)
         {
-            _comment = Comment.GeneralRemark;
+            _comment = Comment.General;
             DeleteAttachment();
         }
 
@@ -215,25 +215,25 @@ namespace Trigger.Droid
 
         void PerformanceAttachmentImageView_Click(object sender, EventArgs e)
         {
-            _comment = Comment.PerformanceRemark;
+            _comment = Comment.Performance;
             OpenFileChooser(_performanceCloudUrl);
         }
 
         void AttitudeAttachmentImageView_Click(object sender, EventArgs e)
         {
-            _comment = Comment.AttitudeRemark;
+            _comment = Comment.Attitude;
             OpenFileChooser(_attitudeCloudUrl);
         }
 
         void MaintenanceAttachmentImageView_Click(object sender, EventArgs e)
         {
-            _comment = Comment.MaintenanceRemark;
+            _comment = Comment.Maintenance;
             OpenFileChooser(_maintenanceCloudUrl);
         }
 
         void GeneralAttachmentImageView_Click(object sender, EventArgs e)
         {
-            _comment = Comment.GeneralRemark;
+            _comment = Comment.General;
             OpenFileChooser(_generalCloudUrl);
         }
 
@@ -467,16 +467,16 @@ namespace Trigger.Droid
                 // document-name branch of SetAttachmentData clears them.
                 _performanceFileName = string.Empty;
                 _performanceCloudUrl = string.Empty;
-                SetAttachmentData(_performanceFileTextView, _remark.PerformanceDocumentName, _remark.PerformanceCloudFilePath, Comment.PerformanceRemark);
+                SetAttachmentData(_performanceFileTextView, _remark.PerformanceDocumentName, _remark.PerformanceCloudFilePath, Comment.Performance);
                 _attitudeFileName = string.Empty;
                 _attitudeCloudUrl = string.Empty;
-                SetAttachmentData(_attitudeFileTextView, _remark.AttitudeDocumentName, _remark.AttitudeCloudFilePath, Comment.AttitudeRemark);
+                SetAttachmentData(_attitudeFileTextView, _remark.AttitudeDocumentName, _remark.AttitudeCloudFilePath, Comment.Attitude);
                 _maintenanceFileName = string.Empty;
                 _maintenanceCloudUrl = string.Empty;
-                SetAttachmentData(_maintenanceFileTextView, _remark.MaintenanceDocumentName, _remark.MaintenanceCloudFilePath, Comment.MaintenanceRemark);
+                SetAttachmentData(_maintenanceFileTextView, _remark.MaintenanceDocumentName, _remark.MaintenanceCloudFilePath, Comment.Maintenance);
                 _generalFileName = string.Empty;
                 _generalCloudUrl = string.Empty;
-                SetAttachmentData(_generalFileTextView, _remark.GeneralDocumentName, _remark.GeneralCloudFilePath, Comment.GeneralRemark);
+                SetAttachmentData(_generalFileTextView, _remark.GeneralDocumentName, _remark.GeneralCloudFilePath, Comment.General);
             }
             catch (Exception ex)
             {
@@ -536,16 +536,16 @@ namespace Trigger.Droid
         {
             switch (_comment)
             {
-                case Comment.PerformanceRemark:
+                case Comment.Performance:
                     _performanceFileName = fileName;
                     break;
-                case Comment.AttitudeRemark:
+                case Comment.Attitude:
                     _attitudeFileName = fileName;
                     break;
-                case Comment.MaintenanceRemark:
+                case Comment.Maintenance:
                     _maintenanceFileName = fileName;
                     break;
-                case Comment.GeneralRemark:
+                case Comment.General:
                     _generalFileName = fileName;
                     break;
             }
@@ -555,16 +555,16 @@ namespace Trigger.Droid
         {
             switch (_comment)
             {
-                case Comment.PerformanceRemark:
+                case Comment.Performance:
                     _performanceByteString = byteString;
                     break;
-                case Comment.AttitudeRemark:
+                case Comment.Attitude:
                     _attitudeByteString = byteString;
                     break;
-                case Comment.MaintenanceRemark:
+                case Comment.Maintenance:
                     _maintenanceByteString = byteString;
                     break;
-                case Comment.GeneralRemark:
+                case Comment.General:
                     _generalByteString = byteString;
                     break;
             }
@@ -574,16 +574,16 @@ namespace Trigger.Droid
         {
             switch (_comment)
             {
-                case Comment.PerformanceRemark:
+                case Comment.Performance:
                     _performanceCloudUrl = cloudUrl;
                     break;
-                case Comment.AttitudeRemark:
+                case Comment.Attitude:
                     _attitudeCloudUrl = cloudUrl;
                     break;
-                case Comment.MaintenanceRemark:
+                case Comment.Maintenance:
                     _maintenanceCloudUrl = cloudUrl;
                     break;
-                case Comment.GeneralRemark:
+                case Comment.General:
                     _generalCloudUrl = cloudUrl;
                     break;
             }
@@ -606,16 +606,16 @@ namespace Trigger.Droid
         {
             switch (_comment)
             {
-                case Comment.PerformanceRemark:
+                case Comment.Performance:
                     HandleAttachmentAction(_performanceFileTextView, _performanceDeleteAttachmentImageView, cloudUrl, documentName, viewStates);
                     break;
-                case Comment.AttitudeRemark:
+                case Comment.Attitude:
                     HandleAttachmentAction(_attitudeFileTextView, _attitudeDeleteAttachmentImageView, cloudUrl, documentName, viewStates);
                     break;
-                case Comment.MaintenanceRemark:
+                case Comment.Maintenance:
                     HandleAttachmentAction(_maintenanceFileTextView, _maintenanceDeleteAttachmentImageView, cloudUrl, documentName, viewStates);
                     break;
-                case Comment.GeneralRemark:
+                case Comment.General:
                     HandleAttachmentAction(_generalFileTextView, _generalDeleteAttachmentImageView, cloudUrl, documentName, viewStates);
                     break;
             }

@@ -3,6 +3,7 @@ using Android.Net;
 using Android.Provider;
 using System;
 using System.IO;
+using Uri = Android.Net.Uri;
 
 namespace Trigger.Droid
 {

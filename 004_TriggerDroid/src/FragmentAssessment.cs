@@ -18,7 +18,6 @@ using AndroidX.RecyclerView.Widget;
 using Firebase.Analytics;
 using Newtonsoft.Json;
 using Plugin.Connectivity;
-using Trigger.Model;
 using AndroidX.AppCompat.App;
 
 namespace Trigger.Droid
@@ -234,7 +233,7 @@ namespace Trigger.Droid
                     _joiningDate = EmployeeDataList[e.Position - 1].JoiningDate;
                     // An employee with a pending draft cannot be evaluated again. The selection
                     // resets to the placeholder and the handler exits.
-                    if (EmployeeDataList[e.Position - 1].IsTriggerSent == (int)DesignationWiseTriggerAction.draft)
+                    if (EmployeeDataList[e.Position - 1].IsTriggerSent == (int)IsEmailSentForSparkEvaluation.SaveDraft)
                     {
                         _employeesSpinner.SetSelection(0);
                         ToastWrapper.ShowToast(Activity, "Whoops! It looks like evaluation is still in draft for this teammate, Please complete it first.");
@@ -290,7 +289,7 @@ namespace Trigger.Droid
             _draftFrameLayout.Visibility = ViewStates.Gone;
             if (SharedPreference.GetBoolean(Activity, "admin"))
             {
-                if (_empRelation == (int)EmployeeRelation.direct)
+                if (_empRelation == (int)EmployeeRelation.Direct)
                 {
                     _draftFrameLayout.Visibility = ViewStates.Visible;
                     _addEvaluateInDraft = true;
@@ -300,8 +299,8 @@ namespace Trigger.Droid
             {
                 EmployeeDepartment employeeDepartment =
                     _departmentId == SharedPreference.GetInt(Activity, "departmentId")
-                        ? EmployeeDepartment.sameDepartmentAsLoginEmployee
-                        : EmployeeDepartment.notSameDepartmentAsLoginEmployee;
+                        ? EmployeeDepartment.Inside
+                        : EmployeeDepartment.Outside;
                 bool IsAddEvaluationsInDraft = await ActionPermissionOperation
                     .IsAddEvaluationsInDraft(App.Database, _empRelation, employeeDepartment, _teamType, _protectionLevel);
                 if (IsAddEvaluationsInDraft)
@@ -430,7 +429,7 @@ namespace Trigger.Droid
 
         private async  void DraftFrameLayout_Click(object sender, EventArgs e)
         {
-            await GetAssessmentDetail((int)TeamActionReminder.Draft);
+            await GetAssessmentDetail((int)IsEmailSentForSparkEvaluation.SaveDraft);
         }
 
         /// <summary>
@@ -964,7 +963,7 @@ namespace Trigger.Droid
         /// </summary>
         public void SaveDraft()
         {
-            _modelAssessmentRequest.SendTrigger = (int)TeamActionReminder.Draft;
+            _modelAssessmentRequest.SendTrigger = (int)IsEmailSentForSparkEvaluation.SaveDraft;
             SaveDraftServiceCall();
         }
 
@@ -1041,7 +1040,7 @@ namespace Trigger.Droid
                             AnalyticsTriggerEmployee();
                             // A draft submit goes back to the dashboard. Only a real submit stores
                             // the score card and continues to the email or survey step.
-                            if (_modelAssessmentRequest.SendTrigger != (int)TeamActionReminder.Draft)
+                            if (_modelAssessmentRequest.SendTrigger != (int)IsEmailSentForSparkEvaluation.SaveDraft)
                             {
                                 ScoreCardData scoreCardData = new ScoreCardData()
                                 {

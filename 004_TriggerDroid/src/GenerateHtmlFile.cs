@@ -4,10 +4,8 @@ using Android.Util;
 using Android.Content;
 using Android.Graphics;
 using Android.App;
-using Trigger.ViewModels;
 using Plugin.CurrentActivity;
 using Xamarin.Essentials;
-using Installed_Apps.Droid;
 using System.Text;
 using Android.Text;
 

@@ -13,7 +13,6 @@ using AndroidX.Core.Widget;
 using AndroidX.Fragment.App;
 using Google.Android.Material.Chip;
 using Plugin.Connectivity;
-using RoundedImageView;
 using System;
 using System.Collections.Generic;
 using System.Globalization;

@@ -7,7 +7,6 @@ using Android.Views;
 using Android.Widget;
 using AndroidX.RecyclerView.Widget;
 using Newtonsoft.Json;
-using Trigger.WorkFlowService;
 
 namespace Trigger.Droid
 {

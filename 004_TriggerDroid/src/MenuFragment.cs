@@ -12,10 +12,6 @@ using ImageViews.Rounded;
 using Newtonsoft.Json;
 using Plugin.Connectivity;
 using Square.Picasso;
-using Trigger.Shared.Helpers;
-using Trigger.Shared.Messages;
-using Trigger.Shared.Models;
-using Trigger.Shared.WebService;
 using Xamarin.Essentials;
 using Android.Text;
 

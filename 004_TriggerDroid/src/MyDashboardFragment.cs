@@ -7,7 +7,6 @@ using Android.Views.Animations;
 using AndroidX.Fragment.App;
 using System;
 using System.Linq;
-using Trigger.Droid.CommonUtility;
 using System.Collections.Generic;
 using System.Collections;
 using System.Net.Http;
@@ -128,7 +127,7 @@ namespace Trigger.Droid
                                                                                                                 SharedPreference.GetInt(Activity, "employeeId"), jsonValues);
 
                     LinearLayoutChartCurrentMonth.RemoveAllViews();
-                    if (response.Status == (int)ResponseCodeConstants.Ok)
+                    if (response.Status == AppConstant.SuccessStatusCode)
                     {
                         // An Ok response with no data still leaves the chart area empty, because
                         // it was cleared above.
@@ -137,11 +136,11 @@ namespace Trigger.Droid
                             new CurrentMonthDataGraph(Activity, LinearLayoutChartCurrentMonth, response.DateWiseEvaluationScoreData, _firstDayOfMonth, _lastDayOfMonth);
                         }
                     }
-                    else if (response.Status == (int)ResponseCodeConstants.AuthorizationFailed)
+                    else if (response.Status == AppConstant.UnAuthorizedStatusCode)
                     {
                         await RefreshToken(_getDateWiseEvaluationScoreCall);
                     }
-                    else if (response.Status == (int)ResponseCodeConstants.EmployeeDisable || response.Status == (int)ResponseCodeConstants.EmployeeTerminated)
+                    else if (response.Status == AppConstant.UnAuthorizedAccessStatusCode || response.Status == AppConstant.PermissionChangedStatusCode)
                     {
                         new SignOut(Activity)
                               .ShowAlert(response.Message);
@@ -501,7 +500,7 @@ namespace Trigger.Droid
             mIntent.PutExtra("empRelation", _empRelation);
             mIntent.PutExtra("departmentId", _departmentId);
             mIntent.PutExtra("teamType", _teamType);
-            mIntent.PutExtra("protectionLevel", (int)PermissionEnum.ProtectedLevel1);
+            mIntent.PutExtra("protectionLevel", (int)Protection.Low);
 
             StartActivity(mIntent);
         }
@@ -610,7 +609,7 @@ namespace Trigger.Droid
                 {
                     LstMonthly lstMonthly = new LstMonthly
                     {
-                        MonthScore = Models.UtilityDashboard.SetYAxisAllGrade(item.MonthScore),
+                        MonthScore = UtilityDashboard.SetYAxisAllGrade(item.MonthScore),
                         MonthNo = item.MonthNo
                     };
                     lstMonthlies.Add(lstMonthly);
@@ -639,7 +638,7 @@ namespace Trigger.Droid
                 {
                     LstWeekly lstWeek = new LstWeekly
                     {
-                        WeekScore = Models.UtilityDashboard.SetYAxisAllGrade(item.WeekScore),
+                        WeekScore = UtilityDashboard.SetYAxisAllGrade(item.WeekScore),
                         WeekNo = item.WeekNo
                     };
                     lstWeekly.Add(lstWeek);
@@ -660,7 +659,7 @@ namespace Trigger.Droid
             {
                 EmpId = SharedPreference.GetInt(Activity, "employeeId"),
                 EmpIdList = empIdList,
-                ActionId = (int)BtnSubActionEnum.Spark,
+                ActionId = (int)Action.SparkAnEmployee,
                 Createdby = SharedPreference.GetInt(Activity, "userId"),
                 Remarks = remark
             };
@@ -676,7 +675,7 @@ namespace Trigger.Droid
             {
                 EmpId = SharedPreference.GetInt(Activity, "employeeId"),
                 EmpIdList = empIdList,
-                ActionId = (int)BtnSubActionEnum.Trigger,
+                ActionId = (int)Action.TriggerEmployee,
                 Createdby = SharedPreference.GetInt(Activity, "userId"),
                 Remarks = remark
             };
@@ -1091,7 +1090,7 @@ namespace Trigger.Droid
                     // remark into the local database one at a time.
                     List<Remark> remarks = dashBoardData.remarks.Select(q =>
                     {
-                        q.IsTriggerSent = (int)BtnSubActionEnum.Trigger;
+                        q.IsTriggerSent = (int)Action.TriggerEmployee;
                         return q;
                     }).ToList();
 
@@ -1123,7 +1122,7 @@ namespace Trigger.Droid
                         {
                             LstMonthly lstMonthlies = new LstMonthly
                             {
-                                MonthScore = Models.UtilityDashboard.SetYAxisAllGrade(item.MonthScore),
+                                MonthScore = UtilityDashboard.SetYAxisAllGrade(item.MonthScore),
                                 MonthNo = item.MonthNo
                             };
                             lstMonthly.Add(lstMonthlies);
@@ -1280,7 +1279,7 @@ namespace Trigger.Droid
             {
                 AutoScrollingDelta = 5,
                 AutoScrollingMode = ChartAutoScrollingMode.End,
-                LabelStyle = { TextColor = Utility.Colors.GetColor(Activity, Resource.Color.BlackColor) }
+                LabelStyle = { TextColor = Colors.GetColor(Activity, Resource.Color.BlackColor) }
             };
 
             chart.PrimaryAxis = primaryAxis;
@@ -1300,7 +1299,7 @@ namespace Trigger.Droid
             // by SetYAxisAllGrade before they reach here.
             var secondaryAxis = new NumericalAxis()
             {
-                LabelStyle = { TextColor = Utility.Colors.GetColor(Activity, Resource.Color.BlackColor) },
+                LabelStyle = { TextColor = Colors.GetColor(Activity, Resource.Color.BlackColor) },
                 Minimum = 0,
                 Maximum = 60
             };
@@ -1321,14 +1320,14 @@ namespace Trigger.Droid
                 ItemsSource = graphCategories,
                 XBindingPath = xBinding,
                 YBindingPath = yBinding,
-                Color = Utility.Colors.GetColor(Activity, Resource.Color.NotificationRowsColor)
+                Color = Colors.GetColor(Activity, Resource.Color.NotificationRowsColor)
             };
             lineSeries.DataMarker.ShowLabel = false;
             lineSeries.DataMarker.ShowMarker = true;
             lineSeries.DataMarker.MarkerType = DataMarkerType.Ellipse;
             lineSeries.DataMarker.MarkerWidth = 12;
             lineSeries.DataMarker.MarkerHeight = 12;
-            lineSeries.DataMarker.MarkerColor = Utility.Colors.GetColor(Activity, Resource.Color.BlackColor);
+            lineSeries.DataMarker.MarkerColor = Colors.GetColor(Activity, Resource.Color.BlackColor);
 
             chart.Series.Add(lineSeries);
             linearLayout.HorizontalScrollBarEnabled = true;
@@ -1349,7 +1348,7 @@ namespace Trigger.Droid
                 {
                     LstYearly lstYearly = new LstYearly
                     {
-                        YearScore = Models.UtilityDashboard.SetYAxisAllGrade(item.YearScore),
+                        YearScore = UtilityDashboard.SetYAxisAllGrade(item.YearScore),
                         YearNo = item.YearNo
                     };
                     listLstYearly.Add(lstYearly);
@@ -1442,11 +1441,11 @@ namespace Trigger.Droid
                 {
                     Progress.Show(Activity);
                     ManagerListResponseModel response = await App.ApiCallHelper.GetSparkManagerListApiCall(SharedPreference.GetString(Activity, "authorizationKey"), SharedPreference.GetInt(Activity, "employeeId"),
-                        (int)BtnSubActionEnum.Spark);
+                        (int)Action.SparkAnEmployee);
 
                     await App.Database.ClearTable("ManagerDetail");
 
-                    if (response.Status == (int)ResponseCodeConstants.Ok)
+                    if (response.Status == AppConstant.SuccessStatusCode)
                     {
                         if (response.ManagerDataList != null && response.ManagerDataList.Count > 0)
                         {
@@ -1458,11 +1457,11 @@ namespace Trigger.Droid
                             selectSparkManagerFragmentDialog.Show(ChildFragmentManager, "dialogSparkManager");
                         }
                     }
-                    else if (response.Status == (int)ResponseCodeConstants.AuthorizationFailed)
+                    else if (response.Status == AppConstant.UnAuthorizedStatusCode)
                     {
                         await RefreshToken(_sparkManagerListCall);
                     }
-                    else if (response.Status == (int)ResponseCodeConstants.EmployeeDisable || response.Status == (int)ResponseCodeConstants.EmployeeTerminated)
+                    else if (response.Status == AppConstant.UnAuthorizedAccessStatusCode || response.Status == AppConstant.PermissionChangedStatusCode)
                     {
                         new SignOut(Activity)
                              .ShowAlert(response.Message);
@@ -1501,11 +1500,11 @@ namespace Trigger.Droid
                     Progress.Show(Activity);
 
                     ManagerListResponseModel response = await App.ApiCallHelper.GetSparkManagerListApiCall(SharedPreference.GetString(Activity, "authorizationKey"), SharedPreference.GetInt(Activity, "employeeId"),
-                        (int)BtnSubActionEnum.Trigger);
+                        (int)Action.TriggerEmployee);
 
                     await App.Database.ClearTable("ManagerDetail");
 
-                    if (response.Status == (int)ResponseCodeConstants.Ok)
+                    if (response.Status == AppConstant.SuccessStatusCode)
                     {
                         if (response.ManagerDataList != null && response.ManagerDataList.Count > 0)
                         {
@@ -1517,11 +1516,11 @@ namespace Trigger.Droid
                             selectSparkManagerFragmentDialog.Show(ChildFragmentManager, "dialogTriggerManager");
                         }
                     }
-                    else if (response.Status == (int)ResponseCodeConstants.AuthorizationFailed)
+                    else if (response.Status == AppConstant.UnAuthorizedStatusCode)
                     {
                         await RefreshToken(_triggerManagerListCall);
                     }
-                    else if (response.Status == (int)ResponseCodeConstants.EmployeeDisable || response.Status == (int)ResponseCodeConstants.EmployeeTerminated)
+                    else if (response.Status == AppConstant.UnAuthorizedAccessStatusCode || response.Status == AppConstant.PermissionChangedStatusCode)
                     {
                         new SignOut(Activity)
                               .ShowAlert(response.Message);
@@ -1584,7 +1583,7 @@ namespace Trigger.Droid
                     // SetDashBoardData refills the table only on success.
                     await App.Database.ClearTable("CommentDetail");
 
-                    if (response.Status == (int)ResponseCodeConstants.Ok)
+                    if (response.Status == AppConstant.SuccessStatusCode)
                     {
                         if (response.MyDashboardData != null)
                         {
@@ -1669,11 +1668,11 @@ namespace Trigger.Droid
                         Progress.Dismiss();
                         
                     }
-                    else if (response.Status == (int)ResponseCodeConstants.AuthorizationFailed)
+                    else if (response.Status == AppConstant.UnAuthorizedStatusCode)
                     {
                         await RefreshToken(_getMyDashboardDataCall);
                     }
-                    else if (response.Status == (int)ResponseCodeConstants.EmployeeDisable || response.Status == (int)ResponseCodeConstants.EmployeeTerminated)
+                    else if (response.Status == AppConstant.UnAuthorizedAccessStatusCode || response.Status == AppConstant.PermissionChangedStatusCode)
                     {
                         new SignOut(Activity)
                               .ShowAlert(response.Message);
@@ -1725,15 +1724,15 @@ namespace Trigger.Droid
                     Progress.Show(Activity);
                     var result = await App.ApiCallHelper.SendActionRequestApiCall(SharedPreference.GetString(Activity, "authorizationKey"), _sendActionRequestModel);
                     var status = result.Status;
-                    if (status == (int)ResponseCodeConstants.Ok)
+                    if (status == AppConstant.SuccessStatusCode)
                     {                      
                         ToastWrapper.ShowToast(Activity, result.Message);
                     }
-                    else if (status == (int)ResponseCodeConstants.AuthorizationFailed)
+                    else if (status == AppConstant.UnAuthorizedStatusCode)
                     {
                         await RefreshToken(_sendActionRequestCall);
                     }
-                    else if (status == (int)ResponseCodeConstants.EmployeeDisable || status == (int)ResponseCodeConstants.EmployeeTerminated)
+                    else if (status == AppConstant.UnAuthorizedAccessStatusCode || status == AppConstant.PermissionChangedStatusCode)
                     {
                         new SignOut(Activity)
                              .ShowAlert(result.Message);

@@ -21,7 +21,6 @@ using Android.Content.Res;
 using AndroidX.Fragment.App;
 using Android.Webkit;
 using System.Globalization;
-using Trigger.Droid.ViewModels;
 using Plugin.Connectivity;
 using Newtonsoft.Json;
 
@@ -101,7 +100,7 @@ namespace Trigger.Droid
             int pId = commentChild.ChildComments.ParentCommentId;
 
             // Only parent rows are searched to find the reply's parent by CommentId.
-            List<MyWallListitems> tempList = CommentListItems.Where(r => r.Type == (int)MyWallListitems.ListType.PARENT).ToList();
+            List<MyWallListitems> tempList = CommentListItems.Where(r => r.Type == (int)MyWallListitems.TYPE_PARENT).ToList();
 
             foreach (var x in tempList)
             {
@@ -174,7 +173,7 @@ namespace Trigger.Droid
             {
                 // Like reuses the popup's react path. isParentComment and _commentChild are set
                 // above because OnReactClick reads them.
-                OnReactClick((int)ReactType.Like);
+                OnReactClick((int)ReactColor.Like);
             }
             else
             {
@@ -369,7 +368,7 @@ namespace Trigger.Droid
         {
             // Reply cards are removed before counting so the result holds only comments: parents
             // plus any replies that are expanded.
-            CommentListItems.RemoveAll(s => s.Type == (int)MyWallListitems.ListType.ADD_COMMENT);
+            CommentListItems.RemoveAll(s => s.Type == (int)MyWallListitems.TYPE_ADD_COMMENT);
             int comCount = CommentListItems.Count;
             Intent intent = new Intent();
             intent.PutExtra("MyWallCommentCount", comCount);
@@ -459,7 +458,7 @@ namespace Trigger.Droid
 
             if (_commentParent.MyWallcommentData.MyReactId == 0)
             {
-                OnReactClick((int)ReactType.Like);
+                OnReactClick((int)ReactColor.Like);
             }
             else
             {
@@ -525,9 +524,9 @@ namespace Trigger.Droid
                                                     SharedPreference.GetString(this, "authorizationKey"), AddMyWallCommentRequest);
 
                     // Only a success with data changes the list. Unauthorized refreshes and
-                    // retries, Unverified or Deactivated sign out, and anything else shows the
+                    // retries, 402 or 403 sign out, and anything else shows the
                     // server message.
-                    if (response.Status == (int)ResponseFromApi.Success)
+                    if (response.Status == AppConstant.SuccessStatusCode)
                     {
                         if (response.AddCommentData != null)
                         {
@@ -597,11 +596,11 @@ namespace Trigger.Droid
                             CommentCount++;
                         }
                     }
-                    else if (response.Status == (int)ResponseFromApi.Unauthorized)
+                    else if (response.Status == AppConstant.UnAuthorizedStatusCode)
                     {
                         RefreshToken(_addMywallCommentCall);
                     }
-                    else if (response.Status == (int)ResponseFromApi.Unverified || response.Status == (int)ResponseFromApi.Deactivated)
+                    else if (response.Status == AppConstant.UnAuthorizedAccessStatusCode || response.Status == AppConstant.PermissionChangedStatusCode)
                     {
                         new SignOut(this).ShowAlert(response.Message);
                     }
@@ -637,14 +636,14 @@ namespace Trigger.Droid
                     var response = await App.ApiCallHelper.AddReactApiCall(
                                                     SharedPreference.GetString(this, "authorizationKey"), AddReactRequestModel);
 
-                    if (response.Status == (int)ResponseFromApi.Success)
+                    if (response.Status == AppConstant.SuccessStatusCode)
                     {
                     }
-                    else if (response.Status == (int)ResponseFromApi.Unauthorized)
+                    else if (response.Status == AppConstant.UnAuthorizedStatusCode)
                     {
                         RefreshToken(_addReactcall);
                     }
-                    else if (response.Status == (int)ResponseFromApi.Unverified || response.Status == (int)ResponseFromApi.Deactivated)
+                    else if (response.Status == AppConstant.UnAuthorizedAccessStatusCode || response.Status == AppConstant.PermissionChangedStatusCode)
                     {
                         new SignOut(this).ShowAlert(response.Message);
                     }
@@ -682,14 +681,14 @@ namespace Trigger.Droid
                     var response = await App.ApiCallHelper.DeleteReactApiCall(
                         SharedPreference.GetString(this, "authorizationKey"), SelectesSparkId, SelectedCommentId, SharedPreference.GetInt(this, "employeeId"));
 
-                    if (response.Status == (int)ResponseFromApi.Success)
+                    if (response.Status == AppConstant.SuccessStatusCode)
                     {
                     }
-                    else if (response.Status == (int)ResponseFromApi.Unauthorized)
+                    else if (response.Status == AppConstant.UnAuthorizedStatusCode)
                     {
                         RefreshToken(_deleteReactCall);
                     }
-                    else if (response.Status == (int)ResponseFromApi.Unverified || response.Status == (int)ResponseFromApi.Deactivated)
+                    else if (response.Status == AppConstant.UnAuthorizedAccessStatusCode || response.Status == AppConstant.PermissionChangedStatusCode)
                     {
                         new SignOut(this).ShowAlert(response.Message);
                     }
@@ -725,7 +724,7 @@ namespace Trigger.Droid
                     var response = await App.ApiCallHelper.GetAllReactBySparkIdApiCall(
                        SharedPreference.GetString(this, "authorizationKey"), SelectesSparkId, SelectedCommentId);
 
-                    if (response.Status == (int)ResponseFromApi.Success)
+                    if (response.Status == AppConstant.SuccessStatusCode)
                     {
                         if (response.ReactModels != null && response.ReactModels.Count > 0)
                         {
@@ -734,11 +733,11 @@ namespace Trigger.Droid
                             OpenBottomSheet();
                         }
                     }
-                    else if (response.Status == (int)ResponseFromApi.Unauthorized)
+                    else if (response.Status == AppConstant.UnAuthorizedStatusCode)
                     {
                         RefreshToken(_getAllReactCall);
                     }
-                    else if (response.Status == (int)ResponseFromApi.Unverified || response.Status == (int)ResponseFromApi.Deactivated)
+                    else if (response.Status == AppConstant.UnAuthorizedAccessStatusCode || response.Status == AppConstant.PermissionChangedStatusCode)
                     {
                         new SignOut(this).ShowAlert(response.Message);
                     }
@@ -785,18 +784,18 @@ namespace Trigger.Droid
 
                     // A success with an empty page goes to the last branch below. It shows the
                     // no-comments text and hides the list.
-                    if (response.Status == (int)ResponseFromApi.Success && response.MyWallcommentData.Count > 0)
+                    if (response.Status == AppConstant.SuccessStatusCode && response.MyWallcommentData.Count > 0)
                     {
                         MyWallCommentList = new List<MyWallcommentData>();
                         MyWallCommentList.AddRange(response.MyWallcommentData);
                         SetAdapter();
                         SetViewMoreCommentData(response.MyWallcommentData.Count);
                     }
-                    else if (response.Status == (int)ResponseFromApi.Unauthorized)
+                    else if (response.Status == AppConstant.UnAuthorizedStatusCode)
                     {
                         RefreshToken(_getMywallCommentCall);
                     }
-                    else if (response.Status == (int)ResponseFromApi.Unverified)
+                    else if (response.Status == AppConstant.UnAuthorizedAccessStatusCode)
                     {
                         new SignOut(this).ShowAlert(response.Message);
                     }

@@ -4,13 +4,10 @@ using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 using AndroidX.Fragment.App;
-using Trigger.Api;
-using Trigger.Api.MyWall;
 using System.Collections.Generic;
 using System;
 using Android.Content;
 using Android.Content.PM;
-using Trigger.Api.MyNetwork;
 using AndroidX.RecyclerView.Widget;
 using Android.Util;
 using Newtonsoft.Json;
@@ -77,7 +74,7 @@ namespace Trigger.Droid
 
                     var manageSparkResponse = await App.ApiCallHelper.GetSparkReceiverListApiCall(SharedPreference.GetString(Activity, "authorizationKey"), groupId, pageNumber);
 
-                    if (manageSparkResponse.Status == (int)TriggerEnums.StatusCode.Success)
+                    if (manageSparkResponse.Status == AppConstant.SuccessStatusCode)
                     {
                         if (manageSparkResponse.SparkReceiverList != null && manageSparkResponse.SparkReceiverList.Count > 0)
                         {
@@ -99,7 +96,7 @@ namespace Trigger.Droid
                         }
                         return;
                     }
-                    if (manageSparkResponse.Status == ((int)TriggerEnums.StatusCode.RefreshTokenCall))
+                    if (manageSparkResponse.Status == (AppConstant.UnAuthorizedStatusCode))
                     {
 
                         // A refresh-token status retries the same page once the token has been
@@ -109,7 +106,7 @@ namespace Trigger.Droid
 
                         return;
                     }
-                    if (manageSparkResponse.Status == (int)TriggerEnums.StatusCode.LogoutScenario1 || manageSparkResponse.Status == (int)TriggerEnums.StatusCode.LogoutScenario2)
+                    if (manageSparkResponse.Status == AppConstant.UnAuthorizedAccessStatusCode || manageSparkResponse.Status == AppConstant.PermissionChangedStatusCode)
                     {
                         new SignOut(Activity).ShowAlert(manageSparkResponse.Message);
                     }
@@ -313,7 +310,7 @@ namespace Trigger.Droid
                     CommentId = 0,
                     ReactDate = DateTime.UtcNow.ToString("MM/dd/yyyy HH:mm:ss", new System.Globalization.CultureInfo("en-US")),
                     ReactedBy = SharedPreference.GetInt(Activity, "employeeId"),
-                    ReactType = (int)TriggerEnums.ReactType.Like,
+                    ReactType = (int)ReactColor.Like,
                     SparkIds = _myWallGroupDataList[ReactSelectedPosition].SparkIds,
                 };
                 selectedMyWallSpark[0].MyReactId = AddReactRequestModel.ReactType;
@@ -338,7 +335,7 @@ namespace Trigger.Droid
             // The card is hidden and the tab badge cleared before reloading from page 1, so the
             // newest posts replace the current list.
             CardViewNewPosts.Visibility = ViewStates.Gone;
-            ((MainActivity)Activity).MainTabLayout.GetTabAt((int)TriggerEnums.NavigationTabs.MyWall).SetCustomView(null);
+            ((MainActivity)Activity).MainTabLayout.GetTabAt((int)Tab.MyWall).SetCustomView(null);
             PageNumber = 1;
             await ServiceCallGetMyWallSparkList();
         }
@@ -383,15 +380,15 @@ namespace Trigger.Droid
                 if (Plugin.Connectivity.CrossConnectivity.Current.IsConnected)
                 {
                     var manageSparkResponse = await App.ApiCallHelper.AddReactApiCall(SharedPreference.GetString(Activity, "authorizationKey"), AddReactRequestModel);
-                    if (manageSparkResponse.Status != (int)TriggerEnums.StatusCode.Success)
+                    if (manageSparkResponse.Status != AppConstant.SuccessStatusCode)
                     {
-                        if (manageSparkResponse.Status == ((int)TriggerEnums.StatusCode.RefreshTokenCall))
+                        if (manageSparkResponse.Status == (AppConstant.UnAuthorizedStatusCode))
                         {
 
                             RefreshToken(_addReactcall);
                             return;
                         }
-                        if (manageSparkResponse.Status == (int)TriggerEnums.StatusCode.LogoutScenario1 || manageSparkResponse.Status == (int)TriggerEnums.StatusCode.LogoutScenario2)
+                        if (manageSparkResponse.Status == AppConstant.UnAuthorizedAccessStatusCode || manageSparkResponse.Status == AppConstant.PermissionChangedStatusCode)
                         {
                             new SignOut(Activity).ShowAlert(manageSparkResponse.Message);
                         }
@@ -426,15 +423,15 @@ namespace Trigger.Droid
                 {
                     Progress.Show(Activity);
                     var manageSparkResponse = await App.ApiCallHelper.DeleteReactApiCall(SharedPreference.GetString(Activity, "authorizationKey"), SelectesSparkId, SelectedCommentId, SharedPreference.GetInt(Activity, "employeeId"));
-                    if (manageSparkResponse.Status != (int)TriggerEnums.StatusCode.Success)
+                    if (manageSparkResponse.Status != AppConstant.SuccessStatusCode)
                     {
-                        if (manageSparkResponse.Status == ((int)TriggerEnums.StatusCode.RefreshTokenCall))
+                        if (manageSparkResponse.Status == (AppConstant.UnAuthorizedStatusCode))
                         {
 
                             RefreshToken(_deleteReactCall);
                             return;
                         }
-                        if (manageSparkResponse.Status == (int)TriggerEnums.StatusCode.LogoutScenario1 || manageSparkResponse.Status == (int)TriggerEnums.StatusCode.LogoutScenario2)
+                        if (manageSparkResponse.Status == AppConstant.UnAuthorizedAccessStatusCode || manageSparkResponse.Status == AppConstant.PermissionChangedStatusCode)
                         {
                             new SignOut(Activity).ShowAlert(manageSparkResponse.Message);
                         }
@@ -469,7 +466,7 @@ namespace Trigger.Droid
                 {
                     Progress.Show(Activity);
                     var manageSparkResponse = await App.ApiCallHelper.GetAllReactBySparkIdApiCall(SharedPreference.GetString(Activity, "authorizationKey"), SelectesSparkId, SelectedCommentId);
-                    if (manageSparkResponse.Status == (int)TriggerEnums.StatusCode.Success)
+                    if (manageSparkResponse.Status == AppConstant.SuccessStatusCode)
                     {
                         if (manageSparkResponse.ReactModels != null && manageSparkResponse.ReactModels.Count > 0)
                         {
@@ -478,13 +475,13 @@ namespace Trigger.Droid
                         }
                         return;
                     }
-                    if (manageSparkResponse.Status == ((int)TriggerEnums.StatusCode.RefreshTokenCall))
+                    if (manageSparkResponse.Status == (AppConstant.UnAuthorizedStatusCode))
                     {
 
                         RefreshToken(_getAllReactCall);
                         return;
                     }
-                    if (manageSparkResponse.Status == (int)TriggerEnums.StatusCode.LogoutScenario1 || manageSparkResponse.Status == (int)TriggerEnums.StatusCode.LogoutScenario2)
+                    if (manageSparkResponse.Status == AppConstant.UnAuthorizedAccessStatusCode || manageSparkResponse.Status == AppConstant.PermissionChangedStatusCode)
                     {
                         new SignOut(Activity).ShowAlert(manageSparkResponse.Message);
                     }
@@ -523,7 +520,7 @@ namespace Trigger.Droid
                 {
                     Progress.Show(Activity);
                     var manageSparkResponse = await App.ApiCallHelper.GetMyWallSparkListApiCall(SharedPreference.GetString(Activity, "authorizationKey"), PageNumber);
-                    if (manageSparkResponse.Status == (int)TriggerEnums.StatusCode.Success)
+                    if (manageSparkResponse.Status == AppConstant.SuccessStatusCode)
                     {
                         // Page 1 starts a fresh list. This happens on first load and when the
                         // new-posts card resets PageNumber. Later pages are appended to the
@@ -546,13 +543,13 @@ namespace Trigger.Droid
                         return;
                     }
 
-                    if (manageSparkResponse.Status == ((int)TriggerEnums.StatusCode.RefreshTokenCall))
+                    if (manageSparkResponse.Status == (AppConstant.UnAuthorizedStatusCode))
                     {
 
                         RefreshToken(_myWallSparkListCall);
                         return;
                     }
-                    if (manageSparkResponse.Status == (int)TriggerEnums.StatusCode.LogoutScenario1 || manageSparkResponse.Status == (int)TriggerEnums.StatusCode.LogoutScenario2)
+                    if (manageSparkResponse.Status == AppConstant.UnAuthorizedAccessStatusCode || manageSparkResponse.Status == AppConstant.PermissionChangedStatusCode)
                     {
                         new SignOut(Activity).ShowAlert(manageSparkResponse.Message);
                     }
@@ -596,7 +593,7 @@ namespace Trigger.Droid
                     // The table is cleared before the status is checked, so it is emptied even
                     // when the response is not a success.
                     await App.Database.ClearTable("AssessmentDetail");
-                    if (reactTypeResponse.Status == (int)TriggerEnums.StatusCode.Success)
+                    if (reactTypeResponse.Status == AppConstant.SuccessStatusCode)
                     {
                         if (reactTypeResponse.ReactTypeData != null && reactTypeResponse.ReactTypeData.Count > 0)
                         {
@@ -609,12 +606,12 @@ namespace Trigger.Droid
                         }
                         return;
                     }
-                    if (reactTypeResponse.Status == ((int)TriggerEnums.StatusCode.RefreshTokenCall))
+                    if (reactTypeResponse.Status == (AppConstant.UnAuthorizedStatusCode))
                     {
                         RefreshToken(_myWallReactCall);
                         return;
                     }
-                    if (reactTypeResponse.Status == (int)TriggerEnums.StatusCode.LogoutScenario1 || reactTypeResponse.Status == (int)TriggerEnums.StatusCode.LogoutScenario2)
+                    if (reactTypeResponse.Status == AppConstant.UnAuthorizedAccessStatusCode || reactTypeResponse.Status == AppConstant.PermissionChangedStatusCode)
                     {
                         new SignOut(Activity).ShowAlert(reactTypeResponse.Message);
                     }
@@ -730,7 +727,7 @@ namespace Trigger.Droid
                         { "lastNoficationTime", datetime }
                     };
                     var response = await App.ApiCallHelper.GetMyWallNotification(SharedPreference.GetString(_context, "authorizationKey"), requestParameters);
-                    if (response.Status == (int)TriggerEnums.StatusCode.Success)
+                    if (response.Status == AppConstant.SuccessStatusCode)
                     {
                         if (response.NotificationCount > 0)
                         {

@@ -66,17 +66,17 @@ namespace Trigger.Droid
             }
 
             //Appfeature notification
-            if (_notificationType == (int)NotificationType.AssignedGlobalAssessmentSurvey)
+            if (_notificationType == (int)NotificationType.GlobalAssessment)
             {
                 // Each service call is async void and returns at its first await, so OnCreate
                 // finishes while the request is still running.
                 ServiceCallGetGlobalAssessmentSurvey();
             }
-            else if (_notificationType == (int)NotificationType.EmpWorkLocation)
+            else if (_notificationType == (int)NotificationType.UpdateWorkLocation)
             {
                 ServiceCallGetWorkLocation();
             }
-            else if (_notificationType == (int)NotificationType.FlashSurvey)
+            else if (_notificationType == (int)NotificationType.UpdateSurveyForm)
             {
                 ServiceCallGetWorkStatusSurvey();
             }
@@ -170,7 +170,7 @@ namespace Trigger.Droid
 
                     // On success with null SurveyData nothing is shown, and the screen stays open
                     // and empty.
-                    if (responseModel.Status == (int)ResponseStatus.Success)
+                    if (responseModel.Status == AppConstant.SuccessStatusCode)
                     {
                         if (responseModel.SurveyData != null)
                         {
@@ -179,7 +179,7 @@ namespace Trigger.Droid
                             surveyFragment.Show(SupportFragmentManager, "TagSurvey");
                         }
                     }
-                    else if (responseModel.Status == (int)ResponseStatus.UnAuthorized)
+                    else if (responseModel.Status == AppConstant.UnAuthorizedStatusCode)
                     { //Refresh token
                         // Each 401 triggers one refresh and a repeat of this call. Another 401
                         // after the refresh starts the cycle again, with no limit on retries.
@@ -265,7 +265,7 @@ namespace Trigger.Droid
                     var responseModel =
                         await App.ApiCallHelper.GetWorkLocationApi(SharedPreference.GetString(this, "authorizationKey"), SharedPreference.GetInt(this, "companyId"));
 
-                    if (responseModel.Status == (int)ResponseStatus.Success)
+                    if (responseModel.Status == AppConstant.SuccessStatusCode)
                     {
                         // An empty list is treated like no data, so no picker opens.
                         if (responseModel.WorkLocationData != null && responseModel.WorkLocationData.Count > 0)
@@ -274,7 +274,7 @@ namespace Trigger.Droid
                             locationFragment.Show(SupportFragmentManager, "TagWorkLocation");
                         }
                     }
-                    else if (responseModel.Status == (int)ResponseStatus.UnAuthorized)
+                    else if (responseModel.Status == AppConstant.UnAuthorizedStatusCode)
                     { //Refresh token
                         RefreshToken(_getWorkLocation);
                     }
@@ -321,7 +321,7 @@ namespace Trigger.Droid
                         await App.ApiCallHelper.GetWorkStatusSurvey(SharedPreference.GetString(this, "authorizationKey"),
                             SharedPreference.GetInt(this, "employeeId"), DateTime.Now.ToString("MM-dd-yyyy"));
 
-                    if (responseModel.Status == (int)ResponseStatus.Success)
+                    if (responseModel.Status == AppConstant.SuccessStatusCode)
                     {
                         if (responseModel.SurveyData != null)
                         {
@@ -333,7 +333,7 @@ namespace Trigger.Droid
                             surveyFragment.Show(SupportFragmentManager, "TagSurvey");
                         }
                     }
-                    else if (responseModel.Status == (int)ResponseStatus.UnAuthorized)
+                    else if (responseModel.Status == AppConstant.UnAuthorizedStatusCode)
                     { //Refresh token
                         RefreshToken(_getWorkStatusSurvey);
                     }
@@ -379,14 +379,14 @@ namespace Trigger.Droid
                     var responseModel =
                         await App.ApiCallHelper.SubmitSurveyForm(SharedPreference.GetString(this, "authorizationKey"), _surveyFormRequest);
 
-                    if (responseModel.Status == (int)ResponseStatus.Success)
+                    if (responseModel.Status == AppConstant.SuccessStatusCode)
                     {
                         ToastWrapper.ShowToast(this, responseModel.Message);
                         // Closes the screen after a successful submit, going to MainActivity
                         // unless the screen was opened from the survey list.
                         SurveyCancelClick();
                     }
-                    else if (responseModel.Status == (int)ResponseStatus.UnAuthorized)
+                    else if (responseModel.Status == AppConstant.UnAuthorizedStatusCode)
                     { //Refresh token
                         RefreshToken(_submitSurvey);
                     }
@@ -432,12 +432,12 @@ namespace Trigger.Droid
                     var responseModel =
                         await App.ApiCallHelper.SubmitWorkLocationApi(SharedPreference.GetString(this, "authorizationKey"), _submitWorkLocation);
 
-                    if (responseModel.Status == (int)ResponseStatus.Success)
+                    if (responseModel.Status == AppConstant.SuccessStatusCode)
                     {
                         ToastWrapper.ShowToast(this, responseModel.Message);
                         SurveyCancelClick();
                     }
-                    else if (responseModel.Status == (int)ResponseStatus.UnAuthorized)
+                    else if (responseModel.Status == AppConstant.UnAuthorizedStatusCode)
                     { //Refresh token
                         RefreshToken(_submitWorkLocationApi);
                     }

@@ -7,7 +7,6 @@ using Android.OS;
 using Android.Runtime;
 using Android.Views;
 using Android.Widget;
-using Trigger.Models;
 using AndroidX.AppCompat.App;
 using AndroidX.RecyclerView.Widget;
 using System.Linq.Expressions;

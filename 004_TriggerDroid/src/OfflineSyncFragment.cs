@@ -5,7 +5,6 @@ using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 using AndroidX.Fragment.App;
-using Trigger.Shared.Helpers;
 
 namespace Trigger.Droid
 {

@@ -657,14 +657,14 @@ namespace Trigger.Droid
             {
                 EmployeeDepartment employeeDepartment;
                 // Department matching is by equality with the stored "departmentId" preference.
-                // Any mismatch counts as Other.
+                // Any mismatch counts as Outside.
                 if (departmentId == SharedPreference.GetInt(_context, "departmentId"))
                 {
-                    employeeDepartment = EmployeeDepartment.Own;
+                    employeeDepartment = EmployeeDepartment.Inside;
                 }
                 else
                 {
-                    employeeDepartment = EmployeeDepartment.Other;
+                    employeeDepartment = EmployeeDepartment.Outside;
                 }
 
                 bool isEditComment = await ActionPermissionOperation.IsEditComment(App.Database, empRelation, employeeDepartment, teamType, _protectionLevel);

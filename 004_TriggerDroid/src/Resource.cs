@@ -4434,6 +4434,16 @@ namespace Trigger.Droid {
 			public const int tooltip_chart_design = 2131492957;
 
 			public const int viewpager_child = 2131492958;
+
+			public const int layout_answer_item = 2131492959;
+
+			public const int layout_assessment_answer_item = 2131492960;
+
+			public const int layout_assessment_question_item = 2131492961;
+
+			public const int layout_country_code_item = 2131492962;
+
+			public const int layout_react_popup = 2131492963;
 		}
 
 		public partial class Mipmap {

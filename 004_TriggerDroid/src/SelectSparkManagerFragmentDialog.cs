@@ -13,7 +13,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using PCLStorage;
-using Trigger.Helper;
 
 namespace Trigger.Droid
 {

@@ -10,7 +10,6 @@ using Android.Widget;
 using AndroidX.RecyclerView.Widget;
 using ImageViews.Rounded;
 using Square.Picasso;
-using Trigger.Operations;
 
 namespace Trigger.Droid
 {
@@ -288,11 +287,11 @@ namespace Trigger.Droid
                 // department, not anything on the entry itself.
                 if (departmentId == empDepartmentId)
                 {
-                    employeeDepartment = EmployeeDepartment.Same;
+                    employeeDepartment = EmployeeDepartment.Inside;
                 }
                 else
                 {
-                    employeeDepartment = EmployeeDepartment.Other;
+                    employeeDepartment = EmployeeDepartment.Outside;
                 }
 
                 var isEdit = await ActionPermissionOperation.IsEditSpark(App.Database, empRelation,

@@ -8,7 +8,6 @@ using AndroidX.AppCompat.Widget;
 using AndroidX.CardView.Widget;
 using AndroidX.RecyclerView.Widget;
 using AndroidX.ViewPager.Widget;
-using Trigger.SurveyService;
 
 namespace Trigger.Droid
 {

@@ -3,7 +3,6 @@ using AndroidX.RecyclerView.Widget;
 using Android.Views;
 using Android.Widget;
 using Android.Text;
-using Trigger.SurveyService;
 using System.Collections.Generic;
 
 namespace Trigger.Droid

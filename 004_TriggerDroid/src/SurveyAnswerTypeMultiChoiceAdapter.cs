@@ -1,7 +1,6 @@
 using AndroidX.RecyclerView.Widget;
 using Android.Views;
 using Android.Widget;
-using Trigger.SurveyService;
 using System.Collections.Generic;
 
 namespace Trigger.Droid

@@ -7,7 +7,6 @@ using Google.Android.Material.Button;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Trigger.Droid.Utility;
 using static Trigger.Droid.SurveyAdapter;
 
 namespace Trigger.Droid

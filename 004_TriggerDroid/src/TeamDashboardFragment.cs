@@ -11,7 +11,6 @@ using Android.Widget;
 using AndroidX.Fragment.App;
 using AndroidX.RecyclerView.Widget;
 using Plugin.Connectivity;
-using Trigger.Droid.Utility;
 
 namespace Trigger.Droid
 {

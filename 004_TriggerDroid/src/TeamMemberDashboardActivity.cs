@@ -16,7 +16,6 @@ using AndroidX.AppCompat.Widget;
 using AndroidX.Core.Content.Resources;
 using Com.Syncfusion.Charts;
 using Plugin.Connectivity;
-using Trigger.Core.Models;
 
 namespace Trigger.Droid
 {
@@ -205,7 +204,7 @@ namespace Trigger.Droid
                     {
                         {"fromdate",_fromDate},
                         {"toDate",_toDate },
-                        {"dashboardId",DashboardId.TmDashboard.ToString("D")}
+                        {"dashboardId",DashboardId.TeamMemberDashboard.ToString("D")}
                     };
                     // The date parameters come from SetFirstandLastDay. That method must run
                     // whenever _currentMonth changes, before this call.
@@ -446,7 +445,7 @@ namespace Trigger.Droid
                         DateTimeFormat.ConvertDateTimeFormat(item.StatusDate,
                             "yyyy-MM-dd'T'HH:mm:ss",
                             "MM/dd/yyyy", CultureInfo.InvariantCulture);
-                    if (item.XAxis == (int)EvaluationStatusType.Evaluation)
+                    if (item.XAxis == (int)XAxis.QualitativeEvaluation3to6MonthPeriod)
                     {
                         RelativeLayoutNoEvaluationStatus.Visibility = ViewStates.Gone;
                         textViewEvaluationDescriptionqualifier.Visibility = ViewStates.Visible;
@@ -466,7 +465,7 @@ namespace Trigger.Droid
                             _evaluationSuggestion = item.ManagerContextualHelp;
                         }
                     }
-                    else if (item.XAxis == (int)EvaluationStatusType.Trend)
+                    else if (item.XAxis == (int)XAxis.Trend3to6MonthPeriod)
                     {
                         RelativeLayoutNoTrendStatus.Visibility = ViewStates.Gone;
                         textViewTrendDescriptionqualifier.Visibility = ViewStates.Visible;
@@ -549,7 +548,7 @@ namespace Trigger.Droid
             }
             // The member's department is compared with the signed-in user's department to choose
             // the permission scope.
-            var getEmployeeDepartment = (_departmentId == SharedPreference.GetInt(this, "departmentId")) ? EmployeeDepartment.Employee : EmployeeDepartment.Other;
+            var getEmployeeDepartment = (_departmentId == SharedPreference.GetInt(this, "departmentId")) ? EmployeeDepartment.Inside : EmployeeDepartment.Outside;
             var IsViewSpark = await ActionPermissionOperation.IsViewSpark(App.Database, _empRelation, getEmployeeDepartment, _teamType, _protectionLevel);
             var IsAddSpark = await ActionPermissionOperation.IsAddSpark(App.Database, _empRelation, getEmployeeDepartment, _teamType, _protectionLevel);
             sparkRelativeLayout.Visibility = IsViewSpark || IsAddSpark ? ViewStates.Visible : ViewStates.Gone;
@@ -883,7 +882,7 @@ namespace Trigger.Droid
         {
             if (!SharedPreference.GetBoolean(this, "admin"))
             {
-                var getEmployeeDepartment = (_departmentId == SharedPreference.GetInt(this, "departmentId")) ? EmployeeDepartment.Employee : EmployeeDepartment.Other;
+                var getEmployeeDepartment = (_departmentId == SharedPreference.GetInt(this, "departmentId")) ? EmployeeDepartment.Inside : EmployeeDepartment.Outside;
 
                 canViewDetailReport = await ActionPermissionOperation.CanViewDetailReport(App.Database, _empRelation, getEmployeeDepartment, _teamType, SharedPreference.GetBoolean(this, "manager"), _protectionLevel);
                 // The score report flag is local because nothing after this method reads it.

@@ -4,7 +4,6 @@ using Android.Views;
 using Android.Widget;
 using Java.Interop;
 using System.Collections.Generic;
-using Trigger.WebServices;
 
 namespace Trigger.Droid
 {
