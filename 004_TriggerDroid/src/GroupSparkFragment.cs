@@ -632,7 +632,7 @@ namespace Trigger.Droid
             {
                 ToastWrapper.ShowToast(Activity, "Please select at least one team member.");
             }
-            else if (CategorySpinner.SelectedItemPosition == 0 && ClassificationSpinner.SelectedItemPosition == 0)
+            else if (CategorySpinner.SelectedItemPosition == 0 || ClassificationSpinner.SelectedItemPosition == 0)
             {
                 ToastWrapper.ShowToast(Activity, "Please select Category and Classification.");
             }

@@ -254,6 +254,7 @@ namespace Trigger.Droid
                 DeleteLinearLayout = itemView.FindViewById<LinearLayout>(Resource.Id.linearLayoutDelete);
                 EditLinearLayout.Click += ActionEditLinearLayoutClick;
                 DeleteLinearLayout.Click += ActionDeleteLinearLayoutClick;
+                itemView.FindViewById<LinearLayout>(Resource.Id.previewLinearLayout).Click += ActionPreviewLinearLayoutClick;
                 ImageViewSyncError.Click += ImageViewSyncError_Click;
                 GivenByTextView.Click += GivenByTextView_Click;
                 DeleteLinearLayout.Visibility = ViewStates.Visible;

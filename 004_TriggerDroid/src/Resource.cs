@@ -4365,6 +4365,16 @@ namespace Trigger.Droid {
 
 			public const int layout_offline_sync = 2131492923;
 
+			public const int activity_spark = 2131493080;
+
+			public const int activity_unapproved_spark = 2131493081;
+
+			public const int activity_offline_sync = 2131493082;
+
+			public const int dialog_offline_document_preview = 2131493083;
+
+			public const int dialog_offline_spark_receiver = 2131493084;
+
 			public const int layout_spark_adapter = 2131492924;
 
 			public const int layout_spark_detail_item = 2131492925;

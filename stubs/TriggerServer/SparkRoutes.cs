@@ -185,7 +185,7 @@ namespace TriggerServer
                 }
                 var reply = new SparkReplyData
                 {
-                    Id = store.NextId(), ReplyBy = viewer.UserId, SparkId = spark.SparkId, Reply = request.Reply, ReplyDate = Store.Iso(DateTime.UtcNow),
+                    Id = store.NextId(), ReplyBy = viewer.EmpId, SparkId = spark.SparkId, Reply = request.Reply, ReplyDate = Store.Iso(DateTime.UtcNow),
                     ReplyByFirstName = viewer.FirstName, ReplyByLastName = viewer.LastName, ReplyByImgPath = viewer.EmpImgPath,
                     DocumentName = request.DocumentName, CloudFilePath = request.CloudFilePath
                 };
@@ -330,7 +330,7 @@ namespace TriggerServer
                 DocumentName = request.DocumentName, CloudFilePath = request.CloudFilePath, CompanyId = store.Seed.CompanyId, EmployeeEmail = e.Email,
                 ApprovalStatus = (int)SparkApproval.Approve, ApprovalBy = viewer.UserId, ApprovalDate = Store.Iso(DateTime.UtcNow),
                 DeviceType = request.DeviceType, IsOfflineSync = request.IsOfflineSync,
-                SparkPrivacy = request.SparkPrivacy == 0 ? (int)SparkPrivacy.Public : request.SparkPrivacy
+                SparkPrivacy = request.SparkPrivacy
             }).ToList();
             foreach (var spark in sparks)
             {
@@ -364,11 +364,12 @@ namespace TriggerServer
         }
 
         /// <summary>
-        /// The wall: public, approved, undeleted sparks grouped by post, newest post first.
+        /// The wall: approved, undeleted sparks that are not private (0 is a spark whose category
+        /// has no privacy choice), grouped by post, newest post first.
         /// </summary>
         static List<IGrouping<int, SparkData>> Wall(Store store)
         {
-            return store.Sparks.Where(s => s.SparkPrivacy == (int)SparkPrivacy.Public && s.ApprovalStatus == (int)SparkApproval.Approve && !s.IsDeleted)
+            return store.Sparks.Where(s => s.SparkPrivacy != (int)SparkPrivacy.Private && s.ApprovalStatus == (int)SparkApproval.Approve && !s.IsDeleted)
                 .GroupBy(s => store.SparkGroups[s.SparkId]).OrderByDescending(g => g.First().SparkDate).ThenByDescending(g => g.Key).ToList();
         }
 
