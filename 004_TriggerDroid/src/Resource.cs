@@ -4277,6 +4277,8 @@ namespace Trigger.Droid {
 
 			public const int activity_about = 2131492879;
 
+			public const int activity_notification = 2131493100;
+
 			public const int activity_team_member_dashboard = 2131492880;
 
 			public const int adapter_survey_list_child = 2131492881;
@@ -4340,6 +4342,8 @@ namespace Trigger.Droid {
 			public const int history_item_layout = 2131492910;
 
 			public const int item_work_location = 2131492911;
+
+			public const int item_notification = 2131493101;
 
 			public const int layout_anual_report_leader_item = 2131492912;
 

@@ -48,6 +48,8 @@ namespace Trigger.Droid
                     // the server's message.
                     if (employeesByManagerResponse.Status == 200)
                     {
+                        // A survey the employee has already submitted is not offered again.
+                        employeesByManagerResponse.SurveyListData?.RemoveAll(s => s.IsSubmitted);
                         if (employeesByManagerResponse.SurveyListData != null &&
                             employeesByManagerResponse.SurveyListData.Count > 0)
                         {
@@ -121,11 +123,18 @@ namespace Trigger.Droid
             UIReference();
             // The retry map must exist before the first call, since a 401 reply looks it up.
             RefreshTokenServiceCallList();
-            // Not awaited; the view is returned at once and the list fills in when the response
-            // arrives.
-            GetSurveyListServiceCall();
 
             return view;
+        }
+
+        /// <summary>
+        /// The list is loaded each time the tab shows, so a survey answered meanwhile drops out.
+        /// </summary>
+        public override void OnResume()
+        {
+            base.OnResume();
+            // Not awaited; the list fills in when the response arrives.
+            GetSurveyListServiceCall();
         }
 
         private void RefreshTokenServiceCallList()
@@ -170,11 +179,12 @@ namespace Trigger.Droid
                 childDataList.Add(group, childTempList);
             }
 
+            // Participation indexes this list by group position, so it is kept on every load.
+            _surveyList = surveyList;
+            SurveyExpandableListView.Visibility = ViewStates.Visible;
+            NoDataTextView.Visibility = ViewStates.Gone;
             if (_surveyListAdapter == null)
             {
-                // The survey list is stored only when the adapter is first created, and later
-                // updates leave it unchanged; participation indexes into it by group position.
-                _surveyList = surveyList;
                 _surveyListAdapter = new SurveyListAdapter(Activity, groupList, childDataList, this);
                 SurveyExpandableListView.SetAdapter(_surveyListAdapter);
             }
@@ -189,8 +199,8 @@ namespace Trigger.Droid
             var notificationHandlerIntent = new Intent(Activity, typeof(NotificationHandlerActivity));
             notificationHandlerIntent.PutExtra("notificationType", 8);
             notificationHandlerIntent.PutExtra("empId", SharedPreference.GetInt(Activity, "employeeId"));
-            // The position comes from the adapter's last expanded group, so it indexes the stored
-            // survey list in the same order the groups were built.
+            // The position is the tapped row's group, so it indexes the stored survey list in the
+            // same order the groups were built.
             notificationHandlerIntent.PutExtra("SurveyId", _surveyList[position].SurveyId);
             notificationHandlerIntent.PutExtra("IsFromSurveyList", true);
             StartActivity(notificationHandlerIntent);

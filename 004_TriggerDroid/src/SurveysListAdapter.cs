@@ -36,8 +36,6 @@ namespace Trigger.Droid
         private Dictionary<GroupSurveyList, List<ChildSurveyList>> _childList;
         private readonly IOnParticipateClickListener _onParticipateClickListener;
 
-        private int _groupPosition;
-
         public SurveyListAdapter(Context context, List<GroupSurveyList> headerlist, Dictionary<GroupSurveyList, List<ChildSurveyList>> childlist, IOnParticipateClickListener onParticipateClickListener)
         {
             _context = context;
@@ -77,8 +75,9 @@ namespace Trigger.Droid
             var toDateTextView = convertView.FindViewById<TextView>(Resource.Id.toDateTextView);
             var surveyTypeTextView = convertView.FindViewById<TextView>(Resource.Id.surveyTypeTextView);
             var participateButton = convertView.FindViewById<MaterialButton>(Resource.Id.participateButton);
-            // The adapter is the click listener for every button, so the button does not carry
-            // which survey it belongs to.
+            // The adapter is the click listener for every button; the button's tag carries which
+            // survey it belongs to.
+            participateButton.Tag = groupPosition;
             participateButton.SetOnClickListener(this);
 
             var childData = (ChildSurveyList)GetChild(groupPosition, childPosition);
@@ -119,10 +118,6 @@ namespace Trigger.Droid
             surveyNameTextView.Text = groupData.SurveyName;
             createdByNameTextView.Text = groupData.CreatedByName;
 
-            // Records the most recently drawn expanded group, falling back to 0 when a collapsed
-            // group is drawn; Participate uses this as the survey position.
-            _groupPosition = isExpanded ? groupPosition : 0;
-
             return convertView;
         }
 
@@ -141,7 +136,7 @@ namespace Trigger.Droid
 
         public void OnClick(View v)
         {
-            _onParticipateClickListener?.OnParticipateClick(_groupPosition);
+            _onParticipateClickListener?.OnParticipateClick((int)v.Tag);
         }
     }
 }
