@@ -244,9 +244,8 @@ namespace Trigger.Droid
         {
             base.OnActivityResult(requestCode, resultCode, data);
             
-            // Because this test uses "||", any OK result that carries an ImagePath extra also
-            // reloads the profile image. The early return then skips the 222 check below.
-            if(requestCode == 111 || resultCode == (int)Result.Ok)
+            // Only the profile screen's OK result (request 111) can carry a new image path.
+            if(requestCode == 111 && resultCode == (int)Result.Ok)
             {                
                 if (data != null && !string.IsNullOrEmpty(data.Extras.GetString("ImagePath")))
                 {

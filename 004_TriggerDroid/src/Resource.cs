@@ -4277,6 +4277,10 @@ namespace Trigger.Droid {
 
 			public const int activity_about = 2131492879;
 
+			public const int activity_login = 2131493000;
+
+			public const int activity_main = 2131493001;
+
 			public const int activity_team_member_dashboard = 2131492880;
 
 			public const int adapter_survey_list_child = 2131492881;

@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Threading.Tasks;
 using Microsoft.AspNetCore.Builder;
+using Microsoft.Extensions.DependencyInjection;
 using Trigger;
 using TriggerServer;
 using Xunit;
@@ -30,6 +31,11 @@ namespace Tests.Trigger
         }
 
         public ApiCallHelper Api { get; } = new ApiCallHelper();
+
+        /// <summary>
+        /// The server's data, for checking what the calls stored.
+        /// </summary>
+        public Store Store => _app.Services.GetRequiredService<Store>();
 
         public async Task<string> SignIn(string userName, string password)
         {

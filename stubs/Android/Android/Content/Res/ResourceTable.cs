@@ -175,7 +175,7 @@ namespace Android.Content.Res
 
         /// <summary>
         /// The value of a named resource; an id the Resource class lacks ("@+id/x" new in a
-        /// layout) gets a fresh one.
+        /// layout, or a value only Resources/values defines, as aapt numbers it) gets a fresh one.
         /// </summary>
         public static int Id(string kind, string name)
         {
@@ -191,7 +191,7 @@ namespace Android.Content.Res
                             return pair.Value;
                     }
                 }
-                if (kind != "id")
+                if (kind != "id" && !values.ContainsKey(kind + "/" + name))
                     return 0;
                 int id = nextId++;
                 Add(kind, name, id);
