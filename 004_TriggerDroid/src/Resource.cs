@@ -4277,6 +4277,10 @@ namespace Trigger.Droid {
 
 			public const int activity_about = 2131492879;
 
+			public const int activity_login = 2131493000;
+
+			public const int activity_main = 2131493001;
+
 			public const int activity_notification = 2131493100;
 
 			public const int activity_team_member_dashboard = 2131492880;
