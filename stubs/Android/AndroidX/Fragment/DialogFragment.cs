@@ -1,7 +1,8 @@
 // Stand-in for Xamarin.AndroidX.Fragment's DialogFragment: a fragment shown as a dialog. Show
 // adds it (by tag) to a fragment manager; its view creation makes the Dialog (OnCreateDialog)
 // and puts OnCreateView's view in it, OnStart shows the dialog, and Dismiss (or the dialog
-// being dismissed) removes the fragment again.
+// being dismissed) closes the dialog at once and removes the fragment by a committed
+// transaction (so, as on Android, it keeps its activity until the UI thread's next turn).
 using System;
 using Android.App;
 using Android.Content;
@@ -84,7 +85,7 @@ namespace AndroidX.Fragment.App
                 Dialog.Dismiss();
             FragmentManager manager = Manager;
             if (manager != null)
-                manager.Remove(this);
+                manager.BeginTransaction().Remove(this).Commit();
         }
 
         public virtual Dialog OnCreateDialog(Bundle savedInstanceState)
