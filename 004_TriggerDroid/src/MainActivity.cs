@@ -79,6 +79,10 @@ namespace Trigger.Droid
             _badgeCountTextView = FindViewById<TextView>(Resource.Id.badgeCountTextView);
             _draftImageView = FindViewById<ImageView>(Resource.Id.draftImageView);
             MainTabLayout = FindViewById<TabLayout>(Resource.Id.mainTabLayout);
+            // Sparks sent by SMS wait for a manager's (or an admin's) approval.
+            var unapprovedSparksFrameLayout = FindViewById<FrameLayout>(Resource.Id.unapprovedSparksFrameLayout);
+            unapprovedSparksFrameLayout.Visibility = SharedPreference.GetBoolean(this, "manager") || SharedPreference.GetBoolean(this, "admin") ? ViewStates.Visible : ViewStates.Gone;
+            unapprovedSparksFrameLayout.Click += (s, e) => StartActivity(new Intent(this, typeof(UnapprovedSparkActivity)));
         }
 
         /// <summary>

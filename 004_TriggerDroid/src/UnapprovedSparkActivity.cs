@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using Android.App;
-using Android.Content;
 using Android.OS;
 using Android.Views;
 using Android.Widget;
@@ -14,7 +13,7 @@ namespace Trigger.Droid
 {
     /// <summary>
     /// Sparks waiting for approval; RejectSparkRemarkDialogFragment hands back a rejection with its
-    /// remark. Leaving the screen returns the count still waiting ("unapprovedCount").
+    /// remark.
     /// </summary>
     [Activity(Label = "UnapprovedSparkActivity", MainLauncher = false, Theme = "@style/MyTheme", ScreenOrientation = Android.Content.PM.ScreenOrientation.Portrait)]
     public class UnapprovedSparkActivity : AppCompatActivity, UnapprovedSparksAdapter.IOnUnapprovedSparksActionClick
@@ -52,14 +51,6 @@ namespace Trigger.Droid
             };
 
             _ = UnapprovedSparkListServiceCall();
-        }
-
-        public override void OnBackPressed()
-        {
-            Intent intent = new Intent();
-            intent.PutExtra(IntentKey.UnapprovedCount, _unapprovedSparkDataList.Count);
-            SetResult(Result.Ok, intent);
-            base.OnBackPressed();
         }
 
         private async Task RefreshToken(int serviceCall)

@@ -355,6 +355,19 @@ namespace Android.Widget
         {
         }
 
+        /// <summary>
+        /// A new adapter starts at its first item, as Android's AbsSpinner.setAdapter does.
+        /// </summary>
+        public override ISpinnerAdapter Adapter
+        {
+            get => base.Adapter;
+            set
+            {
+                selected = InvalidPosition;
+                base.Adapter = value;
+            }
+        }
+
         public int SelectedItemPosition => selected;
 
         public long SelectedItemId => GetItemIdAtPosition(selected);

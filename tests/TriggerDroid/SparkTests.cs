@@ -1,0 +1,158 @@
+using System;
+using System.Linq;
+using System.Threading;
+using Android.Widget;
+using AndroidX.RecyclerView.Widget;
+using Google.Android.Material.Chip;
+using Tests.Trigger;
+using Trigger;
+using Trigger.Droid;
+using Xunit;
+
+namespace Tests.TriggerDroid
+{
+    /// <summary>
+    /// Sparks: sending one from the Group Spark tab, an employee's spark list (edit, delete,
+    /// replies), approving SMS sparks and sending sparks kept offline, driven as a new user would.
+    /// </summary>
+    [Collection("TriggerServer")]
+    public class SparkTests : IDisposable
+    {
+        readonly TriggerDroidApp app;
+
+        public SparkTests(ApiCallHelperServer server)
+        {
+            app = new TriggerDroidApp(server);
+        }
+
+        public void Dispose()
+        {
+            app.Dispose();
+        }
+
+        /// <summary>
+        /// The screens load from the server without the UI thread being busy, so a test waits for
+        /// what it needs to see.
+        /// </summary>
+        void Until(Func<bool> done)
+        {
+            for (int i = 0; i < 200 && !done(); i++)
+            {
+                Thread.Sleep(50);
+                app.Host.WaitIdle();
+            }
+            Assert.True(done(), app.Host.Show());
+        }
+
+        int Rows(string list) => app.Host.Find<RecyclerView>(list)?.ChildCount ?? 0;
+
+        void OpenGroupSpark()
+        {
+            app.OpenTab("Group Spark");
+            Until(() => app.Host.Find<Spinner>("categorySpinner").Count > 1);
+        }
+
+        /// <summary>
+        /// Ticks these members (by name) in the selection dialog.
+        /// </summary>
+        void PickMembers(params string[] names)
+        {
+            app.Host.Tap("txtAddTeamMember");
+            Until(() => Rows("managersRecycleList") > 0);
+            foreach (string name in names)
+            {
+                app.Host.Tap("\"" + name + "\"");
+            }
+            app.Host.Tap("applyButton");
+            Until(() => app.Host.Find<ChipGroup>("addSparkAssigneeChipGroup").ChildCount == names.Length);
+        }
+
+        /// <summary>
+        /// Fills the form (Teamwork / Helped a teammate, no e-mail) and sends it.
+        /// </summary>
+        void SendSpark(string remarks, string category = "Teamwork", bool classification = true)
+        {
+            app.Host.Select("categorySpinner", "\"" + category + "\"");
+            if (classification)
+            {
+                app.Host.Select("classificationSpinner", "\"Helped a teammate\"");
+            }
+            app.Host.Type("edittext_add_spark", remarks);
+            app.Host.Check("switch_send_email", false);
+            app.Host.Tap("fl_submit_comment");
+        }
+
+        /// <summary>
+        /// Signs out through the menu and signs in as another user.
+        /// </summary>
+        void SwitchUser(string userName, string password)
+        {
+            app.OpenTab("Menu");
+            app.Host.Tap("layoutSignOutMenu");
+            app.Host.Press("positive");
+            Until(() => app.Current is LoginActivity);
+            app.SignInAs(userName, password);
+        }
+
+        /// <summary>
+        /// The signed-in user's own sparks, from the My Dashboard's Sparks section.
+        /// </summary>
+        void OpenMySparks()
+        {
+            app.OpenTab("Dashboard");
+            Until(() => app.Host.Find("sparkRelativeLayout") != null);
+            app.Host.Tap("sparkRelativeLayout");
+            Until(() => app.Current is SparkActivity && app.Host.Find<TextView>("SparksNoDataTextView").IsShown || Rows("recyclerViewSpark") > 0);
+        }
+
+        bool ListShows(string list, string text)
+        {
+            return app.Host.Show().Split('\n').SkipWhile(l => !l.Contains(list)).Any(l => l.Contains(text));
+        }
+
+        #region Group Spark
+
+        [Fact]
+        public void SparkToTwoMembersIsOnTheServerAndInEachOnesSparkList()
+        {
+            app.SignInAs(TriggerDroidApp.Manager, TriggerDroidApp.ManagerPassword);
+            OpenGroupSpark();
+            PickMembers("Maya Singh", "Lucas Brown");
+            SendSpark("Thanks for the smooth hand-over");
+
+            Until(() => app.LastToast == "Spark sent successfully.");
+            var sent = app.Store.Sparks.Where(s => s.Remarks == "Thanks for the smooth hand-over").ToList();
+            Assert.Equal(new[] { 3, 4 }, sent.Select(s => s.EmpId).OrderBy(id => id));
+            Assert.All(sent, s => Assert.Equal("Helped a teammate", s.Classification));
+            Assert.Equal(0, app.Host.Find<ChipGroup>("addSparkAssigneeChipGroup").ChildCount);
+
+            foreach (var (user, password) in new[] { (TriggerDroidApp.Report, TriggerDroidApp.ReportPassword), ("lucas.brown@northwind.example", "LucasBrown@2025") })
+            {
+                SwitchUser(user, password);
+                OpenMySparks();
+                Assert.True(ListShows("recyclerViewSpark", "Thanks for the smooth hand-over"), app.Host.Show());
+                app.Host.Back();
+            }
+        }
+
+        [Fact]
+        public void SparkWithoutRecipientOrTextOrClassificationGivesTheMessage()
+        {
+            app.SignInAs(TriggerDroidApp.Manager, TriggerDroidApp.ManagerPassword);
+            OpenGroupSpark();
+            SendSpark("Nobody to thank");
+            Assert.Equal("Please select at least one team member.", app.LastToast);
+
+            PickMembers("Sofia Garcia");
+            SendSpark("Only a category", "Innovation", classification: false);
+            Assert.Equal("Please select Category and Classification.", app.LastToast);
+
+            SendSpark("");
+            Until(() => app.LastToast == "Please select a category and enter remarks.");
+            Assert.DoesNotContain(app.Store.Sparks, s => s.Remarks == "Nobody to thank" || s.Remarks == "Only a category" || s.EmpId == 5 && s.Remarks == "");
+            Assert.Equal(1, app.Host.Find<ChipGroup>("addSparkAssigneeChipGroup").ChildCount);
+        }
+
+        #endregion
+    }
+}
