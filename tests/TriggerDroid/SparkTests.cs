@@ -27,6 +27,7 @@ namespace Tests.TriggerDroid
 
         public void Dispose()
         {
+            app.Host.SetConnectivity(true);
             app.Dispose();
         }
 
@@ -53,7 +54,7 @@ namespace Tests.TriggerDroid
         }
 
         /// <summary>
-        /// Ticks these members (by name) in the selection dialog.
+        /// Ticks these members (by name) in the selection dialog of all team members.
         /// </summary>
         void PickMembers(params string[] names)
         {
@@ -110,6 +111,27 @@ namespace Tests.TriggerDroid
             return app.Host.Show().Split('\n').SkipWhile(l => !l.Contains(list)).Any(l => l.Contains(text));
         }
 
+        /// <summary>
+        /// The row of a list that shows this text somewhere.
+        /// </summary>
+        int RowOf(string list, string text)
+        {
+            var rows = app.Host.Find<RecyclerView>(list);
+            bool shows(Android.Views.View v) => v is TextView t && t.Text.Contains(text) || v is Android.Views.ViewGroup g && Enumerable.Range(0, g.ChildCount).Any(i => shows(g.GetChildAt(i)));
+            return Enumerable.Range(0, rows.ChildCount).First(i => shows(rows.GetChildAt(i)));
+        }
+
+        /// <summary>
+        /// A spark that came in by SMS for one of the manager's reports: it waits for approval.
+        /// </summary>
+        SparkData SmsSpark(string remarks)
+        {
+            var spark = new SparkData { EmpId = 3, SparkId = app.Store.NextId(), CategoryId = 1, Category = "Teamwork", SparkDate = "2026-02-01T08:00:00", SparkBy = 106, SparkByFirstName = "Noah", SparkByLastName = "Kim", Remarks = remarks, ViaSms = true, Active = true };
+            app.Store.SparkGroups[spark.SparkId] = spark.SparkId;
+            app.Store.Sparks.Add(spark);
+            return spark;
+        }
+
         #region Group Spark
 
         [Fact]
@@ -117,7 +139,15 @@ namespace Tests.TriggerDroid
         {
             app.SignInAs(TriggerDroidApp.Manager, TriggerDroidApp.ManagerPassword);
             OpenGroupSpark();
-            PickMembers("Maya Singh", "Lucas Brown");
+            app.Host.Select("additionalFilterSpinner", "\"Team\"");
+            Until(() => Rows("recyclerView_element") > 0);
+            app.Host.Tap("\"Mobile App\"");
+            app.Host.Tap("button_teamMembers");
+            Until(() => Rows("recyclerView_teamMembers") > 0);
+            app.Host.Tap("\"Maya Singh\"");
+            app.Host.Tap("\"Lucas Brown\"");
+            app.Host.Tap("button_submit");
+            Until(() => app.Host.Find<ChipGroup>("addSparkAssigneeChipGroup").ChildCount == 2);
             SendSpark("Thanks for the smooth hand-over");
 
             Until(() => app.LastToast == "Spark sent successfully.");
@@ -151,6 +181,64 @@ namespace Tests.TriggerDroid
             Until(() => app.LastToast == "Please select a category and enter remarks.");
             Assert.DoesNotContain(app.Store.Sparks, s => s.Remarks == "Nobody to thank" || s.Remarks == "Only a category" || s.EmpId == 5 && s.Remarks == "");
             Assert.Equal(1, app.Host.Find<ChipGroup>("addSparkAssigneeChipGroup").ChildCount);
+        }
+
+        #endregion
+
+        #region Approval
+
+        [Fact]
+        public void ApprovedSparkIsSoAndRejectedOneCarriesItsRemark()
+        {
+            var approved = SmsSpark("Covered the support line by SMS");
+            var rejected = SmsSpark("Lunch was great");
+            app.SignInAs(TriggerDroidApp.Manager, TriggerDroidApp.ManagerPassword);
+            app.Host.Tap("unapprovedSparksFrameLayout");
+            Until(() => Rows("unapprovedSparkRecyclerView") >= 2);
+
+            app.Host.TapRow("unapprovedSparkRecyclerView", RowOf("unapprovedSparkRecyclerView", "Covered the support line"), "linearLayout_spark_approve");
+            Until(() => app.LastToast == "Spark approved.");
+            app.Host.TapRow("unapprovedSparkRecyclerView", RowOf("unapprovedSparkRecyclerView", "Lunch was great"), "linearLayout_spark_reject");
+            app.Host.Tap("framelayout_item_spark_remark");
+            Assert.Equal("Please enter remark.", app.LastToast);
+            app.Host.Type("edittext_dialog_spark_remark", "Not a work achievement");
+            app.Host.Tap("framelayout_item_spark_remark");
+            Until(() => app.LastToast == "Spark rejected.");
+
+            Assert.Equal((int)SparkApproval.Approve, approved.ApprovalStatus);
+            Assert.Equal((int)SparkApproval.Reject, rejected.ApprovalStatus);
+            Assert.Equal("Not a work achievement", rejected.RejectionRemark);
+            Assert.False(ListShows("unapprovedSparkRecyclerView", "Lunch was great"));
+        }
+
+        #endregion
+
+        #region Offline
+
+        [Fact]
+        public void SparkMadeOfflineIsListedAndReachesTheServerOnceSynced()
+        {
+            app.SignInAs(TriggerDroidApp.Manager, TriggerDroidApp.ManagerPassword);
+            OpenGroupSpark();
+            PickMembers("Emma Wilson");
+            app.Host.SetConnectivity(false);
+            SendSpark("Kept the demo running offline");
+            app.Host.Press("\"OK\"");
+            Assert.DoesNotContain(app.Store.Sparks, s => s.Remarks == "Kept the demo running offline");
+
+            app.OpenTab("Menu");
+            app.Host.Tap("offlineSyncLinearLayout");
+            Until(() => Rows("recyclerViewOfflineSpark") == 1);
+            Assert.True(ListShows("recyclerViewOfflineSpark", "Emma Wilson"), app.Host.Show());
+            app.Host.Tap("SyncImageview");
+            Assert.Equal("Please check your network connection!", app.LastToast);
+
+            app.Host.SetConnectivity(true);
+            app.Host.Tap("SyncImageview");
+            Until(() => app.Host.Find<TextView>("SparksNoDataTextView").IsShown);
+            var synced = app.Store.Sparks.Single(s => s.Remarks == "Kept the demo running offline");
+            Assert.Equal(7, synced.EmpId);
+            Assert.Equal(1, synced.IsOfflineSync);
         }
 
         #endregion
