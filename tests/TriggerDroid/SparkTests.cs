@@ -215,30 +215,56 @@ namespace Tests.TriggerDroid
 
         #region Offline
 
-        [Fact]
-        public void SparkMadeOfflineIsListedAndReachesTheServerOnceSynced()
+        /// <summary>
+        /// Sends a spark to one member with the network off, then opens the offline sync screen.
+        /// </summary>
+        void SendOfflineAndOpenOfflineSync(string member, string remarks)
         {
             app.SignInAs(TriggerDroidApp.Manager, TriggerDroidApp.ManagerPassword);
             OpenGroupSpark();
-            PickMembers("Emma Wilson");
+            PickMembers(member);
             app.Host.SetConnectivity(false);
-            SendSpark("Kept the demo running offline");
+            SendSpark(remarks);
             app.Host.Press("\"OK\"");
-            Assert.DoesNotContain(app.Store.Sparks, s => s.Remarks == "Kept the demo running offline");
-
             app.OpenTab("Menu");
             app.Host.Tap("offlineSyncLinearLayout");
             Until(() => Rows("recyclerViewOfflineSpark") == 1);
+        }
+
+        [Fact]
+        public void SparkMadeOfflineIsListedEditedAndReachesTheServerOnceSynced()
+        {
+            SendOfflineAndOpenOfflineSync("Emma Wilson", "Kept the demo running offline");
+            Assert.DoesNotContain(app.Store.Sparks, s => s.Remarks == "Kept the demo running offline");
             Assert.True(ListShows("recyclerViewOfflineSpark", "Emma Wilson"), app.Host.Show());
+            app.Host.TapRow("recyclerViewOfflineSpark", 0, "linearLayoutEdit");
+            Until(() => app.Host.Find<EditText>("editText_EditSparkDialog_spark")?.Text == "Kept the demo running offline");
+            app.Host.Type("editText_EditSparkDialog_spark", "Kept the demo running while offline");
+            app.Host.Tap("frameLayout_EditSparkDialog_submit_comment");
+            Assert.True(ListShows("recyclerViewOfflineSpark", "Kept the demo running while offline"), app.Host.Show());
             app.Host.Tap("SyncImageview");
             Assert.Equal("Please check your network connection!", app.LastToast);
 
             app.Host.SetConnectivity(true);
             app.Host.Tap("SyncImageview");
             Until(() => app.Host.Find<TextView>("SparksNoDataTextView").IsShown);
-            var synced = app.Store.Sparks.Single(s => s.Remarks == "Kept the demo running offline");
+            var synced = app.Store.Sparks.Single(s => s.Remarks == "Kept the demo running while offline");
             Assert.Equal(7, synced.EmpId);
             Assert.Equal(1, synced.IsOfflineSync);
+            Assert.Equal("Helped a teammate", synced.Classification);
+        }
+
+        [Fact]
+        public void OfflineSparkTheServerRefusesStaysWithItsError()
+        {
+            SendOfflineAndOpenOfflineSync("Lucas Brown", "");
+            app.Host.SetConnectivity(true);
+            app.Host.Tap("SyncImageview");
+            Until(() => app.Host.Find("imageViewSyncError").IsShown);
+
+            app.Host.TapRow("recyclerViewOfflineSpark", 0, "imageViewSyncError");
+            Assert.Contains("Please select a category and enter remarks.", app.Host.Show());
+            Assert.DoesNotContain(app.Store.Sparks, s => s.EmpId == 4 && s.Remarks == "");
         }
 
         #endregion
