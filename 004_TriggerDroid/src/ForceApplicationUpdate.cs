@@ -38,17 +38,18 @@ namespace Trigger.Droid
                 // The eighth matching element is taken to be the version row; other page layouts
                 // throw and fall through.
                 var sectionNumberString = element.Get(7).ToString();
-                // Only four characters after the first ">" are kept, so "1.2.3" is read as "1.2."
-                // and "10.1.2" as "10.1".
-                newVersion = sectionNumberString.Substring(sectionNumberString.IndexOf(">") + 1, 4);
+                // The version is the text between the first ">" and the next "<".
+                int start = sectionNumberString.IndexOf(">") + 1;
+                newVersion = sectionNumberString.Substring(start, sectionNumberString.IndexOf("<", start) - start);
 
-            }
-            catch (IOException e)
-            {
-                System.Console.WriteLine(e.Message);
             }
             catch (Java.Net.UnknownHostException)
             {
+            }
+            catch (Java.IO.IOException e)
+            {
+                // jsoup's failures (off-line, time-out, HTTP errors) are Java exceptions.
+                System.Console.WriteLine(e.Message);
             }
             return newVersion;
             

@@ -17,7 +17,6 @@ namespace Trigger.Droid
         private readonly List<AnnualReportsHistoryGroup> _groupList;
         private readonly Dictionary<AnnualReportsHistoryGroup, List<AnnualReportsHistoryChild>> _childList;
         private readonly IOnExportClickListener _onExportClickListener;
-        private int _groupPosition;
 
         public ReportsHistoryAdapter(Context context, List<AnnualReportsHistoryGroup> headerlist, Dictionary<AnnualReportsHistoryGroup, List<AnnualReportsHistoryChild>> childlist, IOnExportClickListener onExportClickListener)
         {
@@ -69,8 +68,9 @@ namespace Trigger.Droid
             TextView status = convertView.FindViewById<TextView>(Resource.Id.Status);
             TextView remark = convertView.FindViewById<TextView>(Resource.Id.Remark);
             var export_report = convertView.FindViewById<Google.Android.Material.Button.MaterialButton>(Resource.Id.btn_export_report);
-            // Every child row shares this adapter as its click listener, so OnClick cannot tell
-            // which row or group the button came from.
+            // Every child row shares this adapter as its click listener; the tag tells OnClick
+            // which group the button sits in.
+            export_report.Tag = groupPosition;
             export_report.SetOnClickListener(this);
             AnnualReportsHistoryChild child = (AnnualReportsHistoryChild)GetChild(groupPosition, childPosition);
             childName.Text = child.EmployeeName;
@@ -106,10 +106,6 @@ namespace Trigger.Droid
             reportName.Text = headerInfo.ReportTitle;
             // Shows the date only, month first, using the format's separator.
             DateTimeSentToEmployee.Text = headerInfo.CreatedDateTime.ToString("MM/dd/yyyy");
-            // Holds the last expanded group drawn; drawing any collapsed group afterwards resets
-            // it to 0, so an export click reports whichever row was rendered last, not necessarily
-            // the group the button sits in.
-            _groupPosition = isExpanded ? groupPosition : 0;
             return convertView;
         }
         public override bool IsChildSelectable(int groupPosition, int childPosition)
@@ -123,7 +119,7 @@ namespace Trigger.Droid
         {
             if (_onExportClickListener != null)
             {
-                _onExportClickListener.OnExportClick(_groupPosition);
+                _onExportClickListener.OnExportClick((int)v.Tag);
             }
         }
     }

@@ -4277,7 +4277,15 @@ namespace Trigger.Droid {
 
 			public const int activity_about = 2131492879;
 
+			public const int activity_annual_report = 2131493121;
+
+			public const int activity_profile = 2131493120;
+
+			public const int activity_reports_history = 2131493122;
+
 			public const int activity_team_member_dashboard = 2131492880;
+
+			public const int activity_webview = 2131493123;
 
 			public const int adapter_survey_list_child = 2131492881;
 

@@ -185,7 +185,6 @@ namespace TriggerServer
                 var request = await Reply.Body<ModelGetSmsVerificationRequest>(context);
                 var employee = store.Employee(request.EmpId) ?? Reply.Session(context).Employee;
                 employee.SmsCode = new Random().Next(100000, 1000000).ToString();
-                employee.PhoneNumber = request.PhoneNumber;
                 employee.PhoneConfirmed = false;
                 store.Outbox.Add(request.PhoneNumber + ": Your verification code is " + employee.SmsCode);
                 Console.WriteLine("SMS to " + request.PhoneNumber + ": verification code " + employee.SmsCode);

@@ -310,14 +310,26 @@ namespace TriggerServer
                 {
                     return Reply.NoRecord();
                 }
-                string document = string.IsNullOrEmpty(request.DocumentName) ? "AnnualReviewReport_" + employee.EmployeeId + "_" + request.YearId + ".pdf" : request.DocumentName;
+                int id = store.NextId();
+                string document = string.IsNullOrEmpty(request.DocumentName) ? "AnnualReviewReport_" + employee.EmployeeId + "_" + request.YearId?.Replace(" ", "") + "_" + id + ".pdf" : request.DocumentName;
+                // The document is the report as 003 renders it (HTML: no PDF renderer here), served at its full path.
+                var report = new AnnualReportData
+                {
+                    EmployeeFirstName = request.EmployeeFirstName, EmployeeLastName = request.EmployeeLastName, EmployeePosition = request.EmployeePosition,
+                    ManagerFirstName = request.ManagerFirstName, ManagerLastName = request.ManagerLastName, Department = request.Department,
+                    ScoreSummary = request.ScoreSummary, EmployeeRemarks = request.EmployeeRemarks, LeaveComment = request.Remark, SelectedYear = request.ReportDuration,
+                    EvaluationDetails = request.EvaluationDetails ?? new List<EvaluationDetail>(), CommentDetails = request.CommentDetails ?? new List<CommentDetail>(),
+                    SparkDetails = request.SparkDetails ?? new List<SparkDetail>(), SignatureBase64 = request.Signature
+                };
                 store.Reports.Add(new ReportEntry
                 {
                     EmpId = employee.EmpId,
+                    Document = System.Text.Encoding.UTF8.GetBytes(GenerateAnnualReport.CreateAnnualReportContentLightTheme(report, request.CompanyLogo, null)),
                     History = new AnnualReportsHistory
                     {
-                        Id = store.NextId(), ReportTitle = "Annual Review Report " + request.ReportDuration, EmployeeName = Store.Name(employee),
-                        DocumentName = document, DocumentFullPath = "/reports/" + document, CreatedDateTime = DateTime.Now, Remark = request.Remark, Status = 1
+                        Id = id, ReportTitle = "Annual Review Report " + request.ReportDuration, EmployeeName = Store.Name(employee),
+                        DocumentName = document, DocumentFullPath = context.Request.Scheme + "://" + context.Request.Host + "/reports/" + document,
+                        CreatedDateTime = DateTime.Now, Remark = request.Remark, Status = request.SendMail ? 2 : 1
                     }
                 });
                 if (request.SendMail)
@@ -325,6 +337,12 @@ namespace TriggerServer
                     store.Outbox.Add(employee.Email + ": Annual review report " + request.ReportDuration);
                 }
                 return Reply.Ok(new EmailData { DocumentName = document }, request.SendMail ? "The annual report has been emailed." : "The annual report has been saved.");
+            });
+
+            app.MapGet("/reports/{file}", (string file) =>
+            {
+                var entry = store.Reports.FirstOrDefault(r => r.History.DocumentName == file);
+                return entry == null ? Results.NotFound() : Results.Bytes(entry.Document, "text/html");
             });
         }
 

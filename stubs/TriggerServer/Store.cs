@@ -214,6 +214,7 @@ namespace TriggerServer
     {
         public int EmpId { get; set; }
         public AnnualReportsHistory History { get; set; }
+        public byte[] Document { get; set; }
     }
 
     public class Store

@@ -443,6 +443,8 @@ namespace Android.Views
                 Enabled = false;
             if (attrs.Get("clickable") == "true")
                 Clickable = true;
+            else if (attrs.Get("clickable") == "false")
+                Clickable = false;
             if (attrs.Get("selected") == "true")
                 Selected = true;
             string tag = attrs.Get("tag");

@@ -82,9 +82,11 @@ namespace AndroidX.Fragment.App
             dismissed = true;
             if (Dialog != null && Dialog.IsShowing)
                 Dialog.Dismiss();
+            // The removal is a committed transaction, run on the next turn of the UI thread as on
+            // Android, so the fragment keeps its activity until the caller returns.
             FragmentManager manager = Manager;
             if (manager != null)
-                manager.Remove(this);
+                ActivityThread.Post(() => manager.Remove(this));
         }
 
         public virtual Dialog OnCreateDialog(Bundle savedInstanceState)
