@@ -165,6 +165,8 @@ namespace Android.App
                 DataDir = Path.Combine(Path.GetTempPath(), appAssembly.GetName().Name);
             Directory.CreateDirectory(Path.Combine(DataDir, "files"));
             SharedPreferences.Reset();
+            // A new process has no uncaught-exception handler of the previous app's.
+            Java.Lang.Thread.DefaultUncaughtExceptionHandler = null;
             // Environment.GetFolderPath(Personal) is the app's files folder on Android; .NET reads it
             // as the XDG documents folder of $HOME.
             Directory.CreateDirectory(Path.Combine(DataDir, ".config"));
@@ -299,6 +301,20 @@ namespace Android.App
             lock (Crashes)
                 Crashes.Add(e);
             Console.Error.WriteLine("crash: " + e);
+            // As on Android, the uncaught exception then goes to the handler the app set, if any
+            // (the thread is not given).
+            Java.Lang.Thread.IUncaughtExceptionHandler handler = Java.Lang.Thread.DefaultUncaughtExceptionHandler;
+            if (handler == null)
+                return;
+            try
+            {
+                handler.UncaughtException(null, Java.Lang.Throwable.FromException(e));
+            }
+            catch (Exception inner)
+            {
+                lock (Crashes)
+                    Crashes.Add(inner);
+            }
         }
 
         /// <summary>

@@ -120,10 +120,34 @@ namespace Android.OS
                 new Handler().Post(() => OnProgressUpdate(values));
         }
 
+        readonly TaskCompletionSource<TResult> completion = new TaskCompletionSource<TResult>();
+
         public AsyncTask<TParams, TProgress, TResult> Execute(params TParams[] @params)
         {
-            Run(() => RunInBackground(@params), result => OnPostExecute(result));
+            Run(() =>
+            {
+                try
+                {
+                    TResult result = RunInBackground(@params);
+                    completion.SetResult(result);
+                    return result;
+                }
+                catch (Exception e)
+                {
+                    completion.SetException(e);
+                    throw;
+                }
+            }, result => OnPostExecute(result));
             return this;
+        }
+
+        /// <summary>
+        /// Waits for the background work and returns its result (AsyncTask.get()); its exception
+        /// is thrown here.
+        /// </summary>
+        public TResult GetResult()
+        {
+            return completion.Task.GetAwaiter().GetResult();
         }
     }
 }

@@ -19,6 +19,32 @@ namespace Java.Lang
 
         public IntPtr Handle => handle;
 
+        static IntPtr java_class_handle;
+        static IntPtr id_ctor_Ljava_lang_String_;
+
+        /// <summary>
+        /// A managed exception as a Java one (Xamarin's JavaProxyThrowable): a java.lang.Throwable
+        /// whose message is the exception's text.
+        /// </summary>
+        public static unsafe Throwable FromException(System.Exception e)
+        {
+            if (e is Throwable throwable)
+                return throwable;
+            IntPtr klass = JNIEnv.FindClass("java/lang/Throwable", ref java_class_handle);
+            if (id_ctor_Ljava_lang_String_ == IntPtr.Zero)
+                id_ctor_Ljava_lang_String_ = JNIEnv.GetMethodID(klass, "<init>", "(Ljava/lang/String;)V");
+            IntPtr message = JNIEnv.NewString(e.ToString());
+            try {
+                JValue* __args = stackalloc JValue [1];
+                __args [0] = new JValue(message);
+                IntPtr instance = JNIEnv.StartCreateInstance(klass, id_ctor_Ljava_lang_String_, __args);
+                JNIEnv.FinishCreateInstance(instance, klass, id_ctor_Ljava_lang_String_, __args);
+                return new Throwable(instance, JniHandleOwnership.TransferLocalRef);
+            } finally {
+                JNIEnv.DeleteLocalRef(message);
+            }
+        }
+
         public void Dispose()
         {
             if (handle != IntPtr.Zero) {
