@@ -4283,6 +4283,10 @@ namespace Trigger.Droid {
 
 			public const int activity_reports_history = 2131493122;
 
+			public const int activity_login = 2131493000;
+
+			public const int activity_main = 2131493001;
+
 			public const int activity_team_member_dashboard = 2131492880;
 
 			public const int activity_webview = 2131493123;
