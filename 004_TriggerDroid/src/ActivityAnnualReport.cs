@@ -47,7 +47,7 @@ namespace Trigger.Droid
         private AdapterAnnualReportSpark _sparkAdapter;
         private bool _sendMail;
 
-        protected override void OnCreate(Bundle savedInstanceState)
+        protected override async void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
 
@@ -64,9 +64,7 @@ namespace Trigger.Droid
             FindViewById<TextView>(Resource.Id.textViewEmpName).Text = Intent.Extras.GetString("employeeFirstName") + " " + Intent.Extras.GetString("employeeLastName");
             UIClickEvents();
 
-            #pragma warning disable 4014
-            ServiceCallGetReportYear();
-            #pragma warning restore 4014
+            await ServiceCallGetReportYear();
         }
 
         private void UIReference()

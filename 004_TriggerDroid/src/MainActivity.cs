@@ -41,6 +41,7 @@ namespace Trigger.Droid
             base.OnCreate(savedInstanceState);
             SetContentView(Resource.Layout.activity_main);
             new ExceptionHandler(this);
+            CheckForceApplicationUpdate();
 
             UIReference();
 
@@ -139,6 +140,27 @@ namespace Trigger.Droid
             SupportFragmentManager.BeginTransaction()
                 .Replace(Resource.Id.contentsFrameLayout, fragment)
                 .Commit();
+        }
+
+        /// <summary>
+        /// A newer version on the Play Store than the one installed must be installed before going
+        /// on. Off-line the store cannot be read, the check gives null and the app goes on.
+        /// </summary>
+        private async void CheckForceApplicationUpdate()
+        {
+            var forceApplicationUpdate = new ForceApplicationUpdate(PackageName);
+            forceApplicationUpdate.Execute();
+            string newVersion = await System.Threading.Tasks.Task.Run(() => forceApplicationUpdate.GetResult());
+            string currentVersion = PackageManager.GetPackageInfo(PackageName, Android.Content.PM.PackageInfoFlags.Activities).VersionName;
+            if (System.Version.TryParse(newVersion, out System.Version latest) && latest > System.Version.Parse(currentVersion))
+            {
+                new AndroidX.AppCompat.App.AlertDialog.Builder(this)
+                    .SetTitle("Update available")
+                    .SetMessage("A new version of Trigger is available. Please update the app to continue.")
+                    .SetCancelable(false)
+                    .SetPositiveButton("Update", (s, e) => StartActivity(new Intent(Intent.ActionView, Android.Net.Uri.Parse("market://details?id=" + PackageName))))
+                    .Show();
+            }
         }
 
         /// <summary>

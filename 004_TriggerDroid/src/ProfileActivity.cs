@@ -49,7 +49,7 @@ namespace Trigger.Droid
         private ProfileData _profileData;
         private ModelChangeProfilePicture _changeProfilePictureModel;
 
-        protected override void OnCreate(Bundle savedInstanceState)
+        protected override async void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
 
@@ -60,10 +60,8 @@ namespace Trigger.Droid
             UIReference();
             UIClickEvents();
 
-            #pragma warning disable 4014
-            ServiceCallGetProfile();
-            ServiceCallGetCountryCode();
-            #pragma warning restore 4014
+            await ServiceCallGetProfile();
+            await ServiceCallGetCountryCode();
         }
 
         private void UIReferenceToolBar()

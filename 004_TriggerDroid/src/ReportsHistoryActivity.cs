@@ -22,7 +22,7 @@ namespace Trigger.Droid
         private List<AnnualReportsHistory> _reportsHistoryList;
         private int _empId;
 
-        protected override void OnCreate(Bundle savedInstanceState)
+        protected override async void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
 
@@ -34,9 +34,7 @@ namespace Trigger.Droid
             _reportsHistoryExpandableListView = FindViewById<ExpandableListView>(Resource.Id.reportsHistoryExpandableListView);
             _noReportTextView = FindViewById<TextView>(Resource.Id.textViewNoReport);
 
-            #pragma warning disable 4014
-            ServiceCallGetReportsHistory();
-            #pragma warning restore 4014
+            await ServiceCallGetReportsHistory();
         }
 
         private void SetAdapter()
