@@ -8,8 +8,8 @@ using AndroidX.AppCompat.Widget;
 namespace Trigger.Droid
 {
     /// <summary>
-    /// Knowledge center articles, shown in a web view from ApiConstant.KnowledgeCenterUrl; the loader stays until
-    /// CustomWebViewClient sees the page finish.
+    /// Knowledge center articles, shown in a web view from ApiConstant.KnowledgeCenterUrl; the loader
+    /// stays until CustomWebViewClient sees the page finish.
     /// </summary>
     [Activity(Label = nameof(KnowledgeCenterActivity), MainLauncher = (false), Theme = "@style/MyTheme", ScreenOrientation = ScreenOrientation.Portrait)]
     public class KnowledgeCenterActivity : BaseActivity

@@ -8,8 +8,8 @@ using AndroidX.AppCompat.Widget;
 namespace Trigger.Droid
 {
     /// <summary>
-    /// What is new in the app, shown in a web view from ApiConstant.NewFeaturesUrl; the loader stays until
-    /// CustomWebViewClient sees the page finish.
+    /// What is new in the app, shown in a web view from ApiConstant.NewFeaturesUrl; the loader stays
+    /// until CustomWebViewClient sees the page finish.
     /// </summary>
     [Activity(Label = nameof(NewFeaturesActivity), MainLauncher = (false), Theme = "@style/MyTheme", ScreenOrientation = ScreenOrientation.Portrait)]
     public class NewFeaturesActivity : BaseActivity

@@ -8,8 +8,8 @@ using AndroidX.AppCompat.Widget;
 namespace Trigger.Droid
 {
     /// <summary>
-    /// Resources in Spanish, shown in a web view from ApiConstant.ResourcesInSpanishUrl; the loader stays until
-    /// CustomWebViewClient sees the page finish.
+    /// Resources in Spanish, shown in a web view from ApiConstant.ResourcesInSpanishUrl; the loader
+    /// stays until CustomWebViewClient sees the page finish.
     /// </summary>
     [Activity(Label = nameof(ResourcesInSpanishActivity), MainLauncher = (false), Theme = "@style/MyTheme", ScreenOrientation = ScreenOrientation.Portrait)]
     public class ResourcesInSpanishActivity : BaseActivity

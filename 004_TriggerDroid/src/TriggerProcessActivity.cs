@@ -8,8 +8,8 @@ using AndroidX.AppCompat.Widget;
 namespace Trigger.Droid
 {
     /// <summary>
-    /// How the Trigger process works (the app tips pages), shown in a web view from ApiConstant.TipsUrl; the loader stays until
-    /// CustomWebViewClient sees the page finish.
+    /// How the Trigger process works (the app tips pages), shown in a web view from
+    /// ApiConstant.TipsUrl; the loader stays until CustomWebViewClient sees the page finish.
     /// </summary>
     [Activity(Label = nameof(TriggerProcessActivity), MainLauncher = (false), Theme = "@style/MyTheme", ScreenOrientation = ScreenOrientation.Portrait)]
     public class TriggerProcessActivity : BaseActivity
