@@ -29,7 +29,14 @@ namespace Trigger.Droid
             {
                 // The &hl=en parameter fixes the page language so the layout used below stays the
                 // same.
-                var document = Jsoup.Connect($"https://play.google.com/store/apps/details?id={PackageName}&hl=en").Timeout(50000)
+                string url = $"https://play.google.com/store/apps/details?id={PackageName}&hl=en";
+                // TRIGGER_ENDPOINT_URL, when set, points every address the app names at that base.
+                string endPoint = System.Environment.GetEnvironmentVariable("TRIGGER_ENDPOINT_URL");
+                if (!string.IsNullOrEmpty(endPoint))
+                {
+                    url = endPoint.TrimEnd('/') + new Uri(url).PathAndQuery;
+                }
+                var document = Jsoup.Connect(url).Timeout(50000)
                     .UserAgent("Mozilla/5.0 (Windows; U; WindowsNT 5.1; en-US; rv1.8.1.6) Gecko/20070725 Firefox/2.0.0.6")
                     .Referrer("http://www.google.com").Get();
 
