@@ -520,12 +520,11 @@ namespace Trigger
         }
 
         /// <summary>
-        /// The table value is "AssessmentDetail", the same name as
-        /// AssessmentDetail.TableAssessmentDetail, so both classes refer to one table name.
+        /// Names for the wall's reaction types.
         /// </summary>
         public static class ReactTypeDetail
         {
-            public const string TableReactTypeDetail = "AssessmentDetail";
+            public const string TableReactTypeDetail = "ReactTypeDetail";
             public const string ReactTypeId = "ReactTypeId";
             public const string ReactName = "ReactName";
             public const string ReactTypeImgPath = "ReactTypeImgPath";

@@ -10,8 +10,7 @@ namespace Trigger
 {
     /// <summary>
     /// The app's local store: one sqlite-net async connection on the database file, with a table
-    /// for each [Table] model. ReactTypeData and AssessmentDetail both name "AssessmentDetail", so
-    /// that table carries the columns of both.
+    /// for each [Table] model.
     /// </summary>
     public class DbSqliteAsync
     {

@@ -231,10 +231,9 @@ namespace Trigger
     }
 
     /// <summary>
-    /// Mapped to the table name "AssessmentDetail", which is also used by the answer rows of an
-    /// assessment; both types then share one SQLite table.
+    /// A reaction type of the wall, stored locally in its own table.
     /// </summary>
-    [Table("AssessmentDetail")]
+    [Table("ReactTypeDetail")]
     public class ReactTypeData
     {
         #region // properties.

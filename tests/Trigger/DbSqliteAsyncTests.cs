@@ -41,15 +41,20 @@ namespace Tests.Trigger
         }
 
         [Fact]
-        public async Task ReactTypesShareTheAssessmentDetailTable()
+        public async Task ClearingReactTypesKeepsAssessmentAnswers()
         {
             await Db.InsertAllAsync(new List<ReactTypeData> { new ReactTypeData { ReactTypeId = 1, ReactName = "Like" }, new ReactTypeData { ReactTypeId = 2, ReactName = "Love" } });
             await Db.InsertAsync(new AssessmentDetail { AssessmentId = 3, QuestionId = 4, Remarks = "ok" });
             Assert.Equal("Love", (await Db.GetReactTypeAsync(2)).ReactName);
+
+            await Db.ClearTable("ReactTypeDetail");
+            Assert.Null(await Db.GetReactTypeAsync(2));
             Assert.Contains(await Db.GetAllRecord<AssessmentDetail>(), d => d.Remarks == "ok");
 
+            await Db.InsertAsync(new ReactTypeData { ReactTypeId = 3, ReactName = "Laugh" });
             await Db.ClearTable("AssessmentDetail");
-            Assert.Null(await Db.GetReactTypeAsync(2));
+            Assert.Empty(await Db.GetAllRecord<AssessmentDetail>());
+            Assert.Equal("Laugh", (await Db.GetReactTypeAsync(3)).ReactName);
         }
 
         [Fact]
