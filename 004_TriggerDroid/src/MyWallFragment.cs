@@ -246,6 +246,7 @@ namespace Trigger.Droid
             // SparkIds is passed as a JSON string because an intent extra cannot carry the list
             // directly. Request code 777 identifies the result in OnActivityResult.
             intent.PutExtra("SparkIds", JsonConvert.SerializeObject(_myWallGroupDataList[position].SparkIds));
+            intent.PutExtra("SparkId", selectedMyWallSpark[0].SparkId);
             intent.PutExtra("ParentCommentCount", selectedMyWallSpark[0].ParentCommentCount);
             StartActivityForResult(intent, 777);
         }
@@ -282,7 +283,7 @@ namespace Trigger.Droid
         public override void OnActivityResult(int requestCode, Result resultCode, Intent data)
         {
             base.OnActivityResult(requestCode, resultCode, data);
-            if (requestCode == 777 || resultCode == Result.Ok)
+            if (requestCode == 777 && resultCode == Result.Ok)
             {
                 if (data != null && data.Extras.GetInt("MyWallCommentCount") != 0)
                 {
@@ -592,7 +593,7 @@ namespace Trigger.Droid
                     var reactTypeResponse = await App.ApiCallHelper.GetMyWallReactApiCall(SharedPreference.GetString(Activity, "authorizationKey"));
                     // The table is cleared before the status is checked, so it is emptied even
                     // when the response is not a success.
-                    await App.Database.ClearTable("AssessmentDetail");
+                    await App.Database.ClearTable("ReactTypeDetail");
                     if (reactTypeResponse.Status == AppConstant.SuccessStatusCode)
                     {
                         if (reactTypeResponse.ReactTypeData != null && reactTypeResponse.ReactTypeData.Count > 0)
