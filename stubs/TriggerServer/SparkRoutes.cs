@@ -227,12 +227,14 @@ namespace TriggerServer
                 return receivers.Count == 0 ? Reply.NoRecord() : Reply.Ok(receivers);
             });
 
-            // A person has one reaction per post or comment; reacting again replaces it.
+            // A person has one reaction per post or comment; reacting again replaces it. The wall
+            // names a post by its spark ids only (LstSparkId), a comment also by its spark id.
             app.MapPost("/api/MyWall/React", async (HttpContext context) =>
             {
                 var request = await Reply.Body<AddReactRequestModel>(context);
                 var viewer = Reply.Session(context).Employee;
-                if (!store.SparkGroups.TryGetValue(request.SparkId, out int group) || !store.Seed.ReactTypes.Any(r => r.ReactTypeId == request.ReactType))
+                int sparkId = request.SparkId != 0 ? request.SparkId : request.SparkIds?.FirstOrDefault() ?? 0;
+                if (!store.SparkGroups.TryGetValue(sparkId, out int group) || !store.Seed.ReactTypes.Any(r => r.ReactTypeId == request.ReactType))
                 {
                     return Reply.NoRecord();
                 }
