@@ -156,7 +156,7 @@ namespace AndroidHost
 
         /// <summary>
         /// Runs one command line and returns what it prints. Commands:
-        /// show | tap T | type T TEXT (a trailing \n presses the action key) | check T | uncheck T | select T ITEM | row LIST N [tap|type|check|uncheck|select ...]
+        /// show | tap T | hold T (a long press) | type T TEXT (a trailing \n presses the action key) | check T | uncheck T | select T ITEM | row LIST N [tap|hold|type|check|uncheck|select ...]
         /// | scroll LIST [N] | back | press positive|negative|neutral|"TEXT" | pick [VALUE] | connectivity on|off
         /// | contact NAME NUMBER | sms ADDRESS TEXT | wait [MS] | quit.
         /// A target T is an id name (as in the layout), #NUMBER (a raw id) or "TEXT" (a view showing that text).
@@ -235,7 +235,7 @@ namespace AndroidHost
         }
 
         /// <summary>
-        /// tap / type / check / uncheck / select, in the screen or inside one list row.
+        /// tap / hold / type / check / uncheck / select, in the screen or inside one list row.
         /// </summary>
         void Act(View scope, List<string> args)
         {
@@ -245,6 +245,10 @@ namespace AndroidHost
                 case "tap":
                     Need(args, 2);
                     Tap(args[1], scope);
+                    break;
+                case "hold":
+                    Need(args, 2);
+                    Hold(args[1], scope);
                     break;
                 case "type":
                     Need(args, 2);
@@ -490,6 +494,29 @@ namespace AndroidHost
                 if (handled)
                     return;
             }
+        }
+
+        public void Hold(string target)
+        {
+            Hold(target, null);
+        }
+
+        /// <summary>
+        /// A finger's long press: the view's long-click handlers run, or its parents' if it has none.
+        /// </summary>
+        void Hold(string target, View scope)
+        {
+            Do(() =>
+            {
+                View view = FindShown(target, scope);
+                if (!view.Enabled)
+                    throw new HostException(Name(view) + " is disabled");
+                for (View v = view; v != null && v.Enabled; v = v.Parent as View)
+                {
+                    if (v.PerformLongClick())
+                        return;
+                }
+            });
         }
 
         public void Type(string target, string text)
