@@ -4479,20 +4479,6 @@ namespace Trigger.Droid {
 
 			public const int strtitle_my_Wall = 2131755016;
 
-			public const int label_reply = 2131755148;
-
-			public const int label_no_comments = 2131755149;
-
-			public const int label_new_posts = 2131755150;
-
-			public const int label_comment = 2131755151;
-
-			public const int label_all = 2131755152;
-
-			public const int hint_write_comment = 2131755153;
-
-			public const int hint_write_reply = 2131755154;
-
 			public const int team_dashboard_tag = 2131755017;
 
 			public const int text_edittext_SelectTriggerFindManagerHint = 2131755018;
