@@ -1020,10 +1020,6 @@ namespace Trigger.Droid
                 {
                     Progress.Show(Activity);
                     ModelAssessmentResponse modelAssessmentResponse = await App.ApiCallHelper.AssessmentApiCall(SharedPreference.GetString(Activity,"authorizationKey"), _modelAssessmentRequest);
-                    // This is cleared before the status is inspected. A 401 on this call therefore
-                    // makes the parameterless RefreshToken retry the email call, not the
-                    // assessment.
-                    isAssessmentCall = false;
                     // Score card data and the cached comment and remark are reset whatever status
                     // comes back.
                     await App.Database.ClearTable("ScoreCardDetail");
@@ -1031,6 +1027,7 @@ namespace Trigger.Droid
                     SharedPreference.SetString(Activity, "Remark", string.Empty);
                     if (modelAssessmentResponse.Status == 200)
                     {
+                        isAssessmentCall = false;
                         // The local copy is removed only after a 200. On any other status it stays
                         // in the local store.
                         await App.Database.DeleteAsync(_modelAssessmentRequest);

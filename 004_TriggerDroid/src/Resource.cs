@@ -4277,6 +4277,10 @@ namespace Trigger.Droid {
 
 			public const int activity_about = 2131492879;
 
+			public const int activity_dashboard_comments = 2131493060;
+
+			public const int activity_score = 2131493061;
+
 			public const int activity_team_member_dashboard = 2131492880;
 
 			public const int adapter_survey_list_child = 2131492881;
@@ -4349,9 +4353,13 @@ namespace Trigger.Droid {
 
 			public const int layout_dialog_attachment_chooser = 2131492915;
 
+			public const int layout_document_preview_dialog = 2131493062;
+
 			public const int layout_doughnut_chart_organization = 2131492916;
 
 			public const int layout_edit_comment_fragment_dialog = 2131492917;
+
+			public const int layout_email_content_dialog = 2131493063;
 
 			public const int layout_emplyee_answer_free_form_item = 2131492918;
 

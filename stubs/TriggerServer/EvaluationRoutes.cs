@@ -36,12 +36,13 @@ namespace TriggerServer
                 return error != null ? Reply.NotAllowed(error) : Reply.Ok(new List<ScoreCardData> { ScoreCard(store, evaluation) }, Saved(evaluation));
             });
 
-            // Updates the caller's draft with this id, or starts a new evaluation when there is none.
+            // Updates the caller's evaluation with this id (a draft, or one just submitted that goes
+            // back to draft), or starts a new evaluation when there is none.
             app.MapPost("/api/assessment/{assessmentId:int}", async (HttpContext context, int assessmentId) =>
             {
                 var request = await Reply.Body<ModelAssessmentRequest>(context);
                 var viewer = Reply.Session(context).Employee;
-                var evaluation = store.Evaluations.FirstOrDefault(e => e.AssessmentId == assessmentId && e.Draft && e.By == viewer) ?? new Evaluation { AssessmentId = store.NextId() };
+                var evaluation = store.Evaluations.FirstOrDefault(e => e.AssessmentId == assessmentId && e.By == viewer) ?? new Evaluation { AssessmentId = store.NextId() };
                 string error = Save(store, viewer, request, evaluation);
                 return error != null ? Reply.NotAllowed(error) : Reply.Ok(new List<ScoreCardData> { ScoreCard(store, evaluation) }, Saved(evaluation));
             });
@@ -127,7 +128,7 @@ namespace TriggerServer
                 {
                     return Reply.NoRecord();
                 }
-                Set(evaluation.Remark, SendFlag(area), 1);
+                Set(evaluation.Remark, SendFlag(area), 2);
                 store.Outbox.Add(evaluation.Employee.Email + ": " + area + " comment from " + Store.Name(evaluation.By));
                 return Reply.Status(200, "The comment has been emailed.");
             });
@@ -135,7 +136,7 @@ namespace TriggerServer
             app.MapPut("/api/Assessment/ScoreFeedback", async (HttpContext context) =>
             {
                 var request = await Reply.Body<ScoreFeedbackModel>(context);
-                var evaluation = store.Evaluations.FirstOrDefault(e => e.AssessmentId == request.AssessmentId && e.Employee == Reply.Session(context).Employee);
+                var evaluation = store.Evaluations.FirstOrDefault(e => e.AssessmentId == request.AssessmentId && e.By == Reply.Session(context).Employee);
                 if (evaluation == null)
                 {
                     return Reply.NoRecord();
