@@ -63,7 +63,7 @@ namespace Trigger.Droid
             _closeImageView.Click += (s, e) => Dismiss();
 
             // Stored names read "<guid>$<file name>"; only the file name is shown.
-            string fileName = WebUtility.UrlDecode(new System.Uri(_documentName).Segments.LastOrDefault());
+            string fileName = WebUtility.UrlDecode(_documentName.Substring(_documentName.LastIndexOf('/') + 1));
             _fileNameTextView.Text = fileName.Substring(fileName.IndexOf('$') + 1);
             _documentPreviewWebView.Settings.JavaScriptEnabled = true;
             _documentPreviewWebView.LoadUrl(_documentName);

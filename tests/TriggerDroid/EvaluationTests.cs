@@ -1,0 +1,164 @@
+using System;
+using System.Linq;
+using Android.App;
+using Android.Widget;
+using AndroidHost;
+using Tests.Trigger;
+using Trigger;
+using Trigger.Droid;
+using TriggerServer;
+using Xunit;
+
+namespace Tests.TriggerDroid
+{
+    /// <summary>
+    /// Evaluating a team member (the Trigger employee tab), its score, drafts and comments, driven
+    /// as the seed's manager (Daniel) would, on his direct reports.
+    /// </summary>
+    [Collection("TriggerServer")]
+    public class EvaluationTests : IDisposable
+    {
+        const int Maya = 3, Lucas = 4, Sofia = 5;
+
+        readonly TriggerDroidApp app;
+
+        public EvaluationTests(ApiCallHelperServer server)
+        {
+            app = new TriggerDroidApp(server);
+            app.SignInAs(TriggerDroidApp.Manager, TriggerDroidApp.ManagerPassword);
+        }
+
+        public void Dispose()
+        {
+            app.Dispose();
+        }
+
+        Host Host => app.Host;
+
+        Evaluation Evaluation(int empId) => app.Store.Evaluations.Single(e => e.Employee.EmpId == empId && e.By.UserName == TriggerDroidApp.Manager);
+
+        /// <summary>
+        /// Opens the Trigger employee tab on a team member, after taking away what earlier runs
+        /// left of the manager's evaluations of them (one a day, no new one while in draft).
+        /// </summary>
+        void StartEvaluation(int empId)
+        {
+            var employee = app.Store.Seed.Employees.Single(e => e.EmpId == empId);
+            app.Store.Evaluations.RemoveAll(e => e.Employee == employee && e.By.UserName == TriggerDroidApp.Manager);
+            app.OpenTab("Trigger Employee");
+            Host.Select("employeesSpinner", "\"" + employee.FirstName + " " + employee.LastName + "\"");
+        }
+
+        /// <summary>
+        /// Picks each question's first answer and writes each category's comment, then the
+        /// general comment, which opens the review.
+        /// </summary>
+        void AnswerAll(string generalComment)
+        {
+            var flipper = Host.Find<ViewFlipper>("QuesAnsViewFlipper");
+            for (int step = 0; flipper.DisplayedChild != 2; step++)
+            {
+                Assert.True(step < 20, Host.Show());
+                if (flipper.DisplayedChild == 0)
+                {
+                    Host.TapRow("answerRecyclerView", 0);
+                }
+                else
+                {
+                    Host.Type("CommentEditText", Host.Find<TextView>("RemarkTitleTextView").Text + " is fine");
+                    Host.Tap("NextButton");
+                }
+            }
+            Host.Type("GeneralCommentEditText", generalComment);
+            Host.Tap("FrameLayoutSubmitComment");
+        }
+
+        /// <summary>
+        /// Answers "no" to the optional survey, when it is offered.
+        /// </summary>
+        void DeclineSurvey()
+        {
+            if (ActivityThread.Dialogs.Any(d => d.Title == "Do you want to participate in a brief survey?"))
+            {
+                Host.Press("negative");
+            }
+        }
+
+        [Fact]
+        public void SubmittedEvaluationShowsItsScoreOnScoreScreenAndMemberDashboard()
+        {
+            StartEvaluation(Lucas);
+            AnswerAll("Strong quarter");
+            Host.Tap("submitFrameLayout");
+            Host.Tap("sendEmailButton");
+            DeclineSurvey();
+
+            Assert.IsType<ScoreActivity>(app.Current);
+            Assert.Equal("A+", Host.Find<TextView>("textViewScoreRank").Text);
+            Assert.Equal("Strong quarter", Evaluation(Lucas).Remark.General);
+            Assert.Contains("lucas.brown@northwind.example: Your evaluation from Daniel Park", app.Store.Outbox);
+
+            Host.Select("scoreSpinner", "\"A\"");
+            Host.Tap("buttonSend");
+            Assert.False(Evaluation(Lucas).Feedback.ScoreFeedback);
+
+            Host.Tap("buttonEmployeeDashboard");
+            Assert.IsType<TeamMemberDashboardActivity>(app.Current);
+            Assert.Equal("A+", Host.Find<TextView>("currentScore_textView").Text);
+        }
+
+        [Fact]
+        public void SubmitAfterTheKeyExpiredIsSentAgain()
+        {
+            StartEvaluation(Maya);
+            AnswerAll("Good work");
+            app.Store.Sessions.Single(s => s.Key == app.Key).Expires = DateTime.Now.AddSeconds(-1);
+
+            Host.Tap("submitFrameLayout");
+
+            Assert.False(Evaluation(Maya).Draft);
+            Assert.Contains("EmailContentFragmentDialog", Host.Show());
+        }
+
+        [Fact]
+        public void CloudUrlOfACommentIsChecked()
+        {
+            StartEvaluation(Maya);
+            for (int i = 0; i < 5; i++)
+            {
+                Host.TapRow("answerRecyclerView", 0);
+            }
+            Host.Tap("AttachmentImageView");
+
+            Host.Type("CloudUrlEditText", "drive/plan");
+            Host.Tap("SubmitCloudUrlFrameLayout");
+            Assert.Equal(ValidationCloudUrl.Validate("drive/plan"), app.LastToast);
+
+            Host.Type("CloudUrlEditText", "https://drive.example.com/plan");
+            Host.Tap("SubmitCloudUrlFrameLayout");
+            Assert.Equal("https://drive.example.com/plan", Host.Find<TextView>("FileNameTextView").Text);
+        }
+
+        [Fact]
+        public void SavedDraftComesBackAsDraftAndIsPublished()
+        {
+            StartEvaluation(Sofia);
+            AnswerAll("Draft for now");
+            Host.Tap("draftFrameLayout");
+            Assert.True(Evaluation(Sofia).Draft);
+
+            app.OpenTab("Trigger Employee");
+            Host.Select("employeesSpinner", "\"Sofia Garcia\"");
+            Assert.Equal("Whoops! It looks like evaluation is still in draft for this teammate, Please complete it first.", app.LastToast);
+
+            Host.Tap("draftImageView");
+            Assert.Equal("Sofia Garcia", Host.Find<TextView>("textViewName").Text);
+            Host.TapRow("recyclerViewComments", 0, "sendActionImageView");
+            Host.Tap("sendEmailButton");
+            DeclineSurvey();
+
+            Assert.False(Evaluation(Sofia).Draft);
+            Assert.IsType<ScoreActivity>(app.Current);
+        }
+    }
+}
