@@ -4279,6 +4279,10 @@ namespace Trigger.Droid {
 
 			public const int activity_dashboard_comments = 2131493060;
 
+			public const int activity_login = 2131493000;
+
+			public const int activity_main = 2131493001;
+
 			public const int activity_score = 2131493061;
 
 			public const int activity_team_member_dashboard = 2131492880;
