@@ -1,6 +1,7 @@
 using Android.App;
 using Android.Content;
 using Android.OS;
+using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 using AndroidX.AppCompat.App;
@@ -73,11 +74,30 @@ namespace Trigger.Droid
             base.OnDestroy();
         }
 
+        /// <summary>
+        /// The evaluation screen starts its file picker on this activity (FragmentAssessment.FindFiles).
+        /// </summary>
+        protected override void OnActivityResult(int requestCode, [GeneratedEnum] Result resultCode, Intent data)
+        {
+            base.OnActivityResult(requestCode, resultCode, data);
+            if (SupportFragmentManager.FindFragmentById(Resource.Id.contentsFrameLayout) is FragmentAssessment fragmentAssessment)
+            {
+                fragmentAssessment.OnActivityResult(requestCode, (int)resultCode, data);
+            }
+        }
+
         private void UIReference()
         {
             _titleTextView = FindViewById<TextView>(Resource.Id.textViewTitle);
             _badgeCountTextView = FindViewById<TextView>(Resource.Id.badgeCountTextView);
             _draftImageView = FindViewById<ImageView>(Resource.Id.draftImageView);
+            // The drafted evaluations open as comments, each of which can be published.
+            _draftImageView.Click += (s, e) =>
+            {
+                Intent intent = new Intent(this, typeof(DashboardCommentsActivity));
+                intent.PutExtra("isFromMenu", true);
+                StartActivity(intent);
+            };
             MainTabLayout = FindViewById<TabLayout>(Resource.Id.mainTabLayout);
         }
 

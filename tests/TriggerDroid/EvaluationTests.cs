@@ -1,7 +1,12 @@
 using System;
+using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
 using Android.App;
 using Android.Widget;
+using AndroidX.RecyclerView.Widget;
 using AndroidHost;
 using Tests.Trigger;
 using Trigger;
@@ -49,18 +54,30 @@ namespace Tests.TriggerDroid
             Host.Select("employeesSpinner", "\"" + employee.FirstName + " " + employee.LastName + "\"");
         }
 
+        int RowOf(string list, string name)
+        {
+            var rows = Host.Find<RecyclerView>(list);
+            return Enumerable.Range(0, rows.ChildCount).Single(i => rows.GetChildAt(i).FindViewById<TextView>(Resource.Id.textViewName).Text == name);
+        }
+
         /// <summary>
         /// Picks each question's first answer and writes each category's comment, then the
-        /// general comment, which opens the review.
+        /// general comment, which opens the review. A question's answers load after it shows, so
+        /// each tap waits for the next question's answers.
         /// </summary>
         void AnswerAll(string generalComment)
         {
             var flipper = Host.Find<ViewFlipper>("QuesAnsViewFlipper");
+            var answers = Host.Find<RecyclerView>("answerRecyclerView");
+            Func<int> shown = () => (answers.GetAdapter() as AnswerAdapter)?.mAnswerList.FirstOrDefault()?.QuestionId ?? 0;
+            int answered = 0;
             for (int step = 0; flipper.DisplayedChild != 2; step++)
             {
                 Assert.True(step < 20, Host.Show());
                 if (flipper.DisplayedChild == 0)
                 {
+                    Until(() => shown() != 0 && shown() != answered);
+                    answered = shown();
                     Host.TapRow("answerRecyclerView", 0);
                 }
                 else
@@ -74,11 +91,24 @@ namespace Tests.TriggerDroid
         }
 
         /// <summary>
+        /// Waits for what a screen loads without keeping the UI thread busy.
+        /// </summary>
+        void Until(Func<bool> done)
+        {
+            for (int i = 0; !done(); i++)
+            {
+                Assert.True(i < 200, Host.Show());
+                Thread.Sleep(50);
+                Host.WaitIdle();
+            }
+        }
+
+        /// <summary>
         /// Answers "no" to the optional survey, when it is offered.
         /// </summary>
         void DeclineSurvey()
         {
-            if (ActivityThread.Dialogs.Any(d => d.Title == "Do you want to participate in a brief survey?"))
+            if (Host.Show().Contains("Do you want to participate in a brief survey?"))
             {
                 Host.Press("negative");
             }
@@ -104,7 +134,7 @@ namespace Tests.TriggerDroid
 
             Host.Tap("buttonEmployeeDashboard");
             Assert.IsType<TeamMemberDashboardActivity>(app.Current);
-            Assert.Equal("A+", Host.Find<TextView>("currentScore_textView").Text);
+            Until(() => Host.Find<TextView>("currentScore_textView").Text == "A+");
         }
 
         [Fact]
@@ -124,7 +154,7 @@ namespace Tests.TriggerDroid
         public void CloudUrlOfACommentIsChecked()
         {
             StartEvaluation(Maya);
-            for (int i = 0; i < 5; i++)
+            while (Host.Find<ViewFlipper>("QuesAnsViewFlipper").DisplayedChild == 0)
             {
                 Host.TapRow("answerRecyclerView", 0);
             }
@@ -152,13 +182,38 @@ namespace Tests.TriggerDroid
             Assert.Equal("Whoops! It looks like evaluation is still in draft for this teammate, Please complete it first.", app.LastToast);
 
             Host.Tap("draftImageView");
-            Assert.Equal("Sofia Garcia", Host.Find<TextView>("textViewName").Text);
-            Host.TapRow("recyclerViewComments", 0, "sendActionImageView");
+            Host.TapRow("recyclerViewComments", RowOf("recyclerViewComments", "Sofia Garcia"), "sendActionImageView");
             Host.Tap("sendEmailButton");
             DeclineSurvey();
 
             Assert.False(Evaluation(Sofia).Draft);
             Assert.IsType<ScoreActivity>(app.Current);
+        }
+
+        [Fact]
+        public async Task EditedAndDeletedCommentsAreSoOnTheServer()
+        {
+            app.Store.Evaluations.RemoveAll(e => e.Employee.EmpId == Maya && e.By.UserName == TriggerDroidApp.Manager);
+            await app.Api.AssessmentApiCall(app.Key, new ModelAssessmentRequest
+            {
+                EmpId = Maya, AssessmentBy = 102, CreatedBy = 102, SendTrigger = (int)IsEmailSentForSparkEvaluation.SaveDraft, Remarks = "Keep going",
+                AssessmentDate = DateTime.Now.ToString("MM-dd-yyyy HH:mm:ss", CultureInfo.InvariantCulture),
+                AssessmentDetailList = new List<AssessmentDetail> { new AssessmentDetail { QuestionId = 5, Remarks = "Ships on time" }, new AssessmentDetail { QuestionId = 10, Remarks = "Helps others" } }
+            });
+            app.OpenTab("Trigger Employee");
+            Host.Tap("draftImageView");
+
+            Host.TapRow("recyclerViewComments", RowOf("recyclerViewComments", "Maya Singh"), "editLinearLayout");
+            Host.Type("editTextEditCommentFragmentDialogPerformance", "Ships early");
+            Host.Tap("frameLayoutEditCommentFragmentDialogSubmit");
+            Assert.Equal("Ships early", Evaluation(Maya).Remark.Performance);
+            Assert.Equal("Helps others", Evaluation(Maya).Remark.Attitude);
+
+            Host.TapRow("recyclerViewComments", RowOf("recyclerViewComments", "Maya Singh"), "deleteLinearLayout");
+            Host.Press("positive");
+            Assert.Null(Evaluation(Maya).Remark.Performance);
+            Assert.Null(Evaluation(Maya).Remark.Attitude);
+            Assert.Equal("Keep going", Evaluation(Maya).Remark.General);
         }
     }
 }
