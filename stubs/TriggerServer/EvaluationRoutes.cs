@@ -23,6 +23,7 @@ namespace TriggerServer
 
         public static void Map(WebApplication app, Store store)
         {
+            var documents = new Dictionary<string, byte[]>();
             app.MapGet("/api/questionnaries", () => Reply.Ok(store.Seed.Categories.Where(c => c.IsActive).ToList()));
 
             app.MapGet("/api/questionnaries/ScoreRank", () =>
@@ -31,6 +32,7 @@ namespace TriggerServer
             app.MapPost("/api/assessment", async (HttpContext context) =>
             {
                 var request = await Reply.Body<ModelAssessmentRequest>(context);
+                Documents(documents, context, request);
                 var evaluation = new Evaluation { AssessmentId = store.NextId() };
                 string error = Save(store, Reply.Session(context).Employee, request, evaluation);
                 return error != null ? Reply.NotAllowed(error) : Reply.Ok(new List<ScoreCardData> { ScoreCard(store, evaluation) }, Saved(evaluation));
@@ -41,6 +43,7 @@ namespace TriggerServer
             app.MapPost("/api/assessment/{assessmentId:int}", async (HttpContext context, int assessmentId) =>
             {
                 var request = await Reply.Body<ModelAssessmentRequest>(context);
+                Documents(documents, context, request);
                 var viewer = Reply.Session(context).Employee;
                 var evaluation = store.Evaluations.FirstOrDefault(e => e.AssessmentId == assessmentId && e.By == viewer) ?? new Evaluation { AssessmentId = store.NextId() };
                 string error = Save(store, viewer, request, evaluation);
@@ -51,6 +54,7 @@ namespace TriggerServer
             app.MapPost("/api/OfflineSync/Assessment", async (HttpContext context) =>
             {
                 var request = await Reply.Body<ModelAssessmentRequest>(context);
+                Documents(documents, context, request);
                 var evaluation = new Evaluation { AssessmentId = store.NextId() };
                 string error = Save(store, Reply.Session(context).Employee, request, evaluation);
                 return Reply.Ok(new OfflineAssessmentData
@@ -73,7 +77,7 @@ namespace TriggerServer
                 {
                     string text = (string)Get(request, area);
                     Set(evaluation.Remark, area, text);
-                    Set(evaluation.Remark, area + "DocumentName", Get(request, area + "DocumentName"));
+                    Set(evaluation.Remark, area + "DocumentName", Document(documents, context, (string)Get(request, area + "DocumentName"), (string)Get(request, area + "Contents")));
                     Set(evaluation.Remark, area + "CloudFilePath", Get(request, area + "CloudFilePath"));
                     Set(evaluation.Remark, SendFlag(area), Get(request, SendFlag(area)));
                     if (string.IsNullOrWhiteSpace(text))
@@ -118,6 +122,9 @@ namespace TriggerServer
                 Set(evaluation.Remark, area + "CloudFilePath", null);
                 return Reply.Ok(evaluation.Remark, "Attachment deleted successfully.");
             });
+
+            app.MapGet("/documents/{file}", (string file) =>
+                documents.TryGetValue(file, out byte[] bytes) ? Results.Bytes(bytes, "application/octet-stream") : Results.NotFound());
 
             app.MapPut("/api/SendRemarkMail", async (HttpContext context) =>
             {
@@ -233,6 +240,31 @@ namespace TriggerServer
         static string Saved(Evaluation evaluation)
         {
             return evaluation.Draft ? "Evaluation saved as draft." : "Evaluation submitted successfully.";
+        }
+
+        /// <summary>
+        /// A document sent with its contents is kept and named by its address,
+        /// "&lt;server&gt;/documents/&lt;guid&gt;$&lt;file name&gt;", as the app reads stored names; a name
+        /// sent without contents is one stored before and stays.
+        /// </summary>
+        static string Document(Dictionary<string, byte[]> documents, HttpContext context, string name, string contents)
+        {
+            if (string.IsNullOrEmpty(name) || string.IsNullOrEmpty(contents))
+            {
+                return name;
+            }
+            string guid = Guid.NewGuid().ToString("N");
+            documents[guid + "$" + name] = Convert.FromBase64String(contents);
+            return context.Request.Scheme + "://" + context.Request.Host + "/documents/" + guid + "$" + Uri.EscapeDataString(name);
+        }
+
+        static void Documents(Dictionary<string, byte[]> documents, HttpContext context, ModelAssessmentRequest request)
+        {
+            request.DocumentName = Document(documents, context, request.DocumentName, request.DocumentContents);
+            foreach (var detail in request.AssessmentDetailList ?? new List<AssessmentDetail>())
+            {
+                detail.DocumentName = Document(documents, context, detail.DocumentName, detail.DocumentContents);
+            }
         }
 
         static object Get(object target, string name)

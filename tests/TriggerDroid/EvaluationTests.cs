@@ -1,10 +1,14 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.IO;
+using System.Net.Http;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using Android.App;
+using Android.Views;
+using Android.Webkit;
 using Android.Widget;
 using AndroidX.RecyclerView.Widget;
 using AndroidHost;
@@ -214,6 +218,72 @@ namespace Tests.TriggerDroid
             Assert.Null(Evaluation(Maya).Remark.Performance);
             Assert.Null(Evaluation(Maya).Remark.Attitude);
             Assert.Equal("Keep going", Evaluation(Maya).Remark.General);
+        }
+
+        [Fact]
+        public void SurveyTakenAfterTheEvaluationLeadsToTheScore()
+        {
+            app.Store.Submissions.RemoveAll(s => s.Employee.UserName == TriggerDroidApp.Manager);
+            int mails = app.Store.Outbox.Count;
+            StartEvaluation(Lucas);
+            AnswerAll("Solid");
+            Host.Tap("submitFrameLayout");
+            Host.Select("evaluationOptionsSpinner", "\"" + DraftEvaluation.SubmitDontSendEmailNotification + "\"");
+            Host.Tap("sendEmailButton");
+            Host.Press("positive");
+
+            Host.Tap("\"Very useful\"");
+            Host.Tap("saveButton");
+
+            Assert.Equal(1011, app.Store.Submissions.Single(s => s.Employee.UserName == TriggerDroidApp.Manager).Answers.Single().AnswerId);
+            Assert.Equal(mails, app.Store.Outbox.Count);
+            Assert.IsType<ScoreActivity>(app.Current);
+        }
+
+        [Fact]
+        public void SubmittedEvaluationGoesBackToDraftFromTheEmailPreview()
+        {
+            StartEvaluation(Sofia);
+            AnswerAll("Not final");
+            Host.Tap("submitFrameLayout");
+            Host.Select("evaluationOptionsSpinner", "\"" + DraftEvaluation.CancelSaveAsDraft + "\"");
+            Host.Tap("sendEmailButton");
+
+            Assert.True(Evaluation(Sofia).Draft);
+            Assert.Equal("Evaluation saved as draft.", app.LastToast);
+        }
+
+        [Fact]
+        public void AttachedFileIsPreviewedAndItsDeletionReachesTheServer()
+        {
+            string file = Path.Combine(app.DataDir, "plan.txt");
+            File.WriteAllText(file, "Quarter plan");
+            StartEvaluation(Sofia);
+            while (Host.Find<ViewFlipper>("QuesAnsViewFlipper").DisplayedChild == 0)
+            {
+                Host.TapRow("answerRecyclerView", 0);
+            }
+            Host.Tap("AttachmentImageView");
+            Host.Tap("localStorageTextView");
+            Host.Pick(file);
+            Assert.Equal("plan.txt", Host.Find<TextView>("FileNameTextView").Text);
+            AnswerAll("With the plan");
+            Host.Tap("draftFrameLayout");
+
+            app.OpenTab("Trigger Employee");
+            Host.Tap("draftImageView");
+            Host.TapRow("recyclerViewComments", RowOf("recyclerViewComments", "Sofia Garcia"), "performanceFileImageLinearLayout");
+            string url = Host.Find<WebView>("documentPreviewWebView").Url;
+            Assert.Equal(url, Evaluation(Sofia).Remark.PerformanceDocumentName);
+            using (var http = new HttpClient())
+            {
+                Assert.Equal("Quarter plan", http.GetStringAsync(url).Result);
+            }
+
+            Host.Tap("deleteAttachmentImageView");
+            Host.Press("positive");
+            Assert.Null(Evaluation(Sofia).Remark.PerformanceDocumentName);
+            Assert.Equal(ViewStates.Gone, Host.Find("performanceFileImageLinearLayout").Visibility);
         }
     }
 }
