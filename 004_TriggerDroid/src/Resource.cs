@@ -4279,13 +4279,23 @@ namespace Trigger.Droid {
 
 			public const int activity_dashboard_comments = 2131493060;
 
+			public const int activity_annual_report = 2131493121;
+
+			public const int activity_profile = 2131493120;
+
+			public const int activity_reports_history = 2131493122;
+
 			public const int activity_login = 2131493000;
 
 			public const int activity_main = 2131493001;
 
 			public const int activity_score = 2131493061;
 
+			public const int activity_notification = 2131493100;
+
 			public const int activity_team_member_dashboard = 2131492880;
+
+			public const int activity_webview = 2131493123;
 
 			public const int adapter_survey_list_child = 2131492881;
 
@@ -4348,6 +4358,8 @@ namespace Trigger.Droid {
 			public const int history_item_layout = 2131492910;
 
 			public const int item_work_location = 2131492911;
+
+			public const int item_notification = 2131493101;
 
 			public const int layout_anual_report_leader_item = 2131492912;
 
