@@ -71,7 +71,7 @@ namespace Tests.TriggerDroid
         /// <summary>
         /// Fills the form (Teamwork / Helped a teammate, no e-mail) and sends it.
         /// </summary>
-        void SendSpark(string remarks, string category = "Teamwork", bool classification = true)
+        void SendSpark(string remarks, string category = "Teamwork", bool classification = true, bool email = false)
         {
             app.Host.Select("categorySpinner", "\"" + category + "\"");
             if (classification)
@@ -79,7 +79,7 @@ namespace Tests.TriggerDroid
                 app.Host.Select("classificationSpinner", "\"Helped a teammate\"");
             }
             app.Host.Type("edittext_add_spark", remarks);
-            app.Host.Check("switch_send_email", false);
+            app.Host.Check("switch_send_email", email);
             app.Host.Tap("fl_submit_comment");
         }
 
@@ -181,6 +181,36 @@ namespace Tests.TriggerDroid
             Until(() => app.LastToast == "Please select a category and enter remarks.");
             Assert.DoesNotContain(app.Store.Sparks, s => s.Remarks == "Nobody to thank" || s.Remarks == "Only a category" || s.EmpId == 5 && s.Remarks == "");
             Assert.Equal(1, app.Host.Find<ChipGroup>("addSparkAssigneeChipGroup").ChildCount);
+        }
+
+        #endregion
+
+        #region Spark list
+
+        [Fact]
+        public void ReplyToAnEmailedSparkIsInItsThreadAndOnTheServer()
+        {
+            app.SignInAs(TriggerDroidApp.Manager, TriggerDroidApp.ManagerPassword);
+            OpenGroupSpark();
+            PickMembers("Maya Singh");
+            SendSpark("Great sprint review", email: true);
+            Until(() => app.Host.Find("sendEmailButton") != null);
+            app.Host.Tap("sendEmailButton");
+            Until(() => app.LastToast == "The spark has been emailed.");
+
+            SwitchUser(TriggerDroidApp.Report, TriggerDroidApp.ReportPassword);
+            OpenMySparks();
+            int row = RowOf("recyclerViewSpark", "Great sprint review");
+            app.Host.TapRow("recyclerViewSpark", row, "linearLayout_spark_replyCount");
+            app.Host.Tap("sendButton");
+            Assert.Equal("Please enter reply.", app.LastToast);
+            app.Host.Type("sparkReply", "Thank you, it was a team effort");
+            app.Host.Tap("sendButton");
+            Until(() => Rows("recyclerViewSparkReply") == 1);
+
+            Assert.True(ListShows("recyclerViewSparkReply", "Thank you, it was a team effort"));
+            var spark = app.Store.Sparks.Single(s => s.Remarks == "Great sprint review");
+            Assert.Contains(app.Store.Replies, r => r.SparkId == spark.SparkId && r.ReplyBy == 3 && r.Reply == "Thank you, it was a team effort");
         }
 
         #endregion
