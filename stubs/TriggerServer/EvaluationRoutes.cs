@@ -23,7 +23,7 @@ namespace TriggerServer
 
         public static void Map(WebApplication app, Store store)
         {
-            var documents = new Dictionary<string, byte[]>();
+            var documents = store.Documents;
             app.MapGet("/api/questionnaries", () => Reply.Ok(store.Seed.Categories.Where(c => c.IsActive).ToList()));
 
             app.MapGet("/api/questionnaries/ScoreRank", () =>
@@ -247,7 +247,7 @@ namespace TriggerServer
         /// "&lt;server&gt;/documents/&lt;guid&gt;$&lt;file name&gt;", as the app reads stored names; a name
         /// sent without contents is one stored before and stays.
         /// </summary>
-        static string Document(Dictionary<string, byte[]> documents, HttpContext context, string name, string contents)
+        internal static string Document(Dictionary<string, byte[]> documents, HttpContext context, string name, string contents)
         {
             if (string.IsNullOrEmpty(name) || string.IsNullOrEmpty(contents))
             {

@@ -66,6 +66,7 @@ namespace TriggerServer
             app.MapPost("/api/EmployeeSpark", async (HttpContext context) =>
             {
                 var request = await Reply.Body<AddNewSparkRequestModel>(context);
+                request.DocumentName = EvaluationRoutes.Document(store.Documents, context, request.DocumentName, request.DocumentContents);
                 string error = Add(store, Reply.Session(context).Employee, request, out SparkData spark);
                 return error != null ? Reply.NotAllowed(error) : Reply.Ok(spark, "Spark sent successfully.");
             });
@@ -74,6 +75,7 @@ namespace TriggerServer
             app.MapPost("/api/OfflineSync/Spark", async (HttpContext context) =>
             {
                 var request = await Reply.Body<AddNewSparkRequestModel>(context);
+                request.DocumentName = EvaluationRoutes.Document(store.Documents, context, request.DocumentName, request.DocumentContents);
                 string error = Add(store, Reply.Session(context).Employee, request, out SparkData spark);
                 return Reply.Ok(spark ?? new SparkData { IsOfflineSync = 1, IsError = true, ErrorMsg = error, DeviceType = request.DeviceType }, error ?? "Spark sent successfully.");
             });
@@ -93,7 +95,11 @@ namespace TriggerServer
                 spark.ClassificationId = classification?.ClassificationId ?? 0;
                 spark.Classification = classification?.Classification;
                 spark.Remarks = request.Remarks;
-                spark.DocumentName = request.DocumentName ?? spark.DocumentName;
+                // A file name sent without contents is the stored document, kept.
+                if (!string.IsNullOrEmpty(request.DocumentContents) || string.IsNullOrEmpty(request.DocumentName))
+                {
+                    spark.DocumentName = EvaluationRoutes.Document(store.Documents, context, request.DocumentName, request.DocumentContents);
+                }
                 spark.CloudFilePath = request.CloudFilePath ?? spark.CloudFilePath;
                 spark.UpdatedBy = Reply.Session(context).Employee.UserId;
                 return Reply.Ok(WithReplies(store, spark), "Spark updated successfully.");

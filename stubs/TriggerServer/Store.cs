@@ -239,6 +239,11 @@ namespace TriggerServer
         public List<ReportEntry> Reports { get; } = new List<ReportEntry>();
 
         /// <summary>
+        /// Attachments sent with their contents, by stored name ("&lt;guid&gt;$&lt;file name&gt;").
+        /// </summary>
+        public Dictionary<string, byte[]> Documents { get; } = new Dictionary<string, byte[]>();
+
+        /// <summary>
         /// Mail the service would have sent: support messages and evaluation, spark and report
         /// emails, as "to: subject".
         /// </summary>
