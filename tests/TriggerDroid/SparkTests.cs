@@ -1,6 +1,8 @@
 using System;
 using System.Linq;
 using System.Threading;
+using Android.App;
+using Android.Content;
 using Android.Widget;
 using AndroidX.RecyclerView.Widget;
 using Google.Android.Material.Chip;
@@ -186,6 +188,58 @@ namespace Tests.TriggerDroid
         #endregion
 
         #region Spark list
+
+        /// <summary>
+        /// Maya's dashboard, as her row in the employee list opens it, then her sparks.
+        /// </summary>
+        void OpenMayasSparks()
+        {
+            ActivityThread.RunOnUiThread(() =>
+            {
+                var intent = new Intent(app.Current, typeof(TeamMemberDashboardActivity));
+                intent.PutExtra("employeeId", 3);
+                intent.PutExtra("employeeFirstName", "Maya");
+                intent.PutExtra("employeeLastName", "Singh");
+                intent.PutExtra("empRelation", (int)EmployeeRelation.Direct);
+                intent.PutExtra("departmentId", 1);
+                intent.PutExtra("teamType", 1);
+                intent.PutExtra("protectionLevel", 1);
+                intent.PutExtra("sendSpark", true);
+                app.Current.StartActivity(intent);
+            });
+            Until(() => app.Host.Find("sparkRelativeLayout")?.IsShown == true);
+            app.Host.Tap("sparkRelativeLayout");
+            Until(() => app.Current is SparkActivity && Rows("recyclerViewSpark") > 0);
+        }
+
+        [Fact]
+        public void EditedAndDeletedSparksAreSoOnTheServer()
+        {
+            app.SignInAs(TriggerDroidApp.Manager, TriggerDroidApp.ManagerPassword);
+            OpenGroupSpark();
+            foreach (string remarks in new[] { "Fixed the build", "Wrong person" })
+            {
+                PickMembers("Maya Singh");
+                SendSpark(remarks);
+                Until(() => app.LastToast == "Spark sent successfully.");
+            }
+            OpenMayasSparks();
+
+            app.Host.TapRow("recyclerViewSpark", RowOf("recyclerViewSpark", "Fixed the build"), "linearLayout_spark_edit");
+            Until(() => app.Host.Find<EditText>("editText_EditSparkDialog_spark")?.Text == "Fixed the build");
+            app.Host.Type("editText_EditSparkDialog_spark", "Fixed the nightly build");
+            app.Host.Tap("frameLayout_EditSparkDialog_submit_comment");
+            Until(() => app.LastToast == "Spark updated successfully.");
+            app.Host.TapRow("recyclerViewSpark", RowOf("recyclerViewSpark", "Wrong person"), "linearLayout_spark_delete");
+            app.Host.Press("positive");
+            Until(() => app.LastToast == "Spark deleted successfully.");
+
+            var edited = app.Store.Sparks.Single(s => s.EmpId == 3 && s.Remarks == "Fixed the nightly build");
+            Assert.Equal(("Teamwork", "Helped a teammate"), (edited.Category, edited.Classification));
+            Assert.True(app.Store.Sparks.Single(s => s.EmpId == 3 && s.Remarks == "Wrong person").IsDeleted);
+            Assert.True(ListShows("recyclerViewSpark", "Fixed the nightly build"));
+            Assert.False(ListShows("recyclerViewSpark", "Wrong person"));
+        }
 
         [Fact]
         public void ReplyToAnEmailedSparkIsInItsThreadAndOnTheServer()
