@@ -213,13 +213,16 @@ namespace Tests.TriggerDroid
         }
 
         [Fact]
-        public void EditedAndDeletedSparksAreSoOnTheServer()
+        public void EditedSparkWithoutItsAttachmentAndDeletedOneAreSoOnTheServer()
         {
             app.SignInAs(TriggerDroidApp.Manager, TriggerDroidApp.ManagerPassword);
             OpenGroupSpark();
             foreach (string remarks in new[] { "Fixed the build", "Wrong person" })
             {
                 PickMembers("Maya Singh");
+                app.Host.Tap("img_add_spark_attachment");
+                app.Host.Type("edt_cloud_url", "https://drive.example.com/build-log");
+                app.Host.Tap("fl_submit_cloud_url");
                 SendSpark(remarks);
                 Until(() => app.LastToast == "Spark sent successfully.");
             }
@@ -228,6 +231,8 @@ namespace Tests.TriggerDroid
             app.Host.TapRow("recyclerViewSpark", RowOf("recyclerViewSpark", "Fixed the build"), "linearLayout_spark_edit");
             Until(() => app.Host.Find<EditText>("editText_EditSparkDialog_spark")?.Text == "Fixed the build");
             app.Host.Type("editText_EditSparkDialog_spark", "Fixed the nightly build");
+            app.Host.Tap("imageView_EditSparkDialog_delete");
+            app.Host.Press("positive");
             app.Host.Tap("frameLayout_EditSparkDialog_submit_comment");
             Until(() => app.LastToast == "Spark updated successfully.");
             app.Host.TapRow("recyclerViewSpark", RowOf("recyclerViewSpark", "Wrong person"), "linearLayout_spark_delete");
@@ -235,7 +240,8 @@ namespace Tests.TriggerDroid
             Until(() => app.LastToast == "Spark deleted successfully.");
 
             var edited = app.Store.Sparks.Single(s => s.EmpId == 3 && s.Remarks == "Fixed the nightly build");
-            Assert.Equal(("Teamwork", "Helped a teammate"), (edited.Category, edited.Classification));
+            Assert.Equal(("Teamwork", "Helped a teammate", ""), (edited.Category, edited.Classification, edited.CloudFilePath));
+            Assert.Equal("https://drive.example.com/build-log", app.Store.Sparks.Single(s => s.EmpId == 3 && s.Remarks == "Wrong person").CloudFilePath);
             Assert.True(app.Store.Sparks.Single(s => s.EmpId == 3 && s.Remarks == "Wrong person").IsDeleted);
             Assert.True(ListShows("recyclerViewSpark", "Fixed the nightly build"));
             Assert.False(ListShows("recyclerViewSpark", "Wrong person"));
