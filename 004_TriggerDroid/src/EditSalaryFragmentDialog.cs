@@ -88,9 +88,8 @@ namespace Trigger.Droid
                         currentstring = currentstring.Replace(",", "");
                     }
 
-                    // long.Parse throws System.FormatException or OverflowException, not the Java
-                    // exception caught below. Either one skips the re-attach on the last line and
-                    // propagates.
+                    // Text that is not a whole number (letters, for example) is left as typed for
+                    // the validator to reject on Update.
                     long valueofstring = long.Parse(currentstring);
 
                     Java.Text.DecimalFormat formatter = (Java.Text.DecimalFormat)Java.Text.DecimalFormat.GetInstance(Java.Util.Locale.Us);
@@ -107,7 +106,7 @@ namespace Trigger.Droid
                     mEditTextSalary.SetSelection(mEditTextSalary.Text.Length);
                 }
             }
-            catch (Java.Lang.NumberFormatException nfe)
+            catch (FormatException nfe)
             {
                 Console.WriteLine(nfe.ToString());
             }

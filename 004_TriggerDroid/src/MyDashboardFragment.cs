@@ -1629,7 +1629,7 @@ namespace Trigger.Droid
                                 {
                                     if (!canViewRequest)
                                     {
-                                        TextViewNoData.Visibility = ViewStates.Gone;
+                                        TextViewNoData.Visibility = ViewStates.Visible;
                                         TextViewNoData.Text = "No data found.";
                                     }
                                     isContextualHide = true;

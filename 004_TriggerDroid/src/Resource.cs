@@ -4277,6 +4277,12 @@ namespace Trigger.Droid {
 
 			public const int activity_about = 2131492879;
 
+			public const int activity_assigned_to_me = 2131493020;
+
+			public const int activity_location_history = 2131493021;
+
+			public const int activity_my_request = 2131493022;
+
 			public const int activity_team_member_dashboard = 2131492880;
 
 			public const int adapter_survey_list_child = 2131492881;
@@ -4312,6 +4318,8 @@ namespace Trigger.Droid {
 			public const int fragment_edit_salary_dialog = 2131492896;
 
 			public const int fragment_edit_spark_dialog = 2131492897;
+
+			public const int fragment_employee_list = 2131493023;
 
 			public const int fragment_employee_filter = 2131492898;
 
@@ -4403,11 +4411,17 @@ namespace Trigger.Droid {
 
 			public const int report_history_groupview = 2131492942;
 
+			public const int row_action_request = 2131493024;
+
 			public const int row_annualreport_comments_view = 2131492943;
 
 			public const int row_detailedscore_view = 2131492944;
 
 			public const int row_dimension_view = 2131492945;
+
+			public const int row_employee_child = 2131493025;
+
+			public const int row_employee_group = 2131493026;
 
 			public const int row_spinner_drop_down = 2131492946;
 

@@ -270,7 +270,7 @@ namespace Trigger.Droid
                 if (Intent.Extras != null)
                 {
                     _isFromScore = Intent.Extras.GetBoolean("isFromScore");
-                    _empId = Intent.Extras.GetInt("employeeId");
+                    _empId = Intent.Extras.GetInt("empId");
                     _employeeFirstName = Intent.Extras.GetString("employeeFirstName");
                     _employeeLastName = Intent.Extras.GetString("employeeLastName");
                     _empRelation = Intent.Extras.GetInt("empRelation");
