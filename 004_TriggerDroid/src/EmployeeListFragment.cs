@@ -33,7 +33,7 @@ namespace Trigger.Droid
         /// </summary>
         readonly List<DataType> _employeeList = new List<DataType>();
         List<ConfigColumnData> _columnList;
-        readonly EmployeeListConfig _employeeListConfig;
+        EmployeeListConfig _employeeListConfig;
         EmployeeDataGroup _salaryEmployee;
         string _salary;
 
@@ -54,37 +54,40 @@ namespace Trigger.Droid
         Dictionary<int, ServiceCall> _serviceCallList;
         public delegate Task ServiceCall();
 
-        /// <summary>
-        /// The Employees tab: every employee of the signed-in user's organization.
-        /// </summary>
-        public EmployeeListFragment()
-        {
-            _employeeListConfig = new EmployeeListConfig { IsAllEmployee = true, PageNumber = 1 };
-        }
-
-        /// <summary>
-        /// From the manager dashboard: the year as the API takes it ("0" for the last 12 months),
-        /// the manager whose direct reports are listed (0 for the whole organization), and an
-        /// optional month and grade (empty for none).
-        /// </summary>
-        public EmployeeListFragment(string year, int employeeId, string month, string grade)
-        {
-            _employeeListConfig = new EmployeeListConfig { Year = year, EmployeeId = employeeId, Month = month, Grade = grade, PageNumber = 1 };
-        }
-
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
             RootView = inflater.Inflate(Resource.Layout.fragment_employee_list, container, false);
+            // MainActivity.SetEmployeeListFragment passes the manager dashboard's choice: the year
+            // as the API takes it ("0" for the last 12 months), the manager whose reports are
+            // listed (0 for the whole organization), a month and a grade (empty for none). The
+            // Employees tab itself passes nothing and lists everyone.
+            _employeeListConfig = Arguments == null
+                ? new EmployeeListConfig { IsAllEmployee = true, PageNumber = 1 }
+                : new EmployeeListConfig
+                {
+                    Year = Arguments.GetString("yearApi"),
+                    EmployeeId = Arguments.GetInt("empId"),
+                    Month = Arguments.GetString("month"),
+                    Grade = Arguments.GetString("grade"),
+                    PageNumber = 1
+                };
             UIReference();
             RefreshTokenServiceCallList();
             if (SharedPreference.GetBoolean(Activity, "admin"))
             {
                 _teamMemberStatusId = (int)TeamMemberStatus.Active;
             }
-            // The filters apply only to the whole list, so the dashboard's lists go straight to the
-            // columns and the employees.
-            _ = _employeeListConfig.IsAllEmployee ? GetFilterDataServiceCall() : GetColumnConfigServiceCall();
+            LoadEmployeeList();
             return RootView;
+        }
+
+        /// <summary>
+        /// The filters apply only to the whole list, so the dashboard's lists go straight to the
+        /// columns and the employees. Async void, so the load runs on after the view is returned.
+        /// </summary>
+        async void LoadEmployeeList()
+        {
+            await (_employeeListConfig.IsAllEmployee ? GetFilterDataServiceCall() : GetColumnConfigServiceCall());
         }
 
         void UIReference()

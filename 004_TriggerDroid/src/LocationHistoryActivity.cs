@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Threading.Tasks;
 using Android.App;
 using Android.OS;
 using Android.Views;
@@ -40,7 +39,7 @@ namespace Trigger.Droid
             _employeeFirstName = Intent.GetStringExtra("employeeFirstName");
             _employeeLastName = Intent.GetStringExtra("employeeLastName");
             UIReference();
-            _ = GetLocationHistoryServiceCall();
+            GetLocationHistoryServiceCall();
         }
 
         void UIReference()
@@ -57,19 +56,26 @@ namespace Trigger.Droid
         /// <summary>
         /// Retries the failed call only when the token refresh succeeds.
         /// </summary>
-        async Task RefreshToken(int serviceCall)
+        async void RefreshToken(int serviceCall)
         {
             if (await App.RefreshAuthorityToken.RefreshToken(this))
             {
-                await (serviceCall == _locationHistoryCall ? GetLocationHistoryServiceCall() : GetSurveyDetailServiceCall());
+                if (serviceCall == _locationHistoryCall)
+                {
+                    GetLocationHistoryServiceCall();
+                }
+                else
+                {
+                    GetSurveyDetailServiceCall();
+                }
             }
         }
 
         /// <summary>
         /// The date goes as MM-dd-yyyy, as for today's direct reports. No rows shows the no-data
-        /// text.
+        /// text. Async void, as the dashboards' service calls are.
         /// </summary>
-        async Task GetLocationHistoryServiceCall()
+        async void GetLocationHistoryServiceCall()
         {
             try
             {
@@ -87,7 +93,7 @@ namespace Trigger.Droid
                     }
                     else if (response.Status == 401)
                     {
-                        await RefreshToken(_locationHistoryCall);
+                        RefreshToken(_locationHistoryCall);
                     }
                     else if (response.Status == 402)
                     {
@@ -117,13 +123,13 @@ namespace Trigger.Droid
         /// <summary>
         /// The survey icon of a row; the adapter enables it only when a survey was submitted.
         /// </summary>
-        public async void OnViewSurveyClick(int position)
+        public void OnViewSurveyClick(int position)
         {
             _surveyPosition = position;
-            await GetSurveyDetailServiceCall();
+            GetSurveyDetailServiceCall();
         }
 
-        async Task GetSurveyDetailServiceCall()
+        async void GetSurveyDetailServiceCall()
         {
             try
             {
@@ -143,7 +149,7 @@ namespace Trigger.Droid
                     }
                     else if (response.Status == 401)
                     {
-                        await RefreshToken(_surveyDetailCall);
+                        RefreshToken(_surveyDetailCall);
                     }
                     else if (response.Status == 402)
                     {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Threading.Tasks;
 using Android.App;
 using Android.OS;
 using Android.Views;
@@ -36,7 +35,7 @@ namespace Trigger.Droid
             CurrentTextView.Click += (sender, e) => ShowRequests(true);
             HistoryTextView = FindViewById<TextView>(Resource.Id.textviewCreateRequestHistory);
             HistoryTextView.Click += (sender, e) => ShowRequests(false);
-            _ = GetCreatedRequestServiceCall();
+            GetCreatedRequestServiceCall();
         }
 
         /// <summary>
@@ -51,7 +50,10 @@ namespace Trigger.Droid
             NoDataTextView.Visibility = requests.Count == 0 ? ViewStates.Visible : ViewStates.Gone;
         }
 
-        async Task GetCreatedRequestServiceCall()
+        /// <summary>
+        /// Async void, as the dashboards' service calls are: it runs on after OnCreate returns.
+        /// </summary>
+        async void GetCreatedRequestServiceCall()
         {
             try
             {
@@ -64,7 +66,7 @@ namespace Trigger.Droid
                         // After a successful refresh the same call runs again.
                         if (await App.RefreshAuthorityToken.RefreshToken(this))
                         {
-                            await GetCreatedRequestServiceCall();
+                            GetCreatedRequestServiceCall();
                         }
                         return;
                     }

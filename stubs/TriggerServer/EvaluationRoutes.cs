@@ -23,6 +23,21 @@ namespace TriggerServer
 
         public static void Map(WebApplication app, Store store)
         {
+            // The seed's evaluations are submitted as their evaluators would have, on their days;
+            // being history, they leave no notification.
+            var seedQuestions = store.Seed.Categories.SelectMany(c => c.QuestionneriesList).ToList();
+            foreach (var seeded in store.Seed.Evaluations ?? new List<SeedEvaluation>())
+            {
+                Save(store, store.Employee(seeded.By), new ModelAssessmentRequest
+                {
+                    EmpId = seeded.EmpId,
+                    AssessmentDate = Store.Iso(DateTime.Now.Date.AddDays(-seeded.DaysAgo).AddHours(10)),
+                    Remarks = seeded.Remarks,
+                    AssessmentDetailList = seeded.Answers.Select(a => new AssessmentDetail { QuestionId = seedQuestions.First(q => q.AnswerList.Any(x => x.Id == a)).Id, AnswerId = a }).ToList()
+                }, new Evaluation { AssessmentId = store.NextId() });
+            }
+            store.Notifications.Clear();
+
             app.MapGet("/api/questionnaries", () => Reply.Ok(store.Seed.Categories.Where(c => c.IsActive).ToList()));
 
             app.MapGet("/api/questionnaries/ScoreRank", () =>

@@ -31,6 +31,19 @@ namespace TriggerServer
     }
 
     /// <summary>
+    /// An evaluation the company already has: By evaluated EmpId DaysAgo days before the server
+    /// started, choosing these answer ids.
+    /// </summary>
+    public class SeedEvaluation
+    {
+        public int EmpId { get; set; }
+        public int By { get; set; }
+        public int DaysAgo { get; set; }
+        public List<int> Answers { get; set; }
+        public string Remarks { get; set; }
+    }
+
+    /// <summary>
     /// One employee with their sign-in. UserId is the user account and EmpId the employee record;
     /// the app sends the first for "by" fields and the second for "whom".
     /// </summary>
@@ -126,6 +139,7 @@ namespace TriggerServer
         public List<WorkLocationModel> WorkLocations { get; set; }
         public List<ReactTypeData> ReactTypes { get; set; }
         public List<SparkData> Sparks { get; set; }
+        public List<SeedEvaluation> Evaluations { get; set; }
         public JArray Countries { get; set; }
     }
 

@@ -3,6 +3,7 @@
 // view events, Handler posts, RunOnUiThread and await continuations all run on it in order.
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Threading;
 
 namespace Android.OS
@@ -48,7 +49,8 @@ namespace Android.OS
 
     /// <summary>
     /// The UI thread's message queue: posts run in due-time order, one at a time, with this
-    /// context current. It counts the async void operations in flight for the idle check.
+    /// context current. It counts the async void operations and the HTTP requests in flight for
+    /// the idle check (an app's awaited request comes back to this thread when it ends).
     /// </summary>
     internal sealed class MessageQueue : SynchronizationContext
     {
@@ -72,8 +74,39 @@ namespace Android.OS
 
         public void Start()
         {
+            DiagnosticListener.AllListeners.Subscribe(new HttpRequests());
             thread = new Thread(Loop) { IsBackground = true, Name = "main" };
             thread.Start();
+        }
+
+        /// <summary>
+        /// Counts HttpClient's requests between their start and stop events.
+        /// </summary>
+        sealed class HttpRequests : IObserver<DiagnosticListener>, IObserver<KeyValuePair<string, object>>
+        {
+            public static int InFlight;
+
+            public void OnNext(DiagnosticListener listener)
+            {
+                if (listener.Name == "HttpHandlerDiagnosticListener")
+                    listener.Subscribe(this, name => name.StartsWith("System.Net.Http.HttpRequestOut"));
+            }
+
+            public void OnNext(KeyValuePair<string, object> e)
+            {
+                if (e.Key == "System.Net.Http.HttpRequestOut.Start")
+                    Interlocked.Increment(ref InFlight);
+                else if (e.Key == "System.Net.Http.HttpRequestOut.Stop")
+                    Interlocked.Decrement(ref InFlight);
+            }
+
+            public void OnCompleted()
+            {
+            }
+
+            public void OnError(Exception error)
+            {
+            }
         }
 
         public override SynchronizationContext CreateCopy()
@@ -167,13 +200,13 @@ namespace Android.OS
 
         /// <summary>
         /// True when nothing runs, nothing is due within the horizon and no async void
-        /// operation is outstanding.
+        /// operation or HTTP request is outstanding.
         /// </summary>
         public bool IsIdle(long horizonMillis)
         {
             lock (sync)
             {
-                if (running > 0 || Volatile.Read(ref operations) > 0)
+                if (running > 0 || Volatile.Read(ref operations) > 0 || Volatile.Read(ref HttpRequests.InFlight) > 0)
                     return false;
                 long limit = System.Environment.TickCount64 + horizonMillis;
                 return messages.Count == 0 || messages[0].Due > limit;

@@ -448,6 +448,25 @@ namespace Android.Views
             string tag = attrs.Get("tag");
             if (tag != null)
                 Tag = new Java.Lang.String(Android.Content.Res.ResourceTable.ResolveText(tag));
+            // The size the parent lays the view out with, as an inflated view has it.
+            string width = attrs.Get("layout_width"), height = attrs.Get("layout_height");
+            if (width != null || height != null)
+                LayoutParameters = new ViewGroup.MarginLayoutParams(LayoutSize(width), LayoutSize(height));
+        }
+
+        int LayoutSize(string value)
+        {
+            switch (value)
+            {
+                case null:
+                case "wrap_content":
+                    return ViewGroup.LayoutParams.WrapContent;
+                case "match_parent":
+                case "fill_parent":
+                    return ViewGroup.LayoutParams.MatchParent;
+                default:
+                    return (int)Android.Content.Res.ResourceTable.ParseDimension(value, Context.Resources.DisplayMetrics.Density);
+            }
         }
     }
 
