@@ -98,8 +98,9 @@ namespace Tests.Trigger
 
             var managerDashboard = (await Api.PostManagerDashboardDataApiCall(key, new ModelDashboard { CompanyId = 1, ManagerId = 2, YearId = 0, DepartmentList = "1,2" })).DashboardData[0];
             Assert.Equal(4, managerDashboard.DirectRptCnt);
-            Assert.Equal("A+", managerDashboard.directRptAvgScoreRank);
-            Assert.Equal(1, managerDashboard.lstGraphTodayDirectRpt.Single(r => r.TodayDirectRptRank == "A").TodayDirectRptCnt);
+            // With the seed's evaluations of Lucas (28, 40) and Sofia (40): (52 + 28 + 40 + 40) / 4.
+            Assert.Equal("A", managerDashboard.directRptAvgScoreRank);
+            Assert.Equal(2, managerDashboard.lstGraphTodayDirectRpt.Single(r => r.TodayDirectRptRank == "A").TodayDirectRptCnt);
 
             var again = await Api.AssessmentApiCall(key, evaluation);
             Assert.Equal(404, again.Status);
