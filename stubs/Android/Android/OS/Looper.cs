@@ -49,8 +49,9 @@ namespace Android.OS
 
     /// <summary>
     /// The UI thread's message queue: posts run in due-time order, one at a time, with this
-    /// context current. It counts the async void operations and the HTTP requests in flight for
-    /// the idle check (an app's awaited request comes back to this thread when it ends).
+    /// context current. For the idle check it counts the async void operations, the HTTP
+    /// requests in flight and the work the UI thread started that runs on other threads (a
+    /// database call it awaits, say): such work carries the UI thread's execution context.
     /// </summary>
     internal sealed class MessageQueue : SynchronizationContext
     {
@@ -69,6 +70,9 @@ namespace Android.OS
         long seq;
         int running;
         int operations;
+        static readonly AsyncLocal<bool> startedOnUiThread = new AsyncLocal<bool>(CountWork);
+        static Thread uiThread;
+        static int workElsewhere;
 
         public bool IsCurrentThread => Thread.CurrentThread == thread;
 
@@ -76,7 +80,21 @@ namespace Android.OS
         {
             DiagnosticListener.AllListeners.Subscribe(new HttpRequests());
             thread = new Thread(Loop) { IsBackground = true, Name = "main" };
+            uiThread = thread;
             thread.Start();
+        }
+
+        /// <summary>
+        /// Another thread takes up or leaves work that the UI thread started.
+        /// </summary>
+        static void CountWork(AsyncLocalValueChangedArgs<bool> e)
+        {
+            if (!e.ThreadContextChanged || e.CurrentValue == e.PreviousValue || Thread.CurrentThread == uiThread)
+                return;
+            if (e.CurrentValue)
+                Interlocked.Increment(ref workElsewhere);
+            else
+                Interlocked.Decrement(ref workElsewhere);
         }
 
         /// <summary>
@@ -200,13 +218,13 @@ namespace Android.OS
 
         /// <summary>
         /// True when nothing runs, nothing is due within the horizon and no async void
-        /// operation or HTTP request is outstanding.
+        /// operation, HTTP request or work started from the UI thread is outstanding.
         /// </summary>
         public bool IsIdle(long horizonMillis)
         {
             lock (sync)
             {
-                if (running > 0 || Volatile.Read(ref operations) > 0 || Volatile.Read(ref HttpRequests.InFlight) > 0)
+                if (running > 0 || Volatile.Read(ref operations) > 0 || Volatile.Read(ref HttpRequests.InFlight) > 0 || Volatile.Read(ref workElsewhere) > 0)
                     return false;
                 long limit = System.Environment.TickCount64 + horizonMillis;
                 return messages.Count == 0 || messages[0].Due > limit;
@@ -216,6 +234,7 @@ namespace Android.OS
         void Loop()
         {
             SetSynchronizationContext(this);
+            startedOnUiThread.Value = true;
             while (true)
             {
                 Message next;
