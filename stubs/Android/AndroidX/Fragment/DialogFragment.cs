@@ -1,7 +1,7 @@
 // Stand-in for Xamarin.AndroidX.Fragment's DialogFragment: a fragment shown as a dialog. Show
 // adds it (by tag) to a fragment manager; its view creation makes the Dialog (OnCreateDialog)
 // and puts OnCreateView's view in it, OnStart shows the dialog, and Dismiss (or the dialog
-// being dismissed) removes the fragment again.
+// being dismissed) removes the fragment again, on the UI thread's next turn.
 using System;
 using Android.App;
 using Android.Content;
@@ -82,9 +82,11 @@ namespace AndroidX.Fragment.App
             dismissed = true;
             if (Dialog != null && Dialog.IsShowing)
                 Dialog.Dismiss();
+            // As on Android, the removal is a transaction that runs on the UI thread's next turn,
+            // so the code after Dismiss still has its activity and parent fragment.
             FragmentManager manager = Manager;
             if (manager != null)
-                manager.Remove(this);
+                manager.BeginTransaction().Remove(this).CommitAllowingStateLoss();
         }
 
         public virtual Dialog OnCreateDialog(Bundle savedInstanceState)
