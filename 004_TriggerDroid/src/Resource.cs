@@ -4281,7 +4281,13 @@ namespace Trigger.Droid {
 
 			public const int activity_location_history = 2131493021;
 
+			public const int activity_login = 2131493000;
+
+			public const int activity_main = 2131493001;
+
 			public const int activity_my_request = 2131493022;
+
+			public const int activity_notification = 2131493100;
 
 			public const int activity_team_member_dashboard = 2131492880;
 
@@ -4348,6 +4354,8 @@ namespace Trigger.Droid {
 			public const int history_item_layout = 2131492910;
 
 			public const int item_work_location = 2131492911;
+
+			public const int item_notification = 2131493101;
 
 			public const int layout_anual_report_leader_item = 2131492912;
 
