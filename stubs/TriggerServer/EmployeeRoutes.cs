@@ -64,23 +64,26 @@ namespace TriggerServer
             });
 
             // /api/dashboardemployees/{year}/{company}/{emp}[/{month}][/{grade}]/{page}/{size}/{search}/{departments}
+            // A manager's id lists their direct reports, 0 the viewer's whole organization; the
+            // month is the chart's label ("MMM yy"), and a grade or month keeps those evaluated.
             app.MapGet("/api/dashboardemployees/{**path}", (HttpContext context) =>
             {
                 var segments = Reply.Segments(context, 2);
                 int extra = segments.Length - 7;
-                var viewer = store.Employee(Number(segments, 2)) ?? Reply.Session(context).Employee;
+                var viewer = Reply.Session(context).Employee;
+                int manager = Number(segments, 2);
                 var period = Store.Period(Number(segments, 0));
                 string month = extra == 2 ? segments[3] : null;
                 string grade = extra >= 1 ? segments[2 + extra] : null;
-                var people = Filter(store.Organization(viewer), segments[5 + extra], segments[6 + extra]).Where(e =>
+                var people = Filter(store.Organization(viewer).Where(e => manager == 0 || e.ManagerId == manager).ToList(), segments[5 + extra], segments[6 + extra]).Where(e =>
                 {
                     var evaluated = Store.Within(store.Evaluated(e), period);
                     if (month != null)
                     {
-                        evaluated = evaluated.Where(x => x.Date.ToString("yyyyMM") == month).ToList();
+                        evaluated = evaluated.Where(x => x.Date.ToString("MMM yy") == month).ToList();
                     }
                     string rank = store.Rank(Store.Average(evaluated));
-                    return evaluated.Count > 0 && (string.IsNullOrEmpty(grade) || grade == "0" || grade == rank || grade == Store.Letter(rank));
+                    return extra == 0 || (evaluated.Count > 0 && (string.IsNullOrEmpty(grade) || grade == "0" || grade == rank || grade == Store.Letter(rank)));
                 }).ToList();
                 return Page(store, viewer, people, Number(segments, 3 + extra), Number(segments, 4 + extra), period);
             });
