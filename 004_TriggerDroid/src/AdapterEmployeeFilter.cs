@@ -70,11 +70,11 @@ namespace Trigger.Droid
             FilterCustomSpinnerAdapter customAdapater_Sprt = new FilterCustomSpinnerAdapter(_conext, Resource.Layout.SpinnerCustomView, _dimensionElementList[position].DimensionElementList, false);
             customAdapater_Sprt.SetDropDownViewResource(Resource.Layout.SpinnerAgendaCustomStyle);
             ViewHolder.SpinnerDimension.Adapter = customAdapater_Sprt;
-            // The check uses SelectedDimensionId but the selection uses SelectedElementId as a
-            // dropdown index, which counts the placeholder at 0.
+            // The selected element is shown at its place in the dropdown, which counts the
+            // placeholder at 0.
             if(_dimensionElementList[position].SelectedDimensionId != 0)
             {
-            ViewHolder.SpinnerDimension.SetSelection(_dimensionElementList[position].SelectedElementId);
+            ViewHolder.SpinnerDimension.SetSelection(_dimensionElementList[position].DimensionElementList.FindIndex(e => e.ElementId == _dimensionElementList[position].SelectedElementId));
             }
         }
 
