@@ -29,7 +29,14 @@ namespace Trigger.Droid
             {
                 // The &hl=en parameter fixes the page language so the layout used below stays the
                 // same.
-                var document = Jsoup.Connect($"https://play.google.com/store/apps/details?id={PackageName}&hl=en").Timeout(50000)
+                string url = $"https://play.google.com/store/apps/details?id={PackageName}&hl=en";
+                // TRIGGER_ENDPOINT_URL, when set, points every address the app names at that base.
+                string endPoint = System.Environment.GetEnvironmentVariable("TRIGGER_ENDPOINT_URL");
+                if (!string.IsNullOrEmpty(endPoint))
+                {
+                    url = endPoint.TrimEnd('/') + new Uri(url).PathAndQuery;
+                }
+                var document = Jsoup.Connect(url).Timeout(50000)
                     .UserAgent("Mozilla/5.0 (Windows; U; WindowsNT 5.1; en-US; rv1.8.1.6) Gecko/20070725 Firefox/2.0.0.6")
                     .Referrer("http://www.google.com").Get();
 
@@ -38,17 +45,18 @@ namespace Trigger.Droid
                 // The eighth matching element is taken to be the version row; other page layouts
                 // throw and fall through.
                 var sectionNumberString = element.Get(7).ToString();
-                // Only four characters after the first ">" are kept, so "1.2.3" is read as "1.2."
-                // and "10.1.2" as "10.1".
-                newVersion = sectionNumberString.Substring(sectionNumberString.IndexOf(">") + 1, 4);
+                // The version is the text between the first ">" and the next "<".
+                int start = sectionNumberString.IndexOf(">") + 1;
+                newVersion = sectionNumberString.Substring(start, sectionNumberString.IndexOf("<", start) - start);
 
-            }
-            catch (IOException e)
-            {
-                System.Console.WriteLine(e.Message);
             }
             catch (Java.Net.UnknownHostException)
             {
+            }
+            catch (Java.IO.IOException e)
+            {
+                // jsoup's failures (off-line, time-out, HTTP errors) are Java exceptions.
+                System.Console.WriteLine(e.Message);
             }
             return newVersion;
             

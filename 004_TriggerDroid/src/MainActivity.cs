@@ -1,6 +1,7 @@
 using Android.App;
 using Android.Content;
 using Android.OS;
+using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 using AndroidX.AppCompat.App;
@@ -41,6 +42,7 @@ namespace Trigger.Droid
             base.OnCreate(savedInstanceState);
             SetContentView(Resource.Layout.activity_main);
             new ExceptionHandler(this);
+            CheckForceApplicationUpdate();
 
             UIReference();
 
@@ -73,11 +75,30 @@ namespace Trigger.Droid
             base.OnDestroy();
         }
 
+        /// <summary>
+        /// The evaluation screen starts its file picker on this activity (FragmentAssessment.FindFiles).
+        /// </summary>
+        protected override void OnActivityResult(int requestCode, [GeneratedEnum] Result resultCode, Intent data)
+        {
+            base.OnActivityResult(requestCode, resultCode, data);
+            if (SupportFragmentManager.FindFragmentById(Resource.Id.contentsFrameLayout) is FragmentAssessment fragmentAssessment)
+            {
+                fragmentAssessment.OnActivityResult(requestCode, (int)resultCode, data);
+            }
+        }
+
         private void UIReference()
         {
             _titleTextView = FindViewById<TextView>(Resource.Id.textViewTitle);
             _badgeCountTextView = FindViewById<TextView>(Resource.Id.badgeCountTextView);
             _draftImageView = FindViewById<ImageView>(Resource.Id.draftImageView);
+            // The drafted evaluations open as comments, each of which can be published.
+            _draftImageView.Click += (s, e) =>
+            {
+                Intent intent = new Intent(this, typeof(DashboardCommentsActivity));
+                intent.PutExtra("isFromMenu", true);
+                StartActivity(intent);
+            };
             MainTabLayout = FindViewById<TabLayout>(Resource.Id.mainTabLayout);
         }
 
@@ -139,6 +160,27 @@ namespace Trigger.Droid
             SupportFragmentManager.BeginTransaction()
                 .Replace(Resource.Id.contentsFrameLayout, fragment)
                 .Commit();
+        }
+
+        /// <summary>
+        /// A newer version on the Play Store than the one installed must be installed before going
+        /// on. Off-line the store cannot be read, the check gives null and the app goes on.
+        /// </summary>
+        private async void CheckForceApplicationUpdate()
+        {
+            var forceApplicationUpdate = new ForceApplicationUpdate(PackageName);
+            forceApplicationUpdate.Execute();
+            string newVersion = await System.Threading.Tasks.Task.Run(() => forceApplicationUpdate.GetResult());
+            string currentVersion = PackageManager.GetPackageInfo(PackageName, Android.Content.PM.PackageInfoFlags.Activities).VersionName;
+            if (System.Version.TryParse(newVersion, out System.Version latest) && latest > System.Version.Parse(currentVersion))
+            {
+                new AndroidX.AppCompat.App.AlertDialog.Builder(this)
+                    .SetTitle("Update available")
+                    .SetMessage("A new version of Trigger is available. Please update the app to continue.")
+                    .SetCancelable(false)
+                    .SetPositiveButton("Update", (s, e) => StartActivity(new Intent(Intent.ActionView, Android.Net.Uri.Parse("market://details?id=" + PackageName))))
+                    .Show();
+            }
         }
 
         /// <summary>

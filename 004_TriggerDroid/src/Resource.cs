@@ -4281,15 +4281,27 @@ namespace Trigger.Droid {
 
 			public const int activity_location_history = 2131493021;
 
+			public const int activity_dashboard_comments = 2131493060;
+
+			public const int activity_annual_report = 2131493121;
+
+			public const int activity_profile = 2131493120;
+
+			public const int activity_reports_history = 2131493122;
+
 			public const int activity_login = 2131493000;
 
 			public const int activity_main = 2131493001;
 
 			public const int activity_my_request = 2131493022;
 
+			public const int activity_score = 2131493061;
+
 			public const int activity_notification = 2131493100;
 
 			public const int activity_team_member_dashboard = 2131492880;
+
+			public const int activity_webview = 2131493123;
 
 			public const int adapter_survey_list_child = 2131492881;
 
@@ -4365,9 +4377,13 @@ namespace Trigger.Droid {
 
 			public const int layout_dialog_attachment_chooser = 2131492915;
 
+			public const int layout_document_preview_dialog = 2131493062;
+
 			public const int layout_doughnut_chart_organization = 2131492916;
 
 			public const int layout_edit_comment_fragment_dialog = 2131492917;
+
+			public const int layout_email_content_dialog = 2131493063;
 
 			public const int layout_emplyee_answer_free_form_item = 2131492918;
 

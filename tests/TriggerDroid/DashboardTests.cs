@@ -44,29 +44,50 @@ namespace Tests.TriggerDroid
 
         (string, string, string, string) Boxes() => (Text("reportsNumberTextView"), Text("reportsScoreTextView"), Text("organizationNumberTextView"), Text("organizationScoreTextView"));
 
-        async Task<(string, string, string, string)> ServerBoxes(int year, string departments)
+        async Task<ManagerDashBoardData> Server(int year, string departments) =>
+            (await app.Api.PostManagerDashboardDataApiCall(app.Key, new ModelDashboard { CompanyId = 1, ManagerId = 2, YearId = year, DepartmentList = departments })).DashboardData[0];
+
+        /// <summary>
+        /// The boxes as the server computes them; a period without a grade keeps the grade shown
+        /// before.
+        /// </summary>
+        static (string, string, string, string) Expected(ManagerDashBoardData data, (string, string, string, string) before) =>
+            (data.DirectRptCnt.ToString(), data.directRptAvgScoreRank ?? before.Item2, data.orgRptCnt.ToString(), data.orgRptAvgScoreRank ?? before.Item4);
+
+        /// <summary>
+        /// Other tests take back the manager's evaluations of his direct reports, so the year
+        /// before gets one of its own here: Emma of his team, on its first day, a C+.
+        /// </summary>
+        async Task EvaluateEmmaLastYear()
         {
-            var data = (await app.Api.PostManagerDashboardDataApiCall(app.Key, new ModelDashboard { CompanyId = 1, ManagerId = 2, YearId = year, DepartmentList = departments })).DashboardData[0];
-            return (data.DirectRptCnt.ToString(), data.directRptAvgScoreRank, data.orgRptCnt.ToString(), data.orgRptAvgScoreRank);
+            var questions = (await app.Api.GetQuestionListApiCall(app.Key)).CategoryDataList.SelectMany(c => c.QuestionneriesList);
+            await app.Api.AssessmentApiCall(app.Key, new ModelAssessmentRequest
+            {
+                EmpId = 7, AssessmentBy = 102, CreatedBy = 102, AssessmentDate = "01-01-" + (DateTime.Now.Year - 1) + " 10:00:00",
+                AssessmentDetailList = questions.Select(q => new AssessmentDetail { QuestionId = q.Id, AnswerId = q.AnswerList[2].Id }).ToList()
+            });
         }
 
         [Fact]
         public async Task ManagerDashboardFollowsYearAndDepartments()
         {
-            var lastTwelveMonths = await ServerBoxes(0, "1,2");
-            Assert.Equal(lastTwelveMonths, Boxes());
+            await EvaluateEmmaLastYear();
+            var lastTwelveMonths = await Server(0, "1,2");
+            Assert.Equal(Expected(lastTwelveMonths, ("", "", "", "")), Boxes());
 
             int lastYear = DateTime.Now.Year - 1;
+            var beforeYear = Boxes();
             app.Host.Tap("selectYearRelativeLayout");
             app.Host.Tap("\"" + lastYear + "\"");
-            var yearBoxes = await ServerBoxes(lastYear, "1,2");
-            Assert.Equal(yearBoxes, Boxes());
-            Assert.NotEqual(lastTwelveMonths.Item2, yearBoxes.Item2);
+            var yearData = await Server(lastYear, "1,2");
+            Assert.Equal(Expected(yearData, beforeYear), Boxes());
+            Assert.NotEqual(lastTwelveMonths.orgRptAvgScoreRank, yearData.orgRptAvgScoreRank);
 
+            var beforeDepartments = Boxes();
             app.Host.Tap("selectDepartmentRelativeLayout");
             app.Host.Tap("\"Sales\"");
             app.Host.Tap("buttonApply");
-            Assert.Equal(await ServerBoxes(lastYear, "1"), Boxes());
+            Assert.Equal(Expected(await Server(lastYear, "1"), beforeDepartments), Boxes());
             Assert.Equal(("3", "+ 1"), (Text("reportsNumberTextView"), Text("departmentCountTextView")));
         }
 
@@ -100,6 +121,7 @@ namespace Tests.TriggerDroid
         [Fact]
         public async Task TeamDashboardFollowsTheYear()
         {
+            await EvaluateEmmaLastYear();
             app.Host.Select("spinnerDashboard", "\"Team Dashboard\"");
             string year = DateTime.Now.Year.ToString(), lastYear = (DateTime.Now.Year - 1).ToString();
             Assert.Equal((year, "Mobile App"), (Text("yearTextView"), Text("teamName")));

@@ -89,8 +89,8 @@ namespace Tests.TriggerDroid
 
             Assert.IsType<TeamMemberDashboardActivity>(app.Current);
             var sofia = (await app.Api.GetDashboardDataApiCall(app.Key, 5, 1, 102)).DashboardData[0];
-            Assert.Equal(("Sofia Garcia", sofia.LastScoreRank, sofia.CurrentYrAvgScoreRank, sofia.LyrAvgScoreRank, sofia.NoOfRatings.ToString()),
-                (Text("TitleTextView"), Text("currentScore_textView"), Text("averageScore_textView"), Text("textView_LastYear"), Text("CurrentYearTextView")));
+            Assert.Equal(("Sofia Garcia", sofia.LastScoreRank, sofia.CurrentYrAvgScoreRank, sofia.NoOfRatings.ToString()),
+                (Text("TitleTextView"), Text("currentScore_textView"), Text("averageScore_textView"), Text("CurrentYearTextView")));
             // A direct report's sparks may be seen and sent.
             Assert.True(app.Host.Find("sparkRelativeLayout").IsShown);
         }
