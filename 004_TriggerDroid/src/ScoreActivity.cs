@@ -77,7 +77,7 @@ namespace Trigger.Droid
             {
                 Intent intent = new Intent(this, typeof(TeamMemberDashboardActivity));
                 intent.PutExtra("isFromScore", true);
-                intent.PutExtra("employeeId", _scoreCardData.EmpId);
+                intent.PutExtra("empId", _scoreCardData.EmpId);
                 intent.PutExtra("employeeFirstName", _scoreCardData.FirstName);
                 intent.PutExtra("employeeLastName", _scoreCardData.LastName);
                 intent.PutExtra("empRelation", _scoreCardData.EmpRelation);

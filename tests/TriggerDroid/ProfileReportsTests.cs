@@ -145,7 +145,7 @@ namespace Tests.TriggerDroid
             ActivityThread.RunOnUiThread(() =>
             {
                 var intent = new Intent(app.Current, typeof(TeamMemberDashboardActivity));
-                intent.PutExtra("employeeId", SofiaEmpId);
+                intent.PutExtra("empId", SofiaEmpId);
                 intent.PutExtra("employeeFirstName", "Sofia");
                 intent.PutExtra("employeeLastName", "Garcia");
                 intent.PutExtra("empRelation", (int)EmployeeRelation.Direct);

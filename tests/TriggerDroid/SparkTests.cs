@@ -1,8 +1,6 @@
 using System;
 using System.Linq;
 using System.Threading;
-using Android.App;
-using Android.Content;
 using Android.Widget;
 using AndroidX.RecyclerView.Widget;
 using Google.Android.Material.Chip;
@@ -114,13 +112,13 @@ namespace Tests.TriggerDroid
         }
 
         /// <summary>
-        /// The row of a list that shows this text somewhere.
+        /// The row of a list that shows this text somewhere, or -1.
         /// </summary>
         int RowOf(string list, string text)
         {
             var rows = app.Host.Find<RecyclerView>(list);
             bool shows(Android.Views.View v) => v is TextView t && t.Text.Contains(text) || v is Android.Views.ViewGroup g && Enumerable.Range(0, g.ChildCount).Any(i => shows(g.GetChildAt(i)));
-            return Enumerable.Range(0, rows.ChildCount).First(i => shows(rows.GetChildAt(i)));
+            return Enumerable.Range(0, rows?.ChildCount ?? 0).Where(i => shows(rows.GetChildAt(i))).DefaultIfEmpty(-1).First();
         }
 
         /// <summary>
@@ -190,23 +188,15 @@ namespace Tests.TriggerDroid
         #region Spark list
 
         /// <summary>
-        /// Maya's dashboard, as her row in the employee list opens it, then her sparks.
+        /// Maya's sparks, from her dashboard opened from the Employees tab.
         /// </summary>
         void OpenMayasSparks()
         {
-            ActivityThread.RunOnUiThread(() =>
-            {
-                var intent = new Intent(app.Current, typeof(TeamMemberDashboardActivity));
-                intent.PutExtra("employeeId", 3);
-                intent.PutExtra("employeeFirstName", "Maya");
-                intent.PutExtra("employeeLastName", "Singh");
-                intent.PutExtra("empRelation", (int)EmployeeRelation.Direct);
-                intent.PutExtra("departmentId", 1);
-                intent.PutExtra("teamType", 1);
-                intent.PutExtra("protectionLevel", 1);
-                intent.PutExtra("sendSpark", true);
-                app.Current.StartActivity(intent);
-            });
+            app.OpenTab("Employees");
+            Until(() => RowOf("employeesExpandableListView", "Maya Singh") >= 0);
+            int row = RowOf("employeesExpandableListView", "Maya Singh");
+            app.Host.TapRow("employeesExpandableListView", row);
+            app.Host.TapRow("employeesExpandableListView", row + 1, "buttonEmployeeDashboard");
             Until(() => app.Host.Find("sparkRelativeLayout")?.IsShown == true);
             app.Host.Tap("sparkRelativeLayout");
             Until(() => app.Current is SparkActivity && Rows("recyclerViewSpark") > 0);
