@@ -496,11 +496,6 @@ namespace AndroidHost
             }
         }
 
-        public void Hold(string target)
-        {
-            Hold(target, null);
-        }
-
         /// <summary>
         /// A finger's long press: the view's long-click handlers run, or its parents' if it has none.
         /// </summary>
@@ -763,22 +758,9 @@ namespace AndroidHost
         }
 
         /// <summary>
-        /// An SMS arrives: an inbox row (_id, address, body, date, type 1) and the SMS_RECEIVED
-        /// broadcast to the app's receivers.
+        /// An SMS arrives: an inbox row (_id, address, body, date, type 1).
         /// </summary>
         public Dictionary<string, string> AddSms(string address, string body)
-        {
-            Dictionary<string, string> row = AddSmsRow(address, body);
-            var intent = new Intent(Android.Provider.Telephony.Sms.Intents.SmsReceivedAction);
-            intent.PutExtra("address", row["address"]);
-            intent.PutExtra("body", row["body"]);
-            intent.PutExtra("date", long.Parse(row["date"], CultureInfo.InvariantCulture));
-            ActivityThread.SendBroadcast(ActivityThread.Application, intent, false);
-            WaitIdle();
-            return row;
-        }
-
-        static Dictionary<string, string> AddSmsRow(string address, string body)
         {
             lock (ActivityThread.Sms)
             {
@@ -802,7 +784,7 @@ namespace AndroidHost
         /// The current screen as text: the activity's view tree (each view's type, id name, text
         /// and state; hidden views as one line), its dialogs and snackbars, then the toasts since
         /// the last show, notifications, intents for other apps started since the last show, a
-        /// waiting picker, sent SMS and crashes.
+        /// waiting picker and crashes.
         /// </summary>
         public string Show()
         {
@@ -854,11 +836,6 @@ namespace AndroidHost
                 }
                 if (ActivityThread.PendingPick != null)
                     text.AppendLine("picker " + ActivityThread.PendingPick.Intent + " (answer: pick VALUE)");
-                lock (ActivityThread.SentSms)
-                {
-                    foreach (var sms in ActivityThread.SentSms)
-                        text.AppendLine("sent sms to " + sms.Key + " \"" + sms.Value + "\"");
-                }
                 lock (ActivityThread.Crashes)
                 {
                     for (; crashesShown < ActivityThread.Crashes.Count; crashesShown++)

@@ -49,6 +49,20 @@ namespace Android.Systems
     }
 }
 
+namespace Android.Text.Method
+{
+    public class MovementMethod : Java.Lang.Object
+    {
+    }
+}
+
+namespace Android.Telephony
+{
+    public class SmsManager : Java.Lang.Object
+    {
+    }
+}
+
 namespace Android.Icu.Text
 {
     public class Transliterator : Java.Lang.Object

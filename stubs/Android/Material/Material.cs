@@ -1,8 +1,6 @@
 // Stand-in for Xamarin.Google.Android.Material: buttons, chips, text fields and the floating
 // action button (the platform widgets' behaviour), and the bottom sheet (a dialog).
-using System;
 using Android.Content;
-using Android.Runtime;
 using Android.Util;
 using Android.Views;
 using Android.Widget;
@@ -15,11 +13,6 @@ namespace Google.Android.Material.Button
     {
         public MaterialButton(Context context) : base(context) { }
         public MaterialButton(Context context, IAttributeSet attrs) : base(context, attrs) { }
-        public MaterialButton(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr) { }
-
-        public int CornerRadius { get; set; }
-
-        public int IconResource { get; set; }
     }
 }
 
@@ -33,8 +26,6 @@ namespace Google.Android.Material.Chip
         View.IOnClickListener closeListener;
 
         public Chip(Context context) : base(context) { }
-        public Chip(Context context, IAttributeSet attrs) : base(context, attrs) { }
-        public Chip(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr) { }
 
         public bool CloseIconVisible { get; set; }
 
@@ -46,10 +37,6 @@ namespace Google.Android.Material.Chip
         }
 
         public void SetChipBackgroundColorResource(int id)
-        {
-        }
-
-        public void SetCloseIconResource(int id)
         {
         }
 
@@ -78,8 +65,6 @@ namespace Google.Android.Material.Chip
     {
         public ChipGroup(Context context) : base(context) { }
         public ChipGroup(Context context, IAttributeSet attrs) : base(context, attrs) { }
-
-        public bool SingleSelection { get; set; }
     }
 }
 
@@ -89,42 +74,6 @@ namespace Google.Android.Material.TextField
     {
         public TextInputEditText(Context context) : base(context) { }
         public TextInputEditText(Context context, IAttributeSet attrs) : base(context, attrs) { }
-        public TextInputEditText(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr) { }
-    }
-
-    public class TextInputLayout : LinearLayout
-    {
-        public TextInputLayout(Context context) : base(context) { }
-        public TextInputLayout(Context context, IAttributeSet attrs) : base(context, attrs) { }
-
-        public string Hint { get; set; }
-
-        public string Error { get; set; }
-
-        public bool ErrorEnabled { get; set; }
-
-        public bool HintEnabled { get; set; } = true;
-
-        public EditText EditText
-        {
-            get
-            {
-                foreach (View child in Children)
-                {
-                    if (child is EditText e)
-                        return e;
-                }
-                return null;
-            }
-        }
-
-        internal override void ApplyAttributes(XmlAttributeSet attrs)
-        {
-            base.ApplyAttributes(attrs);
-            string hint = attrs.Get("hint");
-            if (hint != null)
-                Hint = global::Android.Content.Res.ResourceTable.ResolveText(hint);
-        }
     }
 }
 
@@ -133,17 +82,6 @@ namespace Google.Android.Material.FloatingActionButton
     public class FloatingActionButton : ImageButton
     {
         public FloatingActionButton(Context context) : base(context) { }
-        public FloatingActionButton(Context context, IAttributeSet attrs) : base(context, attrs) { }
-
-        public void Show()
-        {
-            Visibility = ViewStates.Visible;
-        }
-
-        public void Hide()
-        {
-            Visibility = ViewStates.Gone;
-        }
     }
 }
 
@@ -151,15 +89,7 @@ namespace Google.Android.Material.BottomSheet
 {
     public class BottomSheetBehavior : Java.Lang.Object
     {
-        public const int StateExpanded = 3;
-        public const int StateCollapsed = 4;
-        public const int StateHidden = 5;
-
         public int PeekHeight { get; set; }
-
-        public int State { get; set; } = StateCollapsed;
-
-        public bool Hideable { get; set; }
 
         public static BottomSheetBehavior From(View view)
         {
@@ -169,20 +99,12 @@ namespace Google.Android.Material.BottomSheet
 
     public class BottomSheetDialog : AppCompatDialog
     {
-        public BottomSheetDialog(Context context) : base(context) { }
         public BottomSheetDialog(Context context, int theme) : base(context, theme) { }
-
-        public BottomSheetBehavior Behavior { get; } = new BottomSheetBehavior();
     }
 
     public class BottomSheetDialogFragment : AppCompatDialogFragment
     {
         public BottomSheetDialogFragment()
-        {
-        }
-
-        protected BottomSheetDialogFragment(IntPtr javaReference, JniHandleOwnership transfer)
-            : base(javaReference, transfer)
         {
         }
 

@@ -1,11 +1,8 @@
 // Stand-in for Xamarin.Google.Android.Material's Snackbar: a message bar with an optional action.
 // Show keeps it in ActivityThread.Snackbars (one at a time, as on a device) until dismissed; its
 // views (text, action, and any the app adds) are real, so the host shows and taps them.
-using System;
 using Android.App;
 using Android.Content;
-using Android.Graphics;
-using Android.Util;
 using Android.Views;
 using Android.Widget;
 
@@ -13,10 +10,6 @@ namespace Google.Android.Material.Snackbar
 {
     public class Snackbar : Java.Lang.Object
     {
-        public const int LengthIndefinite = -2;
-        public const int LengthShort = -1;
-        public const int LengthLong = 0;
-
         readonly SnackbarLayout layout;
         readonly TextView text;
         readonly global::Android.Widget.Button action;
@@ -41,42 +34,9 @@ namespace Google.Android.Material.Snackbar
 
         public bool IsShown { get; private set; }
 
-        /// <summary>
-        /// The message shown.
-        /// </summary>
-        internal string Text => text.Text;
-
         public static Snackbar Make(View view, string text, int duration)
         {
             return new Snackbar(view, text, duration);
-        }
-
-        public static Snackbar Make(View view, int resId, int duration)
-        {
-            return new Snackbar(view, view.Context.GetString(resId), duration);
-        }
-
-        public Snackbar SetText(string message)
-        {
-            text.Text = message;
-            return this;
-        }
-
-        public Snackbar SetAction(string label, Action<View> listener)
-        {
-            action.Text = label;
-            action.Visibility = ViewStates.Visible;
-            action.Click += (s, e) =>
-            {
-                listener?.Invoke((View)s);
-                Dismiss();
-            };
-            return this;
-        }
-
-        public Snackbar SetActionTextColor(Color color)
-        {
-            return this;
         }
 
         public void Show()
@@ -102,11 +62,6 @@ namespace Google.Android.Material.Snackbar
         {
             public SnackbarLayout(Context context)
                 : base(context)
-            {
-            }
-
-            public SnackbarLayout(Context context, IAttributeSet attrs)
-                : base(context, attrs)
             {
             }
         }

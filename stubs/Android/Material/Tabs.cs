@@ -22,15 +22,10 @@ namespace Google.Android.Material.Tabs
 
         public TabLayout(Context context) : base(context) { }
         public TabLayout(Context context, IAttributeSet attrs) : base(context, attrs) { }
-        public TabLayout(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr) { }
 
         public int TabCount => tabs.Count;
 
         public int SelectedTabPosition => selected?.Position ?? -1;
-
-        public int TabMode { get; set; }
-
-        public int TabGravity { get; set; }
 
         public event EventHandler<TabSelectedEventArgs> TabSelected;
 
@@ -67,29 +62,6 @@ namespace Google.Android.Material.Tabs
                 RemoveView(t.View);
             tabs.Clear();
             selected = null;
-        }
-
-        public void AddOnTabSelectedListener(IOnTabSelectedListener listener)
-        {
-            listeners.Add(listener);
-        }
-
-        public void RemoveOnTabSelectedListener(IOnTabSelectedListener listener)
-        {
-            listeners.Remove(listener);
-        }
-
-        public void ClearOnTabSelectedListeners()
-        {
-            listeners.Clear();
-        }
-
-        public void SetSelectedTabIndicatorColor(int color)
-        {
-        }
-
-        public void SetTabTextColors(int normalColor, int selectedColor)
-        {
         }
 
         /// <summary>
@@ -188,8 +160,6 @@ namespace Google.Android.Material.Tabs
 
             public View CustomView { get; private set; }
 
-            public object Tag { get; set; }
-
             public int Position => parent.tabs.IndexOf(this);
 
             public bool IsSelected => parent.selected == this;
@@ -205,11 +175,6 @@ namespace Google.Android.Material.Tabs
                 return SetText(parent.Context.GetString(resId));
             }
 
-            public Tab SetIcon(int resId)
-            {
-                return this;
-            }
-
             public Tab SetCustomView(View view)
             {
                 if (CustomView != null)
@@ -222,11 +187,6 @@ namespace Google.Android.Material.Tabs
                 }
                 View.Label.Visibility = view == null ? ViewStates.Visible : ViewStates.Gone;
                 return this;
-            }
-
-            public Tab SetCustomView(int layoutResId)
-            {
-                return SetCustomView(LayoutInflater.From(parent.Context).Inflate(layoutResId, View, false));
             }
 
             public void Select()

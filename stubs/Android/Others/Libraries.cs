@@ -43,11 +43,6 @@ namespace Firebase.Analytics
             lock (UserProperties)
                 UserProperties[name] = value;
         }
-
-        public void SetUserId(string id)
-        {
-            SetUserProperty("user_id", id);
-        }
     }
 }
 
@@ -64,17 +59,6 @@ namespace ImageViews.Rounded
             : base(context, attrs)
         {
         }
-
-        public RoundedImageView(Context context, IAttributeSet attrs, int defStyle)
-            : base(context, attrs, defStyle)
-        {
-        }
-
-        public float CornerRadius { get; set; }
-
-        public float BorderWidth { get; set; }
-
-        public bool Oval { get; set; }
     }
 }
 

@@ -17,21 +17,11 @@ namespace Square.Picasso
             return instance;
         }
 
-        public static Picasso Get()
-        {
-            return instance;
-        }
-
         public RequestCreator Load(string path)
         {
             if (path != null && path.Trim().Length == 0)
                 throw new ArgumentException("Path must not be empty.");
             return new RequestCreator(path);
-        }
-
-        public RequestCreator Load(int resourceId)
-        {
-            return new RequestCreator("@drawable/" + (Android.Content.Res.ResourceTable.Name("drawable", resourceId) ?? resourceId.ToString()));
         }
     }
 
@@ -46,10 +36,6 @@ namespace Square.Picasso
 
         public RequestCreator Resize(int targetWidth, int targetHeight) => this;
         public RequestCreator CenterCrop() => this;
-        public RequestCreator CenterInside() => this;
-        public RequestCreator Fit() => this;
-        public RequestCreator Placeholder(int placeholderResId) => this;
-        public RequestCreator Error(int errorResId) => this;
 
         public void Into(ImageView target)
         {

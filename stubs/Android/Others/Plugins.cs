@@ -1,6 +1,6 @@
 // Stand-ins for the Xamarin plugins the apps use: Plugin.Connectivity (online = the host's
-// switch, ActivityThread.IsConnected), Plugin.CurrentActivity and Xamarin.Essentials' Platform
-// (the activity on top), plus the plugin namespaces only imported.
+// switch, ActivityThread.IsConnected) and Xamarin.Essentials' Platform (the activity on top),
+// plus the plugin namespaces only imported.
 using Android.App;
 
 namespace Plugin.Connectivity.Abstractions
@@ -28,29 +28,6 @@ namespace Plugin.CurrentActivity
 {
     public static class CrossCurrentActivity
     {
-        public static ICurrentActivity Current { get; } = new CurrentActivity();
-
-        sealed class CurrentActivity : ICurrentActivity
-        {
-            public Activity Activity => ActivityThread.CurrentActivity;
-
-            public void Init(Activity activity, Android.OS.Bundle bundle)
-            {
-            }
-
-            public void Init(Application application)
-            {
-            }
-        }
-    }
-
-    public interface ICurrentActivity
-    {
-        Activity Activity { get; }
-
-        void Init(Activity activity, Android.OS.Bundle bundle);
-
-        void Init(Application application);
     }
 }
 
@@ -59,21 +36,6 @@ namespace Xamarin.Essentials
     public static class Platform
     {
         public static Activity CurrentActivity => ActivityThread.CurrentActivity;
-
-        /// <summary>
-        /// Xamarin.Essentials follows the current activity itself here, so there is nothing to set up.
-        /// </summary>
-        public static void Init(Activity activity, Android.OS.Bundle bundle)
-        {
-        }
-
-        public static void Init(Application application)
-        {
-        }
-
-        public static void OnRequestPermissionsResult(int requestCode, string[] permissions, Android.Content.PM.Permission[] grantResults)
-        {
-        }
     }
 }
 
@@ -88,8 +50,6 @@ namespace Plugin.Permissions.Abstractions
 {
     public enum PermissionStatus
     {
-        Denied = 0,
-        Granted = 2,
     }
 }
 
@@ -97,7 +57,6 @@ namespace PCLStorage
 {
     public interface IFolder
     {
-        string Path { get; }
     }
 }
 

@@ -8,16 +8,9 @@ namespace Android.Runtime
     [StructLayout(LayoutKind.Explicit, Size = 8)]
     public struct JValue
     {
-        [FieldOffset(0)] bool z;
         [FieldOffset(0)] int i;
         [FieldOffset(0)] long j;
         [FieldOffset(0)] IntPtr l;
-
-        public JValue(bool value)
-        {
-            this = default;
-            z = value;
-        }
 
         public JValue(int value)
         {

@@ -8,7 +8,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Android.Content;
 using Android.Graphics;
-using Android.Util;
 using Android.Views;
 
 namespace Com.Syncfusion.Charts
@@ -17,11 +16,6 @@ namespace Com.Syncfusion.Charts
     {
         public SfChart(Context context)
             : base(context)
-        {
-        }
-
-        public SfChart(Context context, IAttributeSet attrs)
-            : base(context, attrs)
         {
         }
 
@@ -34,10 +28,6 @@ namespace Com.Syncfusion.Charts
         public ChartBehaviorCollection Behaviors { get; } = new ChartBehaviorCollection();
 
         public ChartColorModel ColorModel { get; set; } = new ChartColorModel();
-
-        public ChartTitle Title { get; } = new ChartTitle();
-
-        public ChartLegend Legend { get; set; }
 
         public event EventHandler<SelectionChangingEventArgs> SelectionChanging;
 
@@ -123,16 +113,6 @@ namespace Com.Syncfusion.Charts
         public Color Color { get; }
     }
 
-    public class ChartTitle : Java.Lang.Object
-    {
-        public string Text { get; set; }
-    }
-
-    public class ChartLegend : Java.Lang.Object
-    {
-        public Visibility Visibility { get; set; }
-    }
-
     public class ChartSeriesCollection : List<ChartSeries>
     {
     }
@@ -154,8 +134,6 @@ namespace Com.Syncfusion.Charts
 
         public ChartAxisTickStyle MajorTickStyle { get; set; } = new ChartAxisTickStyle();
 
-        public ChartAxisTitle Title { get; } = new ChartAxisTitle();
-
         public EdgeLabelsDrawingMode EdgeLabelsDrawingMode { get; set; }
 
         public bool OpposedPosition { get; set; }
@@ -163,8 +141,6 @@ namespace Com.Syncfusion.Charts
         public int MaximumLabels { get; set; } = 3;
 
         public Visibility Visibility { get; set; }
-
-        public bool ShowMajorGridLines { get; set; } = true;
     }
 
     public class ChartAxisLabelStyle : Java.Lang.Object
@@ -172,8 +148,6 @@ namespace Com.Syncfusion.Charts
         public Color TextColor { get; set; }
 
         public Typeface Typeface { get; set; }
-
-        public double TextSize { get; set; }
 
         public string LabelFormat { get; set; }
     }
@@ -187,11 +161,6 @@ namespace Com.Syncfusion.Charts
         public float TickSize { get; set; }
     }
 
-    public class ChartAxisTitle : Java.Lang.Object
-    {
-        public string Text { get; set; }
-    }
-
     public class CategoryAxis : ChartAxis
     {
         public LabelPlacement LabelPlacement { get; set; }
@@ -199,8 +168,6 @@ namespace Com.Syncfusion.Charts
         public double AutoScrollingDelta { get; set; }
 
         public ChartAutoScrollingMode AutoScrollingMode { get; set; }
-
-        public double Interval { get; set; }
     }
 
     public abstract class RangeAxisBase : ChartAxis
@@ -212,8 +179,6 @@ namespace Com.Syncfusion.Charts
         public double Minimum { get; set; }
 
         public double Maximum { get; set; }
-
-        public double Interval { get; set; }
     }
 
     public class ChartDataMarker : Java.Lang.Object
@@ -248,8 +213,6 @@ namespace Com.Syncfusion.Charts
 
         public string YBindingPath { get; set; }
 
-        public string Label { get; set; }
-
         public Color? Color { get; set; }
 
         public ChartDataMarker DataMarker { get; set; } = new ChartDataMarker();
@@ -257,8 +220,6 @@ namespace Com.Syncfusion.Charts
         public bool DataPointSelectionEnabled { get; set; }
 
         public bool TooltipEnabled { get; set; }
-
-        public bool EnableAnimation { get; set; }
 
         public int SelectedDataPointIndex { get; set; } = -1;
 
@@ -292,10 +253,6 @@ namespace Com.Syncfusion.Charts
     {
     }
 
-    public class ColumnSeries : XyDataSeries
-    {
-    }
-
     public class StackingColumnSeries : XyDataSeries
     {
     }
@@ -307,7 +264,6 @@ namespace Com.Syncfusion.Charts
 
     public class DoughnutSeries : PieSeries
     {
-        public double DoughnutCoefficient { get; set; } = 0.8;
     }
 
     public abstract class ChartBehavior : Java.Lang.Object
@@ -316,9 +272,6 @@ namespace Com.Syncfusion.Charts
 
     public class ChartZoomPanBehavior : ChartBehavior
     {
-        public bool ScrollingEnabled { get; set; } = true;
-
-        public bool ZoomingEnabled { get; set; } = true;
     }
 
     /// <summary>
@@ -355,40 +308,29 @@ namespace Com.Syncfusion.Charts
 
     public enum ChartColorPalette
     {
-        Metro = 0,
         Custom = 1,
-        Natural = 2,
-        Pineapple = 3,
-        None = 4,
     }
 
     public enum DataMarkerType
     {
         Ellipse = 0,
         Circle = 1,
-        Square = 2,
-        Triangle = 3,
-        Diamond = 4,
     }
 
     public enum EdgeLabelsDrawingMode
     {
         Center = 0,
         Shift = 1,
-        Fit = 2,
-        Hide = 3,
     }
 
     public enum LabelPlacement
     {
-        OnTicks = 0,
         BetweenTicks = 1,
     }
 
     public enum Visibility
     {
         Visible = 0,
-        Hidden = 1,
         Collapsed = 2,
     }
 }
@@ -397,8 +339,5 @@ namespace Com.Syncfusion.Charts.Enums
 {
     public enum ChartDataLabelPosition
     {
-        Auto = 0,
-        Inner = 1,
-        Outer = 2,
     }
 }

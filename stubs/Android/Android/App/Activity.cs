@@ -3,13 +3,11 @@
 // inflated from the app's layout; Finish hands a result back to the caller's OnActivityResult.
 using System;
 using Android.Content;
-using Android.Content.PM;
 using Android.Database;
 using Android.OS;
 using Android.Runtime;
 using Android.Views;
 using Android.Widget;
-using Java.Lang;
 
 namespace Android.App
 {
@@ -22,16 +20,9 @@ namespace Android.App
         {
         }
 
-        protected Activity(IntPtr javaReference, JniHandleOwnership transfer)
-            : base(javaReference, transfer)
-        {
-        }
-
         public Intent Intent { get; set; }
 
         public virtual Window Window => window ??= new Window(this);
-
-        public Application Application => ActivityThread.Application;
 
         public LayoutInflater LayoutInflater => LayoutInflater.From(this);
 
@@ -92,18 +83,6 @@ namespace Android.App
             LayoutInflater.Inflate(layoutResID, content, true);
         }
 
-        public virtual void SetContentView(View view)
-        {
-            ViewGroup content = Window.Content;
-            content.RemoveAllViews();
-            content.AddView(view);
-        }
-
-        public virtual void SetContentView(View view, ViewGroup.LayoutParams @params)
-        {
-            SetContentView(view);
-        }
-
         public T FindViewById<T>(int id) where T : View
         {
             return (T)FindViewById(id);
@@ -112,11 +91,6 @@ namespace Android.App
         public View FindViewById(int id)
         {
             return Window.DecorView.FindViewById(id);
-        }
-
-        public void SetTitle(int titleId)
-        {
-            Title = GetString(titleId);
         }
 
         public bool RequestWindowFeature(WindowFeatures featureId)
@@ -130,11 +104,6 @@ namespace Android.App
                 action();
             else
                 ActivityThread.Post(action);
-        }
-
-        public void RunOnUiThread(IRunnable action)
-        {
-            RunOnUiThread(action.Run);
         }
 
         public void StartActivityForResult(Intent intent, int requestCode)
@@ -159,21 +128,6 @@ namespace Android.App
                 return;
             IsFinishing = true;
             ActivityThread.Finish(this);
-        }
-
-        public void FinishAffinity()
-        {
-            foreach (Activity a in ActivityThread.Activities)
-                a.Finish();
-        }
-
-        /// <summary>
-        /// Asks for runtime permissions; every permission is granted here.
-        /// </summary>
-        public void RequestPermissions(string[] permissions, int requestCode)
-        {
-            var results = new Permission[permissions.Length];
-            ActivityThread.Post(() => OnRequestPermissionsResult(requestCode, permissions, results));
         }
 
         public ICursor ManagedQuery(Android.Net.Uri uri, string[] projection, string selection, string[] selectionArgs, string sortOrder)
@@ -218,18 +172,9 @@ namespace Android.App
             Finish();
         }
 
-        public virtual bool OnCreateOptionsMenu(IMenu menu)
-        {
-            return false;
-        }
-
         public virtual bool OnOptionsItemSelected(IMenuItem item)
         {
             return false;
-        }
-
-        public virtual void OnRequestPermissionsResult(int requestCode, string[] permissions, [GeneratedEnum] Permission[] grantResults)
-        {
         }
 
         internal virtual void PerformCreate()
@@ -282,7 +227,6 @@ namespace Android.App
     public enum Result
     {
         Canceled = 0,
-        FirstUser = 1,
         Ok = -1,
     }
 }

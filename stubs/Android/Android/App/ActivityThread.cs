@@ -1,8 +1,8 @@
 // Stand-in for Android's process main thread (android.app.ActivityThread) and the system
 // services around it. It holds the platform-side bookkeeping of the running app: its
 // assembly and data folder, the activity back stack, shown dialogs, toasts, snackbars and
-// notifications, the content rows the host gave (contacts, SMS), connectivity, the clipboard,
-// started services, registered receivers and a pending system picker. The host and the tests
+// notifications, the content rows the host gave (contacts, SMS), connectivity, started
+// services, local broadcast receivers and a pending system picker. The host and the tests
 // read and drive it; everything app-visible runs on the UI thread (Looper.MainLooper).
 using System;
 using System.Collections.Generic;
@@ -92,14 +92,7 @@ namespace Android.App
         /// </summary>
         public static List<Dictionary<string, string>> Sms { get; } = new List<Dictionary<string, string>>();
 
-        /// <summary>
-        /// Text messages the app sent (destination, text).
-        /// </summary>
-        public static List<KeyValuePair<string, string>> SentSms { get; } = new List<KeyValuePair<string, string>>();
-
         public static bool IsConnected { get; set; } = true;
-
-        public static string ClipboardText { get; set; }
 
         /// <summary>
         /// Running services.
@@ -121,7 +114,6 @@ namespace Android.App
         /// </summary>
         public static List<Exception> Crashes { get; } = new List<Exception>();
 
-        internal static readonly List<KeyValuePair<BroadcastReceiver, IntentFilter>> Receivers = new List<KeyValuePair<BroadcastReceiver, IntentFilter>>();
         internal static readonly List<KeyValuePair<BroadcastReceiver, IntentFilter>> LocalReceivers = new List<KeyValuePair<BroadcastReceiver, IntentFilter>>();
 
         public sealed class PickRequest
@@ -225,10 +217,8 @@ namespace Android.App
             Toasts.Clear();
             Snackbars.Clear();
             Notifications.Clear();
-            SentSms.Clear();
             Services.Clear();
             ExternalIntents.Clear();
-            Receivers.Clear();
             LocalReceivers.Clear();
             Crashes.Clear();
             PendingPick = null;
@@ -440,23 +430,13 @@ namespace Android.App
         }
 
         /// <summary>
-        /// Delivers a broadcast to the receivers registered for its action (and to the app's
-        /// [BroadcastReceiver] classes whose [IntentFilter] names it).
+        /// Delivers a local broadcast to the receivers registered for its action.
         /// </summary>
-        internal static void SendBroadcast(Context context, Intent intent, bool local)
+        internal static void SendBroadcast(Context context, Intent intent)
         {
             List<BroadcastReceiver> targets;
-            List<KeyValuePair<BroadcastReceiver, IntentFilter>> list = local ? LocalReceivers : Receivers;
-            lock (list)
-                targets = list.Where(p => p.Value.Matches(intent.Action)).Select(p => p.Key).ToList();
-            if (!local)
-            {
-                foreach (Type t in AppTypes().Where(t => typeof(BroadcastReceiver).IsAssignableFrom(t) && !t.IsAbstract))
-                {
-                    if (t.GetCustomAttributes<IntentFilterAttribute>().Any(f => f.Actions.Contains(intent.Action)))
-                        targets.Add((BroadcastReceiver)Create(t));
-                }
-            }
+            lock (LocalReceivers)
+                targets = LocalReceivers.Where(p => p.Value.Matches(intent.Action)).Select(p => p.Key).ToList();
             foreach (BroadcastReceiver receiver in targets)
                 Post(() => receiver.OnReceive(context, intent));
         }
@@ -480,20 +460,6 @@ namespace Android.App
                 }
                 service.OnStartCommand(intent, 0, ++service.StartId);
             });
-        }
-
-        internal static bool StopService(Type type)
-        {
-            Service service;
-            lock (Services)
-            {
-                service = Services.FirstOrDefault(s => s.GetType() == type);
-                if (service == null)
-                    return false;
-                Services.Remove(service);
-            }
-            Post(service.OnDestroy);
-            return true;
         }
     }
 }

@@ -7,7 +7,6 @@ using System.Collections.Generic;
 using Android.Content;
 using Android.Views;
 using Android.Widget;
-using Java.Lang;
 
 namespace Android.App
 {
@@ -21,35 +20,10 @@ namespace Android.App
             Alert = new AlertController(this);
         }
 
-        protected AlertDialog(Context context, int themeResId)
-            : this(context)
-        {
-        }
-
-        public Button GetButton(int whichButton)
-        {
-            return Alert.GetButton(whichButton);
-        }
-
-        public void SetMessage(string message)
-        {
-            Alert.Message = message;
-        }
-
         public override void SetTitle(string title)
         {
             base.SetTitle(title);
             Alert.Title = title;
-        }
-
-        public void SetView(View view)
-        {
-            Alert.View = view;
-        }
-
-        public void SetButton(int whichButton, string text, EventHandler<DialogClickEventArgs> handler)
-        {
-            Alert.SetButton(whichButton, text, handler);
         }
 
         public override void Show()
@@ -76,36 +50,15 @@ namespace Android.App
             public Context Context { get; }
 
             public Builder SetTitle(string title) { p.Title = title; return this; }
-            public Builder SetTitle(int titleId) { p.Title = Context.GetString(titleId); return this; }
-            public Builder SetTitle(ICharSequence title) { p.Title = title?.ToString(); return this; }
             public Builder SetMessage(string message) { p.Message = message; return this; }
-            public Builder SetMessage(int messageId) { p.Message = Context.GetString(messageId); return this; }
-            public Builder SetMessage(ICharSequence message) { p.Message = message?.ToString(); return this; }
             public Builder SetView(View view) { p.View = view; return this; }
-            public Builder SetView(int layoutResId) { p.ViewLayout = layoutResId; return this; }
-            public Builder SetIcon(int iconId) { return this; }
-            public Builder SetCancelable(bool cancelable) { p.Cancelable = cancelable; return this; }
             public Builder SetPositiveButton(string text, EventHandler<DialogClickEventArgs> handler) { p.Buttons[AlertController.Positive] = (text, handler); return this; }
-            public Builder SetPositiveButton(int textId, EventHandler<DialogClickEventArgs> handler) => SetPositiveButton(Context.GetString(textId), handler);
             public Builder SetNegativeButton(string text, EventHandler<DialogClickEventArgs> handler) { p.Buttons[AlertController.Negative] = (text, handler); return this; }
-            public Builder SetNegativeButton(int textId, EventHandler<DialogClickEventArgs> handler) => SetNegativeButton(Context.GetString(textId), handler);
-            public Builder SetNeutralButton(string text, EventHandler<DialogClickEventArgs> handler) { p.Buttons[AlertController.Neutral] = (text, handler); return this; }
-            public Builder SetNeutralButton(int textId, EventHandler<DialogClickEventArgs> handler) => SetNeutralButton(Context.GetString(textId), handler);
-            public Builder SetItems(string[] items, EventHandler<DialogClickEventArgs> handler) { p.Items = items; p.ItemHandler = handler; return this; }
-            public Builder SetOnDismissListener(IDialogInterfaceOnDismissListener listener) { p.DismissListener = listener; return this; }
-            public Builder SetOnCancelListener(IDialogInterfaceOnCancelListener listener) { p.CancelListener = listener; return this; }
 
             public AlertDialog Create()
             {
                 var dialog = new AlertDialog(Context);
                 p.Apply(dialog, dialog.Alert);
-                return dialog;
-            }
-
-            public AlertDialog Show()
-            {
-                AlertDialog dialog = Create();
-                dialog.Show();
                 return dialog;
             }
         }
@@ -119,7 +72,6 @@ namespace Android.App
     {
         public const int Positive = -1;
         public const int Negative = -2;
-        public const int Neutral = -3;
 
         readonly Dialog dialog;
         readonly SortedDictionary<int, (string text, EventHandler<DialogClickEventArgs> handler)> buttons =
@@ -157,12 +109,6 @@ namespace Android.App
         public void SetButton(int which, string text, EventHandler<DialogClickEventArgs> handler)
         {
             buttons[which] = (text, handler);
-        }
-
-        public Button GetButton(int which)
-        {
-            Install();
-            return buttonViews.TryGetValue(which, out Button b) ? b : null;
         }
 
         /// <summary>
@@ -253,46 +199,5 @@ namespace Android.App
                     dialog.SetOnCancelListener(CancelListener);
             }
         }
-    }
-
-    /// <summary>
-    /// Stand-in for Android.App.ProgressDialog: an alert dialog showing a message while work runs.
-    /// </summary>
-    public class ProgressDialog : AlertDialog
-    {
-        public ProgressDialog(Context context)
-            : base(context)
-        {
-        }
-
-        public ProgressDialog(Context context, int theme)
-            : base(context)
-        {
-        }
-
-        public bool Indeterminate { get; set; }
-
-        public int Max { get; set; } = 100;
-
-        public int Progress { get; set; }
-
-        public void SetProgressStyle(ProgressDialogStyle style)
-        {
-        }
-
-        public static ProgressDialog Show(Context context, string title, string message)
-        {
-            var dialog = new ProgressDialog(context);
-            dialog.SetTitle(title);
-            dialog.SetMessage(message);
-            dialog.Show();
-            return dialog;
-        }
-    }
-
-    public enum ProgressDialogStyle
-    {
-        Spinner = 0,
-        Horizontal = 1,
     }
 }

@@ -1,6 +1,6 @@
-// Stand-in for Mono.Android's manifest attributes ([Activity], [Application], [Service],
-// [BroadcastReceiver], [IntentFilter]). The platform reads MainLauncher to find the first
-// activity and the intent filters to deliver broadcasts; the rest only describes the manifest.
+// Stand-in for Mono.Android's manifest attributes ([Activity], [Application], [Service]). The
+// platform reads MainLauncher to find the first activity and [Application] to find the app's
+// Application class; the rest only describes the manifest.
 using System;
 using Android.Content.PM;
 using Android.Views;
@@ -13,71 +13,18 @@ namespace Android.App
         public string Label { get; set; }
         public bool MainLauncher { get; set; }
         public string Icon { get; set; }
-        public string RoundIcon { get; set; }
         public string Theme { get; set; }
-        public string Name { get; set; }
-        public bool NoHistory { get; set; }
-        public bool Exported { get; set; }
-        public LaunchMode LaunchMode { get; set; }
         public ScreenOrientation ScreenOrientation { get; set; }
-        public ConfigChanges ConfigurationChanges { get; set; }
         public SoftInput WindowSoftInputMode { get; set; }
     }
 
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = false, Inherited = false)]
     public sealed class ApplicationAttribute : Attribute
     {
-        public string Label { get; set; }
-        public string Icon { get; set; }
-        public string Theme { get; set; }
-        public bool AllowBackup { get; set; }
-        public bool Debuggable { get; set; }
-        public bool UsesCleartextTraffic { get; set; }
     }
 
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = false, Inherited = false)]
     public sealed class ServiceAttribute : Attribute
     {
-        public string Name { get; set; }
-        public bool Enabled { get; set; }
-        public bool Exported { get; set; }
-    }
-
-    [AttributeUsage(AttributeTargets.Class, AllowMultiple = false, Inherited = false)]
-    public sealed class BroadcastReceiverAttribute : Attribute
-    {
-        public string Name { get; set; }
-        public bool Enabled { get; set; }
-        public bool Exported { get; set; }
-        public string Label { get; set; }
-        public string Permission { get; set; }
-    }
-
-    [AttributeUsage(AttributeTargets.Class, AllowMultiple = true, Inherited = false)]
-    public sealed class IntentFilterAttribute : Attribute
-    {
-        public IntentFilterAttribute(string[] actions)
-        {
-            Actions = actions;
-        }
-
-        public string[] Actions { get; }
-        public string[] Categories { get; set; }
-        public string DataScheme { get; set; }
-        public string DataHost { get; set; }
-        public string DataPath { get; set; }
-        public string DataPathPrefix { get; set; }
-        public string DataMimeType { get; set; }
-        public int Priority { get; set; }
-        public string Label { get; set; }
-        public bool AutoVerify { get; set; }
-    }
-
-    public enum LaunchMode
-    {
-        Multiple = 0,
-        SingleTop = 1,
-        SingleTask = 2,
-        SingleInstance = 3,
     }
 }

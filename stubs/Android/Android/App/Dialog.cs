@@ -4,7 +4,6 @@
 using System;
 using Android.Content;
 using Android.OS;
-using Android.Runtime;
 using Android.Views;
 
 namespace Android.App
@@ -27,11 +26,6 @@ namespace Android.App
         {
         }
 
-        protected Dialog(IntPtr javaReference, JniHandleOwnership transfer)
-            : base(javaReference, transfer)
-        {
-        }
-
         public Context Context { get; }
 
         internal Activity Owner { get; }
@@ -42,8 +36,6 @@ namespace Android.App
         internal AndroidX.Fragment.App.DialogFragment Fragment { get; set; }
 
         public Window Window => window ??= new Window(Context);
-
-        public LayoutInflater LayoutInflater => LayoutInflater.From(Context);
 
         public bool IsShowing { get; private set; }
 
@@ -60,41 +52,15 @@ namespace Android.App
 
         public event EventHandler ShowEvent;
 
-        public virtual void SetContentView(int layoutResID)
-        {
-            Window.Content.RemoveAllViews();
-            LayoutInflater.Inflate(layoutResID, Window.Content, true);
-        }
-
         public virtual void SetContentView(View view)
         {
             Window.Content.RemoveAllViews();
             Window.Content.AddView(view);
         }
 
-        public virtual void SetContentView(View view, ViewGroup.LayoutParams @params)
-        {
-            SetContentView(view);
-        }
-
-        public T FindViewById<T>(int id) where T : View
-        {
-            return (T)FindViewById(id);
-        }
-
-        public View FindViewById(int id)
-        {
-            return Window.DecorView.FindViewById(id);
-        }
-
         public virtual void SetTitle(string title)
         {
             Title = title;
-        }
-
-        public void SetTitle(int titleId)
-        {
-            SetTitle(Context.GetString(titleId));
         }
 
         public void SetCancelable(bool flag)

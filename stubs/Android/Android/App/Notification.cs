@@ -1,5 +1,5 @@
 // Stand-in for Mono.Android's notifications (Notification and its Builder, NotificationManager,
-// NotificationChannel, PendingIntent) and ActivityManager: a posted notification is kept in
+// PendingIntent) and ActivityManager: a posted notification is kept in
 // ActivityThread.Notifications (by tag and id) for the host to show.
 using System;
 using System.Collections.Generic;
@@ -36,22 +36,14 @@ namespace Android.App
             {
             }
 
-            public Builder(Context context, string channelId)
-            {
-                n.ChannelId = channelId;
-            }
-
             public Builder SetContentTitle(string title) { n.ContentTitle = title; return this; }
             public Builder SetContentText(string text) { n.ContentText = text; return this; }
             public Builder SetSubText(string text) { n.SubText = text; return this; }
             public Builder SetOngoing(bool ongoing) { n.Ongoing = ongoing; return this; }
             public Builder SetAutoCancel(bool autoCancel) { n.AutoCancel = autoCancel; return this; }
             public Builder SetContentIntent(PendingIntent intent) { n.ContentIntent = intent; return this; }
-            public Builder SetChannelId(string channelId) { n.ChannelId = channelId; return this; }
             public Builder SetSmallIcon(int icon) { return this; }
             public Builder SetDefaults(NotificationDefaults defaults) { return this; }
-            public Builder SetPriority(int pri) { return this; }
-            public Builder SetWhen(long when) { return this; }
 
             public Notification Build()
             {
@@ -72,43 +64,11 @@ namespace Android.App
     [Flags]
     public enum NotificationDefaults
     {
-        Sound = 1,
-        Vibrate = 2,
         Lights = 4,
-        All = -1,
-    }
-
-    public enum NotificationImportance
-    {
-        None = 0,
-        Min = 1,
-        Low = 2,
-        Default = 3,
-        High = 4,
-    }
-
-    public class NotificationChannel : Java.Lang.Object
-    {
-        public NotificationChannel(string id, string name, NotificationImportance importance)
-        {
-            Id = id;
-            Name = name;
-        }
-
-        public string Id { get; }
-
-        public string Name { get; }
-
-        public string Description { get; set; }
     }
 
     public class NotificationManager : Java.Lang.Object
     {
-        public void Notify(int id, Notification notification)
-        {
-            Notify(null, id, notification);
-        }
-
         /// <summary>
         /// Posts (or replaces, for the same tag and id) a notification.
         /// </summary>
@@ -121,27 +81,6 @@ namespace Android.App
                 ActivityThread.Notifications.RemoveAll(n => n.Tag == tag && n.Id == id);
                 ActivityThread.Notifications.Add(notification);
             }
-        }
-
-        public void Cancel(int id)
-        {
-            Cancel(null, id);
-        }
-
-        public void Cancel(string tag, int id)
-        {
-            lock (ActivityThread.Notifications)
-                ActivityThread.Notifications.RemoveAll(n => n.Tag == tag && n.Id == id);
-        }
-
-        public void CancelAll()
-        {
-            lock (ActivityThread.Notifications)
-                ActivityThread.Notifications.Clear();
-        }
-
-        public void CreateNotificationChannel(NotificationChannel channel)
-        {
         }
     }
 
@@ -161,27 +100,12 @@ namespace Android.App
         {
             return new PendingIntent(context, intent);
         }
-
-        public static PendingIntent GetBroadcast(Context context, int requestCode, Intent intent, PendingIntentFlags flags)
-        {
-            return new PendingIntent(context, intent);
-        }
-
-        public static PendingIntent GetService(Context context, int requestCode, Intent intent, PendingIntentFlags flags)
-        {
-            return new PendingIntent(context, intent);
-        }
     }
 
     [Flags]
     public enum PendingIntentFlags
     {
         OneShot = 1073741824,
-        NoCreate = 536870912,
-        CancelCurrent = 268435456,
-        UpdateCurrent = 134217728,
-        Immutable = 67108864,
-        Mutable = 33554432,
     }
 
     public class ActivityManager : Java.Lang.Object

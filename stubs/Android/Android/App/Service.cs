@@ -1,5 +1,5 @@
 // Stand-in for Mono.Android's Android.App.Service: a background component the platform creates
-// on StartService and keeps (ActivityThread.Services) until it is stopped.
+// on StartService and keeps (ActivityThread.Services) until the app stops.
 using System;
 using Android.Content;
 using Android.OS;
@@ -13,14 +13,7 @@ namespace Android.App
         {
         }
 
-        protected Service(IntPtr javaReference, JniHandleOwnership transfer)
-            : base(javaReference, transfer)
-        {
-        }
-
         internal int StartId { get; set; }
-
-        public Application Application => ActivityThread.Application;
 
         public virtual void OnCreate()
         {
@@ -37,25 +30,15 @@ namespace Android.App
         public virtual void OnDestroy()
         {
         }
-
-        public void StopSelf()
-        {
-            ActivityThread.StopService(GetType());
-        }
     }
 
     [Flags]
     public enum StartCommandFlags
     {
-        Redelivery = 1,
-        Retry = 2,
     }
 
     public enum StartCommandResult
     {
-        StickyCompatibility = 0,
         Sticky = 1,
-        NotSticky = 2,
-        RedeliverIntent = 3,
     }
 }

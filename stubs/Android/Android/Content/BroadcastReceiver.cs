@@ -13,21 +13,10 @@ namespace Android.Content
     {
         readonly List<string> actions = new List<string>();
 
-        public IntentFilter()
-        {
-        }
-
         public IntentFilter(string action)
         {
             actions.Add(action);
         }
-
-        public void AddAction(string action)
-        {
-            actions.Add(action);
-        }
-
-        public int Priority { get; set; }
 
         internal bool Matches(string action)
         {

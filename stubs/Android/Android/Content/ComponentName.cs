@@ -23,7 +23,5 @@ namespace Android.Content
         public string PackageName { get; }
 
         public string ClassName { get; }
-
-        public string ShortClassName => ClassName;
     }
 }

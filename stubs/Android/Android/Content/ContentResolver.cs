@@ -188,13 +188,6 @@ namespace Android.Content
             throw new FileNotFoundException("No content provider: " + uri);
         }
 
-        public Stream OpenOutputStream(Uri uri)
-        {
-            if (uri.Scheme == SchemeFile)
-                return File.Create(uri.Path);
-            throw new FileNotFoundException("No content provider: " + uri);
-        }
-
         public ParcelFileDescriptor OpenFileDescriptor(Uri uri, string mode)
         {
             if (uri.Scheme != SchemeFile)
@@ -214,17 +207,9 @@ namespace Android.Content
     {
         readonly Dictionary<string, object> values = new Dictionary<string, object>();
 
-        public int Size() => values.Count;
-
         public void Clear() => values.Clear();
 
-        public bool ContainsKey(string key) => values.ContainsKey(key);
-
         public void Put(string key, string value) => values[key] = value;
-        public void Put(string key, int value) => values[key] = value;
-        public void Put(string key, long value) => values[key] = value;
-        public void Put(string key, bool value) => values[key] = value;
-        public void Put(string key, double value) => values[key] = value;
 
         public string GetAsString(string key) => values.TryGetValue(key, out object v) ? Convert.ToString(v, CultureInfo.InvariantCulture) : null;
 

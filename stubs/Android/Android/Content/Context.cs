@@ -1,7 +1,6 @@
 // Stand-in for Mono.Android's Android.Content.Context: access to the app's resources, data
 // folder, preferences, system services, and to starting activities and services.
 using System;
-using System.IO;
 using Android.App;
 using Android.Content.PM;
 using Android.Content.Res;
@@ -13,14 +12,10 @@ namespace Android.Content
     public class Context : Java.Lang.Object
     {
         public const string ActivityService = "activity";
-        public const string AlarmService = "alarm";
-        public const string ClipboardService = "clipboard";
         public const string ConnectivityService = "connectivity";
         public const string InputMethodService = "input_method";
         public const string LayoutInflaterService = "layout_inflater";
         public const string NotificationService = "notification";
-        public const string TelephonyService = "phone";
-        public const string VibratorService = "vibrator";
 
         static readonly Resources.Theme theme = new Resources.Theme();
 
@@ -45,25 +40,6 @@ namespace Android.Content
 
         public virtual Context ApplicationContext => ActivityThread.Application;
 
-        /// <summary>
-        /// The app's files folder, inside its data folder.
-        /// </summary>
-        public virtual Java.IO.File FilesDir => Dir("files");
-
-        public virtual Java.IO.File CacheDir => Dir("cache");
-
-        public virtual Java.IO.File GetExternalFilesDir(string type)
-        {
-            return Dir(type == null ? "external" : Path.Combine("external", type));
-        }
-
-        static Java.IO.File Dir(string name)
-        {
-            string path = Path.Combine(ActivityThread.DataDir, name);
-            Directory.CreateDirectory(path);
-            return new Java.IO.File(path);
-        }
-
         public string GetString(int resId)
         {
             return Resources.GetString(resId);
@@ -74,7 +50,6 @@ namespace Android.Content
             switch (name)
             {
                 case ActivityService: return new ActivityManager();
-                case ClipboardService: return new ClipboardManager();
                 case ConnectivityService: return new ConnectivityManager();
                 case InputMethodService: return new Android.Views.InputMethods.InputMethodManager();
                 case LayoutInflaterService: return LayoutInflater.From(this);
@@ -99,29 +74,6 @@ namespace Android.Content
             return service.Component;
         }
 
-        public virtual bool StopService(Intent service)
-        {
-            return service.ComponentType != null && ActivityThread.StopService(service.ComponentType);
-        }
-
-        public virtual void SendBroadcast(Intent intent)
-        {
-            ActivityThread.SendBroadcast(this, intent, false);
-        }
-
-        public virtual Intent RegisterReceiver(BroadcastReceiver receiver, IntentFilter filter)
-        {
-            lock (ActivityThread.Receivers)
-                ActivityThread.Receivers.Add(new System.Collections.Generic.KeyValuePair<BroadcastReceiver, IntentFilter>(receiver, filter));
-            return null;
-        }
-
-        public virtual void UnregisterReceiver(BroadcastReceiver receiver)
-        {
-            lock (ActivityThread.Receivers)
-                ActivityThread.Receivers.RemoveAll(p => p.Key == receiver);
-        }
-
         public virtual Permission CheckSelfPermission(string permission)
         {
             return Permission.Granted;
@@ -131,6 +83,5 @@ namespace Android.Content
     public enum FileCreationMode
     {
         Private = 0,
-        Append = 32768,
     }
 }

@@ -7,14 +7,6 @@ namespace Android.Content
 {
     public interface IDialogInterface : IJavaObject
     {
-        void Cancel();
-
-        void Dismiss();
-    }
-
-    public interface IDialogInterfaceOnClickListener : IJavaObject
-    {
-        void OnClick(IDialogInterface dialog, int which);
     }
 
     public interface IDialogInterfaceOnCancelListener : IJavaObject
@@ -35,12 +27,5 @@ namespace Android.Content
         }
 
         public int Which { get; }
-    }
-
-    public enum DialogButtonType
-    {
-        Neutral = -3,
-        Negative = -2,
-        Positive = -1,
     }
 }

@@ -14,17 +14,11 @@ namespace Android.Content
 {
     public interface ISharedPreferences : IJavaObject
     {
-        IDictionary<string, object> All { get; }
-
         bool Contains(string key);
 
         string GetString(string key, string defValue);
 
         int GetInt(string key, int defValue);
-
-        long GetLong(string key, long defValue);
-
-        float GetFloat(string key, float defValue);
 
         bool GetBoolean(string key, bool defValue);
 
@@ -37,13 +31,7 @@ namespace Android.Content
 
         ISharedPreferencesEditor PutInt(string key, int value);
 
-        ISharedPreferencesEditor PutLong(string key, long value);
-
-        ISharedPreferencesEditor PutFloat(string key, float value);
-
         ISharedPreferencesEditor PutBoolean(string key, bool value);
-
-        ISharedPreferencesEditor Remove(string key);
 
         ISharedPreferencesEditor Clear();
 
@@ -125,15 +113,6 @@ namespace Android.Content
                 new XDocument(new XDeclaration("1.0", "utf-8", "yes"), root).Save(writer);
         }
 
-        public IDictionary<string, object> All
-        {
-            get
-            {
-                lock (map)
-                    return new Dictionary<string, object>(map);
-            }
-        }
-
         public bool Contains(string key)
         {
             lock (map)
@@ -155,8 +134,6 @@ namespace Android.Content
 
         public string GetString(string key, string defValue) => Get(key, defValue);
         public int GetInt(string key, int defValue) => Get(key, defValue);
-        public long GetLong(string key, long defValue) => Get(key, defValue);
-        public float GetFloat(string key, float defValue) => Get(key, defValue);
         public bool GetBoolean(string key, bool defValue) => Get(key, defValue);
 
         public ISharedPreferencesEditor Edit()
@@ -183,10 +160,7 @@ namespace Android.Content
 
             public ISharedPreferencesEditor PutString(string key, string value) => Put(key, value);
             public ISharedPreferencesEditor PutInt(string key, int value) => Put(key, value);
-            public ISharedPreferencesEditor PutLong(string key, long value) => Put(key, value);
-            public ISharedPreferencesEditor PutFloat(string key, float value) => Put(key, value);
             public ISharedPreferencesEditor PutBoolean(string key, bool value) => Put(key, value);
-            public ISharedPreferencesEditor Remove(string key) => Put(key, null);
 
             public ISharedPreferencesEditor Clear()
             {

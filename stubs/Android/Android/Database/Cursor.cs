@@ -10,37 +10,17 @@ namespace Android.Database
 {
     public interface ICursor : IJavaObject
     {
-        int Count { get; }
-
-        int Position { get; }
-
-        int ColumnCount { get; }
-
-        bool IsAfterLast { get; }
-
-        string[] GetColumnNames();
-
         int GetColumnIndex(string columnName);
 
         int GetColumnIndexOrThrow(string columnName);
-
-        string GetColumnName(int columnIndex);
 
         bool MoveToFirst();
 
         bool MoveToNext();
 
-        bool MoveToPosition(int position);
-
         string GetString(int columnIndex);
 
-        int GetInt(int columnIndex);
-
         long GetLong(int columnIndex);
-
-        double GetDouble(int columnIndex);
-
-        bool IsNull(int columnIndex);
 
         void Close();
     }
@@ -53,11 +33,6 @@ namespace Android.Database
         readonly string[] columns;
         readonly List<string[]> rows = new List<string[]>();
 
-        public MatrixCursor(string[] columnNames)
-        {
-            columns = columnNames;
-        }
-
         internal MatrixCursor(IEnumerable<IDictionary<string, string>> source, string[] projection)
         {
             List<IDictionary<string, string>> list = source.ToList();
@@ -66,20 +41,7 @@ namespace Android.Database
                 rows.Add(columns.Select(c => r.TryGetValue(c, out string v) ? v : null).ToArray());
         }
 
-        public void AddRow(object[] columnValues)
-        {
-            rows.Add(columnValues.Select(v => v == null ? null : Convert.ToString(v, CultureInfo.InvariantCulture)).ToArray());
-        }
-
-        public int Count => rows.Count;
-
         public int Position { get; private set; } = -1;
-
-        public int ColumnCount => columns.Length;
-
-        public bool IsAfterLast => Position >= rows.Count;
-
-        public string[] GetColumnNames() => columns.ToArray();
 
         public int GetColumnIndex(string columnName) => Array.IndexOf(columns, columnName);
 
@@ -90,8 +52,6 @@ namespace Android.Database
                 throw new ArgumentException("column '" + columnName + "' does not exist");
             return index;
         }
-
-        public string GetColumnName(int columnIndex) => columns[columnIndex];
 
         public bool MoveToFirst() => MoveToPosition(0);
 
@@ -112,13 +72,7 @@ namespace Android.Database
 
         public string GetString(int columnIndex) => Value(columnIndex);
 
-        public int GetInt(int columnIndex) => int.TryParse(Value(columnIndex), NumberStyles.Integer, CultureInfo.InvariantCulture, out int v) ? v : 0;
-
         public long GetLong(int columnIndex) => long.TryParse(Value(columnIndex), NumberStyles.Integer, CultureInfo.InvariantCulture, out long v) ? v : 0;
-
-        public double GetDouble(int columnIndex) => double.TryParse(Value(columnIndex), NumberStyles.Float, CultureInfo.InvariantCulture, out double v) ? v : 0;
-
-        public bool IsNull(int columnIndex) => Value(columnIndex) == null;
 
         public void Close()
         {

@@ -1,6 +1,5 @@
 // Stand-in for Xamarin.GooglePlayServices.Ads' AdView: an ad banner; no ads are fetched or shown.
 using Android.Content;
-using Android.Util;
 using Android.Views;
 
 namespace Android.Gms.Ads
@@ -12,22 +11,7 @@ namespace Android.Gms.Ads
         {
         }
 
-        public AdView(Context context, IAttributeSet attrs)
-            : base(context, attrs)
-        {
-        }
-
-        public string AdUnitId { get; set; }
-
         public void Resume()
-        {
-        }
-
-        public void Pause()
-        {
-        }
-
-        public void Destroy()
         {
         }
     }

@@ -1,7 +1,6 @@
 // Stand-in for the rest of Mono.Android's Android.Graphics the apps touch: bitmaps (kept as the
 // image file's bytes and its size read from the PNG/JPEG header; nothing is decoded or
-// re-encoded), canvas, matrix, rect, typefaces and paint flags, which only draw.
-using System;
+// re-encoded), canvas, matrix, rect and typefaces, which only draw.
 using System.IO;
 
 namespace Android.Graphics
@@ -46,15 +45,10 @@ namespace Android.Graphics
             return true;
         }
 
-        public void Recycle()
-        {
-        }
-
         public enum CompressFormat
         {
             Jpeg = 0,
             Png = 1,
-            Webp = 2,
         }
 
         public sealed class Config : Java.Lang.Object
@@ -64,31 +58,17 @@ namespace Android.Graphics
             }
 
             public static Config Argb8888 { get; } = new Config();
-
-            public static Config Rgb565 { get; } = new Config();
         }
     }
 
     public class BitmapFactory : Java.Lang.Object
     {
-        public static Bitmap DecodeFile(string pathName)
-        {
-            return DecodeFile(pathName, null);
-        }
-
         public static Bitmap DecodeFile(string pathName, Options opts)
         {
             if (!File.Exists(pathName))
                 return null;
             byte[] data = File.ReadAllBytes(pathName);
             return Decode(data, opts);
-        }
-
-        public static Bitmap DecodeByteArray(byte[] data, int offset, int length)
-        {
-            byte[] copy = new byte[length];
-            Array.Copy(data, offset, copy, 0, length);
-            return Decode(copy, null);
         }
 
         static Bitmap Decode(byte[] data, Options opts)
@@ -150,10 +130,6 @@ namespace Android.Graphics
 
     public class Canvas : Java.Lang.Object
     {
-        public Canvas()
-        {
-        }
-
         public Canvas(Bitmap bitmap)
         {
             Width = bitmap.Width;
@@ -174,25 +150,10 @@ namespace Android.Graphics
             Rotation += degrees;
             return true;
         }
-
-        public bool PostRotate(float degrees)
-        {
-            Rotation += degrees;
-            return true;
-        }
     }
 
     public class Rect : Java.Lang.Object
     {
-        public Rect()
-        {
-        }
-
-        public Rect(int left, int top, int right, int bottom)
-        {
-            Set(left, top, right, bottom);
-        }
-
         public int Left { get; set; }
 
         public int Top { get; set; }
@@ -217,28 +178,5 @@ namespace Android.Graphics
         }
 
         public static Typeface Default { get; } = new Typeface();
-
-        public static Typeface DefaultBold { get; } = new Typeface();
-
-        public static Typeface Create(Typeface family, TypefaceStyle style)
-        {
-            return family ?? Default;
-        }
-    }
-
-    public enum TypefaceStyle
-    {
-        Normal = 0,
-        Bold = 1,
-        Italic = 2,
-        BoldItalic = 3,
-    }
-
-    [Flags]
-    public enum PaintFlags
-    {
-        AntiAlias = 1,
-        UnderlineText = 8,
-        StrikeThruText = 16,
     }
 }

@@ -1,5 +1,5 @@
 // Stand-in for Mono.Android's Android.Media: image EXIF tags (none are read here, as if the
-// image carried none) and the media player (nothing plays).
+// image carried none) and the media player, which the apps only name.
 namespace Android.Media
 {
     public class ExifInterface : Java.Lang.Object
@@ -14,35 +14,9 @@ namespace Android.Media
         {
             return null;
         }
-
-        public int GetAttributeInt(string tag, int defaultValue)
-        {
-            return defaultValue;
-        }
     }
 
     public class MediaPlayer : Java.Lang.Object
     {
-        public static MediaPlayer Create(Android.Content.Context context, int resid)
-        {
-            return new MediaPlayer();
-        }
-
-        public bool IsPlaying { get; private set; }
-
-        public void Start()
-        {
-            IsPlaying = true;
-        }
-
-        public void Stop()
-        {
-            IsPlaying = false;
-        }
-
-        public void Release()
-        {
-            IsPlaying = false;
-        }
     }
 }

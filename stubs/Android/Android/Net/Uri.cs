@@ -19,11 +19,6 @@ namespace Android.Net
             return new Uri(uriString);
         }
 
-        public static Uri FromFile(Java.IO.File file)
-        {
-            return new Uri("file://" + file.AbsolutePath);
-        }
-
         public static Uri WithAppendedPath(Uri baseUri, string pathSegment)
         {
             return new Uri(baseUri.value.TrimEnd('/') + "/" + pathSegment);
@@ -53,8 +48,6 @@ namespace Android.Net
             }
         }
 
-        public string Host => Authority;
-
         public string Path
         {
             get
@@ -70,31 +63,6 @@ namespace Android.Net
         public IList<string> PathSegments => (Path ?? "").Split('/').Where(s => s.Length > 0).ToList();
 
         public string LastPathSegment => PathSegments.LastOrDefault();
-
-        public string Query
-        {
-            get
-            {
-                int q = value.IndexOf('?');
-                if (q < 0)
-                    return null;
-                string query = value.Substring(q + 1);
-                int hash = query.IndexOf('#');
-                return hash < 0 ? query : query.Substring(0, hash);
-            }
-        }
-
-        public string GetQueryParameter(string key)
-        {
-            foreach (string part in (Query ?? "").Split('&'))
-            {
-                int eq = part.IndexOf('=');
-                string name = eq < 0 ? part : part.Substring(0, eq);
-                if (System.Uri.UnescapeDataString(name) == key)
-                    return eq < 0 ? "" : System.Uri.UnescapeDataString(part.Substring(eq + 1).Replace('+', ' '));
-            }
-            return null;
-        }
 
         public Uri NormalizeScheme()
         {

@@ -14,8 +14,6 @@ namespace Android.OS
 
         public bool IsCancelled { get; private set; }
 
-        public AsyncTask.Status GetStatus() => status;
-
         Status status = Status.Pending;
 
         protected abstract Java.Lang.Object DoInBackground(params Java.Lang.Object[] @params);
@@ -30,14 +28,6 @@ namespace Android.OS
 
         protected virtual void OnCancelled()
         {
-        }
-
-        public bool Cancel(bool mayInterruptIfRunning)
-        {
-            if (status == Status.Finished)
-                return false;
-            IsCancelled = true;
-            return true;
         }
 
         public AsyncTask Execute(params Java.Lang.Object[] @params)
@@ -105,19 +95,6 @@ namespace Android.OS
 
         protected virtual void OnPostExecute(TResult result)
         {
-        }
-
-        protected virtual void OnProgressUpdate(params TProgress[] values)
-        {
-        }
-
-        /// <summary>
-        /// From the background work: progress goes to OnProgressUpdate on the UI thread.
-        /// </summary>
-        protected void PublishProgress(params TProgress[] values)
-        {
-            if (!IsCancelled)
-                new Handler().Post(() => OnProgressUpdate(values));
         }
 
         readonly TaskCompletionSource<TResult> completion = new TaskCompletionSource<TResult>();

@@ -24,11 +24,6 @@ namespace Android.OS
             return PostDelayed(action, 0);
         }
 
-        public bool Post(IRunnable r)
-        {
-            return PostDelayed(r, 0);
-        }
-
         public bool PostDelayed(Action action, long delayMillis)
         {
             Looper.Queue.Enqueue(_ => action(), null, delayMillis, action);
@@ -39,16 +34,6 @@ namespace Android.OS
         {
             Looper.Queue.Enqueue(_ => r.Run(), null, delayMillis, r);
             return true;
-        }
-
-        public void RemoveCallbacks(IRunnable r)
-        {
-            Looper.Queue.Remove(r);
-        }
-
-        public void RemoveCallbacks(Action action)
-        {
-            Looper.Queue.Remove(action);
         }
     }
 }

@@ -39,11 +39,6 @@ namespace Android.OS
             }
         }
 
-        public static Looper MyLooper()
-        {
-            return MainLooper.IsCurrentThread ? MainLooper : null;
-        }
-
         public bool IsCurrentThread => Queue.IsCurrentThread;
     }
 
@@ -196,15 +191,6 @@ namespace Android.OS
                 messages.Insert(i, message);
                 Monitor.PulseAll(sync);
             }
-        }
-
-        /// <summary>
-        /// Removes the pending posts made with this token (Handler.RemoveCallbacks).
-        /// </summary>
-        public void Remove(object token)
-        {
-            lock (sync)
-                messages.RemoveAll(m => token != null && Equals(m.Token, token));
         }
 
         /// <summary>

@@ -7,11 +7,6 @@ namespace Android.OS
 {
     public class Build : Java.Lang.Object
     {
-        public const string Manufacturer = "AndroidHost";
-        public const string Model = "stand-in";
-        public const string Brand = "AndroidHost";
-        public const string Device = "host";
-
         public static class VERSION
         {
             /// <summary>
@@ -19,38 +14,18 @@ namespace Android.OS
             /// public folders are plain files rather than MediaStore entries.
             /// </summary>
             public static BuildVersionCodes SdkInt => BuildVersionCodes.P;
-
-            public const string Release = "9";
         }
     }
 
     public enum BuildVersionCodes
     {
-        Lollipop = 21,
-        LollipopMr1 = 22,
-        M = 23,
         N = 24,
-        NMr1 = 25,
-        O = 26,
-        OMr1 = 27,
         P = 28,
-        Q = 29,
-        R = 30,
-        S = 31,
-        Tiramisu = 33,
     }
 
     public class Environment : Java.Lang.Object
     {
         public const string DirectoryDownloads = "Download";
-        public const string DirectoryDocuments = "Documents";
-        public const string DirectoryPictures = "Pictures";
-        public const string DirectoryDcim = "DCIM";
-        public const string MediaMounted = "mounted";
-
-        public static string ExternalStorageState => MediaMounted;
-
-        public static Java.IO.File ExternalStorageDirectory => Folder("external");
 
         /// <summary>
         /// A shared folder (Download ...), kept under the app's data folder.
@@ -73,11 +48,6 @@ namespace Android.OS
         public static int MyPid()
         {
             return System.Environment.ProcessId;
-        }
-
-        public static void KillProcess(int pid)
-        {
-            ActivityThread.Stop();
         }
     }
 }

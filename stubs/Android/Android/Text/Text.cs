@@ -20,9 +20,6 @@ namespace Android.Text
 
     public interface IEditable : ISpannable
     {
-        void Clear();
-
-        IEditable Append(ICharSequence text);
     }
 
     public interface IInputFilter : IJavaObject
@@ -48,11 +45,6 @@ namespace Android.Text
             text = source ?? "";
         }
 
-        public SpannableString(ICharSequence source)
-            : this(source?.ToString())
-        {
-        }
-
         public char CharAt(int index) => text[index];
 
         public int Length() => text.Length;
@@ -64,11 +56,6 @@ namespace Android.Text
     {
         string text;
 
-        public SpannableStringBuilder()
-            : this("")
-        {
-        }
-
         public SpannableStringBuilder(string text)
         {
             this.text = text ?? "";
@@ -77,14 +64,6 @@ namespace Android.Text
         public char CharAt(int index) => text[index];
 
         public int Length() => text.Length;
-
-        public void Clear() => text = "";
-
-        public IEditable Append(ICharSequence value)
-        {
-            text += value?.ToString();
-            return this;
-        }
 
         public override string ToString() => text;
     }
@@ -187,28 +166,12 @@ namespace Android.Text
     public enum FromHtmlOptions
     {
         ModeLegacy = 0,
-        ModeCompact = 63,
     }
 
     [Flags]
     public enum InputTypes
     {
-        Null = 0,
-        ClassText = 1,
-        ClassNumber = 2,
         ClassPhone = 3,
-        ClassDatetime = 4,
-        NumberFlagSigned = 4096,
-        NumberFlagDecimal = 8192,
-        TextFlagCapCharacters = 4096,
-        TextFlagCapWords = 8192,
-        TextFlagCapSentences = 16384,
-        TextFlagAutoCorrect = 32768,
         TextFlagMultiLine = 131072,
-        TextFlagNoSuggestions = 524288,
-        TextVariationEmailAddress = 32,
-        TextVariationPassword = 128,
-        TextVariationVisiblePassword = 144,
-        NumberVariationPassword = 16,
     }
 }

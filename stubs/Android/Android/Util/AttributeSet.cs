@@ -8,13 +8,6 @@ namespace Android.Util
 {
     public interface IAttributeSet : IJavaObject
     {
-        int AttributeCount { get; }
-
-        string GetAttributeName(int index);
-
-        string GetAttributeValue(int index);
-
-        string GetAttributeValue(string namespaceURI, string name);
     }
 
     /// <summary>
@@ -28,12 +21,6 @@ namespace Android.Util
         {
             attributes = element.Attributes().Where(a => !a.IsNamespaceDeclaration).ToArray();
         }
-
-        public int AttributeCount => attributes.Length;
-
-        public string GetAttributeName(int index) => attributes[index].Name.LocalName;
-
-        public string GetAttributeValue(int index) => attributes[index].Value;
 
         public string GetAttributeValue(string namespaceURI, string name)
         {

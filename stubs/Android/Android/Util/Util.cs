@@ -14,16 +14,11 @@ namespace Android.Util
 
         public float ScaledDensity { get; set; } = 3f;
 
-        public int DensityDpi { get; set; } = 480;
-
         public float Xdpi { get; set; } = 480f;
-
-        public float Ydpi { get; set; } = 480f;
     }
 
     public enum ComplexUnitType
     {
-        Px = 0,
         Dip = 1,
         Sp = 2,
         Pt = 3,

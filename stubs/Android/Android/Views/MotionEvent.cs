@@ -20,15 +20,9 @@ namespace Android.Views
 
         public MotionEventActions Action { get; }
 
-        public MotionEventActions ActionMasked => Action & MotionEventActions.Mask;
-
         public float RawX { get; }
 
         public float RawY { get; }
-
-        public float GetX() => RawX;
-
-        public float GetY() => RawY;
     }
 
     [Flags]
@@ -37,8 +31,6 @@ namespace Android.Views
         Down = 0,
         Up = 1,
         Move = 2,
-        Cancel = 3,
-        Outside = 4,
         Mask = 255,
     }
 }

@@ -36,16 +36,6 @@ namespace Android.Views
         {
         }
 
-        public View(Context context, IAttributeSet attrs, int defStyleAttr, int defStyleRes)
-            : this(context)
-        {
-        }
-
-        protected View(IntPtr javaReference, JniHandleOwnership transfer)
-            : base(javaReference, transfer)
-        {
-        }
-
         public Context Context { get; }
 
         public virtual int Id { get; set; } = NoId;
@@ -56,19 +46,9 @@ namespace Android.Views
 
         public virtual bool Selected { get; set; }
 
-        public virtual bool Activated { get; set; }
-
         public bool Clickable { get; set; }
 
-        public bool LongClickable { get; set; }
-
-        public bool Focusable { get; set; }
-
-        public bool FocusableInTouchMode { get; set; }
-
         public bool IsFocused { get; private set; }
-
-        public bool HasFocus => IsFocused;
 
         /// <summary>
         /// The window's token (there is no window manager here).
@@ -116,22 +96,9 @@ namespace Android.Views
         // Geometry: nothing is measured or drawn, so sizes stay 0 and these keep their values only.
         public float Alpha { get; set; } = 1;
         public float Rotation { get; set; }
-        public float RotationX { get; set; }
-        public float RotationY { get; set; }
-        public float ScaleX { get; set; } = 1;
-        public float ScaleY { get; set; } = 1;
-        public float TranslationX { get; set; }
         public float TranslationY { get; set; }
-        public float TranslationZ { get; set; }
-        public float Elevation { get; set; }
-        public float X { get; set; }
-        public float Y { get; set; }
         public int Width => 0;
         public int Height => 0;
-        public int MeasuredWidth => 0;
-        public int MeasuredHeight => 0;
-        public int Left => 0;
-        public int Top => 0;
         public int Right => 0;
         public int Bottom => 0;
         public int PaddingLeft { get; private set; }
@@ -139,10 +106,7 @@ namespace Android.Views
         public int PaddingRight { get; private set; }
         public int PaddingBottom { get; private set; }
         public Drawable Background { get; set; }
-        public Android.Content.Res.ColorStateList BackgroundTintList { get; set; }
         public bool HorizontalScrollBarEnabled { get; set; }
-        public bool VerticalScrollBarEnabled { get; set; }
-        public bool NestedScrollingEnabled { get; set; }
         public int ScrollX { get; set; }
         public int ScrollY { get; set; }
 
@@ -162,24 +126,7 @@ namespace Android.Views
         {
         }
 
-        public void SetBackgroundDrawable(Drawable background)
-        {
-            Background = background;
-        }
-
-        public void SetMinimumHeight(int minHeight)
-        {
-        }
-
-        public void SetMinimumWidth(int minWidth)
-        {
-        }
-
         public void Invalidate()
-        {
-        }
-
-        public void RequestLayout()
         {
         }
 
@@ -187,33 +134,10 @@ namespace Android.Views
         {
         }
 
-        public void ClearAnimation()
-        {
-        }
-
-        public void BringToFront()
-        {
-        }
-
         public virtual void ScrollTo(int x, int y)
         {
             ScrollX = x;
             ScrollY = y;
-        }
-
-        public bool Post(Action action)
-        {
-            return new Handler().Post(action);
-        }
-
-        public bool PostDelayed(Action action, long delayMillis)
-        {
-            return new Handler().PostDelayed(action, delayMillis);
-        }
-
-        public bool Post(Java.Lang.IRunnable action)
-        {
-            return new Handler().Post(action);
         }
 
         public bool RequestFocus()
@@ -259,16 +183,6 @@ namespace Android.Views
             return Id == id ? this : null;
         }
 
-        public View FindViewWithTag(Java.Lang.Object tag)
-        {
-            return FindViewWithTagTraversal(tag);
-        }
-
-        internal virtual View FindViewWithTagTraversal(object tag)
-        {
-            return Equals(Tag, tag) || (Tag != null && tag != null && Tag.ToString() == tag.ToString()) ? this : null;
-        }
-
         public static View Inflate(Context context, int resource, ViewGroup root)
         {
             return LayoutInflater.From(context).Inflate(resource, root);
@@ -305,12 +219,6 @@ namespace Android.Views
             Clickable = true;
         }
 
-        public void SetOnLongClickListener(IOnLongClickListener l)
-        {
-            longClickListener = l;
-            LongClickable = true;
-        }
-
         public void SetOnTouchListener(IOnTouchListener l)
         {
             touchListener = l;
@@ -340,11 +248,6 @@ namespace Android.Views
             }
             return handled;
         }
-
-        /// <summary>
-        /// Whether a tap here reaches a listener: a click listener, or a touch listener / handler.
-        /// </summary>
-        internal bool HasClickListener => clickListener != null;
 
         public virtual bool DispatchTouchEvent(MotionEvent e)
         {

@@ -28,11 +28,6 @@ namespace Android.Views
         {
         }
 
-        protected ViewGroup(IntPtr javaReference, JniHandleOwnership transfer)
-            : base(javaReference, transfer)
-        {
-        }
-
         internal IReadOnlyList<View> Children => children;
 
         /// <summary>
@@ -68,23 +63,6 @@ namespace Android.Views
             OnChildAdded(child);
         }
 
-        public virtual void AddView(View child, LayoutParams @params)
-        {
-            child.LayoutParameters = @params;
-            AddView(child, -1);
-        }
-
-        public virtual void AddView(View child, int index, LayoutParams @params)
-        {
-            child.LayoutParameters = @params;
-            AddView(child, index);
-        }
-
-        public virtual void AddView(View child, int width, int height)
-        {
-            AddView(child, new LayoutParams(width, height));
-        }
-
         internal virtual void OnChildAdded(View child)
         {
         }
@@ -93,11 +71,6 @@ namespace Android.Views
         {
             if (children.Remove(view))
                 view.Parent = null;
-        }
-
-        public virtual void RemoveViewAt(int index)
-        {
-            RemoveView(children[index]);
         }
 
         public virtual void RemoveAllViews()
@@ -129,24 +102,9 @@ namespace Android.Views
             return null;
         }
 
-        internal override View FindViewWithTagTraversal(object tag)
-        {
-            View self = base.FindViewWithTagTraversal(tag);
-            if (self != null)
-                return self;
-            foreach (View child in children.ToList())
-            {
-                View found = child.FindViewWithTagTraversal(tag);
-                if (found != null)
-                    return found;
-            }
-            return null;
-        }
-
         public class LayoutParams : Java.Lang.Object
         {
             public const int MatchParent = -1;
-            public const int FillParent = -1;
             public const int WrapContent = -2;
 
             public LayoutParams(int width, int height)
@@ -177,21 +135,9 @@ namespace Android.Views
             {
             }
 
-            public int LeftMargin { get; set; }
-
-            public int TopMargin { get; set; }
-
             public int RightMargin { get; set; }
 
             public int BottomMargin { get; set; }
-
-            public void SetMargins(int left, int top, int right, int bottom)
-            {
-                LeftMargin = left;
-                TopMargin = top;
-                RightMargin = right;
-                BottomMargin = bottom;
-            }
         }
     }
 

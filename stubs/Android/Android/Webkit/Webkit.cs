@@ -58,30 +58,11 @@ namespace Android.Webkit
             string url = Url;
             new Handler().Post(() => c.OnPageFinished(this, url));
         }
-
-        public bool CanGoBack() => false;
-
-        public void GoBack()
-        {
-        }
-
-        public void Reload()
-        {
-            if (Url != null && Html == null)
-                LoadUrl(Url);
-        }
     }
 
     public class WebSettings : Java.Lang.Object
     {
         public bool JavaScriptEnabled { get; set; }
-        public bool DomStorageEnabled { get; set; }
-        public bool BuiltInZoomControls { get; set; }
-        public bool DisplayZoomControls { get; set; }
-        public bool LoadWithOverviewMode { get; set; }
-        public bool UseWideViewPort { get; set; }
-        public bool AllowFileAccess { get; set; }
-        public string DefaultTextEncodingName { get; set; }
     }
 
     public class WebViewClient : Java.Lang.Object
@@ -90,16 +71,7 @@ namespace Android.Webkit
         {
         }
 
-        public virtual void OnPageStarted(WebView view, string url, Android.Graphics.Bitmap favicon)
-        {
-        }
-
         public virtual bool ShouldOverrideUrlLoading(WebView view, IWebResourceRequest request)
-        {
-            return false;
-        }
-
-        public virtual bool ShouldOverrideUrlLoading(WebView view, string url)
         {
             return false;
         }
@@ -108,8 +80,6 @@ namespace Android.Webkit
     public interface IWebResourceRequest : IJavaObject
     {
         Android.Net.Uri Url { get; }
-
-        string Method { get; }
     }
 
     public class MimeTypeMap : Java.Lang.Object
@@ -147,8 +117,6 @@ namespace Android.Webkit
         {
             return extension != null && types.TryGetValue(extension, out string type) ? type : null;
         }
-
-        public bool HasExtension(string extension) => extension != null && types.ContainsKey(extension);
 
         public static string GetFileExtensionFromUrl(string url)
         {

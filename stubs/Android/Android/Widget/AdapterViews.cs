@@ -40,12 +40,6 @@ namespace Android.Widget
             set => selectedListener = value;
         }
 
-        public IOnItemClickListener OnItemClickListener
-        {
-            get => clickListener;
-            set => clickListener = value;
-        }
-
         /// <summary>
         /// ItemSelected handlers go through OnItemSelectedListener, as in Xamarin.
         /// </summary>
@@ -64,21 +58,6 @@ namespace Android.Widget
             }
         }
 
-        public event EventHandler<NothingSelectedEventArgs> NothingSelected
-        {
-            add
-            {
-                if (!(selectedListener is SelectedDispatcher d))
-                    selectedListener = d = new SelectedDispatcher();
-                d.Nothing += value;
-            }
-            remove
-            {
-                if (selectedListener is SelectedDispatcher d)
-                    d.Nothing -= value;
-            }
-        }
-
         public event EventHandler<ItemClickEventArgs> ItemClick
         {
             add
@@ -93,8 +72,6 @@ namespace Android.Widget
                     d.Click -= value;
             }
         }
-
-        public event EventHandler<ItemLongClickEventArgs> ItemLongClick;
 
         public abstract int Count { get; }
 
@@ -111,15 +88,6 @@ namespace Android.Widget
                 return false;
             clickListener.OnItemClick(this, view, position, id);
             return true;
-        }
-
-        internal bool PerformItemLongClick(View view, int position, long id)
-        {
-            if (ItemLongClick == null)
-                return false;
-            var e = new ItemLongClickEventArgs(true, this, view, position, id);
-            ItemLongClick(this, e);
-            return e.Handled;
         }
 
         sealed class SelectedDispatcher : Java.Lang.Object, IOnItemSelectedListener
@@ -207,28 +175,6 @@ namespace Android.Widget
 
             public long Id { get; }
         }
-
-        public class ItemLongClickEventArgs : EventArgs
-        {
-            public ItemLongClickEventArgs(bool handled, AdapterView parent, View view, int position, long id)
-            {
-                Handled = handled;
-                Parent = parent;
-                View = view;
-                Position = position;
-                Id = id;
-            }
-
-            public bool Handled { get; set; }
-
-            public AdapterView Parent { get; }
-
-            public View View { get; }
-
-            public int Position { get; }
-
-            public long Id { get; }
-        }
     }
 
     public abstract class AdapterView<T> : AdapterView where T : class, IAdapter
@@ -292,25 +238,6 @@ namespace Android.Widget
         {
         }
 
-        public ListView(Context context, IAttributeSet attrs, int defStyleAttr)
-            : base(context, attrs, defStyleAttr)
-        {
-        }
-
-        public ChoiceMode ChoiceMode { get; set; }
-
-        public int DividerHeight { get; set; }
-
-        public View EmptyView { get; set; }
-
-        public void SetSelection(int position)
-        {
-        }
-
-        public void SmoothScrollToPosition(int position)
-        {
-        }
-
         internal override void OnDataChanged()
         {
             RemoveAllViews();
@@ -320,13 +247,6 @@ namespace Android.Widget
             for (int i = 0; i < adapter.Count; i++)
                 AddView(adapter.GetView(i, null, this));
         }
-    }
-
-    public enum ChoiceMode
-    {
-        None = 0,
-        Single = 1,
-        Multiple = 2,
     }
 
     /// <summary>
@@ -375,8 +295,6 @@ namespace Android.Widget
         public Java.Lang.Object SelectedItem => GetItemAtPosition(selected);
 
         public View SelectedView => GetChildAt(0);
-
-        public string Prompt { get; set; }
 
         public virtual void SetSelection(int position)
         {
@@ -475,8 +393,6 @@ namespace Android.Widget
         public event EventHandler<GroupExpandEventArgs> GroupExpand;
 
         public event EventHandler<GroupCollapseEventArgs> GroupCollapse;
-
-        public IExpandableListAdapter ExpandableListAdapter => adapter;
 
         public void SetAdapter(IExpandableListAdapter adapter)
         {

@@ -69,11 +69,6 @@ namespace Android.Widget
         {
         }
 
-        protected BaseAdapter(IntPtr javaReference, JniHandleOwnership transfer)
-            : base(javaReference, transfer)
-        {
-        }
-
         public abstract int Count { get; }
 
         public abstract Java.Lang.Object GetItem(int position);
@@ -90,22 +85,6 @@ namespace Android.Widget
         public virtual bool IsEnabled(int position)
         {
             return true;
-        }
-
-        public virtual bool HasStableIds => false;
-
-        public virtual int ViewTypeCount => 1;
-
-        public virtual int GetItemViewType(int position)
-        {
-            return 0;
-        }
-
-        public virtual bool IsEmpty => Count == 0;
-
-        public virtual void NotifyDataSetChanged()
-        {
-            Observers.Notify();
         }
     }
 
@@ -130,11 +109,6 @@ namespace Android.Widget
         readonly int fieldId;
         int dropDownResource;
         internal readonly List<object> Items;
-
-        public ArrayAdapter(Context context, int textViewResourceId)
-            : this(context, textViewResourceId, 0, new List<object>())
-        {
-        }
 
         internal ArrayAdapter(Context context, int resource, int textViewResourceId, List<object> items)
         {
@@ -164,12 +138,6 @@ namespace Android.Widget
             dropDownResource = resource;
         }
 
-        public void Clear()
-        {
-            Items.Clear();
-            NotifyDataSetChanged();
-        }
-
         /// <summary>
         /// The item's view: the item layout with the item's text (ToString) in its TextView.
         /// </summary>
@@ -197,11 +165,6 @@ namespace Android.Widget
 
     public class ArrayAdapter<T> : ArrayAdapter
     {
-        public ArrayAdapter(Context context, int textViewResourceId)
-            : base(context, textViewResourceId, 0, new List<object>())
-        {
-        }
-
         public ArrayAdapter(Context context, int textViewResourceId, IList<T> objects)
             : base(context, textViewResourceId, 0, objects.Cast<object>().ToList())
         {
@@ -210,45 +173,6 @@ namespace Android.Widget
         public ArrayAdapter(Context context, int textViewResourceId, T[] objects)
             : base(context, textViewResourceId, 0, objects.Cast<object>().ToList())
         {
-        }
-
-        public ArrayAdapter(Context context, int resource, int textViewResourceId, IList<T> objects)
-            : base(context, resource, textViewResourceId, objects.Cast<object>().ToList())
-        {
-        }
-
-        public new T GetItem(int position)
-        {
-            return (T)Items[position];
-        }
-
-        public void Add(T @object)
-        {
-            Items.Add(@object);
-            NotifyDataSetChanged();
-        }
-
-        public void AddAll(ICollection<T> collection)
-        {
-            Items.AddRange(collection.Cast<object>());
-            NotifyDataSetChanged();
-        }
-
-        public void Insert(T @object, int index)
-        {
-            Items.Insert(index, @object);
-            NotifyDataSetChanged();
-        }
-
-        public void Remove(T @object)
-        {
-            Items.Remove(@object);
-            NotifyDataSetChanged();
-        }
-
-        public int GetPosition(T item)
-        {
-            return Items.IndexOf(item);
         }
     }
 

@@ -26,17 +26,6 @@ namespace Android.Widget
             Clickable = true;
         }
 
-        public CompoundButton(Context context, IAttributeSet attrs, int defStyleAttr)
-            : base(context, attrs, defStyleAttr)
-        {
-            Clickable = true;
-        }
-
-        protected CompoundButton(IntPtr javaReference, JniHandleOwnership transfer)
-            : base(javaReference, transfer)
-        {
-        }
-
         public virtual bool Checked
         {
             get => isChecked;
@@ -53,11 +42,6 @@ namespace Android.Widget
 
         public event EventHandler<CheckedChangeEventArgs> CheckedChange;
 
-        public void SetOnCheckedChangeListener(IOnCheckedChangeListener listener)
-        {
-            this.listener = listener;
-        }
-
         public virtual void Toggle()
         {
             Checked = !Checked;
@@ -72,12 +56,6 @@ namespace Android.Widget
             base.PerformClick();
             return true;
         }
-
-        public void SetButtonDrawable(int resId)
-        {
-        }
-
-        public Android.Content.Res.ColorStateList ButtonTintList { get; set; }
 
         public class CheckedChangeEventArgs : EventArgs
         {
@@ -113,11 +91,6 @@ namespace Android.Widget
             : base(context, attrs)
         {
         }
-
-        public CheckBox(Context context, IAttributeSet attrs, int defStyleAttr)
-            : base(context, attrs, defStyleAttr)
-        {
-        }
     }
 
     public class Switch : CompoundButton
@@ -131,10 +104,6 @@ namespace Android.Widget
             : base(context, attrs)
         {
         }
-
-        public string TextOn { get; set; }
-
-        public string TextOff { get; set; }
     }
 
     public class RadioButton : CompoundButton
@@ -168,30 +137,9 @@ namespace Android.Widget
         {
         }
 
-        public RadioGroup(Context context, IAttributeSet attrs)
-            : base(context, attrs)
-        {
-        }
-
         public int CheckedRadioButtonId { get; private set; } = NoId;
 
         public event EventHandler<CheckedChangeEventArgs> CheckedChange;
-
-        public void Check(int id)
-        {
-            if (FindViewById(id) is RadioButton button)
-                button.Checked = true;
-        }
-
-        public void ClearCheck()
-        {
-            foreach (View child in Children)
-            {
-                if (child is RadioButton r)
-                    r.Checked = false;
-            }
-            SetChecked(NoId);
-        }
 
         internal void OnChildChecked(CompoundButton button, bool isChecked)
         {

@@ -3,7 +3,6 @@
 // in it.
 using System;
 using Android.App;
-using Android.Graphics.Drawables;
 using Android.Views;
 
 namespace Android.Widget
@@ -12,15 +11,6 @@ namespace Android.Widget
     {
         Dialog window;
         View contentView;
-
-        public PopupWindow()
-        {
-        }
-
-        public PopupWindow(View contentView, int width, int height)
-            : this(contentView, width, height, false)
-        {
-        }
 
         public PopupWindow(View contentView, int width, int height, bool focusable)
         {
@@ -44,31 +34,13 @@ namespace Android.Widget
 
         public bool OutsideTouchable { get; set; }
 
-        public int AnimationStyle { get; set; }
-
-        public float Elevation { get; set; }
-
         public bool IsShowing => window != null && window.IsShowing;
 
         public event EventHandler DismissEvent;
 
-        public void SetBackgroundDrawable(Drawable background)
-        {
-        }
-
         public void ShowAsDropDown(View anchor)
         {
             Show(anchor);
-        }
-
-        public void ShowAsDropDown(View anchor, int xoff, int yoff)
-        {
-            Show(anchor);
-        }
-
-        public void ShowAtLocation(View parent, GravityFlags gravity, int x, int y)
-        {
-            Show(parent);
         }
 
         void Show(View anchor)
@@ -88,10 +60,6 @@ namespace Android.Widget
         public void Dismiss()
         {
             window?.Dismiss();
-        }
-
-        public void Update()
-        {
         }
     }
 }

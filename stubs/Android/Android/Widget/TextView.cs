@@ -7,10 +7,7 @@ using System.Linq;
 using Android.Content;
 using Android.Content.Res;
 using Android.Graphics;
-using Android.Graphics.Drawables;
-using Android.Runtime;
 using Android.Text;
-using Android.Text.Method;
 using Android.Util;
 using Android.Views;
 using Android.Views.InputMethods;
@@ -34,16 +31,6 @@ namespace Android.Widget
         {
         }
 
-        public TextView(Context context, IAttributeSet attrs, int defStyleAttr)
-            : base(context, attrs, defStyleAttr)
-        {
-        }
-
-        protected TextView(IntPtr javaReference, JniHandleOwnership transfer)
-            : base(javaReference, transfer)
-        {
-        }
-
         public string Text
         {
             get => text.ToString();
@@ -58,39 +45,11 @@ namespace Android.Widget
 
         public string Hint { get; set; }
 
-        public ICharSequence HintFormatted
-        {
-            get => Hint == null ? null : new SpannableString(Hint);
-            set => Hint = value?.ToString();
-        }
-
-        public IEditable EditableText => text as IEditable;
-
         public Layout Layout => new Layout(Text);
-
-        public int LineCount => Layout.LineCount;
-
-        public int MaxLines { get; set; } = int.MaxValue;
-
-        public float TextSize { get; set; } = 14;
-
-        public Typeface Typeface { get; private set; }
-
-        public GravityFlags Gravity { get; set; }
 
         public InputTypes InputType { get; set; }
 
         public ImeAction ImeOptions { get; set; }
-
-        public MovementMethod MovementMethod { get; set; }
-
-        public TransformationMethod TransformationMethod { get; set; }
-
-        public PaintFlags PaintFlags { get; set; }
-
-        public bool LinksClickable { get; set; }
-
-        public ColorStateList TextColors { get; private set; }
 
         public event EventHandler<TextChangedEventArgs> BeforeTextChanged;
 
@@ -100,11 +59,6 @@ namespace Android.Widget
 
         public event EventHandler<EditorActionEventArgs> EditorAction;
 
-        public void SetText(string text)
-        {
-            Text = text;
-        }
-
         public void SetText(int resid)
         {
             Text = Context.GetString(resid);
@@ -113,11 +67,6 @@ namespace Android.Widget
         public void SetText(ICharSequence text, BufferType type)
         {
             TextFormatted = text;
-        }
-
-        public void SetText(string text, BufferType type)
-        {
-            Text = text;
         }
 
         /// <summary>
@@ -151,29 +100,9 @@ namespace Android.Widget
             Hint = Context.GetString(resid);
         }
 
-        public void Append(string text)
-        {
-            Text = Text + text;
-        }
-
-        public void AddTextChangedListener(ITextWatcher watcher)
-        {
-            watchers.Add(watcher);
-        }
-
-        public void RemoveTextChangedListener(ITextWatcher watcher)
-        {
-            watchers.Remove(watcher);
-        }
-
         public void SetFilters(IInputFilter[] filters)
         {
             this.filters = filters ?? new IInputFilter[0];
-        }
-
-        public IInputFilter[] GetFilters()
-        {
-            return filters;
         }
 
         /// <summary>
@@ -190,25 +119,9 @@ namespace Android.Widget
 
         // Drawing only.
         public void SetTextColor(Color color) { }
-        public void SetTextColor(ColorStateList colors) { TextColors = colors; }
-        public void SetHintTextColor(Color color) { }
-        public void SetLinkTextColor(Color color) { }
-        public void SetTextSize(ComplexUnitType unit, float size) { TextSize = size; }
-        public void SetTypeface(Typeface tf) { Typeface = tf; }
-        public void SetTypeface(Typeface tf, TypefaceStyle style) { Typeface = tf; }
         public void SetTextAppearance(int resId) { }
-        public void SetTextAppearance(Context context, int resId) { }
-        public void SetMaxLines(int maxLines) { MaxLines = maxLines; }
-        public void SetLines(int lines) { }
-        public void SetSingleLine(bool singleLine) { }
-        public void SetAllCaps(bool allCaps) { }
-        public void SetLineSpacing(float add, float mult) { }
         public void SetCompoundDrawablesWithIntrinsicBounds(int left, int top, int right, int bottom) { }
-        public void SetCompoundDrawablesWithIntrinsicBounds(Drawable left, Drawable top, Drawable right, Drawable bottom) { }
-        public void SetCompoundDrawables(Drawable left, Drawable top, Drawable right, Drawable bottom) { }
-        public void SetCompoundDrawablePadding(int pad) { }
         public void SetRawInputType(InputTypes type) { InputType = type; }
-        public void SetHorizontallyScrolling(bool whether) { }
 
         public class EditorActionEventArgs : EventArgs
         {
@@ -232,11 +145,7 @@ namespace Android.Widget
             {
             }
 
-            public static BufferType Normal { get; } = new BufferType();
-
             public static BufferType Spannable { get; } = new BufferType();
-
-            public static BufferType Editable { get; } = new BufferType();
         }
 
         internal override void ApplyAttributes(XmlAttributeSet attrs)
@@ -265,17 +174,6 @@ namespace Android.Widget
             Clickable = true;
         }
 
-        public EditText(Context context, IAttributeSet attrs, int defStyleAttr)
-            : base(context, attrs, defStyleAttr)
-        {
-            Clickable = true;
-        }
-
-        protected EditText(IntPtr javaReference, JniHandleOwnership transfer)
-            : base(javaReference, transfer)
-        {
-        }
-
         public int SelectionStart { get; private set; }
 
         public int SelectionEnd { get; private set; }
@@ -292,11 +190,6 @@ namespace Android.Widget
             SelectionStart = start;
             SelectionEnd = stop;
         }
-
-        public void SelectAll()
-        {
-            SetSelection(0, Text.Length);
-        }
     }
 
     public class AutoCompleteTextView : EditText
@@ -305,15 +198,6 @@ namespace Android.Widget
             : base(context)
         {
         }
-
-        public AutoCompleteTextView(Context context, IAttributeSet attrs)
-            : base(context, attrs)
-        {
-        }
-
-        public IListAdapter Adapter { get; set; }
-
-        public int Threshold { get; set; } = 2;
     }
 
     public class Button : TextView
@@ -325,16 +209,6 @@ namespace Android.Widget
 
         public Button(Context context, IAttributeSet attrs)
             : base(context, attrs)
-        {
-        }
-
-        public Button(Context context, IAttributeSet attrs, int defStyleAttr)
-            : base(context, attrs, defStyleAttr)
-        {
-        }
-
-        protected Button(IntPtr javaReference, JniHandleOwnership transfer)
-            : base(javaReference, transfer)
         {
         }
     }

@@ -3,7 +3,6 @@
 using Android.App;
 using Android.Content;
 using Android.Views;
-using Java.Lang;
 
 namespace Android.Widget
 {
@@ -30,35 +29,12 @@ namespace Android.Widget
             return new Toast(context) { Text = text, Duration = duration };
         }
 
-        public static Toast MakeText(Context context, ICharSequence text, ToastLength duration)
-        {
-            return MakeText(context, text?.ToString(), duration);
-        }
-
-        public static Toast MakeText(Context context, int resId, ToastLength duration)
-        {
-            return MakeText(context, context.GetString(resId), duration);
-        }
-
-        public void SetText(string s)
-        {
-            Text = s;
-        }
-
-        public void SetGravity(GravityFlags gravity, int xOffset, int yOffset)
-        {
-        }
-
         public void Show()
         {
             if (Text == null && View != null)
                 Text = (View as TextView)?.Text ?? View.FindViewById<TextView>(Android.Resource.Id.Message)?.Text;
             lock (ActivityThread.Toasts)
                 ActivityThread.Toasts.Add(this);
-        }
-
-        public void Cancel()
-        {
         }
 
         public override string ToString()

@@ -5,11 +5,8 @@
 using System;
 using Android.App;
 using Android.Content;
-using Android.Runtime;
 using Android.Views;
-using Android.Widget;
 using AndroidX.Fragment.App;
-using Java.Lang;
 
 namespace AndroidX.AppCompat.App
 {
@@ -19,24 +16,11 @@ namespace AndroidX.AppCompat.App
         {
         }
 
-        protected AppCompatActivity(IntPtr javaReference, JniHandleOwnership transfer)
-            : base(javaReference, transfer)
-        {
-        }
-
         public ActionBar SupportActionBar { get; private set; }
-
-        public AppCompatDelegate Delegate { get; } = new AppCompatDelegate();
 
         public void SetSupportActionBar(AndroidX.AppCompat.Widget.Toolbar toolbar)
         {
             SupportActionBar = toolbar == null ? null : new ActionBar(toolbar);
-        }
-
-        public virtual bool OnSupportNavigateUp()
-        {
-            Finish();
-            return true;
         }
     }
 
@@ -49,21 +33,7 @@ namespace AndroidX.AppCompat.App
             this.toolbar = toolbar;
         }
 
-        public string Title
-        {
-            get => toolbar.Title;
-            set => toolbar.Title = value;
-        }
-
-        public string Subtitle { get; set; }
-
-        public bool IsShowing => toolbar.Visibility == ViewStates.Visible;
-
         public void SetDisplayHomeAsUpEnabled(bool showHomeAsUp)
-        {
-        }
-
-        public void SetDisplayShowHomeEnabled(bool showHome)
         {
         }
 
@@ -78,26 +48,11 @@ namespace AndroidX.AppCompat.App
         public void SetHomeAsUpIndicator(Android.Graphics.Drawables.Drawable indicator)
         {
         }
-
-        public void SetHomeButtonEnabled(bool enabled)
-        {
-        }
-
-        public void Hide()
-        {
-            toolbar.Visibility = ViewStates.Gone;
-        }
-
-        public void Show()
-        {
-            toolbar.Visibility = ViewStates.Visible;
-        }
     }
 
     public class AppCompatDelegate : Java.Lang.Object
     {
         public const int ModeNightFollowSystem = -1;
-        public const int ModeNightAuto = 0;
         public const int ModeNightNo = 1;
         public const int ModeNightYes = 2;
 
@@ -105,8 +60,6 @@ namespace AndroidX.AppCompat.App
         /// The app-wide night mode (drawing only; kept as set).
         /// </summary>
         public static int DefaultNightMode { get; set; } = ModeNightFollowSystem;
-
-        public int LocalNightMode { get; set; } = ModeNightFollowSystem;
     }
 
     public class AppCompatDialog : Dialog
@@ -120,21 +73,11 @@ namespace AndroidX.AppCompat.App
             : base(context, theme)
         {
         }
-
-        public bool SupportRequestWindowFeature(int featureId)
-        {
-            return true;
-        }
     }
 
     public class AppCompatDialogFragment : DialogFragment
     {
         public AppCompatDialogFragment()
-        {
-        }
-
-        protected AppCompatDialogFragment(IntPtr javaReference, JniHandleOwnership transfer)
-            : base(javaReference, transfer)
         {
         }
 
@@ -154,35 +97,10 @@ namespace AndroidX.AppCompat.App
             Alert = new AlertController(this);
         }
 
-        protected AlertDialog(Context context, int themeResId)
-            : this(context)
-        {
-        }
-
-        public Button GetButton(int whichButton)
-        {
-            return Alert.GetButton(whichButton);
-        }
-
-        public void SetMessage(string message)
-        {
-            Alert.Message = message;
-        }
-
         public override void SetTitle(string title)
         {
             base.SetTitle(title);
             Alert.Title = title;
-        }
-
-        public void SetView(View view)
-        {
-            Alert.View = view;
-        }
-
-        public void SetButton(int whichButton, string text, EventHandler<DialogClickEventArgs> handler)
-        {
-            Alert.SetButton(whichButton, text, handler);
         }
 
         public override void Show()
@@ -209,24 +127,11 @@ namespace AndroidX.AppCompat.App
             public Context Context { get; }
 
             public Builder SetTitle(string title) { p.Title = title; return this; }
-            public Builder SetTitle(int titleId) { p.Title = Context.GetString(titleId); return this; }
-            public Builder SetTitle(ICharSequence title) { p.Title = title?.ToString(); return this; }
             public Builder SetMessage(string message) { p.Message = message; return this; }
-            public Builder SetMessage(int messageId) { p.Message = Context.GetString(messageId); return this; }
-            public Builder SetMessage(ICharSequence message) { p.Message = message?.ToString(); return this; }
             public Builder SetView(View view) { p.View = view; return this; }
-            public Builder SetView(int layoutResId) { p.ViewLayout = layoutResId; return this; }
-            public Builder SetIcon(int iconId) { return this; }
             public Builder SetCancelable(bool cancelable) { p.Cancelable = cancelable; return this; }
             public Builder SetPositiveButton(string text, EventHandler<DialogClickEventArgs> handler) { p.Buttons[AlertController.Positive] = (text, handler); return this; }
-            public Builder SetPositiveButton(int textId, EventHandler<DialogClickEventArgs> handler) => SetPositiveButton(Context.GetString(textId), handler);
             public Builder SetNegativeButton(string text, EventHandler<DialogClickEventArgs> handler) { p.Buttons[AlertController.Negative] = (text, handler); return this; }
-            public Builder SetNegativeButton(int textId, EventHandler<DialogClickEventArgs> handler) => SetNegativeButton(Context.GetString(textId), handler);
-            public Builder SetNeutralButton(string text, EventHandler<DialogClickEventArgs> handler) { p.Buttons[AlertController.Neutral] = (text, handler); return this; }
-            public Builder SetNeutralButton(int textId, EventHandler<DialogClickEventArgs> handler) => SetNeutralButton(Context.GetString(textId), handler);
-            public Builder SetItems(string[] items, EventHandler<DialogClickEventArgs> handler) { p.Items = items; p.ItemHandler = handler; return this; }
-            public Builder SetOnDismissListener(IDialogInterfaceOnDismissListener listener) { p.DismissListener = listener; return this; }
-            public Builder SetOnCancelListener(IDialogInterfaceOnCancelListener listener) { p.CancelListener = listener; return this; }
 
             public AlertDialog Create()
             {

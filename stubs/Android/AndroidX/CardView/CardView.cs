@@ -1,7 +1,6 @@
 // Stand-in for Xamarin.AndroidX.CardView: a plain frame (corners and elevation only draw).
 using System;
 using Android.Content;
-using Android.Graphics;
 using Android.Util;
 using Android.Views;
 using Android.Widget;
@@ -17,19 +16,6 @@ namespace AndroidX.CardView.Widget
 
         public CardView(Context context, IAttributeSet attrs)
             : base(context, attrs)
-        {
-        }
-
-        public CardView(Context context, IAttributeSet attrs, int defStyleAttr)
-            : base(context, attrs, defStyleAttr)
-        {
-        }
-
-        public float Radius { get; set; }
-
-        public float CardElevation { get; set; }
-
-        public void SetCardBackgroundColor(Color color)
         {
         }
     }

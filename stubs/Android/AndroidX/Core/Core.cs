@@ -3,7 +3,6 @@
 using System;
 using Android.Content;
 using Android.Content.PM;
-using Android.Content.Res;
 using Android.Graphics;
 using Android.Graphics.Drawables;
 using Android.Util;
@@ -18,11 +17,6 @@ namespace AndroidX.Core.Content
             return context.Resources.GetColor(id).ToArgb();
         }
 
-        public static ColorStateList GetColorStateList(Context context, int id)
-        {
-            return context.Resources.GetColorStateList(id);
-        }
-
         public static Drawable GetDrawable(Context context, int id)
         {
             return context.Resources.GetDrawable(id);
@@ -31,11 +25,6 @@ namespace AndroidX.Core.Content
         public static Permission CheckSelfPermission(Context context, string permission)
         {
             return context.CheckSelfPermission(permission);
-        }
-
-        public static void StartForegroundService(Context context, Intent intent)
-        {
-            context.StartService(intent);
         }
     }
 }
@@ -47,16 +36,6 @@ namespace AndroidX.Core.Content.Res
         public static Typeface GetFont(Context context, int id)
         {
             return Typeface.Default;
-        }
-
-        public static Drawable GetDrawable(global::Android.Content.Res.Resources res, int id, global::Android.Content.Res.Resources.Theme theme)
-        {
-            return res.GetDrawable(id);
-        }
-
-        public static int GetColor(global::Android.Content.Res.Resources res, int id, global::Android.Content.Res.Resources.Theme theme)
-        {
-            return res.GetColor(id).ToArgb();
         }
     }
 }
@@ -83,21 +62,6 @@ namespace AndroidX.Core.Widget
         public NestedScrollView(Context context, IAttributeSet attrs)
             : base(context, attrs)
         {
-        }
-
-        public NestedScrollView(Context context, IAttributeSet attrs, int defStyleAttr)
-            : base(context, attrs, defStyleAttr)
-        {
-        }
-
-        public void SmoothScrollTo(int x, int y)
-        {
-            ScrollTo(x, y);
-        }
-
-        public bool FullScroll(FocusSearchDirection direction)
-        {
-            return true;
         }
     }
 }

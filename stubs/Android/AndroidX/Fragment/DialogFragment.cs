@@ -3,30 +3,18 @@
 // and puts OnCreateView's view in it, OnStart shows the dialog, and Dismiss (or the dialog
 // being dismissed) closes the dialog at once and removes the fragment by a committed
 // transaction (so, as on Android, it keeps its activity until the UI thread's next turn).
-using System;
 using Android.App;
 using Android.Content;
 using Android.OS;
-using Android.Runtime;
 using Android.Views;
 
 namespace AndroidX.Fragment.App
 {
     public class DialogFragment : Fragment, IDialogInterfaceOnCancelListener, IDialogInterfaceOnDismissListener
     {
-        public const int StyleNormal = 0;
-        public const int StyleNoTitle = 1;
-        public const int StyleNoFrame = 2;
-        public const int StyleNoInput = 3;
-
         bool dismissed;
 
         public DialogFragment()
-        {
-        }
-
-        protected DialogFragment(IntPtr javaReference, JniHandleOwnership transfer)
-            : base(javaReference, transfer)
         {
         }
 
@@ -38,40 +26,13 @@ namespace AndroidX.Fragment.App
 
         public int Theme { get; private set; }
 
-        public void SetStyle(int style, int theme)
-        {
-            Theme = theme;
-        }
-
-        public Dialog RequireDialog()
-        {
-            return Dialog ?? throw new InvalidOperationException("DialogFragment " + this + " does not have a Dialog.");
-        }
-
         public virtual void Show(FragmentManager manager, string tag)
         {
             dismissed = false;
             manager.BeginTransaction().Add(this, tag).Commit();
         }
 
-        public virtual int Show(FragmentTransaction transaction, string tag)
-        {
-            dismissed = false;
-            return transaction.Add(this, tag).Commit();
-        }
-
-        public void ShowNow(FragmentManager manager, string tag)
-        {
-            dismissed = false;
-            manager.BeginTransaction().Add(this, tag).CommitNow();
-        }
-
         public virtual void Dismiss()
-        {
-            DismissInternal();
-        }
-
-        public virtual void DismissAllowingStateLoss()
         {
             DismissInternal();
         }

@@ -27,11 +27,6 @@ namespace AndroidX.Fragment.App
         {
         }
 
-        protected Fragment(IntPtr javaReference, JniHandleOwnership transfer)
-            : base(javaReference, transfer)
-        {
-        }
-
         internal int State { get; set; }
 
         internal FragmentManager Manager { get; set; }
@@ -45,21 +40,13 @@ namespace AndroidX.Fragment.App
 
         public FragmentActivity Activity => Manager?.Host;
 
-        public Context Context => Activity;
-
         public Bundle Arguments { get; set; }
 
         public View View { get; internal set; }
 
         public string Tag { get; internal set; }
 
-        public int Id => ContainerId;
-
         public Fragment ParentFragment => Manager?.Parent;
-
-        public FragmentManager FragmentManager => Manager;
-
-        public FragmentManager ParentFragmentManager => Manager;
 
         public FragmentManager ChildFragmentManager => childManager ??= new FragmentManager(Activity, this);
 
@@ -69,28 +56,11 @@ namespace AndroidX.Fragment.App
 
         public LayoutInflater LayoutInflater => LayoutInflater.From(Activity);
 
-        public bool IsAdded => Manager != null && State >= Created;
-
         public bool IsDetached { get; internal set; }
 
         public bool IsHidden { get; internal set; }
 
         public bool IsRemoving { get; internal set; }
-
-        public bool IsResumed => State == Resumed;
-
-        public bool IsVisible => IsAdded && !IsHidden && View != null && View.Visibility == ViewStates.Visible;
-
-        public bool UserVisibleHint { get; set; } = true;
-
-        public bool RetainInstance { get; set; }
-
-        public bool HasOptionsMenu { get; private set; }
-
-        public void SetHasOptionsMenu(bool hasMenu)
-        {
-            HasOptionsMenu = hasMenu;
-        }
 
         public string GetString(int resId)
         {
@@ -105,11 +75,6 @@ namespace AndroidX.Fragment.App
         public Context RequireContext()
         {
             return RequireActivity();
-        }
-
-        public View RequireView()
-        {
-            return View ?? throw new InvalidOperationException("Fragment " + this + " did not return a View from onCreateView() or this was called before onCreateView().");
         }
 
         public void StartActivity(Intent intent)
@@ -180,14 +145,6 @@ namespace AndroidX.Fragment.App
         }
 
         public virtual void OnDetach()
-        {
-        }
-
-        public virtual void OnHiddenChanged(bool hidden)
-        {
-        }
-
-        public virtual void SetMenuVisibility(bool menuVisible)
         {
         }
 

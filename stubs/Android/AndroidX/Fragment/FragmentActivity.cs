@@ -1,8 +1,6 @@
 // Stand-in for Xamarin.AndroidX.Fragment's FragmentActivity: an activity hosting fragments
-// (SupportFragmentManager), which follow its lifecycle; back pops the fragment back stack first.
-using System;
+// (SupportFragmentManager), which follow its lifecycle.
 using Android.App;
-using Android.Runtime;
 
 namespace AndroidX.Fragment.App
 {
@@ -14,18 +12,7 @@ namespace AndroidX.Fragment.App
         {
         }
 
-        protected FragmentActivity(IntPtr javaReference, JniHandleOwnership transfer)
-            : base(javaReference, transfer)
-        {
-        }
-
         public FragmentManager SupportFragmentManager => manager ??= new FragmentManager(this, null);
-
-        public override void OnBackPressed()
-        {
-            if (!SupportFragmentManager.PopBackStackImmediate())
-                base.OnBackPressed();
-        }
 
         internal override void PerformCreate()
         {

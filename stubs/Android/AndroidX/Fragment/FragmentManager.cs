@@ -1,7 +1,7 @@
 // Stand-in for Xamarin.AndroidX.Fragment's FragmentManager and FragmentTransaction: the
 // fragments of an activity (SupportFragmentManager) or of a fragment (ChildFragmentManager).
 // A committed transaction runs on the UI thread's next turn (CommitNow at once), moving each
-// added fragment up to its host's state and each removed one down; AddToBackStack lets back undo it.
+// added fragment up to its host's state and each removed one down.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -13,8 +13,6 @@ namespace AndroidX.Fragment.App
     public class FragmentManager : Java.Lang.Object
     {
         readonly List<Fragment> fragments = new List<Fragment>();
-        readonly List<List<Action>> backStack = new List<List<Action>>();
-        int nextCommit;
 
         internal FragmentManager(FragmentActivity host, Fragment parent)
         {
@@ -27,12 +25,6 @@ namespace AndroidX.Fragment.App
         internal Fragment Parent { get; }
 
         public IList<Fragment> Fragments => fragments.ToList();
-
-        public int BackStackEntryCount => backStack.Count;
-
-        public bool IsDestroyed => HostState == Fragment.Initializing && (Host?.IsDestroyed ?? true);
-
-        public bool IsStateSaved => false;
 
         public FragmentTransaction BeginTransaction()
         {
@@ -47,27 +39,6 @@ namespace AndroidX.Fragment.App
         public Fragment FindFragmentById(int id)
         {
             return fragments.LastOrDefault(f => f.ContainerId == id);
-        }
-
-        public bool ExecutePendingTransactions()
-        {
-            return false;
-        }
-
-        public void PopBackStack()
-        {
-            ActivityThread.Post(() => PopBackStackImmediate());
-        }
-
-        public bool PopBackStackImmediate()
-        {
-            if (backStack.Count == 0)
-                return false;
-            List<Action> undo = backStack[backStack.Count - 1];
-            backStack.RemoveAt(backStack.Count - 1);
-            foreach (Action a in undo.AsEnumerable().Reverse())
-                a();
-            return true;
         }
 
         /// <summary>
@@ -95,20 +66,16 @@ namespace AndroidX.Fragment.App
             return root?.FindViewById(id) as ViewGroup;
         }
 
-        internal int Commit(List<Action<List<Action>>> ops, bool addToBackStack)
+        internal int Commit(List<Action> ops)
         {
-            int id = addToBackStack ? nextCommit++ : -1;
-            ActivityThread.Post(() => Execute(ops, addToBackStack));
-            return id;
+            ActivityThread.Post(() => Execute(ops));
+            return -1;
         }
 
-        internal void Execute(List<Action<List<Action>>> ops, bool addToBackStack)
+        internal void Execute(List<Action> ops)
         {
-            var undo = new List<Action>();
-            foreach (var op in ops)
-                op(undo);
-            if (addToBackStack)
-                backStack.Add(undo);
+            foreach (Action op in ops)
+                op();
         }
 
         internal void Add(Fragment fragment, int containerId, ViewGroup container, string tag)
@@ -133,16 +100,6 @@ namespace AndroidX.Fragment.App
             MoveToState(fragment, Fragment.Initializing);
             fragments.Remove(fragment);
             fragment.Manager = null;
-        }
-
-        internal void SetHidden(Fragment fragment, bool hidden)
-        {
-            if (fragment.IsHidden == hidden)
-                return;
-            fragment.IsHidden = hidden;
-            if (fragment.View != null)
-                fragment.View.Visibility = hidden ? ViewStates.Gone : ViewStates.Visible;
-            fragment.OnHiddenChanged(hidden);
         }
 
         /// <summary>
@@ -221,8 +178,7 @@ namespace AndroidX.Fragment.App
     public class FragmentTransaction : Java.Lang.Object
     {
         readonly FragmentManager manager;
-        readonly List<Action<List<Action>>> ops = new List<Action<List<Action>>>();
-        bool addToBackStack;
+        readonly List<Action> ops = new List<Action>();
         bool committed;
 
         internal FragmentTransaction(FragmentManager manager)
@@ -235,24 +191,15 @@ namespace AndroidX.Fragment.App
             return Add(0, fragment, tag);
         }
 
-        public FragmentTransaction Add(int containerViewId, Fragment fragment)
-        {
-            return Add(containerViewId, fragment, null);
-        }
-
         public FragmentTransaction Add(int containerViewId, Fragment fragment, string tag)
         {
-            ops.Add(undo =>
-            {
-                manager.Add(fragment, containerViewId, null, tag);
-                undo.Add(() => manager.Remove(fragment));
-            });
+            ops.Add(() => manager.Add(fragment, containerViewId, null, tag));
             return this;
         }
 
         internal FragmentTransaction Add(ViewGroup container, Fragment fragment, string tag)
         {
-            ops.Add(undo => manager.Add(fragment, container.Id, container, tag));
+            ops.Add(() => manager.Add(fragment, container.Id, container, tag));
             return this;
         }
 
@@ -266,118 +213,31 @@ namespace AndroidX.Fragment.App
         /// </summary>
         public FragmentTransaction Replace(int containerViewId, Fragment fragment, string tag)
         {
-            ops.Add(undo =>
+            ops.Add(() =>
             {
                 foreach (Fragment old in manager.Fragments.Where(f => f.ContainerId == containerViewId && f != fragment))
-                {
-                    string oldTag = old.Tag;
                     manager.Remove(old);
-                    undo.Add(() => manager.Add(old, containerViewId, null, oldTag));
-                }
                 manager.Add(fragment, containerViewId, null, tag);
-                undo.Add(() => manager.Remove(fragment));
             });
             return this;
         }
 
         public FragmentTransaction Remove(Fragment fragment)
         {
-            ops.Add(undo =>
-            {
-                int container = fragment.ContainerId;
-                string tag = fragment.Tag;
-                manager.Remove(fragment);
-                undo.Add(() => manager.Add(fragment, container, null, tag));
-            });
-            return this;
-        }
-
-        public FragmentTransaction Hide(Fragment fragment)
-        {
-            ops.Add(undo =>
-            {
-                manager.SetHidden(fragment, true);
-                undo.Add(() => manager.SetHidden(fragment, false));
-            });
-            return this;
-        }
-
-        public FragmentTransaction Show(Fragment fragment)
-        {
-            ops.Add(undo =>
-            {
-                manager.SetHidden(fragment, false);
-                undo.Add(() => manager.SetHidden(fragment, true));
-            });
-            return this;
-        }
-
-        public FragmentTransaction Detach(Fragment fragment)
-        {
-            ops.Add(undo =>
-            {
-                fragment.IsDetached = true;
-                FragmentManager.MoveToState(fragment, Fragment.Created);
-            });
-            return this;
-        }
-
-        public FragmentTransaction Attach(Fragment fragment)
-        {
-            ops.Add(undo =>
-            {
-                fragment.IsDetached = false;
-                FragmentManager.MoveToState(fragment, manager.HostState);
-            });
-            return this;
-        }
-
-        public FragmentTransaction AddToBackStack(string name)
-        {
-            addToBackStack = true;
-            return this;
-        }
-
-        public FragmentTransaction SetCustomAnimations(int enter, int exit)
-        {
-            return this;
-        }
-
-        public FragmentTransaction SetCustomAnimations(int enter, int exit, int popEnter, int popExit)
-        {
-            return this;
-        }
-
-        public FragmentTransaction SetTransition(int transit)
-        {
-            return this;
-        }
-
-        public FragmentTransaction SetReorderingAllowed(bool reorderingAllowed)
-        {
+            ops.Add(() => manager.Remove(fragment));
             return this;
         }
 
         public int Commit()
         {
             CheckOnce();
-            return manager.Commit(ops, addToBackStack);
-        }
-
-        public int CommitAllowingStateLoss()
-        {
-            return Commit();
+            return manager.Commit(ops);
         }
 
         public void CommitNow()
         {
             CheckOnce();
-            manager.Execute(ops, false);
-        }
-
-        public void CommitNowAllowingStateLoss()
-        {
-            CommitNow();
+            manager.Execute(ops);
         }
 
         void CheckOnce()

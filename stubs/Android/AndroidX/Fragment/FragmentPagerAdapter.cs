@@ -1,9 +1,6 @@
-// Stand-in for Xamarin.AndroidX.Fragment's FragmentPagerAdapter and FragmentStatePagerAdapter:
-// pager adapters whose pages are fragments (GetItem), added to the pager's fragment manager with
-// the pager as their container. A page that leaves the pager's range loses its view
-// (FragmentPagerAdapter) or is removed (FragmentStatePagerAdapter).
-using System;
-using Android.Runtime;
+// Stand-in for Xamarin.AndroidX.Fragment's FragmentPagerAdapter: a pager adapter whose pages are
+// fragments (GetItem), added to the pager's fragment manager with the pager as their container.
+// A page that leaves the pager's range loses its view.
 using Android.Views;
 using AndroidX.ViewPager.Widget;
 
@@ -12,7 +9,6 @@ namespace AndroidX.Fragment.App
     public abstract class FragmentPagerAdapter : PagerAdapter
     {
         public const int BehaviorSetUserVisibleHint = 0;
-        public const int BehaviorResumeOnlyCurrentFragment = 1;
 
         readonly FragmentManager manager;
 
@@ -24,11 +20,6 @@ namespace AndroidX.Fragment.App
         protected FragmentPagerAdapter(FragmentManager fm, int behavior)
         {
             manager = fm;
-        }
-
-        protected FragmentPagerAdapter(IntPtr javaReference, JniHandleOwnership transfer)
-            : base(javaReference, transfer)
-        {
         }
 
         public abstract Fragment GetItem(int position);
@@ -60,40 +51,6 @@ namespace AndroidX.Fragment.App
             var fragment = (Fragment)@object;
             fragment.IsDetached = true;
             FragmentManager.MoveToState(fragment, Fragment.Created);
-        }
-
-        public override bool IsViewFromObject(View view, Java.Lang.Object @object)
-        {
-            return ((Fragment)@object).View == view;
-        }
-    }
-
-    public abstract class FragmentStatePagerAdapter : PagerAdapter
-    {
-        readonly FragmentManager manager;
-
-        protected FragmentStatePagerAdapter(FragmentManager fm)
-            : this(fm, 0)
-        {
-        }
-
-        protected FragmentStatePagerAdapter(FragmentManager fm, int behavior)
-        {
-            manager = fm;
-        }
-
-        public abstract Fragment GetItem(int position);
-
-        public override Java.Lang.Object InstantiateItem(ViewGroup container, int position)
-        {
-            Fragment fragment = GetItem(position);
-            manager.BeginTransaction().Add(container, fragment, null).CommitNow();
-            return fragment;
-        }
-
-        public override void DestroyItem(ViewGroup container, int position, Java.Lang.Object @object)
-        {
-            manager.Remove((Fragment)@object);
         }
 
         public override bool IsViewFromObject(View view, Java.Lang.Object @object)

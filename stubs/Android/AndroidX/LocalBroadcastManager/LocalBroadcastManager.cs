@@ -32,7 +32,7 @@ namespace AndroidX.LocalBroadcastManager.Content
 
         public bool SendBroadcast(Intent intent)
         {
-            ActivityThread.SendBroadcast(context, intent, true);
+            ActivityThread.SendBroadcast(context, intent);
             return true;
         }
     }

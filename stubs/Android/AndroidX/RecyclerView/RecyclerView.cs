@@ -8,9 +8,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Android.Content;
 using Android.Graphics;
-using Android.Graphics.Drawables;
 using Android.OS;
-using Android.Runtime;
 using Android.Util;
 using Android.Views;
 
@@ -21,7 +19,6 @@ namespace AndroidX.RecyclerView.Widget
         public const int NoPosition = -1;
         public const int ScrollStateIdle = 0;
         public const int ScrollStateDragging = 1;
-        public const int ScrollStateSettling = 2;
 
         Adapter adapter;
         LayoutManager layout;
@@ -41,24 +38,9 @@ namespace AndroidX.RecyclerView.Widget
         {
         }
 
-        public RecyclerView(Context context, IAttributeSet attrs, int defStyleAttr)
-            : base(context, attrs, defStyleAttr)
-        {
-        }
-
-        protected RecyclerView(IntPtr javaReference, JniHandleOwnership transfer)
-            : base(javaReference, transfer)
-        {
-        }
-
         public bool HasFixedSize { get; set; }
 
         public int ScrollState { get; private set; }
-
-        public void SetHasFixedSize(bool hasFixedSize)
-        {
-            HasFixedSize = hasFixedSize;
-        }
 
         public void SetAdapter(Adapter adapter)
         {
@@ -83,19 +65,9 @@ namespace AndroidX.RecyclerView.Widget
             RequestRebind();
         }
 
-        public LayoutManager GetLayoutManager()
-        {
-            return layout;
-        }
-
         public void SetItemAnimator(ItemAnimator animator)
         {
             this.animator = animator;
-        }
-
-        public ItemAnimator GetItemAnimator()
-        {
-            return animator;
         }
 
         public void AddItemDecoration(ItemDecoration decor)
@@ -103,67 +75,15 @@ namespace AndroidX.RecyclerView.Widget
             decorations.Add(decor);
         }
 
-        public void RemoveItemDecoration(ItemDecoration decor)
-        {
-            decorations.Remove(decor);
-        }
-
-        public int ItemDecorationCount => decorations.Count;
-
         public void AddOnScrollListener(OnScrollListener listener)
         {
             scrollListeners.Add(listener);
-        }
-
-        public void RemoveOnScrollListener(OnScrollListener listener)
-        {
-            scrollListeners.Remove(listener);
-        }
-
-        public void ClearOnScrollListeners()
-        {
-            scrollListeners.Clear();
-        }
-
-        public void ScrollToPosition(int position)
-        {
-            layout?.ScrollToPosition(position);
         }
 
         public void SmoothScrollToPosition(int position)
         {
             layout?.ScrollToPosition(position);
         }
-
-        public ViewHolder FindViewHolderForAdapterPosition(int position)
-        {
-            return position >= 0 && position < holders.Count ? holders[position] : null;
-        }
-
-        public ViewHolder FindViewHolderForLayoutPosition(int position)
-        {
-            return FindViewHolderForAdapterPosition(position);
-        }
-
-        public ViewHolder GetChildViewHolder(View child)
-        {
-            return holders.FirstOrDefault(h => h.ItemView == child);
-        }
-
-        public int GetChildAdapterPosition(View child)
-        {
-            return GetChildViewHolder(child)?.AbsoluteAdapterPosition ?? NoPosition;
-        }
-
-        public int GetChildLayoutPosition(View child)
-        {
-            return GetChildAdapterPosition(child);
-        }
-
-        /// <summary>
-        /// The row views' holders, in order (for the host).
-        /// </summary>
-        internal IReadOnlyList<ViewHolder> Holders => holders;
 
         internal void RequestRebind()
         {
@@ -239,11 +159,6 @@ namespace AndroidX.RecyclerView.Widget
 
         public new class LayoutParams : MarginLayoutParams
         {
-            public LayoutParams(int width, int height)
-                : base(width, height)
-            {
-            }
-
             public LayoutParams(ViewGroup.LayoutParams source)
                 : base(source)
             {
@@ -258,11 +173,6 @@ namespace AndroidX.RecyclerView.Widget
             {
             }
 
-            protected Adapter(IntPtr javaReference, JniHandleOwnership transfer)
-                : base(javaReference, transfer)
-            {
-            }
-
             public abstract int ItemCount { get; }
 
             public bool HasStableIds { get; set; }
@@ -270,11 +180,6 @@ namespace AndroidX.RecyclerView.Widget
             public abstract ViewHolder OnCreateViewHolder(ViewGroup parent, int viewType);
 
             public abstract void OnBindViewHolder(ViewHolder holder, int position);
-
-            public virtual void OnBindViewHolder(ViewHolder holder, int position, IList<Java.Lang.Object> payloads)
-            {
-                OnBindViewHolder(holder, position);
-            }
 
             public virtual long GetItemId(int position)
             {
@@ -314,13 +219,6 @@ namespace AndroidX.RecyclerView.Widget
 
             public void NotifyDataSetChanged() => Changed();
             public void NotifyItemChanged(int position) => Changed();
-            public void NotifyItemChanged(int position, Java.Lang.Object payload) => Changed();
-            public void NotifyItemInserted(int position) => Changed();
-            public void NotifyItemRemoved(int position) => Changed();
-            public void NotifyItemMoved(int fromPosition, int toPosition) => Changed();
-            public void NotifyItemRangeChanged(int positionStart, int itemCount) => Changed();
-            public void NotifyItemRangeInserted(int positionStart, int itemCount) => Changed();
-            public void NotifyItemRangeRemoved(int positionStart, int itemCount) => Changed();
         }
 
         public abstract class ViewHolder : Java.Lang.Object
@@ -328,11 +226,6 @@ namespace AndroidX.RecyclerView.Widget
             protected ViewHolder(View itemView)
             {
                 ItemView = itemView ?? throw new ArgumentNullException(nameof(itemView), "itemView may not be null");
-            }
-
-            protected ViewHolder(IntPtr javaReference, JniHandleOwnership transfer)
-                : base(javaReference, transfer)
-            {
             }
 
             public View ItemView { get; }
@@ -343,22 +236,9 @@ namespace AndroidX.RecyclerView.Widget
 
             public int AbsoluteAdapterPosition => Position;
 
-            public int BindingAdapterPosition => Position;
-
-            public int LayoutPosition => Position;
-
-            public int OldPosition => NoPosition;
-
             public long ItemId { get; internal set; } = NoPosition;
 
             public int ItemViewType { get; internal set; }
-
-            public bool IsRecyclable { get; private set; } = true;
-
-            public void SetIsRecyclable(bool recyclable)
-            {
-                IsRecyclable = recyclable;
-            }
         }
 
         public abstract class LayoutManager : Java.Lang.Object
@@ -371,33 +251,19 @@ namespace AndroidX.RecyclerView.Widget
 
             public int ItemCount => RecyclerView?.adapter?.ItemCount ?? 0;
 
-            public View GetChildAt(int index)
-            {
-                return RecyclerView?.GetChildAt(index);
-            }
-
             public virtual void ScrollToPosition(int position)
             {
                 FirstVisible = Math.Max(0, position);
             }
-
-            public virtual bool CanScrollVertically() => true;
-
-            public virtual bool CanScrollHorizontally() => false;
         }
 
         public class State : Java.Lang.Object
         {
-            public int ItemCount { get; internal set; }
         }
 
         public abstract class ItemDecoration : Java.Lang.Object
         {
             public virtual void GetItemOffsets(Rect outRect, View view, RecyclerView parent, State state)
-            {
-            }
-
-            public virtual void OnDraw(Canvas c, RecyclerView parent, State state)
             {
             }
 
@@ -408,13 +274,6 @@ namespace AndroidX.RecyclerView.Widget
 
         public abstract class ItemAnimator : Java.Lang.Object
         {
-            public long AddDuration { get; set; }
-
-            public long RemoveDuration { get; set; }
-
-            public long ChangeDuration { get; set; }
-
-            public long MoveDuration { get; set; }
         }
 
         public abstract class OnScrollListener : Java.Lang.Object
@@ -431,7 +290,6 @@ namespace AndroidX.RecyclerView.Widget
 
     public abstract class SimpleItemAnimator : RecyclerView.ItemAnimator
     {
-        public bool SupportsChangeAnimations { get; set; } = true;
     }
 
     public class DefaultItemAnimator : SimpleItemAnimator
@@ -458,24 +316,7 @@ namespace AndroidX.RecyclerView.Widget
 
         public bool ReverseLayout { get; set; }
 
-        public bool StackFromEnd { get; set; }
-
         public int FindFirstVisibleItemPosition() => ItemCount == 0 ? RecyclerView.NoPosition : Math.Min(FirstVisible, ItemCount - 1);
-
-        public int FindFirstCompletelyVisibleItemPosition() => FindFirstVisibleItemPosition();
-
-        public int FindLastVisibleItemPosition() => ItemCount - 1;
-
-        public int FindLastCompletelyVisibleItemPosition() => ItemCount - 1;
-
-        public void ScrollToPositionWithOffset(int position, int offset)
-        {
-            ScrollToPosition(position);
-        }
-
-        public override bool CanScrollVertically() => Orientation == Vertical;
-
-        public override bool CanScrollHorizontally() => Orientation == Horizontal;
     }
 
     public class GridLayoutManager : LinearLayoutManager
@@ -486,25 +327,12 @@ namespace AndroidX.RecyclerView.Widget
             SpanCount = spanCount;
         }
 
-        public GridLayoutManager(Context context, int spanCount, int orientation, bool reverseLayout)
-            : base(context, orientation, reverseLayout)
-        {
-            SpanCount = spanCount;
-        }
-
         public int SpanCount { get; set; }
     }
 
     public class DividerItemDecoration : RecyclerView.ItemDecoration
     {
-        public const int Horizontal = 0;
-        public const int Vertical = 1;
-
         public DividerItemDecoration(Context context, int orientation)
-        {
-        }
-
-        public void SetDrawable(Drawable drawable)
         {
         }
     }

@@ -15,17 +15,9 @@ namespace AndroidX.ViewPager.Widget
 {
     public abstract class PagerAdapter : Java.Lang.Object
     {
-        public const int PositionUnchanged = -1;
-        public const int PositionNone = -2;
-
         internal readonly List<ViewPager> Pagers = new List<ViewPager>();
 
         protected PagerAdapter()
-        {
-        }
-
-        protected PagerAdapter(IntPtr javaReference, JniHandleOwnership transfer)
-            : base(javaReference, transfer)
         {
         }
 
@@ -43,11 +35,6 @@ namespace AndroidX.ViewPager.Widget
             throw new NotSupportedException("Required method destroyItem was not overridden");
         }
 
-        public virtual int GetItemPosition(Java.Lang.Object @object)
-        {
-            return PositionUnchanged;
-        }
-
         public virtual ICharSequence GetPageTitleFormatted(int position)
         {
             return null;
@@ -59,12 +46,6 @@ namespace AndroidX.ViewPager.Widget
 
         public virtual void FinishUpdate(ViewGroup container)
         {
-        }
-
-        public virtual void NotifyDataSetChanged()
-        {
-            foreach (ViewPager pager in Pagers.ToList())
-                pager.DataSetChanged();
         }
     }
 
@@ -83,11 +64,6 @@ namespace AndroidX.ViewPager.Widget
 
         public ViewPager(Context context, IAttributeSet attrs)
             : base(context, attrs)
-        {
-        }
-
-        protected ViewPager(IntPtr javaReference, JniHandleOwnership transfer)
-            : base(javaReference, transfer)
         {
         }
 
@@ -127,25 +103,6 @@ namespace AndroidX.ViewPager.Widget
 
         public event EventHandler<PageSelectedEventArgs> PageSelected;
 
-        public event EventHandler<PageScrolledEventArgs> PageScrolled;
-
-        public event EventHandler<PageScrollStateChangedEventArgs> PageScrollStateChanged;
-
-        public void AddOnPageChangeListener(IOnPageChangeListener listener)
-        {
-            listeners.Add(listener);
-        }
-
-        public void RemoveOnPageChangeListener(IOnPageChangeListener listener)
-        {
-            listeners.Remove(listener);
-        }
-
-        public void ClearOnPageChangeListeners()
-        {
-            listeners.Clear();
-        }
-
         public void SetCurrentItem(int item, bool smoothScroll)
         {
             if (adapter == null || adapter.Count == 0)
@@ -168,26 +125,6 @@ namespace AndroidX.ViewPager.Widget
         public override bool OnInterceptTouchEvent(MotionEvent ev)
         {
             return false;
-        }
-
-        internal void DataSetChanged()
-        {
-            if (adapter == null)
-                return;
-            adapter.StartUpdate(this);
-            foreach (var pair in items.ToList())
-            {
-                int newPosition = adapter.GetItemPosition(pair.Value);
-                if (newPosition == PagerAdapter.PositionNone || pair.Key >= adapter.Count)
-                {
-                    items.Remove(pair.Key);
-                    adapter.DestroyItem(this, pair.Key, pair.Value);
-                }
-            }
-            adapter.FinishUpdate(this);
-            if (current >= adapter.Count)
-                current = System.Math.Max(0, adapter.Count - 1);
-            PostPopulate();
         }
 
         void PostPopulate()
@@ -244,11 +181,7 @@ namespace AndroidX.ViewPager.Widget
 
         public interface IOnPageChangeListener : IJavaObject
         {
-            void OnPageScrolled(int position, float positionOffset, int positionOffsetPixels);
-
             void OnPageSelected(int position);
-
-            void OnPageScrollStateChanged(int state);
         }
 
         public class PageSelectedEventArgs : EventArgs
@@ -259,32 +192,6 @@ namespace AndroidX.ViewPager.Widget
             }
 
             public int Position { get; }
-        }
-
-        public class PageScrolledEventArgs : EventArgs
-        {
-            public PageScrolledEventArgs(int position, float positionOffset, int positionOffsetPixels)
-            {
-                Position = position;
-                PositionOffset = positionOffset;
-                PositionOffsetPixels = positionOffsetPixels;
-            }
-
-            public int Position { get; }
-
-            public float PositionOffset { get; }
-
-            public int PositionOffsetPixels { get; }
-        }
-
-        public class PageScrollStateChangedEventArgs : EventArgs
-        {
-            public PageScrollStateChangedEventArgs(int state)
-            {
-                State = state;
-            }
-
-            public int State { get; }
         }
     }
 }

@@ -31,34 +31,15 @@ namespace Android.Content.PM
     public enum PackageInfoFlags
     {
         Activities = 1,
-        Receivers = 2,
-        Services = 4,
-        MetaData = 128,
     }
 
     public enum Permission
     {
-        Denied = -1,
         Granted = 0,
     }
 
     public enum ScreenOrientation
     {
-        Unspecified = -1,
-        Landscape = 0,
         Portrait = 1,
-        Sensor = 4,
-        Locked = 14,
-    }
-
-    [Flags]
-    public enum ConfigChanges
-    {
-        Keyboard = 16,
-        KeyboardHidden = 32,
-        Orientation = 128,
-        UiMode = 512,
-        ScreenSize = 1024,
-        ScreenLayout = 256,
     }
 }

@@ -255,16 +255,6 @@ namespace Android.Content.Res
             return ParseDimension(Value("dimen", id), density);
         }
 
-        public static int GetInteger(int id)
-        {
-            return int.Parse(Value("integer", id), CultureInfo.InvariantCulture);
-        }
-
-        public static bool GetBoolean(int id)
-        {
-            return bool.Parse(Value("bool", id));
-        }
-
         /// <summary>
         /// Text of a layout or value attribute: "@string/x" is looked up, anything else is literal.
         /// </summary>

@@ -18,8 +18,6 @@ namespace Android.Content.Res
 
         public DisplayMetrics DisplayMetrics { get; }
 
-        public Configuration Configuration { get; } = new Configuration();
-
         public static Resources System => Instance;
 
         public string GetString(int id)
@@ -62,45 +60,9 @@ namespace Android.Content.Res
             return (int)Math.Round(GetDimension(id));
         }
 
-        public int GetDimensionPixelOffset(int id)
-        {
-            return (int)GetDimension(id);
-        }
-
-        public int GetInteger(int id)
-        {
-            return ResourceTable.GetInteger(id);
-        }
-
-        public bool GetBoolean(int id)
-        {
-            return ResourceTable.GetBoolean(id);
-        }
-
         public Drawable GetDrawable(int id)
         {
             return new Drawable(id);
-        }
-
-        public Drawable GetDrawable(int id, Theme theme)
-        {
-            return GetDrawable(id);
-        }
-
-        public int GetIdentifier(string name, string defType, string defPackage)
-        {
-            return ResourceTable.Id(defType, name);
-        }
-
-        public string GetResourceEntryName(int resid)
-        {
-            foreach (string kind in new[] { "id", "layout", "string", "drawable", "color" })
-            {
-                string name = ResourceTable.Name(kind, resid);
-                if (name != null)
-                    return name;
-            }
-            throw new NotFoundException("Resource ID #0x" + resid.ToString("x"));
         }
 
         public class Theme : Java.Lang.Object
@@ -116,20 +78,6 @@ namespace Android.Content.Res
         }
     }
 
-    public class Configuration : Java.Lang.Object
-    {
-        public UiMode UiMode { get; set; } = UiMode.NightNo | UiMode.TypeNormal;
-    }
-
-    [Flags]
-    public enum UiMode
-    {
-        NightMask = 48,
-        NightNo = 16,
-        NightYes = 32,
-        TypeNormal = 1,
-    }
-
     public class ColorStateList : Java.Lang.Object
     {
         public ColorStateList(Color color)
@@ -138,10 +86,5 @@ namespace Android.Content.Res
         }
 
         public int DefaultColor { get; }
-
-        public static ColorStateList ValueOf(Color color)
-        {
-            return new ColorStateList(color);
-        }
     }
 }

@@ -6,10 +6,6 @@ namespace Android.Graphics.Drawables
 {
     public class Drawable : Java.Lang.Object
     {
-        public Drawable()
-        {
-        }
-
         internal Drawable(int resourceId)
         {
             ResourceId = resourceId;

@@ -6,9 +6,6 @@ namespace Android.Views.Animations
 {
     public class Animation : Java.Lang.Object
     {
-        public long Duration { get; set; }
-
-        public bool FillAfter { get; set; }
     }
 
     public static class AnimationUtils
