@@ -554,8 +554,8 @@ namespace AndroidHost
         }
 
         /// <summary>
-        /// Chooses an item: a spinner's item (position or "text"), a tab, a pager page, a radio
-        /// button of a group, or a chart's data point ("N" or "SERIES:N").
+        /// Chooses an item: a spinner's item (position or "text"), a tab, a pager page, or a
+        /// chart's data point ("N" or "SERIES:N").
         /// </summary>
         public void Select(string target, string item)
         {
@@ -587,10 +587,6 @@ namespace AndroidHost
                         if (pager.OnInterceptTouchEvent(MotionEvent.Obtain(0, 0, MotionEventActions.Down, 0, 0, 0))
                             || pager.OnTouchEvent(MotionEvent.Obtain(0, 0, MotionEventActions.Move, 0, 0, 0)))
                             pager.CurrentItem = int.Parse(item, CultureInfo.InvariantCulture);
-                        break;
-                    case RadioGroup group:
-                        List<RadioButton> buttons = All(group).OfType<RadioButton>().ToList();
-                        TapView(buttons[IndexOf(buttons.Select(b => b.Text).ToList(), item)]);
                         break;
                     case SfChart chart:
                         string[] parts = item.Split(':');

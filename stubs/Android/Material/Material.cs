@@ -29,8 +29,6 @@ namespace Google.Android.Material.Chip
 
         public bool CloseIconVisible { get; set; }
 
-        public bool Checkable { get; set; }
-
         public void SetOnCloseIconClickListener(View.IOnClickListener listener)
         {
             closeListener = listener;
@@ -52,12 +50,10 @@ namespace Google.Android.Material.Chip
         }
 
         /// <summary>
-        /// A chip only toggles when it is checkable.
+        /// A chip only toggles when it is checkable, and the apps' chips are not.
         /// </summary>
         public override void Toggle()
         {
-            if (Checkable)
-                base.Toggle();
         }
     }
 
@@ -99,7 +95,7 @@ namespace Google.Android.Material.BottomSheet
 
     public class BottomSheetDialog : AppCompatDialog
     {
-        public BottomSheetDialog(Context context, int theme) : base(context, theme) { }
+        public BottomSheetDialog(Context context) : base(context) { }
     }
 
     public class BottomSheetDialogFragment : AppCompatDialogFragment
@@ -110,7 +106,7 @@ namespace Google.Android.Material.BottomSheet
 
         public override global::Android.App.Dialog OnCreateDialog(global::Android.OS.Bundle savedInstanceState)
         {
-            return new BottomSheetDialog(RequireContext(), Theme);
+            return new BottomSheetDialog(RequireContext());
         }
     }
 }

@@ -32,8 +32,6 @@ namespace Google.Android.Material.Snackbar
 
         public int Duration { get; set; }
 
-        public bool IsShown { get; private set; }
-
         public static Snackbar Make(View view, string text, int duration)
         {
             return new Snackbar(view, text, duration);
@@ -43,17 +41,13 @@ namespace Google.Android.Material.Snackbar
         {
             lock (ActivityThread.Snackbars)
             {
-                foreach (Snackbar other in ActivityThread.Snackbars.ToArray())
-                    other.IsShown = false;
                 ActivityThread.Snackbars.Clear();
                 ActivityThread.Snackbars.Add(this);
             }
-            IsShown = true;
         }
 
         public void Dismiss()
         {
-            IsShown = false;
             lock (ActivityThread.Snackbars)
                 ActivityThread.Snackbars.Remove(this);
         }

@@ -1,11 +1,9 @@
 // Stand-in for Xamarin.Google.Android.Material's TabLayout: a row of tabs (each a real view the
-// host can tap), one selected at a time, raising TabSelected / TabUnselected / TabReselected.
+// host can tap), one selected at a time, raising TabSelected.
 // SetupWithViewPager makes one tab per pager page and keeps tab and page in step.
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using Android.Content;
-using Android.Runtime;
 using Android.Util;
 using Android.Views;
 using Android.Widget;
@@ -16,7 +14,6 @@ namespace Google.Android.Material.Tabs
     public class TabLayout : HorizontalScrollView
     {
         readonly List<Tab> tabs = new List<Tab>();
-        readonly List<IOnTabSelectedListener> listeners = new List<IOnTabSelectedListener>();
         Tab selected;
         ViewPager pager;
 
@@ -28,10 +25,6 @@ namespace Google.Android.Material.Tabs
         public int SelectedTabPosition => selected?.Position ?? -1;
 
         public event EventHandler<TabSelectedEventArgs> TabSelected;
-
-        public event EventHandler<TabUnselectedEventArgs> TabUnselected;
-
-        public event EventHandler<TabReselectedEventArgs> TabReselected;
 
         public Tab NewTab()
         {
@@ -108,29 +101,14 @@ namespace Google.Android.Material.Tabs
         internal void SelectTab(Tab tab)
         {
             if (tab == selected)
-            {
-                if (tab != null)
-                {
-                    foreach (IOnTabSelectedListener l in listeners.ToList())
-                        l.OnTabReselected(tab);
-                    TabReselected?.Invoke(this, new TabReselectedEventArgs(tab));
-                }
                 return;
-            }
             Tab old = selected;
             selected = tab;
             if (old != null)
-            {
                 old.View.Selected = false;
-                foreach (IOnTabSelectedListener l in listeners.ToList())
-                    l.OnTabUnselected(old);
-                TabUnselected?.Invoke(this, new TabUnselectedEventArgs(old));
-            }
             if (tab != null)
             {
                 tab.View.Selected = true;
-                foreach (IOnTabSelectedListener l in listeners.ToList())
-                    l.OnTabSelected(tab);
                 TabSelected?.Invoke(this, new TabSelectedEventArgs(tab));
                 if (pager != null && pager.CurrentItem != tab.Position)
                     pager.CurrentItem = tab.Position;
@@ -208,38 +186,9 @@ namespace Google.Android.Material.Tabs
             internal TextView Label { get; }
         }
 
-        public interface IOnTabSelectedListener : IJavaObject
-        {
-            void OnTabSelected(Tab tab);
-
-            void OnTabUnselected(Tab tab);
-
-            void OnTabReselected(Tab tab);
-        }
-
         public class TabSelectedEventArgs : EventArgs
         {
             public TabSelectedEventArgs(Tab tab)
-            {
-                Tab = tab;
-            }
-
-            public Tab Tab { get; }
-        }
-
-        public class TabUnselectedEventArgs : EventArgs
-        {
-            public TabUnselectedEventArgs(Tab tab)
-            {
-                Tab = tab;
-            }
-
-            public Tab Tab { get; }
-        }
-
-        public class TabReselectedEventArgs : EventArgs
-        {
-            public TabReselectedEventArgs(Tab tab)
             {
                 Tab = tab;
             }

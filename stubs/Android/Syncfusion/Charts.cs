@@ -31,11 +31,8 @@ namespace Com.Syncfusion.Charts
 
         public event EventHandler<SelectionChangingEventArgs> SelectionChanging;
 
-        public event EventHandler<SelectionChangedEventArgs> SelectionChanged;
-
         /// <summary>
-        /// A tap on a data point of a series that allows selection: SelectionChanging, then
-        /// (unless cancelled) the point is selected and SelectionChanged follows.
+        /// A tap on a data point of a series that allows selection raises SelectionChanging.
         /// </summary>
         internal bool SelectDataPoint(int seriesIndex, int index)
         {
@@ -44,12 +41,8 @@ namespace Com.Syncfusion.Charts
             ChartSeries series = Series[seriesIndex];
             if (!series.DataPointSelectionEnabled || index < 0 || index >= series.Points.Count)
                 return false;
-            var args = new ChartSelectionEventArgs(series, index, new ChartSegment(SegmentColor(seriesIndex, index)));
+            var args = new ChartSelectionEventArgs(index, new ChartSegment(SegmentColor(seriesIndex, index)));
             SelectionChanging?.Invoke(this, new SelectionChangingEventArgs(args));
-            if (args.Cancel)
-                return true;
-            series.SelectedDataPointIndex = index;
-            SelectionChanged?.Invoke(this, new SelectionChangedEventArgs(args));
             return true;
         }
 
@@ -73,28 +66,15 @@ namespace Com.Syncfusion.Charts
 
             public ChartSelectionEventArgs P1 { get; }
         }
-
-        public class SelectionChangedEventArgs : EventArgs
-        {
-            public SelectionChangedEventArgs(ChartSelectionEventArgs p1)
-            {
-                P1 = p1;
-            }
-
-            public ChartSelectionEventArgs P1 { get; }
-        }
     }
 
     public class ChartSelectionEventArgs : Java.Lang.Object
     {
-        internal ChartSelectionEventArgs(ChartSeries series, int index, ChartSegment segment)
+        internal ChartSelectionEventArgs(int index, ChartSegment segment)
         {
-            SelectedSeries = series;
             SelectedDataPointIndex = index;
             SelectedSegment = segment;
         }
-
-        public ChartSeries SelectedSeries { get; }
 
         public int SelectedDataPointIndex { get; }
 
@@ -220,8 +200,6 @@ namespace Com.Syncfusion.Charts
         public bool DataPointSelectionEnabled { get; set; }
 
         public bool TooltipEnabled { get; set; }
-
-        public int SelectedDataPointIndex { get; set; } = -1;
 
         internal List<object> Points => itemsSource?.Cast<object>().ToList() ?? new List<object>();
 

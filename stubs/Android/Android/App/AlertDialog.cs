@@ -1,6 +1,6 @@
 // Stand-in for Mono.Android's Android.App.AlertDialog and its Builder: a dialog with a title,
-// a message or a custom view or a list of items, and up to three buttons. Its content is a real
-// view tree (title, message, view, buttons with the platform's button1/2/3 ids), so the host
+// a message or a custom view, and its buttons. Its content is a real view tree (title,
+// message, view, buttons with the platform's button1/2/3 ids), so the host
 // presses a button like any other view; a button runs its handler, then dismisses the dialog.
 using System;
 using System.Collections.Generic;
@@ -65,8 +65,8 @@ namespace Android.App
     }
 
     /// <summary>
-    /// Builds an alert dialog's views and runs its buttons and items (shared by the platform's
-    /// and AppCompat's AlertDialog).
+    /// Builds an alert dialog's views and runs its buttons (shared by the platform's and
+    /// AppCompat's AlertDialog).
     /// </summary>
     internal sealed class AlertController
     {
@@ -76,7 +76,6 @@ namespace Android.App
         readonly Dialog dialog;
         readonly SortedDictionary<int, (string text, EventHandler<DialogClickEventArgs> handler)> buttons =
             new SortedDictionary<int, (string, EventHandler<DialogClickEventArgs>)>(Comparer<int>.Create((a, b) => b.CompareTo(a)));
-        readonly Dictionary<int, Button> buttonViews = new Dictionary<int, Button>();
         bool installed;
 
         public AlertController(Dialog dialog)
@@ -86,25 +85,9 @@ namespace Android.App
 
         public string Title { get; set; }
 
-        TextView messageView;
-        string message;
-
-        public string Message
-        {
-            get => message;
-            set
-            {
-                message = value;
-                if (messageView != null)
-                    messageView.Text = value;
-            }
-        }
+        public string Message { get; set; }
 
         public View View { get; set; }
-
-        public string[] Items { get; set; }
-
-        public EventHandler<DialogClickEventArgs> ItemHandler { get; set; }
 
         public void SetButton(int which, string text, EventHandler<DialogClickEventArgs> handler)
         {
@@ -112,7 +95,7 @@ namespace Android.App
         }
 
         /// <summary>
-        /// Puts the title, message, custom view, items and buttons into the dialog's content.
+        /// Puts the title, message, custom view and buttons into the dialog's content.
         /// </summary>
         public void Install()
         {
@@ -124,21 +107,7 @@ namespace Android.App
             if (Title != null)
                 root.AddView(new TextView(context) { Id = Android.Resource.Id.Title, Text = Title });
             if (Message != null)
-            {
-                messageView = new TextView(context) { Id = Android.Resource.Id.Message, Text = Message };
-                root.AddView(messageView);
-            }
-            if (Items != null)
-            {
-                var list = new ListView(context) { Id = Android.Resource.Id.List };
-                list.Adapter = new ArrayAdapter<string>(context, Android.Resource.Layout.SimpleListItem1, Items);
-                list.ItemClick += (s, e) =>
-                {
-                    ItemHandler?.Invoke(dialog, new DialogClickEventArgs(e.Position));
-                    dialog.Dismiss();
-                };
-                root.AddView(list);
-            }
+                root.AddView(new TextView(context) { Id = Android.Resource.Id.Message, Text = Message });
             if (View != null)
             {
                 (View.Parent as ViewGroup)?.RemoveView(View);
@@ -151,10 +120,9 @@ namespace Android.App
                 var button = new Button(context) { Id = ButtonId(which), Text = pair.Value.text };
                 button.Click += (s, e) =>
                 {
-                    handler?.Invoke(dialog, new DialogClickEventArgs(which));
+                    handler?.Invoke(dialog, new DialogClickEventArgs());
                     dialog.Dismiss();
                 };
-                buttonViews[which] = button;
                 root.AddView(button);
             }
             dialog.SetContentView(root);
@@ -173,12 +141,7 @@ namespace Android.App
             public string Title;
             public string Message;
             public View View;
-            public int ViewLayout;
             public bool Cancelable = true;
-            public string[] Items;
-            public EventHandler<DialogClickEventArgs> ItemHandler;
-            public IDialogInterfaceOnDismissListener DismissListener;
-            public IDialogInterfaceOnCancelListener CancelListener;
             public readonly Dictionary<int, (string, EventHandler<DialogClickEventArgs>)> Buttons = new Dictionary<int, (string, EventHandler<DialogClickEventArgs>)>();
 
             public void Apply(Dialog dialog, AlertController alert)
@@ -187,16 +150,10 @@ namespace Android.App
                     dialog.SetTitle(Title);
                 alert.Title = Title;
                 alert.Message = Message;
-                alert.View = View ?? (ViewLayout != 0 ? LayoutInflater.From(dialog.Context).Inflate(ViewLayout, null) : null);
-                alert.Items = Items;
-                alert.ItemHandler = ItemHandler;
+                alert.View = View;
                 foreach (var pair in Buttons)
                     alert.SetButton(pair.Key, pair.Value.Item1, pair.Value.Item2);
                 dialog.SetCancelable(Cancelable);
-                if (DismissListener != null)
-                    dialog.SetOnDismissListener(DismissListener);
-                if (CancelListener != null)
-                    dialog.SetOnCancelListener(CancelListener);
             }
         }
     }

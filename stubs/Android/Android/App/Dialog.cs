@@ -12,18 +12,11 @@ namespace Android.App
     {
         Window window;
         bool created;
-        IDialogInterfaceOnDismissListener dismissListener;
-        IDialogInterfaceOnCancelListener cancelListener;
 
         public Dialog(Context context)
         {
             Context = context;
             Owner = context as Activity;
-        }
-
-        public Dialog(Context context, int themeResId)
-            : this(context)
-        {
         }
 
         public Context Context { get; }
@@ -48,10 +41,6 @@ namespace Android.App
 
         public event EventHandler DismissEvent;
 
-        public event EventHandler CancelEvent;
-
-        public event EventHandler ShowEvent;
-
         public virtual void SetContentView(View view)
         {
             Window.Content.RemoveAllViews();
@@ -70,16 +59,6 @@ namespace Android.App
 
         public void SetCanceledOnTouchOutside(bool cancel)
         {
-        }
-
-        public void SetOnDismissListener(IDialogInterfaceOnDismissListener listener)
-        {
-            dismissListener = listener;
-        }
-
-        public void SetOnCancelListener(IDialogInterfaceOnCancelListener listener)
-        {
-            cancelListener = listener;
         }
 
         protected virtual void OnCreate(Bundle savedInstanceState)
@@ -114,7 +93,6 @@ namespace Android.App
             IsShowing = true;
             lock (ActivityThread.Dialogs)
                 ActivityThread.Dialogs.Add(this);
-            ShowEvent?.Invoke(this, EventArgs.Empty);
         }
 
         public void Hide()
@@ -131,7 +109,6 @@ namespace Android.App
             lock (ActivityThread.Dialogs)
                 ActivityThread.Dialogs.Remove(this);
             OnStop();
-            dismissListener?.OnDismiss(this);
             DismissEvent?.Invoke(this, EventArgs.Empty);
             Fragment?.OnDialogDismissed(this);
         }
@@ -141,8 +118,6 @@ namespace Android.App
         /// </summary>
         public virtual void Cancel()
         {
-            cancelListener?.OnCancel(this);
-            CancelEvent?.Invoke(this, EventArgs.Empty);
             Fragment?.OnDialogCancelled(this);
             Dismiss();
         }

@@ -86,19 +86,13 @@ namespace Android.App
 
     public sealed class PendingIntent : Java.Lang.Object
     {
-        PendingIntent(Context context, Intent intent)
+        PendingIntent()
         {
-            Context = context;
-            Intent = intent;
         }
-
-        internal Context Context { get; }
-
-        internal Intent Intent { get; }
 
         public static PendingIntent GetActivity(Context context, int requestCode, Intent intent, PendingIntentFlags flags)
         {
-            return new PendingIntent(context, intent);
+            return new PendingIntent();
         }
     }
 

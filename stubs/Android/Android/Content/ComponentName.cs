@@ -9,7 +9,6 @@ namespace Android.Content
         public ComponentName(Context context, Type type)
             : this(context?.PackageName, type.FullName)
         {
-            Type = type;
         }
 
         public ComponentName(string packageName, string className)
@@ -17,8 +16,6 @@ namespace Android.Content
             PackageName = packageName;
             ClassName = className;
         }
-
-        internal Type Type { get; }
 
         public string PackageName { get; }
 

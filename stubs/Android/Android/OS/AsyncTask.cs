@@ -12,8 +12,6 @@ namespace Android.OS
         {
         }
 
-        public bool IsCancelled { get; private set; }
-
         Status status = Status.Pending;
 
         protected abstract Java.Lang.Object DoInBackground(params Java.Lang.Object[] @params);
@@ -23,10 +21,6 @@ namespace Android.OS
         }
 
         protected virtual void OnPostExecute(Java.Lang.Object result)
-        {
-        }
-
-        protected virtual void OnCancelled()
         {
         }
 
@@ -63,10 +57,7 @@ namespace Android.OS
                         status = Status.Finished;
                         if (error != null)
                             System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(error).Throw();
-                        if (IsCancelled)
-                            OnCancelled();
-                        else
-                            post(result);
+                        post(result);
                     }
                     finally
                     {

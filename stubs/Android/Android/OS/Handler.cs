@@ -26,13 +26,13 @@ namespace Android.OS
 
         public bool PostDelayed(Action action, long delayMillis)
         {
-            Looper.Queue.Enqueue(_ => action(), null, delayMillis, action);
+            Looper.Queue.Enqueue(_ => action(), null, delayMillis);
             return true;
         }
 
         public bool PostDelayed(IRunnable r, long delayMillis)
         {
-            Looper.Queue.Enqueue(_ => r.Run(), null, delayMillis, r);
+            Looper.Queue.Enqueue(_ => r.Run(), null, delayMillis);
             return true;
         }
     }

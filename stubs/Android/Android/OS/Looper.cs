@@ -53,16 +53,13 @@ namespace Android.OS
         sealed class Message
         {
             public long Due;
-            public long Seq;
             public SendOrPostCallback Callback;
             public object State;
-            public object Token;
         }
 
         readonly List<Message> messages = new List<Message>();
         readonly object sync = new object();
         Thread thread;
-        long seq;
         int running;
         int operations;
         static readonly AsyncLocal<bool> startedOnUiThread = new AsyncLocal<bool>(CountWork);
@@ -129,7 +126,7 @@ namespace Android.OS
 
         public override void Post(SendOrPostCallback d, object state)
         {
-            Enqueue(d, state, 0, null);
+            Enqueue(d, state, 0);
         }
 
         public override void Send(SendOrPostCallback d, object state)
@@ -155,7 +152,7 @@ namespace Android.OS
                 {
                     done.Set();
                 }
-            }, state, 0, null);
+            }, state, 0);
             // A UI thread that stays blocked is an ANR on a device; the caller is told.
             if (!done.Wait(TimeSpan.FromSeconds(60)))
                 throw new TimeoutException("the UI thread did not respond within 60 s (ANR)");
@@ -173,17 +170,15 @@ namespace Android.OS
             Interlocked.Decrement(ref operations);
         }
 
-        public void Enqueue(SendOrPostCallback d, object state, long delayMillis, object token)
+        public void Enqueue(SendOrPostCallback d, object state, long delayMillis)
         {
             lock (sync)
             {
                 var message = new Message
                 {
                     Due = System.Environment.TickCount64 + Math.Max(0, delayMillis),
-                    Seq = seq++,
                     Callback = d,
                     State = state,
-                    Token = token,
                 };
                 int i = messages.Count;
                 while (i > 0 && messages[i - 1].Due > message.Due)

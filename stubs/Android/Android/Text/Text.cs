@@ -2,7 +2,6 @@
 // since spans only style drawing), input filters, text watcher event args, Html.FromHtml and
 // the input type flags.
 using System;
-using System.Collections.Generic;
 using System.Net;
 using System.Text.RegularExpressions;
 using Android.Runtime;
@@ -25,15 +24,6 @@ namespace Android.Text
     public interface IInputFilter : IJavaObject
     {
         ICharSequence FilterFormatted(ICharSequence source, int start, int end, ISpanned dest, int dstart, int dend);
-    }
-
-    public interface ITextWatcher : IJavaObject
-    {
-        void AfterTextChanged(IEditable s);
-
-        void BeforeTextChanged(ICharSequence s, int start, int count, int after);
-
-        void OnTextChanged(ICharSequence s, int start, int before, int count);
     }
 
     public class SpannableString : Java.Lang.Object, ISpannable
@@ -93,21 +83,6 @@ namespace Android.Text
 
     public class TextChangedEventArgs : EventArgs
     {
-        public TextChangedEventArgs(IEnumerable<char> text, int start, int before, int after)
-        {
-            Text = text;
-            Start = start;
-            BeforeCount = before;
-            AfterCount = after;
-        }
-
-        public IEnumerable<char> Text { get; }
-
-        public int Start { get; }
-
-        public int BeforeCount { get; }
-
-        public int AfterCount { get; }
     }
 
     public class AfterTextChangedEventArgs : EventArgs

@@ -6,23 +6,17 @@ namespace Android.Views
 {
     public sealed class MotionEvent : Java.Lang.Object
     {
-        MotionEvent(MotionEventActions action, float x, float y)
+        MotionEvent(MotionEventActions action)
         {
             Action = action;
-            RawX = x;
-            RawY = y;
         }
 
         public static MotionEvent Obtain(long downTime, long eventTime, MotionEventActions action, float x, float y, int metaState)
         {
-            return new MotionEvent(action, x, y);
+            return new MotionEvent(action);
         }
 
         public MotionEventActions Action { get; }
-
-        public float RawX { get; }
-
-        public float RawY { get; }
     }
 
     [Flags]

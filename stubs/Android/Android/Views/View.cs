@@ -1,7 +1,7 @@
 // Stand-in for Mono.Android's Android.Views.View: a node of the view tree. It keeps its state
 // (id, visibility, enabled, selected, tag, layout params) and raises its events (Click,
-// LongClick, Touch, FocusChange) when the host acts on it; nothing is drawn, so calls that only
-// draw keep nothing.
+// LongClick, and touches to its touch listener) when the host acts on it; nothing is drawn, so
+// calls that only draw keep nothing.
 using System;
 using System.Collections.Generic;
 using Android.Content;
@@ -145,7 +145,6 @@ namespace Android.Views
             View root = RootView;
             ClearFocusIn(root);
             IsFocused = true;
-            FocusChange?.Invoke(this, new FocusChangeEventArgs(true));
             return true;
         }
 
@@ -165,7 +164,6 @@ namespace Android.Views
             if (!IsFocused)
                 return;
             IsFocused = false;
-            FocusChange?.Invoke(this, new FocusChangeEventArgs(false));
         }
 
         public T FindViewById<T>(int id) where T : View
@@ -206,11 +204,6 @@ namespace Android.Views
 
         public event EventHandler<LongClickEventArgs> LongClick;
 
-        public event EventHandler<TouchEventArgs> Touch;
-
-        public event EventHandler<FocusChangeEventArgs> FocusChange;
-
-        IOnLongClickListener longClickListener;
         IOnTouchListener touchListener;
 
         public void SetOnClickListener(IOnClickListener l)
@@ -238,8 +231,6 @@ namespace Android.Views
         public virtual bool PerformLongClick()
         {
             bool handled = false;
-            if (longClickListener != null)
-                handled = longClickListener.OnLongClick(this);
             if (LongClick != null)
             {
                 var e = new LongClickEventArgs(true);
@@ -253,13 +244,6 @@ namespace Android.Views
         {
             if (touchListener != null && Enabled && touchListener.OnTouch(this, e))
                 return true;
-            if (Touch != null)
-            {
-                var args = new TouchEventArgs(true, e);
-                Touch(this, args);
-                if (args.Handled)
-                    return true;
-            }
             return OnTouchEvent(e);
         }
 
@@ -285,11 +269,6 @@ namespace Android.Views
             void OnClick(View v);
         }
 
-        public interface IOnLongClickListener : IJavaObject
-        {
-            bool OnLongClick(View v);
-        }
-
         public interface IOnTouchListener : IJavaObject
         {
             bool OnTouch(View v, MotionEvent e);
@@ -307,25 +286,6 @@ namespace Android.Views
 
         public class TouchEventArgs : EventArgs
         {
-            public TouchEventArgs(bool handled, MotionEvent e)
-            {
-                Handled = handled;
-                Event = e;
-            }
-
-            public bool Handled { get; set; }
-
-            public MotionEvent Event { get; }
-        }
-
-        public class FocusChangeEventArgs : EventArgs
-        {
-            public FocusChangeEventArgs(bool hasFocus)
-            {
-                HasFocus = hasFocus;
-            }
-
-            public bool HasFocus { get; }
         }
 
         /// <summary>

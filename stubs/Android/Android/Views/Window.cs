@@ -14,13 +14,10 @@ namespace Android.Views
 
         internal Window(Context context)
         {
-            Context = context;
             decor = new FrameLayout(context);
             content = new FrameLayout(context) { Id = Android.Resource.Id.Content };
             decor.AddView(content);
         }
-
-        public Context Context { get; }
 
         public View DecorView => decor;
 

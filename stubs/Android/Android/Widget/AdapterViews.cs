@@ -93,16 +93,14 @@ namespace Android.Widget
         sealed class SelectedDispatcher : Java.Lang.Object, IOnItemSelectedListener
         {
             public EventHandler<ItemSelectedEventArgs> Selected;
-            public EventHandler<NothingSelectedEventArgs> Nothing;
 
             public void OnItemSelected(AdapterView parent, View view, int position, long id)
             {
-                Selected?.Invoke(parent, new ItemSelectedEventArgs(parent, view, position, id));
+                Selected?.Invoke(parent, new ItemSelectedEventArgs(parent, position));
             }
 
             public void OnNothingSelected(AdapterView parent)
             {
-                Nothing?.Invoke(parent, new NothingSelectedEventArgs(parent));
             }
         }
 
@@ -112,7 +110,7 @@ namespace Android.Widget
 
             public void OnItemClick(AdapterView parent, View view, int position, long id)
             {
-                Click?.Invoke(parent, new ItemClickEventArgs(parent, view, position, id));
+                Click?.Invoke(parent, new ItemClickEventArgs(parent, position));
             }
         }
 
@@ -130,50 +128,28 @@ namespace Android.Widget
 
         public class ItemSelectedEventArgs : EventArgs
         {
-            public ItemSelectedEventArgs(AdapterView parent, View view, int position, long id)
+            public ItemSelectedEventArgs(AdapterView parent, int position)
             {
                 Parent = parent;
-                View = view;
                 Position = position;
-                Id = id;
             }
 
             public AdapterView Parent { get; }
-
-            public View View { get; }
 
             public int Position { get; }
-
-            public long Id { get; }
-        }
-
-        public class NothingSelectedEventArgs : EventArgs
-        {
-            public NothingSelectedEventArgs(AdapterView parent)
-            {
-                Parent = parent;
-            }
-
-            public AdapterView Parent { get; }
         }
 
         public class ItemClickEventArgs : EventArgs
         {
-            public ItemClickEventArgs(AdapterView parent, View view, int position, long id)
+            public ItemClickEventArgs(AdapterView parent, int position)
             {
                 Parent = parent;
-                View = view;
                 Position = position;
-                Id = id;
             }
 
             public AdapterView Parent { get; }
 
-            public View View { get; }
-
             public int Position { get; }
-
-            public long Id { get; }
         }
     }
 
@@ -202,8 +178,6 @@ namespace Android.Widget
             set
             {
                 adapter = value;
-                if (value is BaseAdapter b)
-                    b.Observers.Add(() => { if (adapter == b) OnDataChanged(); });
                 OnDataChanged();
             }
         }
@@ -386,14 +360,6 @@ namespace Android.Widget
         {
         }
 
-        public event EventHandler<GroupClickEventArgs> GroupClick;
-
-        public event EventHandler<ChildClickEventArgs> ChildClick;
-
-        public event EventHandler<GroupExpandEventArgs> GroupExpand;
-
-        public event EventHandler<GroupCollapseEventArgs> GroupCollapse;
-
         public void SetAdapter(IExpandableListAdapter adapter)
         {
             this.adapter = adapter;
@@ -410,7 +376,6 @@ namespace Android.Widget
             if (!expanded.Add(groupPosition))
                 return false;
             Rebuild();
-            GroupExpand?.Invoke(this, new GroupExpandEventArgs(groupPosition));
             return true;
         }
 
@@ -419,36 +384,21 @@ namespace Android.Widget
             if (!expanded.Remove(groupPosition))
                 return false;
             Rebuild();
-            GroupCollapse?.Invoke(this, new GroupCollapseEventArgs(groupPosition));
             return true;
         }
 
         /// <summary>
-        /// A tap on the row at this flat position: a group toggles unless a GroupClick handler
-        /// takes it; a child raises ChildClick.
+        /// A tap on the row at this flat position: a group's row opens or closes the group.
         /// </summary>
         internal void ClickRow(int flatPosition)
         {
             var (group, child) = rows[flatPosition];
-            View view = GetChildAt(flatPosition);
-            if (child < 0)
-            {
-                var e = new GroupClickEventArgs(true, this, view, group, 0);
-                if (GroupClick != null)
-                {
-                    GroupClick(this, e);
-                    if (e.Handled)
-                        return;
-                }
-                if (IsGroupExpanded(group))
-                    CollapseGroup(group);
-                else
-                    ExpandGroup(group);
-            }
+            if (child >= 0)
+                return;
+            if (IsGroupExpanded(group))
+                CollapseGroup(group);
             else
-            {
-                ChildClick?.Invoke(this, new ChildClickEventArgs(true, this, view, group, child, 0));
-            }
+                ExpandGroup(group);
         }
 
         internal override void OnDataChanged()
@@ -479,64 +429,6 @@ namespace Android.Widget
                     rows.Add((g, c));
                 }
             }
-        }
-
-        public class GroupClickEventArgs : EventArgs
-        {
-            public GroupClickEventArgs(bool handled, ExpandableListView parent, View clickedView, int groupPosition, long id)
-            {
-                Handled = handled;
-                Parent = parent;
-                ClickedView = clickedView;
-                GroupPosition = groupPosition;
-                Id = id;
-            }
-
-            public bool Handled { get; set; }
-            public ExpandableListView Parent { get; }
-            public View ClickedView { get; }
-            public int GroupPosition { get; }
-            public long Id { get; }
-        }
-
-        public class ChildClickEventArgs : EventArgs
-        {
-            public ChildClickEventArgs(bool handled, ExpandableListView parent, View clickedView, int groupPosition, int childPosition, long id)
-            {
-                Handled = handled;
-                Parent = parent;
-                ClickedView = clickedView;
-                GroupPosition = groupPosition;
-                ChildPosition = childPosition;
-                Id = id;
-            }
-
-            public bool Handled { get; set; }
-            public ExpandableListView Parent { get; }
-            public View ClickedView { get; }
-            public int GroupPosition { get; }
-            public int ChildPosition { get; }
-            public long Id { get; }
-        }
-
-        public class GroupExpandEventArgs : EventArgs
-        {
-            public GroupExpandEventArgs(int groupPosition)
-            {
-                GroupPosition = groupPosition;
-            }
-
-            public int GroupPosition { get; }
-        }
-
-        public class GroupCollapseEventArgs : EventArgs
-        {
-            public GroupCollapseEventArgs(int groupPosition)
-            {
-                GroupPosition = groupPosition;
-            }
-
-            public int GroupPosition { get; }
         }
     }
 }

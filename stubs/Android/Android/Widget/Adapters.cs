@@ -63,8 +63,6 @@ namespace Android.Widget
 
     public abstract class BaseAdapter : Java.Lang.Object, IListAdapter, ISpinnerAdapter
     {
-        internal readonly DataSetObservers Observers = new DataSetObservers();
-
         protected BaseAdapter()
         {
         }

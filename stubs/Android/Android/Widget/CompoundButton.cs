@@ -1,18 +1,15 @@
 // Stand-in for Mono.Android's Android.Widget.CompoundButton and its kinds (CheckBox, Switch,
-// RadioButton) and RadioGroup: a checked state that a click toggles and that
-// raises CheckedChange when it changes.
+// RadioButton): a checked state that a click toggles and that raises CheckedChange when it
+// changes.
 using System;
 using Android.Content;
-using Android.Runtime;
 using Android.Util;
-using Android.Views;
 
 namespace Android.Widget
 {
     public class CompoundButton : Button
     {
         bool isChecked;
-        IOnCheckedChangeListener listener;
 
         public CompoundButton(Context context)
             : base(context)
@@ -34,9 +31,7 @@ namespace Android.Widget
                 if (isChecked == value)
                     return;
                 isChecked = value;
-                listener?.OnCheckedChanged(this, value);
                 CheckedChange?.Invoke(this, new CheckedChangeEventArgs(value));
-                (Parent as RadioGroup)?.OnChildChecked(this, value);
             }
         }
 
@@ -65,11 +60,6 @@ namespace Android.Widget
             }
 
             public bool IsChecked { get; }
-        }
-
-        public interface IOnCheckedChangeListener : IJavaObject
-        {
-            void OnCheckedChanged(CompoundButton buttonView, bool isChecked);
         }
 
         internal override void ApplyAttributes(XmlAttributeSet attrs)
@@ -125,52 +115,6 @@ namespace Android.Widget
         {
             if (!Checked)
                 Checked = true;
-        }
-    }
-
-    public class RadioGroup : LinearLayout
-    {
-        bool updating;
-
-        public RadioGroup(Context context)
-            : base(context)
-        {
-        }
-
-        public int CheckedRadioButtonId { get; private set; } = NoId;
-
-        public event EventHandler<CheckedChangeEventArgs> CheckedChange;
-
-        internal void OnChildChecked(CompoundButton button, bool isChecked)
-        {
-            if (updating || !isChecked)
-                return;
-            updating = true;
-            foreach (View child in Children)
-            {
-                if (child is RadioButton r && r != button)
-                    r.Checked = false;
-            }
-            updating = false;
-            SetChecked(button.Id);
-        }
-
-        void SetChecked(int id)
-        {
-            if (CheckedRadioButtonId == id)
-                return;
-            CheckedRadioButtonId = id;
-            CheckedChange?.Invoke(this, new CheckedChangeEventArgs(id));
-        }
-
-        public new class CheckedChangeEventArgs : EventArgs
-        {
-            public CheckedChangeEventArgs(int checkedId)
-            {
-                CheckedId = checkedId;
-            }
-
-            public int CheckedId { get; }
         }
     }
 }

@@ -1,7 +1,6 @@
 // Stand-in for Mono.Android's Android.Widget.PopupWindow: a floating view over the activity. It
 // is kept like a dialog (in ActivityThread.Dialogs) while showing, so the host shows it and acts
 // in it.
-using System;
 using Android.App;
 using Android.Views;
 
@@ -36,8 +35,6 @@ namespace Android.Widget
 
         public bool IsShowing => window != null && window.IsShowing;
 
-        public event EventHandler DismissEvent;
-
         public void ShowAsDropDown(View anchor)
         {
             Show(anchor);
@@ -49,11 +46,7 @@ namespace Android.Widget
                 return;
             window = new Dialog(anchor.Context);
             window.SetContentView(contentView);
-            window.DismissEvent += (s, e) =>
-            {
-                (contentView.Parent as ViewGroup)?.RemoveView(contentView);
-                DismissEvent?.Invoke(this, EventArgs.Empty);
-            };
+            window.DismissEvent += (s, e) => (contentView.Parent as ViewGroup)?.RemoveView(contentView);
             window.Show();
         }
 

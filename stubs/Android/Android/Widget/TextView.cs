@@ -1,9 +1,7 @@
 // Stand-in for Mono.Android's Android.Widget.TextView: keeps its text and hint and raises the
-// text watcher events (BeforeTextChanged, TextChanged, AfterTextChanged) whenever the text is
+// text watcher events (TextChanged, AfterTextChanged) whenever the text is
 // set, by the app or by the host typing; colours, fonts and sizes only draw.
 using System;
-using System.Collections.Generic;
-using System.Linq;
 using Android.Content;
 using Android.Content.Res;
 using Android.Graphics;
@@ -19,7 +17,6 @@ namespace Android.Widget
     {
         ICharSequence text = new SpannableStringBuilder("");
         IInputFilter[] filters = new IInputFilter[0];
-        readonly List<ITextWatcher> watchers = new List<ITextWatcher>();
 
         public TextView(Context context)
             : base(context)
@@ -51,8 +48,6 @@ namespace Android.Widget
 
         public ImeAction ImeOptions { get; set; }
 
-        public event EventHandler<TextChangedEventArgs> BeforeTextChanged;
-
         public event EventHandler<TextChangedEventArgs> TextChanged;
 
         public event EventHandler<AfterTextChangedEventArgs> AfterTextChanged;
@@ -70,11 +65,10 @@ namespace Android.Widget
         }
 
         /// <summary>
-        /// Replaces the text: input filters apply (as on Android), then the watchers run.
+        /// Replaces the text: input filters apply (as on Android), then the text events are raised.
         /// </summary>
         void SetText(ICharSequence value)
         {
-            string before = text.ToString();
             foreach (IInputFilter filter in filters)
             {
                 ICharSequence filtered = filter.FilterFormatted(value, 0, value.Length(), new SpannableString(""), 0, 0);
@@ -82,16 +76,9 @@ namespace Android.Widget
                     value = filtered;
             }
             string after = value.ToString();
-            foreach (ITextWatcher w in watchers.ToList())
-                w.BeforeTextChanged(new SpannableString(before), 0, before.Length, after.Length);
-            BeforeTextChanged?.Invoke(this, new TextChangedEventArgs(before, 0, before.Length, after.Length));
             text = this is EditText ? new SpannableStringBuilder(after) : value;
-            foreach (ITextWatcher w in watchers.ToList())
-                w.OnTextChanged(text, 0, before.Length, after.Length);
-            TextChanged?.Invoke(this, new TextChangedEventArgs(after, 0, before.Length, after.Length));
+            TextChanged?.Invoke(this, new TextChangedEventArgs());
             var editable = text as IEditable ?? new SpannableStringBuilder(after);
-            foreach (ITextWatcher w in watchers.ToList())
-                w.AfterTextChanged(editable);
             AfterTextChanged?.Invoke(this, new AfterTextChangedEventArgs(editable));
         }
 
@@ -112,7 +99,7 @@ namespace Android.Widget
         {
             if (EditorAction == null)
                 return false;
-            var e = new EditorActionEventArgs(true, actionCode, null);
+            var e = new EditorActionEventArgs(true, actionCode);
             EditorAction(this, e);
             return e.Handled;
         }
@@ -125,18 +112,15 @@ namespace Android.Widget
 
         public class EditorActionEventArgs : EventArgs
         {
-            public EditorActionEventArgs(bool handled, ImeAction actionId, KeyEvent e)
+            public EditorActionEventArgs(bool handled, ImeAction actionId)
             {
                 Handled = handled;
                 ActionId = actionId;
-                Event = e;
             }
 
             public bool Handled { get; set; }
 
             public ImeAction ActionId { get; }
-
-            public KeyEvent Event { get; }
         }
 
         public sealed class BufferType : Java.Lang.Object

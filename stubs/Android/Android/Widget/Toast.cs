@@ -2,7 +2,6 @@
 // ActivityThread.Toasts for the host to show.
 using Android.App;
 using Android.Content;
-using Android.Views;
 
 namespace Android.Widget
 {
@@ -22,8 +21,6 @@ namespace Android.Widget
 
         public ToastLength Duration { get; set; }
 
-        public View View { get; set; }
-
         public static Toast MakeText(Context context, string text, ToastLength duration)
         {
             return new Toast(context) { Text = text, Duration = duration };
@@ -31,8 +28,6 @@ namespace Android.Widget
 
         public void Show()
         {
-            if (Text == null && View != null)
-                Text = (View as TextView)?.Text ?? View.FindViewById<TextView>(Android.Resource.Id.Message)?.Text;
             lock (ActivityThread.Toasts)
                 ActivityThread.Toasts.Add(this);
         }

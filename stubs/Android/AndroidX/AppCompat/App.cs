@@ -20,17 +20,14 @@ namespace AndroidX.AppCompat.App
 
         public void SetSupportActionBar(AndroidX.AppCompat.Widget.Toolbar toolbar)
         {
-            SupportActionBar = toolbar == null ? null : new ActionBar(toolbar);
+            SupportActionBar = toolbar == null ? null : new ActionBar();
         }
     }
 
     public class ActionBar : Java.Lang.Object
     {
-        readonly AndroidX.AppCompat.Widget.Toolbar toolbar;
-
-        internal ActionBar(AndroidX.AppCompat.Widget.Toolbar toolbar)
+        internal ActionBar()
         {
-            this.toolbar = toolbar;
         }
 
         public void SetDisplayHomeAsUpEnabled(bool showHomeAsUp)
@@ -68,11 +65,6 @@ namespace AndroidX.AppCompat.App
             : base(context)
         {
         }
-
-        public AppCompatDialog(Context context, int theme)
-            : base(context, theme)
-        {
-        }
     }
 
     public class AppCompatDialogFragment : DialogFragment
@@ -83,7 +75,7 @@ namespace AndroidX.AppCompat.App
 
         public override Dialog OnCreateDialog(Android.OS.Bundle savedInstanceState)
         {
-            return new AppCompatDialog(RequireContext(), Theme);
+            return new AppCompatDialog(RequireContext());
         }
     }
 

@@ -1,6 +1,5 @@
 // Stand-in for Xamarin.AndroidX.AppCompat's AndroidX.AppCompat.Widget: the AppCompat kinds of
 // the platform widgets (same behaviour) and the Toolbar (title and navigation button).
-using System;
 using Android.Content;
 using Android.Runtime;
 using Android.Util;
@@ -51,8 +50,6 @@ namespace AndroidX.AppCompat.Widget
 
         public string Title { get; set; }
 
-        public event EventHandler<NavigationClickEventArgs> NavigationClick;
-
         public void SetNavigationOnClickListener(IOnClickListener listener)
         {
             navigationListener = listener;
@@ -63,10 +60,9 @@ namespace AndroidX.AppCompat.Widget
         /// </summary>
         internal bool PerformNavigationClick()
         {
-            if (navigationListener == null && NavigationClick == null)
+            if (navigationListener == null)
                 return false;
-            navigationListener?.OnClick(this);
-            NavigationClick?.Invoke(this, new NavigationClickEventArgs(this));
+            navigationListener.OnClick(this);
             return true;
         }
 
@@ -76,16 +72,6 @@ namespace AndroidX.AppCompat.Widget
             string title = attrs.Get("title");
             if (title != null)
                 Title = Android.Content.Res.ResourceTable.ResolveText(title);
-        }
-
-        public class NavigationClickEventArgs : EventArgs
-        {
-            public NavigationClickEventArgs(View view)
-            {
-                View = view;
-            }
-
-            public View View { get; }
         }
     }
 }

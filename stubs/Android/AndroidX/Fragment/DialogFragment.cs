@@ -24,8 +24,6 @@ namespace AndroidX.Fragment.App
 
         public bool ShowsDialog { get; set; } = true;
 
-        public int Theme { get; private set; }
-
         public virtual void Show(FragmentManager manager, string tag)
         {
             dismissed = false;
@@ -51,7 +49,7 @@ namespace AndroidX.Fragment.App
 
         public virtual Dialog OnCreateDialog(Bundle savedInstanceState)
         {
-            return new Dialog(RequireContext(), Theme);
+            return new Dialog(RequireContext());
         }
 
         public virtual void OnCancel(IDialogInterface dialog)

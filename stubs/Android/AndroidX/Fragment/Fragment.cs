@@ -58,10 +58,6 @@ namespace AndroidX.Fragment.App
 
         public bool IsDetached { get; internal set; }
 
-        public bool IsHidden { get; internal set; }
-
-        public bool IsRemoving { get; internal set; }
-
         public string GetString(int resId)
         {
             return Resources.GetString(resId);
@@ -179,8 +175,6 @@ namespace AndroidX.Fragment.App
             {
                 if (container != null && View.Parent == null)
                     container.AddView(View);
-                if (IsHidden)
-                    View.Visibility = ViewStates.Gone;
                 OnViewCreated(View, null);
             }
             OnActivityCreated(null);

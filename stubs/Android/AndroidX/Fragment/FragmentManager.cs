@@ -87,7 +87,6 @@ namespace AndroidX.Fragment.App
             fragment.Container = container;
             if (tag != null)
                 fragment.Tag = tag;
-            fragment.IsRemoving = false;
             fragments.Add(fragment);
             MoveToState(fragment, HostState);
         }
@@ -96,7 +95,6 @@ namespace AndroidX.Fragment.App
         {
             if (!fragments.Contains(fragment))
                 return;
-            fragment.IsRemoving = true;
             MoveToState(fragment, Fragment.Initializing);
             fragments.Remove(fragment);
             fragment.Manager = null;

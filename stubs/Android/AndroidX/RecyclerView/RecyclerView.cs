@@ -22,9 +22,7 @@ namespace AndroidX.RecyclerView.Widget
 
         Adapter adapter;
         LayoutManager layout;
-        ItemAnimator animator = new DefaultItemAnimator();
         readonly List<OnScrollListener> scrollListeners = new List<OnScrollListener>();
-        readonly List<ItemDecoration> decorations = new List<ItemDecoration>();
         List<ViewHolder> holders = new List<ViewHolder>();
         bool layoutPosted;
 
@@ -39,8 +37,6 @@ namespace AndroidX.RecyclerView.Widget
         }
 
         public bool HasFixedSize { get; set; }
-
-        public int ScrollState { get; private set; }
 
         public void SetAdapter(Adapter adapter)
         {
@@ -67,12 +63,10 @@ namespace AndroidX.RecyclerView.Widget
 
         public void SetItemAnimator(ItemAnimator animator)
         {
-            this.animator = animator;
         }
 
         public void AddItemDecoration(ItemDecoration decor)
         {
-            decorations.Add(decor);
         }
 
         public void AddOnScrollListener(OnScrollListener listener)
@@ -117,7 +111,6 @@ namespace AndroidX.RecyclerView.Widget
                     holder.ItemViewType = type;
                 }
                 holder.Position = i;
-                holder.ItemId = adapter.HasStableIds ? adapter.GetItemId(i) : NoPosition;
                 bound.Add(holder);
             }
             holders = bound;
@@ -147,12 +140,10 @@ namespace AndroidX.RecyclerView.Widget
             int dy = (target - from) * 100;
             if (dy == 0)
                 dy = 1;
-            ScrollState = ScrollStateDragging;
             foreach (OnScrollListener l in scrollListeners.ToList())
                 l.OnScrollStateChanged(this, ScrollStateDragging);
             foreach (OnScrollListener l in scrollListeners.ToList())
                 l.OnScrolled(this, 0, dy);
-            ScrollState = ScrollStateIdle;
             foreach (OnScrollListener l in scrollListeners.ToList())
                 l.OnScrollStateChanged(this, ScrollStateIdle);
         }
@@ -174,8 +165,6 @@ namespace AndroidX.RecyclerView.Widget
             }
 
             public abstract int ItemCount { get; }
-
-            public bool HasStableIds { get; set; }
 
             public abstract ViewHolder OnCreateViewHolder(ViewGroup parent, int viewType);
 
@@ -235,8 +224,6 @@ namespace AndroidX.RecyclerView.Widget
             public int AdapterPosition => Position;
 
             public int AbsoluteAdapterPosition => Position;
-
-            public long ItemId { get; internal set; } = NoPosition;
 
             public int ItemViewType { get; internal set; }
         }

@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Android.Content;
 using Android.OS;
-using Android.Runtime;
 using Android.Util;
 using Android.Views;
 using Java.Lang;
@@ -15,8 +14,6 @@ namespace AndroidX.ViewPager.Widget
 {
     public abstract class PagerAdapter : Java.Lang.Object
     {
-        internal readonly List<ViewPager> Pagers = new List<ViewPager>();
-
         protected PagerAdapter()
         {
         }
@@ -54,7 +51,6 @@ namespace AndroidX.ViewPager.Widget
         PagerAdapter adapter;
         int current;
         readonly Dictionary<int, Java.Lang.Object> items = new Dictionary<int, Java.Lang.Object>();
-        readonly List<IOnPageChangeListener> listeners = new List<IOnPageChangeListener>();
         bool populatePosted;
 
         public ViewPager(Context context)
@@ -76,7 +72,6 @@ namespace AndroidX.ViewPager.Widget
             {
                 if (adapter != null)
                 {
-                    adapter.Pagers.Remove(this);
                     adapter.StartUpdate(this);
                     foreach (var pair in items.ToList())
                         adapter.DestroyItem(this, pair.Key, pair.Value);
@@ -86,8 +81,6 @@ namespace AndroidX.ViewPager.Widget
                 }
                 adapter = value;
                 current = 0;
-                if (value != null)
-                    value.Pagers.Add(this);
                 PostPopulate();
                 AdapterChanged?.Invoke(this, EventArgs.Empty);
             }
@@ -111,8 +104,6 @@ namespace AndroidX.ViewPager.Widget
             if (item == current)
                 return;
             current = item;
-            foreach (IOnPageChangeListener l in listeners.ToList())
-                l.OnPageSelected(item);
             PageSelected?.Invoke(this, new PageSelectedEventArgs(item));
             PostPopulate();
         }
@@ -177,11 +168,6 @@ namespace AndroidX.ViewPager.Widget
                     return Enumerable.Empty<View>();
                 return Children.Where(v => adapter.IsViewFromObject(v, item));
             }
-        }
-
-        public interface IOnPageChangeListener : IJavaObject
-        {
-            void OnPageSelected(int position);
         }
 
         public class PageSelectedEventArgs : EventArgs
