@@ -18,8 +18,6 @@ namespace TriggerServer
     {
         public static void Map(WebApplication app, Store store)
         {
-            var pictures = new Dictionary<string, byte[]>();
-
             app.MapPost("/api/login", async (HttpContext context) =>
             {
                 var request = await Reply.Body<ModelLoginRequest>(context);
@@ -65,18 +63,6 @@ namespace TriggerServer
                 return Reply.Status(200, "Logged out successfully.");
             });
 
-            app.MapPost("/api/resetpassword", async (HttpContext context) =>
-            {
-                var request = await Reply.Body<ModelResetPasswordRequest>(context);
-                var employee = store.Seed.Employees.FirstOrDefault(e => string.Equals(e.Email, request?.Email, StringComparison.OrdinalIgnoreCase));
-                if (employee == null)
-                {
-                    return Reply.NoRecord("This email is not registered with us.");
-                }
-                store.Outbox.Add(employee.Email + ": Reset your password");
-                return Reply.Status(200, "A link to reset your password has been sent to your email.");
-            });
-
             app.MapPost("/api/changepassword", async (HttpContext context) =>
             {
                 var request = await Reply.Body<ModelChangePassword>(context);
@@ -87,26 +73,6 @@ namespace TriggerServer
                 }
                 employee.Password = request.NewPassword;
                 return Reply.Status(200, Messages.PasswordChanged);
-            });
-
-            // Tells the device whether the permissions it holds are still the employee's.
-            app.MapPost("/api/actionPermission/checkpermission/{empId:int}", async (HttpContext context, int empId) =>
-            {
-                var held = await Reply.Body<List<PermissionData>>(context) ?? new List<PermissionData>();
-                var employee = store.Employee(empId) ?? Reply.Session(context).Employee;
-                Func<List<PermissionData>, string> flatten = list => string.Join(";", list
-                    .SelectMany(p => (p.ActionPermissions ?? new List<ActionPermission>()).Select(r => string.Join(",", p.ActionId, r.DimensionId, r.DimensionValueId, r.CanView, r.CanAdd, r.CanEdit, r.CanDelete)))
-                    .OrderBy(row => row, StringComparer.Ordinal));
-                return flatten(held) == flatten(store.Permissions(employee))
-                    ? Reply.Status(200, "Permissions are up to date.")
-                    : Reply.Status(403, "Your permissions have been changed. Please sign in again.");
-            });
-
-            app.MapGet("/External/GetProvider", (HttpContext context) =>
-            {
-                string userName = Reply.Query(context, Trigger.QueryString.UserName);
-                var employee = store.Seed.Employees.FirstOrDefault(e => string.Equals(e.UserName, userName, StringComparison.OrdinalIgnoreCase) || string.Equals(e.Email, userName, StringComparison.OrdinalIgnoreCase));
-                return employee == null ? Reply.NoRecord("User not found.") : Reply.Ok(new AzureADProviderNameModel { ProviderName = store.Seed.SignInProvider });
             });
 
             app.MapGet("/api/employee/editProfile/{empId:int}", (int empId) =>
@@ -148,13 +114,9 @@ namespace TriggerServer
                     return Reply.NotAllowed("Please choose a picture.");
                 }
                 string file = employee.EmpId + "-" + store.NextId() + ".jpg";
-                pictures[file] = Convert.FromBase64String(request.EmpImage);
                 employee.EmpImgPath = context.Request.Scheme + "://" + context.Request.Host + "/images/" + file;
                 return Reply.Ok(new ModelChangeProfilePictureData { EmpId = employee.EmpId, CompanyId = store.Seed.CompanyId, EmpImgPath = employee.EmpImgPath, EmpFolderPath = "/images/", UpdatedBy = userId }, "Profile picture updated successfully.");
             });
-
-            app.MapGet("/images/{file}", (string file) =>
-                pictures.TryGetValue(file, out byte[] bytes) ? Results.Bytes(bytes, "image/jpeg") : Results.NotFound());
 
             app.MapPut("/api/changeempsalary/{userId:int}", async (HttpContext context, int userId) =>
             {

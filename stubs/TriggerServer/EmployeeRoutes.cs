@@ -18,15 +18,6 @@ namespace TriggerServer
     {
         public static void Map(WebApplication app, Store store)
         {
-            // /api/employees/{company}/{emp}/{page}/{size}/{search}/{departments}
-            app.MapGet("/api/employees/{**path}", (HttpContext context) =>
-            {
-                var segments = Reply.Segments(context, 2);
-                var viewer = store.Employee(Number(segments, 1)) ?? Reply.Session(context).Employee;
-                var people = Filter(store.Organization(viewer), segments.ElementAtOrDefault(4), segments.ElementAtOrDefault(5));
-                return Page(store, viewer, people, Number(segments, 2), Number(segments, 3), Store.Period(0));
-            });
-
             app.MapGet("/api/employees", (HttpContext context) =>
             {
                 var viewer = store.Employee(Reply.QueryInt(context, Trigger.QueryString.ManagerId)) ?? Reply.Session(context).Employee;
@@ -94,11 +85,6 @@ namespace TriggerServer
             {
                 var segments = Reply.Segments(context, 2);
                 var viewer = Reply.Session(context).Employee;
-                if (segments.Length >= 4)
-                {
-                    var manager = store.Employee(Number(segments, 1)) ?? viewer;
-                    return Reply.Ok(new List<ManagerDashBoardData> { ManagerDashboard(store, manager, Number(segments, 2), segments[3]) });
-                }
                 var employee = store.Employee(Number(segments, 1));
                 return employee == null ? Reply.NoRecord() : Reply.Ok(new List<DashBoardData> { Dashboard(store, viewer, employee) });
             });
@@ -129,9 +115,6 @@ namespace TriggerServer
                 }).ToList());
             });
 
-            app.MapGet("/api/widget/{dashboardId:int}/{userId:int}", (HttpContext context, int dashboardId, int userId) =>
-                Reply.Ok(Widgets(store, store.User(userId) ?? Reply.Session(context).Employee)));
-
             app.MapGet("/api/assessmentyear/{companyId:int}/{empId:int}", () =>
                 Reply.Ok(store.AssessmentYears().Select(y => new AssessmentYear { AssessedYear = y }).ToList()));
 
@@ -152,8 +135,6 @@ namespace TriggerServer
                     CompanyId = companyId, EmpId = empId, ColumnId = (int)c.Item1, DisplayColumn = c.Item2, ColumnSequence = i + 1, IsSelected = true, Result = 1
                 }).ToList());
             });
-
-            app.MapGet("/api/DimensionElements/permissionwise", () => Reply.Ok(Dimensions(store)));
 
             app.MapGet("/api/TeamMemberFilter", () => Reply.Ok(Filters(store)));
 
@@ -382,24 +363,6 @@ namespace TriggerServer
                         Store.Name(employee) + " has requested a " + ActionName(request.ActionId) + ".", employee, request.ActionId, actionRequest.Id);
                 }
                 return Reply.Status(200, "Your request has been sent.");
-            });
-
-            app.MapGet("/api/ActionRequest/{requestId:int}/{managerId:int}/{empId:int}/{actionId:int}", (int requestId, int managerId, int empId) =>
-            {
-                var request = store.Requests.FirstOrDefault(r => r.Id == requestId);
-                var manager = store.Employee(managerId);
-                var employee = store.Employee(empId);
-                if (request == null || manager == null || employee == null)
-                {
-                    return Reply.NoRecord();
-                }
-                return Reply.Ok(new ActionRequestDetail
-                {
-                    EmpId = employee.EmpId, EmployeeId = employee.EmployeeId, DepartmentId = employee.DepartmentId, FirstName = employee.FirstName, LastName = employee.LastName,
-                    SendSpark = store.CanSpark(manager, employee), SendTrigger = store.CanEvaluate(manager, employee), ManagerId = manager.EmpId,
-                    EmpRelation = store.Relation(manager, employee), TeamType = store.TeamType(manager, employee), Result = request.Completed ? 1 : 0,
-                    ProtectionLevel = employee.ProtectionLevel
-                });
             });
 
             // Requests made to the signed-in manager.

@@ -347,7 +347,6 @@ namespace TriggerServer
             evaluation.Date = Store.ParseDate(request.AssessmentDate, DateTime.Now);
             evaluation.RequestId = request.RequestId;
             evaluation.AssessmentPeriod = request.AssessmentPeriod;
-            evaluation.Details = details;
             var grade = store.Grade(evaluation.Score);
             var remark = evaluation.Remark = new Remark
             {

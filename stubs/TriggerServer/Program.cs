@@ -93,16 +93,15 @@ namespace TriggerServer
         }
 
         /// <summary>
-        /// Routes under /api need a live access key, except sign-in and password reset. An unknown
-        /// or expired key gets status 401 and a disabled employee 402, in the JSON envelope; null
-        /// lets the request through.
+        /// Routes under /api need a live access key, except sign-in. An unknown or expired key gets
+        /// status 401 and a disabled employee 402, in the JSON envelope; null lets the request
+        /// through.
         /// </summary>
         static IResult Authorize(HttpContext context, Store store)
         {
             string path = context.Request.Path.Value ?? string.Empty;
             if (!path.StartsWith("/api/", StringComparison.OrdinalIgnoreCase)
-                || path.Equals("/api/login", StringComparison.OrdinalIgnoreCase)
-                || path.Equals("/api/resetpassword", StringComparison.OrdinalIgnoreCase))
+                || path.Equals("/api/login", StringComparison.OrdinalIgnoreCase))
             {
                 return null;
             }

@@ -117,7 +117,6 @@ namespace TriggerServer
         public int KeyLifetimeSeconds { get; set; }
         public int CompanyId { get; set; }
         public string CompanyName { get; set; }
-        public string SignInProvider { get; set; }
         public int AssessmentStartYear { get; set; }
 
         /// <summary>
@@ -165,7 +164,6 @@ namespace TriggerServer
         public int RequestId { get; set; }
         public string AssessmentPeriod { get; set; }
         public Remark Remark { get; set; }
-        public List<AssessmentDetail> Details { get; set; }
         public ScoreFeedbackModel Feedback { get; set; }
     }
 
