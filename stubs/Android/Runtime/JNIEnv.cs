@@ -154,30 +154,28 @@ namespace Android.Runtime
 
         public static IntPtr GetMethodID(IntPtr kls, string name, string signature)
         {
-            IntPtr id;
-            fixed (byte* n = System.Text.Encoding.UTF8.GetBytes (name + "\0"))
-            fixed (byte* s = System.Text.Encoding.UTF8.GetBytes (signature + "\0"))
-                id = ((delegate* unmanaged<IntPtr, IntPtr, byte*, byte*, IntPtr>) Fn [33]) (Env, kls, n, s);
-            CheckException ();
-            return id;
+            return GetID (33, kls, name, signature);
         }
 
         public static IntPtr GetStaticMethodID(IntPtr kls, string name, string signature)
         {
-            IntPtr id;
-            fixed (byte* n = System.Text.Encoding.UTF8.GetBytes (name + "\0"))
-            fixed (byte* s = System.Text.Encoding.UTF8.GetBytes (signature + "\0"))
-                id = ((delegate* unmanaged<IntPtr, IntPtr, byte*, byte*, IntPtr>) Fn [113]) (Env, kls, n, s);
-            CheckException ();
-            return id;
+            return GetID (113, kls, name, signature);
         }
 
         public static IntPtr GetStaticFieldID(IntPtr kls, string name, string signature)
         {
+            return GetID (144, kls, name, signature);
+        }
+
+        /// <summary>
+        /// A method or field id by name and signature, through the JNI function at that slot.
+        /// </summary>
+        static IntPtr GetID(int slot, IntPtr kls, string name, string signature)
+        {
             IntPtr id;
             fixed (byte* n = System.Text.Encoding.UTF8.GetBytes (name + "\0"))
             fixed (byte* s = System.Text.Encoding.UTF8.GetBytes (signature + "\0"))
-                id = ((delegate* unmanaged<IntPtr, IntPtr, byte*, byte*, IntPtr>) Fn [144]) (Env, kls, n, s);
+                id = ((delegate* unmanaged<IntPtr, IntPtr, byte*, byte*, IntPtr>) Fn [slot]) (Env, kls, n, s);
             CheckException ();
             return id;
         }

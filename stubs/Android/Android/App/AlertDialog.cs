@@ -1,10 +1,11 @@
 // Stand-in for Mono.Android's Android.App.AlertDialog and its Builder: a dialog with a title,
-// a message or a custom view, and its buttons. Its content is a real view tree (title,
-// message, view, buttons with the platform's button1/2/3 ids), so the host
+// a message or a custom view, and its buttons. Its content is a real view tree (title, message,
+// view, buttons with the platform's button1/2/3 ids), built when it is first shown, so the host
 // presses a button like any other view; a button runs its handler, then dismisses the dialog.
 using System;
 using System.Collections.Generic;
 using Android.Content;
+using Android.OS;
 using Android.Views;
 using Android.Widget;
 
@@ -20,17 +21,9 @@ namespace Android.App
             Alert = new AlertController(this);
         }
 
-        public override void SetTitle(string title)
+        protected override void OnCreate(Bundle savedInstanceState)
         {
-            base.SetTitle(title);
-            Alert.Title = title;
-        }
-
-        public override void Show()
-        {
-            if (!IsShowing)
-                Alert.Install();
-            base.Show();
+            Alert.Install();
         }
 
         public class Builder : Java.Lang.Object
@@ -76,14 +69,11 @@ namespace Android.App
         readonly Dialog dialog;
         readonly SortedDictionary<int, (string text, EventHandler<DialogClickEventArgs> handler)> buttons =
             new SortedDictionary<int, (string, EventHandler<DialogClickEventArgs>)>(Comparer<int>.Create((a, b) => b.CompareTo(a)));
-        bool installed;
 
         public AlertController(Dialog dialog)
         {
             this.dialog = dialog;
         }
-
-        public string Title { get; set; }
 
         public string Message { get; set; }
 
@@ -99,13 +89,10 @@ namespace Android.App
         /// </summary>
         public void Install()
         {
-            if (installed)
-                return;
-            installed = true;
             Context context = dialog.Context;
             var root = new LinearLayout(context) { Orientation = Orientation.Vertical };
-            if (Title != null)
-                root.AddView(new TextView(context) { Id = Android.Resource.Id.Title, Text = Title });
+            if (dialog.Title != null)
+                root.AddView(new TextView(context) { Id = Android.Resource.Id.Title, Text = dialog.Title });
             if (Message != null)
                 root.AddView(new TextView(context) { Id = Android.Resource.Id.Message, Text = Message });
             if (View != null)
@@ -148,7 +135,6 @@ namespace Android.App
             {
                 if (Title != null)
                     dialog.SetTitle(Title);
-                alert.Title = Title;
                 alert.Message = Message;
                 alert.View = View;
                 foreach (var pair in Buttons)

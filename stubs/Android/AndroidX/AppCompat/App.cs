@@ -89,17 +89,9 @@ namespace AndroidX.AppCompat.App
             Alert = new AlertController(this);
         }
 
-        public override void SetTitle(string title)
+        protected override void OnCreate(Android.OS.Bundle savedInstanceState)
         {
-            base.SetTitle(title);
-            Alert.Title = title;
-        }
-
-        public override void Show()
-        {
-            if (!IsShowing)
-                Alert.Install();
-            base.Show();
+            Alert.Install();
         }
 
         public class Builder : Java.Lang.Object
