@@ -4,7 +4,6 @@ using System.Globalization;
 using System.IO;
 using System.Net.Http;
 using System.Linq;
-using System.Threading;
 using System.Threading.Tasks;
 using Android.App;
 using Android.Views;
@@ -80,7 +79,7 @@ namespace Tests.TriggerDroid
                 Assert.True(step < 20, Host.Show());
                 if (flipper.DisplayedChild == 0)
                 {
-                    Until(() => shown() != 0 && shown() != answered);
+                    app.Until(() => shown() != 0 && shown() != answered);
                     answered = shown();
                     Host.TapRow("answerRecyclerView", 0);
                 }
@@ -92,19 +91,6 @@ namespace Tests.TriggerDroid
             }
             Host.Type("GeneralCommentEditText", generalComment);
             Host.Tap("FrameLayoutSubmitComment");
-        }
-
-        /// <summary>
-        /// Waits for what a screen loads without keeping the UI thread busy.
-        /// </summary>
-        void Until(Func<bool> done)
-        {
-            for (int i = 0; !done(); i++)
-            {
-                Assert.True(i < 200, Host.Show());
-                Thread.Sleep(50);
-                Host.WaitIdle();
-            }
         }
 
         /// <summary>
@@ -138,7 +124,7 @@ namespace Tests.TriggerDroid
 
             Host.Tap("buttonEmployeeDashboard");
             Assert.IsType<TeamMemberDashboardActivity>(app.Current);
-            Until(() => Host.Find<TextView>("currentScore_textView").Text == "A+");
+            app.Until(() => Host.Find<TextView>("currentScore_textView").Text == "A+");
         }
 
         [Fact]

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Threading;
 using System.Threading.Tasks;
 using Android.App;
 using Android.Content;
@@ -43,20 +42,6 @@ namespace Tests.TriggerDroid
         static string Text(RecyclerView list, int row, int id) => list.GetChildAt(row).FindViewById<TextView>(id).Text;
 
         /// <summary>
-        /// The wall and the thread load without holding the UI thread, so the test waits for
-        /// what they show.
-        /// </summary>
-        void Until(Func<bool> condition)
-        {
-            for (int i = 0; i < 200 && !condition(); i++)
-            {
-                Thread.Sleep(50);
-                app.Host.WaitIdle();
-            }
-            Assert.True(condition(), app.Host.Show());
-        }
-
-        /// <summary>
         /// Daniel recognizes these employees in one post, the newest on the wall; its spark ids.
         /// </summary>
         async Task<List<int>> Post(string remarks, params int[] empIds)
@@ -70,7 +55,7 @@ namespace Tests.TriggerDroid
         {
             app.SignInAs(TriggerDroidApp.Report, TriggerDroidApp.ReportPassword);
             app.OpenTab("My Wall");
-            Until(() => Wall.ChildCount > 0);
+            app.Until(() => Wall.ChildCount > 0);
         }
 
         List<WallReact> Reacts(int sparkId, int commentId = 0) => app.Store.Reacts.Where(r => r.GroupId == app.Store.SparkGroups[sparkId] && r.CommentId == commentId).ToList();
@@ -80,7 +65,7 @@ namespace Tests.TriggerDroid
         void OpenThread()
         {
             app.Host.TapRow("recyclerMyWalls", 0, "MyWallTotalComments");
-            Until(() => CommentList.ChildCount > 0 || app.Host.Find<TextView>("textviewNoComments").IsShown);
+            app.Until(() => CommentList.ChildCount > 0 || app.Host.Find<TextView>("textviewNoComments").IsShown);
         }
 
         [Fact]
@@ -93,7 +78,7 @@ namespace Tests.TriggerDroid
             Assert.Equal(20, Wall.ChildCount);
             Assert.Equal("Wall post 21", Text(Wall, 0, Resource.Id.remarksTextView));
             app.Host.Scroll("recyclerMyWalls");
-            Until(() => Wall.ChildCount > 20);
+            app.Until(() => Wall.ChildCount > 20);
             Assert.Equal("Wall post 1", Text(Wall, 20, Resource.Id.remarksTextView));
         }
 
@@ -104,11 +89,11 @@ namespace Tests.TriggerDroid
             OpenWall();
 
             app.Host.TapRow("recyclerMyWalls", 0, "MyWallLikeTextView");
-            Until(() => Reacts(sparkIds[0]).Any(r => r.By.EmpId == 3 && r.ReactType == (int)ReactColor.Like));
+            app.Until(() => Reacts(sparkIds[0]).Any(r => r.By.EmpId == 3 && r.ReactType == (int)ReactColor.Like));
             Assert.Equal("1", Text(Wall, 0, Resource.Id.MyWallTotalReactTextView));
 
             app.Host.TapRow("recyclerMyWalls", 0, "MyWallLikeTextView");
-            Until(() => Reacts(sparkIds[0]).Count == 0);
+            app.Until(() => Reacts(sparkIds[0]).Count == 0);
             Assert.False(Wall.GetChildAt(0).FindViewById(Resource.Id.MyWallTotalReact).IsShown);
         }
 
@@ -121,10 +106,10 @@ namespace Tests.TriggerDroid
             Assert.StartsWith("ok", app.Host.Execute("row recyclerMyWalls 0 hold MyWallLike"));
             app.Host.TapRow("recyclerViewReact", 1);
             Assert.Equal("Love", Text(Wall, 0, Resource.Id.MyWallLikeTextView));
-            Until(() => Reacts(sparkIds[0]).Any(r => r.By.EmpId == 3 && r.ReactType == 2));
+            app.Until(() => Reacts(sparkIds[0]).Any(r => r.By.EmpId == 3 && r.ReactType == 2));
 
             app.Host.TapRow("recyclerMyWalls", 0, "MyWallTotalReact");
-            Until(() => app.Host.Find<TextView>("GivenByTextView") != null);
+            app.Until(() => app.Host.Find<TextView>("GivenByTextView") != null);
             Assert.Equal("Maya Singh", app.Host.Find<TextView>("GivenByTextView").Text);
         }
 
@@ -135,7 +120,7 @@ namespace Tests.TriggerDroid
             OpenWall();
 
             app.Host.TapRow("recyclerMyWalls", 0, "sparkByTextView");
-            Until(() => app.Host.Find<RecyclerView>("recyclerSparkReceiverList") != null);
+            app.Until(() => app.Host.Find<RecyclerView>("recyclerSparkReceiverList") != null);
             var receivers = app.Host.Find<RecyclerView>("recyclerSparkReceiverList");
             Assert.Equal(new[] { "Maya Singh", "Lucas Brown", "Sofia Garcia" }, Enumerable.Range(0, receivers.ChildCount).Select(i => Text(receivers, i, Resource.Id.textSparkReceiverName)));
         }
@@ -146,20 +131,20 @@ namespace Tests.TriggerDroid
             await Post("Posted before sign-in", 3);
             app.SignInAs(TriggerDroidApp.Report, TriggerDroidApp.ReportPassword);
             var tab = app.Host.Find<TabLayout>("mainTabLayout").GetTabAt((int)Tab.MyWall);
-            Until(() => tab.CustomView != null);
+            app.Until(() => tab.CustomView != null);
 
             app.OpenTab("My Wall");
             Assert.Null(tab.CustomView);
-            Until(() => Wall.ChildCount > 0);
+            app.Until(() => Wall.ChildCount > 0);
             var card = app.Host.Find<View>("cardview_New_Posts");
             Assert.False(card.IsShown);
 
             await Post("Posted while reading the wall", 3);
             // The service's next poll, as when the system restarts it.
             ActivityThread.RunOnUiThread(() => app.Current.StartService(new Intent(app.Current, typeof(NotifyMyWallService))));
-            Until(() => card.IsShown);
+            app.Until(() => card.IsShown);
             app.Host.Tap("cardview_New_Posts");
-            Until(() => Text(Wall, 0, Resource.Id.remarksTextView) == "Posted while reading the wall");
+            app.Until(() => Text(Wall, 0, Resource.Id.remarksTextView) == "Posted while reading the wall");
             Assert.False(card.IsShown);
         }
 
@@ -210,7 +195,7 @@ namespace Tests.TriggerDroid
 
             app.Host.TapRow("recyclerViewWallComments", 0, "LikeTextView");
 
-            Until(() => Reacts(sparkIds[0], comment.AddCommentData.CommentId).Any(r => r.By.EmpId == 3));
+            app.Until(() => Reacts(sparkIds[0], comment.AddCommentData.CommentId).Any(r => r.By.EmpId == 3));
             Assert.Equal("1", Text(CommentList, 0, Resource.Id.TotalLikeTextView));
         }
 
@@ -227,7 +212,7 @@ namespace Tests.TriggerDroid
             Assert.Equal(3, CommentList.ChildCount);
             Assert.Equal("view 1 more comments...", app.Host.Find<TextView>("textViewViewMoreComment").Text);
             app.Host.Tap("textViewViewMoreComment");
-            Until(() => CommentList.ChildCount == 4);
+            app.Until(() => CommentList.ChildCount == 4);
             Assert.Equal("first", Text(CommentList, 3, Resource.Id.RemarksTextView));
             Assert.False(app.Host.Find<TextView>("textViewViewMoreComment").IsShown);
         }

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Threading;
 using Android.Widget;
 using AndroidX.RecyclerView.Widget;
 using Google.Android.Material.Chip;
@@ -31,26 +30,12 @@ namespace Tests.TriggerDroid
             app.Dispose();
         }
 
-        /// <summary>
-        /// The screens load from the server without the UI thread being busy, so a test waits for
-        /// what it needs to see.
-        /// </summary>
-        void Until(Func<bool> done)
-        {
-            for (int i = 0; i < 200 && !done(); i++)
-            {
-                Thread.Sleep(50);
-                app.Host.WaitIdle();
-            }
-            Assert.True(done(), app.Host.Show());
-        }
-
         int Rows(string list) => app.Host.Find<RecyclerView>(list)?.ChildCount ?? 0;
 
         void OpenGroupSpark()
         {
             app.OpenTab("Group Spark");
-            Until(() => app.Host.Find<Spinner>("categorySpinner").Count > 1);
+            app.Until(() => app.Host.Find<Spinner>("categorySpinner").Count > 1);
         }
 
         /// <summary>
@@ -59,13 +44,13 @@ namespace Tests.TriggerDroid
         void PickMembers(params string[] names)
         {
             app.Host.Tap("txtAddTeamMember");
-            Until(() => Rows("managersRecycleList") > 0);
+            app.Until(() => Rows("managersRecycleList") > 0);
             foreach (string name in names)
             {
                 app.Host.Tap("\"" + name + "\"");
             }
             app.Host.Tap("applyButton");
-            Until(() => app.Host.Find<ChipGroup>("addSparkAssigneeChipGroup").ChildCount == names.Length);
+            app.Until(() => app.Host.Find<ChipGroup>("addSparkAssigneeChipGroup").ChildCount == names.Length);
         }
 
         /// <summary>
@@ -91,7 +76,7 @@ namespace Tests.TriggerDroid
             app.OpenTab("Menu");
             app.Host.Tap("layoutSignOutMenu");
             app.Host.Press("positive");
-            Until(() => app.Current is LoginActivity);
+            app.Until(() => app.Current is LoginActivity);
             app.SignInAs(userName, password);
         }
 
@@ -101,9 +86,9 @@ namespace Tests.TriggerDroid
         void OpenMySparks()
         {
             app.OpenTab("Dashboard");
-            Until(() => app.Host.Find("sparkRelativeLayout") != null);
+            app.Until(() => app.Host.Find("sparkRelativeLayout") != null);
             app.Host.Tap("sparkRelativeLayout");
-            Until(() => app.Current is SparkActivity && app.Host.Find<TextView>("SparksNoDataTextView").IsShown || Rows("recyclerViewSpark") > 0);
+            app.Until(() => app.Current is SparkActivity && app.Host.Find<TextView>("SparksNoDataTextView").IsShown || Rows("recyclerViewSpark") > 0);
         }
 
         bool ListShows(string list, string text)
@@ -140,17 +125,17 @@ namespace Tests.TriggerDroid
             app.SignInAs(TriggerDroidApp.Manager, TriggerDroidApp.ManagerPassword);
             OpenGroupSpark();
             app.Host.Select("additionalFilterSpinner", "\"Team\"");
-            Until(() => Rows("recyclerView_element") > 0);
+            app.Until(() => Rows("recyclerView_element") > 0);
             app.Host.Tap("\"Mobile App\"");
             app.Host.Tap("button_teamMembers");
-            Until(() => Rows("recyclerView_teamMembers") > 0);
+            app.Until(() => Rows("recyclerView_teamMembers") > 0);
             app.Host.Tap("\"Maya Singh\"");
             app.Host.Tap("\"Lucas Brown\"");
             app.Host.Tap("button_submit");
-            Until(() => app.Host.Find<ChipGroup>("addSparkAssigneeChipGroup").ChildCount == 2);
+            app.Until(() => app.Host.Find<ChipGroup>("addSparkAssigneeChipGroup").ChildCount == 2);
             SendSpark("Thanks for the smooth hand-over");
 
-            Until(() => app.LastToast == "Spark sent successfully.");
+            app.Until(() => app.LastToast == "Spark sent successfully.");
             var sent = app.Store.Sparks.Where(s => s.Remarks == "Thanks for the smooth hand-over").ToList();
             Assert.Equal(new[] { 3, 4 }, sent.Select(s => s.EmpId).OrderBy(id => id));
             Assert.All(sent, s => Assert.Equal("Helped a teammate", s.Classification));
@@ -178,7 +163,7 @@ namespace Tests.TriggerDroid
             Assert.Equal("Please select Category and Classification.", app.LastToast);
 
             SendSpark("");
-            Until(() => app.LastToast == "Please select a category and enter remarks.");
+            app.Until(() => app.LastToast == "Please select a category and enter remarks.");
             Assert.DoesNotContain(app.Store.Sparks, s => s.Remarks == "Nobody to thank" || s.Remarks == "Only a category" || s.EmpId == 5 && s.Remarks == "");
             Assert.Equal(1, app.Host.Find<ChipGroup>("addSparkAssigneeChipGroup").ChildCount);
         }
@@ -193,13 +178,13 @@ namespace Tests.TriggerDroid
         void OpenMayasSparks()
         {
             app.OpenTab("Employees");
-            Until(() => RowOf("employeesExpandableListView", "Maya Singh") >= 0);
+            app.Until(() => RowOf("employeesExpandableListView", "Maya Singh") >= 0);
             int row = RowOf("employeesExpandableListView", "Maya Singh");
             app.Host.TapRow("employeesExpandableListView", row);
             app.Host.TapRow("employeesExpandableListView", row + 1, "buttonEmployeeDashboard");
-            Until(() => app.Host.Find("sparkRelativeLayout")?.IsShown == true);
+            app.Until(() => app.Host.Find("sparkRelativeLayout")?.IsShown == true);
             app.Host.Tap("sparkRelativeLayout");
-            Until(() => app.Current is SparkActivity && Rows("recyclerViewSpark") > 0);
+            app.Until(() => app.Current is SparkActivity && Rows("recyclerViewSpark") > 0);
         }
 
         [Fact]
@@ -214,20 +199,20 @@ namespace Tests.TriggerDroid
                 app.Host.Type("edt_cloud_url", "https://drive.example.com/build-log");
                 app.Host.Tap("fl_submit_cloud_url");
                 SendSpark(remarks);
-                Until(() => app.LastToast == "Spark sent successfully.");
+                app.Until(() => app.LastToast == "Spark sent successfully.");
             }
             OpenMayasSparks();
 
             app.Host.TapRow("recyclerViewSpark", RowOf("recyclerViewSpark", "Fixed the build"), "linearLayout_spark_edit");
-            Until(() => app.Host.Find<EditText>("editText_EditSparkDialog_spark")?.Text == "Fixed the build");
+            app.Until(() => app.Host.Find<EditText>("editText_EditSparkDialog_spark")?.Text == "Fixed the build");
             app.Host.Type("editText_EditSparkDialog_spark", "Fixed the nightly build");
             app.Host.Tap("imageView_EditSparkDialog_delete");
             app.Host.Press("positive");
             app.Host.Tap("frameLayout_EditSparkDialog_submit_comment");
-            Until(() => app.LastToast == "Spark updated successfully.");
+            app.Until(() => app.LastToast == "Spark updated successfully.");
             app.Host.TapRow("recyclerViewSpark", RowOf("recyclerViewSpark", "Wrong person"), "linearLayout_spark_delete");
             app.Host.Press("positive");
-            Until(() => app.LastToast == "Spark deleted successfully.");
+            app.Until(() => app.LastToast == "Spark deleted successfully.");
 
             var edited = app.Store.Sparks.Single(s => s.EmpId == 3 && s.Remarks == "Fixed the nightly build");
             Assert.Equal(("Teamwork", "Helped a teammate", ""), (edited.Category, edited.Classification, edited.CloudFilePath));
@@ -244,9 +229,9 @@ namespace Tests.TriggerDroid
             OpenGroupSpark();
             PickMembers("Maya Singh");
             SendSpark("Great sprint review", email: true);
-            Until(() => app.Host.Find("sendEmailButton") != null);
+            app.Until(() => app.Host.Find("sendEmailButton") != null);
             app.Host.Tap("sendEmailButton");
-            Until(() => app.LastToast == "The spark has been emailed.");
+            app.Until(() => app.LastToast == "The spark has been emailed.");
 
             SwitchUser(TriggerDroidApp.Report, TriggerDroidApp.ReportPassword);
             OpenMySparks();
@@ -256,7 +241,7 @@ namespace Tests.TriggerDroid
             Assert.Equal("Please enter reply.", app.LastToast);
             app.Host.Type("sparkReply", "Thank you, it was a team effort");
             app.Host.Tap("sendButton");
-            Until(() => Rows("recyclerViewSparkReply") == 1);
+            app.Until(() => Rows("recyclerViewSparkReply") == 1);
 
             Assert.True(ListShows("recyclerViewSparkReply", "Thank you, it was a team effort"));
             var spark = app.Store.Sparks.Single(s => s.Remarks == "Great sprint review");
@@ -274,16 +259,16 @@ namespace Tests.TriggerDroid
             var rejected = SmsSpark("Lunch was great");
             app.SignInAs(TriggerDroidApp.Manager, TriggerDroidApp.ManagerPassword);
             app.Host.Tap("unapprovedSparksFrameLayout");
-            Until(() => Rows("unapprovedSparkRecyclerView") >= 2);
+            app.Until(() => Rows("unapprovedSparkRecyclerView") >= 2);
 
             app.Host.TapRow("unapprovedSparkRecyclerView", RowOf("unapprovedSparkRecyclerView", "Covered the support line"), "linearLayout_spark_approve");
-            Until(() => app.LastToast == "Spark approved.");
+            app.Until(() => app.LastToast == "Spark approved.");
             app.Host.TapRow("unapprovedSparkRecyclerView", RowOf("unapprovedSparkRecyclerView", "Lunch was great"), "linearLayout_spark_reject");
             app.Host.Tap("framelayout_item_spark_remark");
             Assert.Equal("Please enter remark.", app.LastToast);
             app.Host.Type("edittext_dialog_spark_remark", "Not a work achievement");
             app.Host.Tap("framelayout_item_spark_remark");
-            Until(() => app.LastToast == "Spark rejected.");
+            app.Until(() => app.LastToast == "Spark rejected.");
 
             Assert.Equal((int)SparkApproval.Approve, approved.ApprovalStatus);
             Assert.Equal((int)SparkApproval.Reject, rejected.ApprovalStatus);
@@ -308,7 +293,7 @@ namespace Tests.TriggerDroid
             app.Host.Press("\"OK\"");
             app.OpenTab("Menu");
             app.Host.Tap("offlineSyncLinearLayout");
-            Until(() => Rows("recyclerViewOfflineSpark") == 1);
+            app.Until(() => Rows("recyclerViewOfflineSpark") == 1);
         }
 
         [Fact]
@@ -318,7 +303,7 @@ namespace Tests.TriggerDroid
             Assert.DoesNotContain(app.Store.Sparks, s => s.Remarks == "Kept the demo running offline");
             Assert.True(ListShows("recyclerViewOfflineSpark", "Emma Wilson"), app.Host.Show());
             app.Host.TapRow("recyclerViewOfflineSpark", 0, "linearLayoutEdit");
-            Until(() => app.Host.Find<EditText>("editText_EditSparkDialog_spark")?.Text == "Kept the demo running offline");
+            app.Until(() => app.Host.Find<EditText>("editText_EditSparkDialog_spark")?.Text == "Kept the demo running offline");
             app.Host.Type("editText_EditSparkDialog_spark", "Kept the demo running while offline");
             app.Host.Tap("frameLayout_EditSparkDialog_submit_comment");
             Assert.True(ListShows("recyclerViewOfflineSpark", "Kept the demo running while offline"), app.Host.Show());
@@ -327,7 +312,7 @@ namespace Tests.TriggerDroid
 
             app.Host.SetConnectivity(true);
             app.Host.Tap("SyncImageview");
-            Until(() => app.Host.Find<TextView>("SparksNoDataTextView").IsShown);
+            app.Until(() => app.Host.Find<TextView>("SparksNoDataTextView").IsShown);
             var synced = app.Store.Sparks.Single(s => s.Remarks == "Kept the demo running while offline");
             Assert.Equal(7, synced.EmpId);
             Assert.Equal(1, synced.IsOfflineSync);
@@ -340,7 +325,7 @@ namespace Tests.TriggerDroid
             SendOfflineAndOpenOfflineSync("Lucas Brown", "");
             app.Host.SetConnectivity(true);
             app.Host.Tap("SyncImageview");
-            Until(() => app.Host.Find("imageViewSyncError").IsShown);
+            app.Until(() => app.Host.Find("imageViewSyncError").IsShown);
 
             app.Host.TapRow("recyclerViewOfflineSpark", 0, "imageViewSyncError");
             Assert.Contains("Please select a category and enter remarks.", app.Host.Show());

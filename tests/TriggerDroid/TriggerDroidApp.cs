@@ -1,12 +1,14 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using Android.App;
 using AndroidHost;
 using Tests.Trigger;
 using Trigger;
 using Trigger.Droid;
 using TriggerServer;
+using Xunit;
 
 namespace Tests.TriggerDroid
 {
@@ -98,6 +100,20 @@ namespace Tests.TriggerDroid
         public void OpenTab(string name)
         {
             Host.Select("mainTabLayout", "\"" + name + "\"");
+        }
+
+        /// <summary>
+        /// Waits for what a screen loads without keeping the UI thread busy, and fails with the
+        /// screen when it does not come.
+        /// </summary>
+        public void Until(Func<bool> done)
+        {
+            for (int i = 0; i < 200 && !done(); i++)
+            {
+                Thread.Sleep(50);
+                Host.WaitIdle();
+            }
+            Assert.True(done(), Host.Show());
         }
 
         public void Dispose()
