@@ -64,13 +64,28 @@ namespace Trigger
             config.IOSConnectionString = env.IOSConnectionString;
 
             // TRIGGER_ENDPOINT_URL, when set, replaces the service and sign-in base addresses.
-            var endPoint = System.Environment.GetEnvironmentVariable("TRIGGER_ENDPOINT_URL");
+            var endPoint = EndPointSetting();
             if (!string.IsNullOrEmpty(endPoint))
             {
                 config.EndPointUrl = config.OneAuthorityUrl = endPoint.TrimEnd('/');
                 config.OneAuthorityConnectUrl = config.OneAuthorityUrl + "/connect/token";
                 config.OneAuthorityAuthorizeUrl = config.OneAuthorityUrl + "/connect/authorize";
             }
+        }
+
+        /// <summary>
+        /// An absolute address the app names, sent to TRIGGER_ENDPOINT_URL instead when that is
+        /// set (scheme, host and port replaced, path and query kept); unset, the address as given.
+        /// </summary>
+        public static string EndPointAddress(string url)
+        {
+            var endPoint = EndPointSetting();
+            return string.IsNullOrEmpty(endPoint) ? url : endPoint.TrimEnd('/') + new System.Uri(url).PathAndQuery;
+        }
+
+        static string EndPointSetting()
+        {
+            return System.Environment.GetEnvironmentVariable("TRIGGER_ENDPOINT_URL");
         }
     }
 }

@@ -32,12 +32,7 @@ namespace Trigger
         /// </summary>
         public async Task<string> GetAsync(string url)
         {
-            string endPoint = System.Environment.GetEnvironmentVariable("TRIGGER_ENDPOINT_URL");
-            if (!string.IsNullOrEmpty(endPoint))
-            {
-                url = endPoint.TrimEnd('/') + new Uri(url).PathAndQuery;
-            }
-            using (var response = await _httpClient.GetAsync(url))
+            using (var response = await _httpClient.GetAsync(EnvConfig.EndPointAddress(url)))
             {
                 return await response.Content.ReadAsStringAsync();
             }

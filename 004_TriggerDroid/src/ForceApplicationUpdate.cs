@@ -29,14 +29,8 @@ namespace Trigger.Droid
             {
                 // The &hl=en parameter fixes the page language so the layout used below stays the
                 // same.
-                string url = $"https://play.google.com/store/apps/details?id={PackageName}&hl=en";
-                // TRIGGER_ENDPOINT_URL, when set, points every address the app names at that base.
-                string endPoint = System.Environment.GetEnvironmentVariable("TRIGGER_ENDPOINT_URL");
-                if (!string.IsNullOrEmpty(endPoint))
-                {
-                    url = endPoint.TrimEnd('/') + new Uri(url).PathAndQuery;
-                }
-                var document = Jsoup.Connect(url).Timeout(50000)
+                // TRIGGER_ENDPOINT_URL, when set, points this address at that base too.
+                var document = Jsoup.Connect(EnvConfig.EndPointAddress($"https://play.google.com/store/apps/details?id={PackageName}&hl=en")).Timeout(50000)
                     .UserAgent("Mozilla/5.0 (Windows; U; WindowsNT 5.1; en-US; rv1.8.1.6) Gecko/20070725 Firefox/2.0.0.6")
                     .Referrer("http://www.google.com").Get();
 
