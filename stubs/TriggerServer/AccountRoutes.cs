@@ -1,5 +1,5 @@
 // Stands in for the Trigger web API's account routes (sign-in, tokens, password, profile and
-// settings) and for the public country list the profile screen reads.
+// settings), for the public country list the profile screen reads and for the Play Store's app page.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -183,6 +183,12 @@ namespace TriggerServer
 
             // The public country list (restcountries.com), arriving here by path.
             app.MapGet("/v3.1/all", () => Results.Content(store.Seed.Countries.ToString(Formatting.None), "application/json"));
+
+            // The Play Store's app page, arriving here by path: the published version is the text
+            // of the eighth ".htlgb" element, where ForceApplicationUpdate reads it.
+            app.MapGet("/store/apps/details", (string id) => store.Seed.StoreVersions.TryGetValue(id, out string version)
+                ? Results.Content(string.Concat(Enumerable.Repeat("<span class=\"htlgb\"></span>", 7)) + "<span class=\"htlgb\">" + version + "</span>", "text/html")
+                : Results.NotFound());
         }
 
         static LoginData Login(Store store, SeedEmployee employee, string key)

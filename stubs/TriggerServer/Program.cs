@@ -1,5 +1,6 @@
-// Stands in for the Trigger web API, its sign-in token endpoint and the public country list, none of
-// which this machine can reach. Point TRIGGER_ENDPOINT_URL at it and ApiCallHelper talks to it.
+// Stands in for the Trigger web API, its sign-in token endpoint, the public country list and the Play
+// Store's app page, none of which this machine can reach. Point TRIGGER_ENDPOINT_URL at it and
+// ApiCallHelper talks to it.
 using System;
 using System.IO;
 using System.Linq;

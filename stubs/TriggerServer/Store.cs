@@ -124,6 +124,11 @@ namespace TriggerServer
         /// </summary>
         public int WorkStatusSurveyId { get; set; }
         public string MobileBelratixTips { get; set; }
+
+        /// <summary>
+        /// The version the Play Store publishes of each package id.
+        /// </summary>
+        public Dictionary<string, string> StoreVersions { get; set; }
         public List<SeedItem> Roles { get; set; }
         public List<SeedItem> Departments { get; set; }
         public List<SeedItem> Positions { get; set; }

@@ -89,6 +89,26 @@ namespace Tests.TriggerDroid
             var expected = app.Store.Permissions(SessionOf(app.Key).Employee).SelectMany(p => p.ActionPermissions.Select(r => (p.ActionId, r.DimensionId, r.DimensionValueId)));
             var stored = App.Database.GetAllRecord<ActionPermission>().Result.Select(r => (r.ActionId, r.DimensionId, r.DimensionValueId));
             Assert.Equal(expected.OrderBy(r => r), stored.OrderBy(r => r));
+            Assert.Empty(ActivityThread.Dialogs);
+        }
+
+        [Fact]
+        public void NewerStoreVersionAsksForTheUpdateAfterSignIn()
+        {
+            string published = app.Store.Seed.StoreVersions[ActivityThread.PackageName];
+            app.Store.Seed.StoreVersions[ActivityThread.PackageName] = "1.1";
+            try
+            {
+                app.SignInAs(TriggerDroidApp.Manager, TriggerDroidApp.ManagerPassword);
+
+                Assert.Contains("Update available", app.Host.Show());
+                app.Host.Press("\"Update\"");
+                Assert.Equal("market://details?id=" + ActivityThread.PackageName, ActivityThread.ExternalIntents.Last().Data.ToString());
+            }
+            finally
+            {
+                app.Store.Seed.StoreVersions[ActivityThread.PackageName] = published;
+            }
         }
 
         [Fact]
