@@ -36,7 +36,10 @@ namespace Android.App
 
         public static Application Application { get; private set; }
 
-        public static string PackageName => AppAssembly?.GetName().Name.ToLowerInvariant();
+        /// <summary>
+        /// The manifest's package, else the app assembly's name.
+        /// </summary>
+        public static string PackageName => (string)ResourceTable.Manifest?.Attribute("package") ?? AppAssembly?.GetName().Name.ToLowerInvariant();
 
         /// <summary>
         /// The back stack, bottom first.

@@ -1,6 +1,7 @@
 // Stand-in for Mono.Android's Android.Content.PM: the package manager (the app's own package
 // info) and the permission / orientation / config enums the apps name.
 using System;
+using System.Xml.Linq;
 
 namespace Android.Content.PM
 {
@@ -12,7 +13,7 @@ namespace Android.Content.PM
             return new PackageInfo
             {
                 PackageName = packageName,
-                VersionName = version.Major + "." + version.Minor + (version.Build > 0 ? "." + version.Build : ""),
+                VersionName = (string)Res.ResourceTable.Manifest?.Attribute(XName.Get("versionName", "http://schemas.android.com/apk/res/android")) ?? version.Major + "." + version.Minor + (version.Build > 0 ? "." + version.Build : ""),
                 VersionCode = version.Major,
             };
         }

@@ -1,7 +1,7 @@
 // Part of the stand-in for Android's resource system: maps the app's resource ids (the int
 // constants of its Resource class, e.g. Resource.Layout.main) to their names by reflection over
 // the app assembly, and reads the app's Resources/ folder copied beside it (layout/*.xml and
-// values/*.xml: strings, colours, dimensions, integers, bools, string arrays).
+// values/*.xml: strings, colours, dimensions, integers, bools, string arrays) and the manifest beside it.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -27,6 +27,11 @@ namespace Android.Content.Res
         /// The app's Resources folder (beside the app assembly).
         /// </summary>
         public static string ResourcesDir { get; private set; }
+
+        /// <summary>
+        /// The app's manifest (Properties/AndroidManifest.xml beside the Resources folder), or null.
+        /// </summary>
+        public static XElement Manifest { get; private set; }
 
         public static void Load(Assembly app, string resourcesDir)
         {
@@ -60,6 +65,8 @@ namespace Android.Content.Res
                     }
                 }
                 ResourcesDir = resourcesDir ?? Path.Combine(Path.GetDirectoryName(app.Location) ?? ".", "Resources");
+                string manifest = Path.Combine(ResourcesDir, "..", "Properties", "AndroidManifest.xml");
+                Manifest = File.Exists(manifest) ? XDocument.Load(manifest).Root : null;
                 string valuesDir = Path.Combine(ResourcesDir, "values");
                 if (Directory.Exists(valuesDir))
                 {
