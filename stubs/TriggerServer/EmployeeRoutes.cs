@@ -159,6 +159,7 @@ namespace TriggerServer
 
             app.MapGet("/api/notification/{empId:int}", (HttpContext context, int empId) =>
             {
+                SurveyRoutes.NotifyToday(store, Reply.Session(context).Employee);
                 var notifications = store.Notifications.Where(n => n.EmpId == empId).OrderByDescending(n => n.CreatedDtStamp).ToList();
                 int page = Reply.QueryInt(context, Trigger.QueryString.PageNumber1, 1);
                 int size = Reply.QueryInt(context, Trigger.QueryString.RowsOfPage, AppConstant.PageSize);

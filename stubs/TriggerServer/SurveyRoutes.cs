@@ -1,5 +1,6 @@
 // Stands in for the Trigger web API's survey and work location routes: the evaluation, global
-// assessment and daily work status surveys, their answers, and where team members work each day.
+// assessment and daily work status surveys, their answers, where team members work each day, and
+// the notifications that ask for these each day.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -138,6 +139,26 @@ namespace TriggerServer
                 }).ToList();
                 return rows.Count == 0 ? Reply.NoRecord() : Reply.Ok(rows);
             });
+        }
+
+        /// <summary>
+        /// What the service sends on its own each day, made when a signed-in (so active) employee
+        /// first lists their notifications that day: the request for today's work location, and
+        /// one to answer each active global assessment survey and the daily work status survey,
+        /// with the survey's id in TransactionId, where NotificationActivity reads it.
+        /// </summary>
+        public static void NotifyToday(Store store, SeedEmployee employee)
+        {
+            if (store.Notifications.Any(n => n.EmpId == employee.EmpId && n.Type == (int)NotificationType.UpdateWorkLocation && n.CreatedDtStamp.ToLocalTime().Date == DateTime.Today))
+            {
+                return;
+            }
+            store.Notify(employee, NotificationType.UpdateWorkLocation, "Where are you working today?", null);
+            foreach (var survey in Active(store).Where(s => s.SurveyId == store.Seed.WorkStatusSurveyId || s.SurveyType == (int)SurveyType.GlobalAssessment))
+            {
+                store.Notify(employee, survey.SurveyId == store.Seed.WorkStatusSurveyId ? NotificationType.UpdateSurveyForm : NotificationType.GlobalAssessment,
+                    "Please answer the survey: " + survey.SurveyName, null, 0, 0, survey.SurveyId);
+            }
         }
 
         static string LocationName(Store store, int workLocationId)

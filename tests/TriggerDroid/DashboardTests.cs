@@ -103,22 +103,6 @@ namespace Tests.TriggerDroid
         }
 
         [Fact]
-        public async Task TodaysDirectReportOpensTheirLocationHistory()
-        {
-            string mayaKey = await app.Server.SignIn(TriggerDroidApp.Report, TriggerDroidApp.ReportPassword);
-            await app.Api.SubmitWorkLocationApi(mayaKey, new SubmitWorkLocation { EmpId = 3, WorkLocationId = 2, CreatedBy = 103, WorkDate = DateTime.Now.ToString("MM-dd-yyyy") });
-            app.OpenTab("Menu");
-            app.OpenTab("Dashboard");
-
-            int row = Array.IndexOf(Rows("locationManagementRecyclerView", Resource.Id.tvName), "Maya Singh");
-            app.Host.TapRow("locationManagementRecyclerView", row, "ivViewHistory");
-
-            Assert.IsType<LocationHistoryActivity>(app.Current);
-            Assert.Equal("Maya Singh", Text("TitleTextView"));
-            Assert.Equal(new[] { "Home" }, Rows("recyclerViewLocationHistory", Resource.Id.tvLocation).Take(1));
-        }
-
-        [Fact]
         public async Task TeamDashboardFollowsTheYear()
         {
             await EvaluateEmmaLastYear();

@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Threading.Tasks;
 using Android.Widget;
+using AndroidX.RecyclerView.Widget;
 using Google.Android.Material.Tabs;
 using Tests.Trigger;
 using Trigger;
@@ -39,16 +40,37 @@ namespace Tests.TriggerDroid
         [Fact]
         public void ChosenWorkLocationIsStored()
         {
-            app.Store.Notify(app.Store.Employee(7), NotificationType.UpdateWorkLocation, "Where do you work today?", null);
-            app.SignInAs("emma.wilson@northwind.example", "EmmaWilson@2025");
-            OpenNotification("Where do you work today?");
+            app.SignInAs(TriggerDroidApp.Report, TriggerDroidApp.ReportPassword);
+            OpenNotification("Where are you working today?");
             app.Host.Tap("\"Home\"");
             app.Host.Tap("buttonSubmit");
 
             Assert.Equal("Your work location has been saved.", app.LastToast);
             Assert.IsType<MainActivity>(app.Current);
-            var stored = app.Store.WorkLocations.Single(w => w.Employee.EmpId == 7 && w.Date.Date == DateTime.Today);
-            Assert.Equal(2, stored.WorkLocationId);
+            app.OpenTab("Menu");
+            app.Host.Tap("layoutSignOutMenu");
+            app.Host.Press("positive");
+            app.SignInAs(TriggerDroidApp.Manager, TriggerDroidApp.ManagerPassword);
+            var reports = app.Host.Find<RecyclerView>("locationManagementRecyclerView");
+            var maya = Enumerable.Range(0, reports.ChildCount).Select(reports.GetChildAt).Single(r => r.FindViewById<TextView>(Resource.Id.tvName).Text == "Maya Singh");
+            Assert.Equal("Home", maya.FindViewById<TextView>(Resource.Id.tvLocation).Text);
+            app.Host.TapRow("locationManagementRecyclerView", reports.IndexOfChild(maya), "ivViewHistory");
+            Assert.Equal("Maya Singh", app.Host.Find<TextView>("TitleTextView").Text);
+            Assert.Equal("Home", app.Host.Find<RecyclerView>("recyclerViewLocationHistory").GetChildAt(0).FindViewById<TextView>(Resource.Id.tvLocation).Text);
+        }
+
+        [Fact]
+        public async Task SurveyNotificationOpensTheSurveyAndStoresTheAnswer()
+        {
+            app.SignInAs("noah.kim@northwind.example", "NoahKim@2025");
+            OpenNotification("Please answer the survey: Engagement check");
+            app.Host.TapRow("recyclerView_survey_Answer", 0);
+            app.Host.Tap("SubmitButton");
+
+            Assert.Equal("Thank you, your survey has been submitted.", app.LastToast);
+            Assert.IsType<MainActivity>(app.Current);
+            var stored = (await app.Api.GetGlobalAssessmentSurvey(app.Key, 2, 6)).SurveyData.SubmittedSurveyAnswerDetails;
+            Assert.Equal("Very satisfied", stored.Single().Answer);
         }
 
         [Fact]
@@ -57,9 +79,9 @@ namespace Tests.TriggerDroid
             string emmaKey = await app.Server.SignIn("emma.wilson@northwind.example", "EmmaWilson@2025");
             await app.Api.SendActionRequestApiCall(emmaKey, new SendActionRequestModel { EmpIdList = "6", ActionId = (int)global::Trigger.Action.TriggerEmployee, Remarks = "Please review my week" });
             var request = app.Store.Notifications.Last(n => n.EmpId == 6);
-            int unread = app.Store.Notifications.Count(n => n.EmpId == 6 && !n.MarkAs);
 
             app.SignInAs("noah.kim@northwind.example", "NoahKim@2025");
+            int unread = app.Store.Notifications.Count(n => n.EmpId == 6 && !n.MarkAs);
             Assert.Equal(unread.ToString(), app.Host.Find<TextView>("badgeCountTextView").Text);
             OpenNotification(request.Message);
 
