@@ -157,7 +157,7 @@ namespace AndroidHost
         /// <summary>
         /// Runs one command line and returns what it prints. Commands:
         /// show | tap T | hold T (a long press) | type T TEXT (a trailing \n presses the action key) | check T | uncheck T | select T ITEM | row LIST N [tap|hold|type|check|uncheck|select ...]
-        /// | scroll LIST [N] | back | press positive|negative|neutral|"TEXT" | pick [VALUE] | connectivity on|off
+        /// | scroll LIST [N] | back | press positive|negative|neutral|"TEXT" | pick [VALUE] | notification #ID | connectivity on|off
         /// | contact NAME NUMBER | sms ADDRESS TEXT | wait [MS] | quit.
         /// A target T is an id name (as in the layout), #NUMBER (a raw id) or "TEXT" (a view showing that text).
         /// </summary>
@@ -207,6 +207,10 @@ namespace AndroidHost
                     case "row":
                         Need(args, 3);
                         Row(args[1], int.Parse(args[2], CultureInfo.InvariantCulture), args.Skip(3).ToList());
+                        break;
+                    case "notification":
+                        Need(args, 2);
+                        TapNotification(args[1]);
                         break;
                     default:
                         Act(null, args);
@@ -725,6 +729,17 @@ namespace AndroidHost
                 ActivityThread.AnswerPick(Result.Ok, new Intent().SetData(data));
             }
             WaitIdle();
+        }
+
+        /// <summary>
+        /// Taps a shown notification (#ID): the system starts its content intent.
+        /// </summary>
+        public void TapNotification(string target)
+        {
+            Notification notification;
+            lock (ActivityThread.Notifications)
+                notification = ActivityThread.Notifications.FirstOrDefault(n => "#" + n.Id == target) ?? throw new HostException("no notification " + target);
+            Do(() => ActivityThread.StartActivity(ActivityThread.Application, notification.ContentIntent.Intent, -1, null));
         }
 
         public void SetConnectivity(bool on)

@@ -149,13 +149,17 @@ namespace Tests.SMSConveyPro
         }
 
         [Fact]
-        public void NoticeSwitchPostsRunningAndStoppedNotification()
+        public void NoticeSwitchPostsRunningAndStoppedNotificationThatOpensTheRules()
         {
             host.Check("noticeSwitch", true);
             Assert.Null(ActivityThread.Notifications.Single().SubText);
 
             host.Check("noticeSwitch", false);
             Assert.Equal("(동작 중지중....)", ActivityThread.Notifications.Single().SubText);
+
+            host.Tap("addGroupButton");
+            host.TapNotification("#1");
+            Assert.IsType<MainActivity>(ActivityThread.CurrentActivity);
         }
     }
 }

@@ -90,9 +90,14 @@ namespace Android.App
         {
         }
 
+        /// <summary>
+        /// The intent a tap on the notification starts.
+        /// </summary>
+        internal Intent Intent { get; private set; }
+
         public static PendingIntent GetActivity(Context context, int requestCode, Intent intent, PendingIntentFlags flags)
         {
-            return new PendingIntent();
+            return new PendingIntent { Intent = intent };
         }
     }
 
