@@ -1,33 +1,16 @@
 using Android.App;
 using Android.Content.PM;
-using Android.OS;
-using Android.Webkit;
-using Android.Widget;
-using AndroidX.AppCompat.Widget;
 
 namespace Trigger.Droid
 {
     /// <summary>
-    /// Knowledge center articles, shown in a web view from ApiConstant.KnowledgeCenterUrl; the loader
-    /// stays until CustomWebViewClient sees the page finish.
+    /// Knowledge center articles, from ApiConstant.KnowledgeCenterUrl.
     /// </summary>
     [Activity(Label = nameof(KnowledgeCenterActivity), MainLauncher = (false), Theme = "@style/MyTheme", ScreenOrientation = ScreenOrientation.Portrait)]
-    public class KnowledgeCenterActivity : BaseActivity
+    public class KnowledgeCenterActivity : WebPageActivity
     {
-        protected override void OnCreate(Bundle savedInstanceState)
+        public KnowledgeCenterActivity() : base("Knowledge Center", ApiConstant.KnowledgeCenterUrl)
         {
-            base.OnCreate(savedInstanceState);
-
-            SetContentView(Resource.Layout.activity_webview);
-            SetSupportActionBar(FindViewById<Toolbar>(Resource.Id.mToolbar));
-            FindViewById<TextView>(Resource.Id.mTextViewToolbar).Text = "Knowledge Center";
-            FindViewById<ImageView>(Resource.Id.mImageViewToolbarLeftSide).Click += (s, e) => OnBackPressed();
-
-            var webView = FindViewById<WebView>(Resource.Id.webView);
-            webView.Settings.JavaScriptEnabled = true;
-            webView.SetWebViewClient(new CustomWebViewClient());
-            Progress.Show(this);
-            webView.LoadUrl(ApiConstant.KnowledgeCenterUrl);
         }
     }
 }

@@ -1,33 +1,16 @@
 using Android.App;
 using Android.Content.PM;
-using Android.OS;
-using Android.Webkit;
-using Android.Widget;
-using AndroidX.AppCompat.Widget;
 
 namespace Trigger.Droid
 {
     /// <summary>
-    /// What is new in the app, shown in a web view from ApiConstant.NewFeaturesUrl; the loader stays
-    /// until CustomWebViewClient sees the page finish.
+    /// What is new in the app, from ApiConstant.NewFeaturesUrl.
     /// </summary>
     [Activity(Label = nameof(NewFeaturesActivity), MainLauncher = (false), Theme = "@style/MyTheme", ScreenOrientation = ScreenOrientation.Portrait)]
-    public class NewFeaturesActivity : BaseActivity
+    public class NewFeaturesActivity : WebPageActivity
     {
-        protected override void OnCreate(Bundle savedInstanceState)
+        public NewFeaturesActivity() : base("New Features", ApiConstant.NewFeaturesUrl)
         {
-            base.OnCreate(savedInstanceState);
-
-            SetContentView(Resource.Layout.activity_webview);
-            SetSupportActionBar(FindViewById<Toolbar>(Resource.Id.mToolbar));
-            FindViewById<TextView>(Resource.Id.mTextViewToolbar).Text = "New Features";
-            FindViewById<ImageView>(Resource.Id.mImageViewToolbarLeftSide).Click += (s, e) => OnBackPressed();
-
-            var webView = FindViewById<WebView>(Resource.Id.webView);
-            webView.Settings.JavaScriptEnabled = true;
-            webView.SetWebViewClient(new CustomWebViewClient());
-            Progress.Show(this);
-            webView.LoadUrl(ApiConstant.NewFeaturesUrl);
         }
     }
 }

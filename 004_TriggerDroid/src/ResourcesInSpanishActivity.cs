@@ -1,33 +1,16 @@
 using Android.App;
 using Android.Content.PM;
-using Android.OS;
-using Android.Webkit;
-using Android.Widget;
-using AndroidX.AppCompat.Widget;
 
 namespace Trigger.Droid
 {
     /// <summary>
-    /// Resources in Spanish, shown in a web view from ApiConstant.ResourcesInSpanishUrl; the loader
-    /// stays until CustomWebViewClient sees the page finish.
+    /// Resources in Spanish, from ApiConstant.ResourcesInSpanishUrl.
     /// </summary>
     [Activity(Label = nameof(ResourcesInSpanishActivity), MainLauncher = (false), Theme = "@style/MyTheme", ScreenOrientation = ScreenOrientation.Portrait)]
-    public class ResourcesInSpanishActivity : BaseActivity
+    public class ResourcesInSpanishActivity : WebPageActivity
     {
-        protected override void OnCreate(Bundle savedInstanceState)
+        public ResourcesInSpanishActivity() : base("Resources in Spanish", ApiConstant.ResourcesInSpanishUrl)
         {
-            base.OnCreate(savedInstanceState);
-
-            SetContentView(Resource.Layout.activity_webview);
-            SetSupportActionBar(FindViewById<Toolbar>(Resource.Id.mToolbar));
-            FindViewById<TextView>(Resource.Id.mTextViewToolbar).Text = "Resources in Spanish";
-            FindViewById<ImageView>(Resource.Id.mImageViewToolbarLeftSide).Click += (s, e) => OnBackPressed();
-
-            var webView = FindViewById<WebView>(Resource.Id.webView);
-            webView.Settings.JavaScriptEnabled = true;
-            webView.SetWebViewClient(new CustomWebViewClient());
-            Progress.Show(this);
-            webView.LoadUrl(ApiConstant.ResourcesInSpanishUrl);
         }
     }
 }

@@ -1,33 +1,16 @@
 using Android.App;
 using Android.Content.PM;
-using Android.OS;
-using Android.Webkit;
-using Android.Widget;
-using AndroidX.AppCompat.Widget;
 
 namespace Trigger.Droid
 {
     /// <summary>
-    /// How the Trigger process works (the app tips pages), shown in a web view from
-    /// ApiConstant.TipsUrl; the loader stays until CustomWebViewClient sees the page finish.
+    /// How the Trigger process works (the app tips pages), from ApiConstant.TipsUrl.
     /// </summary>
     [Activity(Label = nameof(TriggerProcessActivity), MainLauncher = (false), Theme = "@style/MyTheme", ScreenOrientation = ScreenOrientation.Portrait)]
-    public class TriggerProcessActivity : BaseActivity
+    public class TriggerProcessActivity : WebPageActivity
     {
-        protected override void OnCreate(Bundle savedInstanceState)
+        public TriggerProcessActivity() : base("Trigger Process", ApiConstant.TipsUrl)
         {
-            base.OnCreate(savedInstanceState);
-
-            SetContentView(Resource.Layout.activity_webview);
-            SetSupportActionBar(FindViewById<Toolbar>(Resource.Id.mToolbar));
-            FindViewById<TextView>(Resource.Id.mTextViewToolbar).Text = "Trigger Process";
-            FindViewById<ImageView>(Resource.Id.mImageViewToolbarLeftSide).Click += (s, e) => OnBackPressed();
-
-            var webView = FindViewById<WebView>(Resource.Id.webView);
-            webView.Settings.JavaScriptEnabled = true;
-            webView.SetWebViewClient(new CustomWebViewClient());
-            Progress.Show(this);
-            webView.LoadUrl(ApiConstant.TipsUrl);
         }
     }
 }
