@@ -19,13 +19,9 @@ namespace Tests.Trigger
         readonly WebApplication _app;
         readonly string _previous = Environment.GetEnvironmentVariable("TRIGGER_ENDPOINT_URL");
 
-        public ApiCallHelperServer() : this(null)
+        public ApiCallHelperServer()
         {
-        }
-
-        internal ApiCallHelperServer(TimeSpan? keyLifetime)
-        {
-            _app = Server.Start("http://127.0.0.1:0", null, keyLifetime);
+            _app = Server.Start("http://127.0.0.1:0");
             Environment.SetEnvironmentVariable("TRIGGER_ENDPOINT_URL", _app.Urls.First());
             EnvConfig.Configure();
         }

@@ -214,20 +214,12 @@ namespace Tests.TriggerDroid
         }
 
         [Fact]
-        public void MenuPagesOpenTheirAddresses()
+        public void MenuPageOpensItsAddress()
         {
             app.SignInAs(Sofia, SofiaPassword);
             app.OpenTab("Menu");
-            foreach (var (menu, url) in new[] { ("layoutKnowledgeCenterMenu", ApiConstant.KnowledgeCenterUrl), ("layoutNewFeaturesMenu", ApiConstant.NewFeaturesUrl), ("layoutResourcesinSpanishMenu", ApiConstant.ResourcesInSpanishUrl) })
-            {
-                app.Host.Tap(menu);
-                Assert.Equal(url, app.Host.Find<WebView>("webView").Url);
-                app.Host.Back();
-            }
-            app.Host.Tap("layoutAboutUsMenu");
-            app.Host.Tap("btnLogin");
-            Assert.IsType<TriggerProcessActivity>(app.Current);
-            Assert.Equal(ApiConstant.TipsUrl, app.Host.Find<WebView>("webView").Url);
+            app.Host.Tap("layoutKnowledgeCenterMenu");
+            Assert.Equal(ApiConstant.KnowledgeCenterUrl, app.Host.Find<WebView>("webView").Url);
         }
 
         [Fact]

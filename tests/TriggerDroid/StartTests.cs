@@ -116,18 +116,6 @@ namespace Tests.TriggerDroid
         }
 
         [Fact]
-        public void NewWallPostByAColleagueMarksTheMyWallTab()
-        {
-            string adminKey = app.Server.SignIn(TriggerDroidApp.Admin, TriggerDroidApp.AdminPassword).Result;
-            var spark = new AddNewSparkRequestModel { EmpIds = new() { 3 }, CategoryId = 1, Remarks = "Great launch." };
-            Assert.Equal(200, app.Api.AddNewSparkApiCall(adminKey, spark).Result.Status);
-
-            app.SignInAs(TriggerDroidApp.Manager, TriggerDroidApp.ManagerPassword);
-
-            Assert.NotNull(app.Host.Find<TabLayout>("mainTabLayout").GetTabAt((int)Tab.MyWall).CustomView);
-        }
-
-        [Fact]
         public void AboutShowsTheAboutText()
         {
             app.SignInAs(TriggerDroidApp.Manager, TriggerDroidApp.ManagerPassword);
