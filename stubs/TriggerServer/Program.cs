@@ -44,13 +44,12 @@ namespace TriggerServer
     {
         /// <summary>
         /// Starts the server on the given URL ("http://127.0.0.1:0" picks a free port; app.Urls
-        /// then holds the address) with data loaded from the seed file. keyLifetime, when given,
-        /// replaces the seed's access key lifetime.
+        /// then holds the address) with data loaded from the seed file.
         /// </summary>
-        public static WebApplication Start(string url, string seedPath = null, TimeSpan? keyLifetime = null)
+        public static WebApplication Start(string url, string seedPath = null)
         {
             seedPath = seedPath ?? Path.Combine(Path.GetDirectoryName(typeof(Server).Assembly.Location), "seed.json");
-            var store = new Store(JsonConvert.DeserializeObject<Seed>(File.ReadAllText(seedPath)), keyLifetime);
+            var store = new Store(JsonConvert.DeserializeObject<Seed>(File.ReadAllText(seedPath)));
 
             var builder = WebApplication.CreateSlimBuilder();
             builder.Logging.ClearProviders();

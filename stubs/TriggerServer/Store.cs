@@ -263,10 +263,10 @@ namespace TriggerServer
 
         int _lastId = 1000;
 
-        public Store(Seed seed, TimeSpan? keyLifetime = null)
+        public Store(Seed seed)
         {
             Seed = seed;
-            KeyLifetime = keyLifetime ?? TimeSpan.FromSeconds(seed.KeyLifetimeSeconds);
+            KeyLifetime = TimeSpan.FromSeconds(seed.KeyLifetimeSeconds);
             Sparks = seed.Sparks ?? new List<SparkData>();
             foreach (var spark in Sparks)
             {
