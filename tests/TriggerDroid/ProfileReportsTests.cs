@@ -242,6 +242,8 @@ namespace Tests.TriggerDroid
             Assert.Equal(Intent.ActionSend, email.Action);
             Assert.Equal(new[] { "bugreports@mail.example" }, email.GetStringArrayExtra(Intent.ExtraEmail));
             Assert.Contains("tab state lost", email.GetStringExtra(Intent.ExtraText));
+            // The crash was the test's own; the fixture fails a test in which the app crashed.
+            ActivityThread.Crashes.Clear();
         }
     }
 }

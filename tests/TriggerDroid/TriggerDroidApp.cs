@@ -116,12 +116,19 @@ namespace Tests.TriggerDroid
             Assert.True(done(), Host.Show());
         }
 
+        /// <summary>
+        /// Quits the app and fails the test if the app crashed (an exception reached the UI thread's loop).
+        /// </summary>
         public void Dispose()
         {
+            string crashes;
+            lock (ActivityThread.Crashes)
+                crashes = string.Join("\n", ActivityThread.Crashes);
             Host.Quit();
             for (int i = 0; i < Variables.Length; i++)
                 Environment.SetEnvironmentVariable(Variables[i], _oldValues[i]);
             Directory.Delete(DataDir, true);
+            Assert.True(crashes == "", "the app crashed: " + crashes);
         }
     }
 }
