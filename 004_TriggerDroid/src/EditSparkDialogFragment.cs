@@ -386,8 +386,8 @@ namespace Trigger.Droid
             {
                 _sparkData = await App.Database.GetSparkAsync(_sparkId);
 
-                await SetCategorySpinnerData(_sparkData.CategoryId);
                 await SetClassificationSpinnerData(_sparkData.ClassificationId);
+                await SetCategorySpinnerData(_sparkData.CategoryId);
 
                 // Shows the current time, not the spark's stored date.
                 DateTextView.Text = DateTime.Now.ToString("MM/dd/yyyy, hh:mm tt");

@@ -205,6 +205,9 @@ namespace Tests.TriggerDroid
 
             app.Host.TapRow("recyclerViewSpark", RowOf("recyclerViewSpark", "Fixed the build"), "linearLayout_spark_edit");
             app.Until(() => app.Host.Find<EditText>("editText_EditSparkDialog_spark")?.Text == "Fixed the build");
+            Assert.Equal(("Teamwork", "Helped a teammate"), (app.Host.Find<Spinner>("spinner_EditSparkDialog_category").SelectedItem?.ToString(), app.Host.Find<Spinner>("spinner_EditSparkDialog_classification").SelectedItem?.ToString()));
+            app.Host.Select("spinner_EditSparkDialog_category", "\"Customer focus\"");
+            app.Host.Select("spinner_EditSparkDialog_classification", "\"Client praise\"");
             app.Host.Type("editText_EditSparkDialog_spark", "Fixed the nightly build");
             app.Host.Tap("imageView_EditSparkDialog_delete");
             app.Host.Press("positive");
@@ -215,7 +218,7 @@ namespace Tests.TriggerDroid
             app.Until(() => app.LastToast == "Spark deleted successfully.");
 
             var edited = app.Store.Sparks.Single(s => s.EmpId == 3 && s.Remarks == "Fixed the nightly build");
-            Assert.Equal(("Teamwork", "Helped a teammate", ""), (edited.Category, edited.Classification, edited.CloudFilePath));
+            Assert.Equal(("Customer focus", "Client praise", ""), (edited.Category, edited.Classification, edited.CloudFilePath));
             Assert.Equal("https://drive.example.com/build-log", app.Store.Sparks.Single(s => s.EmpId == 3 && s.Remarks == "Wrong person").CloudFilePath);
             Assert.True(app.Store.Sparks.Single(s => s.EmpId == 3 && s.Remarks == "Wrong person").IsDeleted);
             Assert.True(ListShows("recyclerViewSpark", "Fixed the nightly build"));
