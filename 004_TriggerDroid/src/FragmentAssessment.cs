@@ -447,9 +447,9 @@ namespace Trigger.Droid
             parentActivity.Settitle("Survey");
             SurveyFragment nextFragment = new SurveyFragment(SurveyWiseQuestions, surveyName, description, isSurveyMandatory, false);
             FragmentTransaction transaction = ChildFragmentManager.BeginTransaction();
-            // The survey replaces the review container's content, and the switcher is moved off it
-            // if it is showing.
-            transaction.Replace(Resource.Id.allQuesAnsLinearLayout, nextFragment, "fragmentSurvey");
+            // The survey replaces the question view's content, and the switcher is moved off the
+            // review to it if the review is showing.
+            transaction.Replace(Resource.Id.quesAnsLinearLayout, nextFragment, "fragmentSurvey");
             transaction.Commit();
             if (_viewSwitcher.CurrentView == _allQuesAnsLinearLayout)
             {

@@ -217,6 +217,7 @@ namespace Tests.TriggerDroid
             Host.Select("evaluationOptionsSpinner", "\"" + DraftEvaluation.SubmitDontSendEmailNotification + "\"");
             Host.Tap("sendEmailButton");
             Host.Press("positive");
+            Assert.DoesNotContain("submitFrameLayout", Host.Show());
 
             Host.Tap("\"Very useful\"");
             Host.Tap("saveButton");
