@@ -121,6 +121,8 @@ namespace Trigger.Droid
             MainTabLayout.AddTab(MainTabLayout.NewTab().SetText("Survey"), false);
             MainTabLayout.AddTab(MainTabLayout.NewTab().SetText("Menu"), false);
             MainTabLayout.TabSelected += (s, e) => ShowTab((Tab)e.Tab.Position);
+            // A tab selected again shows its fragment anew, as a first selection does.
+            MainTabLayout.TabReselected += (s, e) => ShowTab((Tab)e.Tab.Position);
 
             var startTab = Intent.GetIntExtra("notificationType", 0) == 2 ? Tab.TriggerEmployee : Tab.Dashboard;
             MainTabLayout.GetTabAt((int)startTab).Select();

@@ -141,6 +141,18 @@ namespace Tests.TriggerDroid
         }
 
         [Fact]
+        public void BackFromTheQuestionsReturnsToTheChoiceOfEmployee()
+        {
+            StartEvaluation(Maya);
+            Host.TapRow("answerRecyclerView", 0);
+            Host.Tap("backAssessmentTextView");
+
+            var employees = Host.Find<Spinner>("employeesSpinner");
+            Assert.Equal((0, true), (employees.SelectedItemPosition, employees.Enabled));
+            Assert.Equal("#1", Host.Find<TextView>("questionNoTextView").Text);
+        }
+
+        [Fact]
         public void CloudUrlOfACommentIsChecked()
         {
             StartEvaluation(Maya);

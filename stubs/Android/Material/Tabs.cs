@@ -1,5 +1,5 @@
 // Stand-in for Xamarin.Google.Android.Material's TabLayout: a row of tabs (each a real view the
-// host can tap), one selected at a time, raising TabSelected.
+// host can tap), one selected at a time, raising TabSelected (TabReselected for the tab already selected).
 // SetupWithViewPager makes one tab per pager page and keeps tab and page in step.
 using System;
 using System.Collections.Generic;
@@ -25,6 +25,8 @@ namespace Google.Android.Material.Tabs
         public int SelectedTabPosition => selected?.Position ?? -1;
 
         public event EventHandler<TabSelectedEventArgs> TabSelected;
+
+        public event EventHandler<TabReselectedEventArgs> TabReselected;
 
         public Tab NewTab()
         {
@@ -101,7 +103,10 @@ namespace Google.Android.Material.Tabs
         internal void SelectTab(Tab tab)
         {
             if (tab == selected)
+            {
+                TabReselected?.Invoke(this, new TabReselectedEventArgs(tab));
                 return;
+            }
             Tab old = selected;
             selected = tab;
             if (old != null)
@@ -189,6 +194,16 @@ namespace Google.Android.Material.Tabs
         public class TabSelectedEventArgs : EventArgs
         {
             public TabSelectedEventArgs(Tab tab)
+            {
+                Tab = tab;
+            }
+
+            public Tab Tab { get; }
+        }
+
+        public class TabReselectedEventArgs : EventArgs
+        {
+            public TabReselectedEventArgs(Tab tab)
             {
                 Tab = tab;
             }
