@@ -88,8 +88,8 @@ namespace Trigger.Droid
                         currentstring = currentstring.Replace(",", "");
                     }
 
-                    // Text that is not a whole number (letters, for example) is left as typed for
-                    // the validator to reject on Update.
+                    // Text that is not a whole number (letters, for example) or too large for a long
+                    // is left as typed for the validator to reject on Update.
                     long valueofstring = long.Parse(currentstring);
 
                     Java.Text.DecimalFormat formatter = (Java.Text.DecimalFormat)Java.Text.DecimalFormat.GetInstance(Java.Util.Locale.Us);
@@ -106,7 +106,7 @@ namespace Trigger.Droid
                     mEditTextSalary.SetSelection(mEditTextSalary.Text.Length);
                 }
             }
-            catch (FormatException nfe)
+            catch (Exception nfe) when (nfe is FormatException || nfe is OverflowException)
             {
                 Console.WriteLine(nfe.ToString());
             }

@@ -68,6 +68,8 @@ namespace Tests.TriggerDroid
             int child = Expand("Lucas Brown");
             app.Host.TapRow("employeesExpandableListView", child, "linearLayoutEditSalary");
             Assert.Equal("91,000", Text("dialogDataEditText"));
+            app.Host.Type("dialogDataEditText", "12345678901234567890");
+            Assert.Equal("12345678901234567890", Text("dialogDataEditText"));
 
             app.Host.Type("dialogDataEditText", "12ab");
             app.Host.Tap("profileDialogDataUpdateButton");
