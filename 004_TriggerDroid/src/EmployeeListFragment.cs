@@ -101,9 +101,26 @@ namespace Trigger.Droid
             NoDataTextView.Visibility = ViewStates.Gone;
 
             EmployeesRecyclerView = RootView.FindViewById<RecyclerView>(Resource.Id.employeesExpandableListView);
-            EmployeesRecyclerView.SetLayoutManager(new LinearLayoutManager(Activity));
+            var linearLayoutManager = new LinearLayoutManager(Activity);
+            EmployeesRecyclerView.SetLayoutManager(linearLayoutManager);
             _employeeListAdapter = new EmployeeListAdapter(Activity, _employeeList, this);
             EmployeesRecyclerView.SetAdapter(_employeeListAdapter);
+            var onScrollListener = new XamarinRecyclerViewOnScrollListener(linearLayoutManager);
+            onScrollListener.LoadMoreEvent += OnScrollListener_LoadMoreEvent;
+            EmployeesRecyclerView.AddOnScrollListener(onScrollListener);
+        }
+
+        /// <summary>
+        /// The list's end asks for the next page while every page so far came full (so not again
+        /// while one is on its way).
+        /// </summary>
+        private async void OnScrollListener_LoadMoreEvent(object sender, ScrollEventArgs e)
+        {
+            if (_employeeList.OfType<EmployeeDataGroup>().Count() == _employeeListConfig.PageNumber * AppConstant.PageSize)
+            {
+                _employeeListConfig.PageNumber++;
+                await GetEmployeeListServiceCall();
+            }
         }
 
         /// <summary>
@@ -432,12 +449,15 @@ namespace Trigger.Droid
         }
 
         /// <summary>
-        /// Replaces the rows with one collapsed group row per employee; its child row holds the
-        /// configured columns and the salary.
+        /// One collapsed group row per employee, replacing the rows for the first page and added
+        /// after them for a later one; its child row holds the configured columns and the salary.
         /// </summary>
         void SetEmployeeList(List<EmployeeData> employeeDataList)
         {
-            _employeeList.Clear();
+            if (_employeeListConfig.PageNumber == 1)
+            {
+                _employeeList.Clear();
+            }
             foreach (var employee in employeeDataList)
             {
                 var columns = GetColumns(employee);

@@ -11,8 +11,8 @@ using Xunit;
 namespace Tests.TriggerDroid
 {
     /// <summary>
-    /// The Employees tab as the seed's manager uses it: filtering, editing a salary and opening a
-    /// team member's dashboard.
+    /// The Employees tab as the seed's manager uses it: filtering, paging, editing a salary and
+    /// opening a team member's dashboard.
     /// </summary>
     [Collection("TriggerServer")]
     public class EmployeeListTests : IDisposable
@@ -81,6 +81,24 @@ namespace Tests.TriggerDroid
             Assert.Equal("Salary updated successfully.", app.LastToast);
             Assert.Equal(101500m, app.Store.Employee(4).CurrentSalary);
             Assert.Equal("101,500", Text("textViewCurrentSalary"));
+        }
+
+        [Fact]
+        public void ListEndLoadsTheNextPage()
+        {
+            var added = Enumerable.Range(1, AppConstant.PageSize).Select(i => new TriggerServer.SeedEmployee { EmpId = 900 + i, FirstName = "Zoe", LastName = "Page " + i, ManagerId = 2, RoleId = 5, Active = true }).ToList();
+            app.Store.Seed.Employees.AddRange(added);
+            try
+            {
+                app.OpenTab("Employees");
+                Assert.Equal(AppConstant.PageSize, Names().Length);
+                app.Host.Scroll("employeesExpandableListView");
+                Assert.Equal(app.Store.Organization(app.Store.Employee(2)).Count, Names().Length);
+            }
+            finally
+            {
+                app.Store.Seed.Employees.RemoveAll(added.Contains);
+            }
         }
 
         [Fact]
