@@ -263,6 +263,7 @@ namespace TriggerServer
                     Department = store.ItemName(store.Seed.Departments, employee.DepartmentId),
                     YearlyScoreRank = store.Rank(average),
                     ScoreSummary = average == null ? null : store.Grade(average.Value).ScoreSummary,
+                    EmployeeRemarks = average == null ? null : store.Grade(average.Value).Remarks,
                     EvaluationDetails = evaluated.Select(e => new EvaluationDetail
                     {
                         EvaluationDate = Store.Us(e.Date), Evaluator = Store.Name(e.By), ScoreRank = store.Rank(e.Score), ScoreSummary = store.Grade(e.Score).ScoreSummary
@@ -301,6 +302,7 @@ namespace TriggerServer
                 {
                     EmployeeFirstName = request.EmployeeFirstName, EmployeeLastName = request.EmployeeLastName, EmployeePosition = request.EmployeePosition,
                     ManagerFirstName = request.ManagerFirstName, ManagerLastName = request.ManagerLastName, Department = request.Department,
+                    YearlyScoreRank = store.Seed.Grades.FirstOrDefault(g => g.ScoreSummary == request.ScoreSummary)?.Rank,
                     ScoreSummary = request.ScoreSummary, EmployeeRemarks = request.EmployeeRemarks, LeaveComment = request.Remark, SelectedYear = request.ReportDuration,
                     EvaluationDetails = request.EvaluationDetails ?? new List<EvaluationDetail>(), CommentDetails = request.CommentDetails ?? new List<CommentDetail>(),
                     SparkDetails = request.SparkDetails ?? new List<SparkDetail>(), SignatureBase64 = request.Signature

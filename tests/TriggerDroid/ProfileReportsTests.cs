@@ -173,15 +173,19 @@ namespace Tests.TriggerDroid
 
             string year = DateTime.Now.Year.ToString();
             var expected = app.Api.GetAnnualReportDataApiCall(app.Key, year + "-01-01", year + "-12-31", SofiaEmpId, 102).Result.AnnualReportData;
-            Assert.Equal(expected.YearlyScoreRank, Text("textViewScoreAnnual"));
+            string remarks = app.Store.Seed.Grades.Single(g => g.Rank == expected.YearlyScoreRank).Remarks;
+            Assert.Equal((expected.YearlyScoreRank, remarks), (Text("textViewScoreAnnual"), Text("textViewAnnualScoreRemark")));
             string html = File.ReadAllText(new Uri(app.Host.Find<WebView>("annualPreviewWebview").Url).LocalPath);
-            foreach (string part in new[] { "A year to remember", expected.ScoreSummary, "Daniel Park", "Closes every ticket", "Strong quarter", "Mentored the interns" })
+            foreach (string part in new[] { "A year to remember", expected.ScoreSummary, remarks, "Daniel Park", "Closes every ticket", "Strong quarter", "Mentored the interns" })
                 Assert.Contains(part, html);
             Assert.DoesNotContain("Ran the demo day", html);
 
             app.Host.Tap("sendEmailButton");
             Assert.IsType<TeamMemberDashboardActivity>(app.Current);
             Assert.Contains(app.Store.Outbox, m => m == "sofia.garcia@northwind.example: Annual review report " + DateTime.Now.Year);
+            string sent = System.Text.Encoding.UTF8.GetString(app.Store.Reports.Last().Document);
+            Assert.Contains("OVERALL YEARLY SCORE", sent);
+            Assert.Contains(remarks, sent);
             app.Host.Tap("reportsRelativeLayout");
             app.Host.TapRow("reportsHistoryExpandableListView", 0);
             Assert.Equal(new[] { "Annual Review Report " + DateTime.Now.Year, "Sofia Garcia", "Sent", "A year to remember" },
