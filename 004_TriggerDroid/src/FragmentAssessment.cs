@@ -1253,6 +1253,7 @@ namespace Trigger.Droid
                     q.Remarks = null;
                     q.DocumentContents = null;
                     q.DocumentName = null;
+                    q.CloudFilePath = null;
                     return q;
                 }).ToList();
 

@@ -38,6 +38,7 @@ namespace Tests.TriggerDroid
 
         public void Dispose()
         {
+            Host.SetConnectivity(true);
             app.Dispose();
         }
 
@@ -169,6 +170,37 @@ namespace Tests.TriggerDroid
             Host.Type("CloudUrlEditText", "https://drive.example.com/plan");
             Host.Tap("SubmitCloudUrlFrameLayout");
             Assert.Equal("https://drive.example.com/plan", Host.Find<TextView>("FileNameTextView").Text);
+        }
+
+        [Fact]
+        public void OfflineEvaluationsReachTheServerEachWithItsOwnCloudLink()
+        {
+            app.OpenTab("Trigger Employee");
+            Host.SetConnectivity(false);
+            foreach (int empId in new[] { Maya, Lucas })
+            {
+                StartEvaluation(empId);
+                while (Host.Find<ViewFlipper>("QuesAnsViewFlipper").DisplayedChild == 0)
+                {
+                    Host.TapRow("answerRecyclerView", 0);
+                }
+                Assert.Equal("", Host.Find<TextView>("FileNameTextView").Text);
+                if (empId == Maya)
+                {
+                    Host.Tap("AttachmentImageView");
+                    Host.Type("CloudUrlEditText", "https://drive.example.com/plan");
+                    Host.Tap("SubmitCloudUrlFrameLayout");
+                }
+                AnswerAll("Kept offline");
+                Host.Tap("submitFrameLayout");
+                Host.Press("\"OK\"");
+            }
+            Host.SetConnectivity(true);
+            app.OpenTab("Menu");
+            Host.Tap("offlineSyncLinearLayout");
+            Host.Tap("SyncImageview");
+
+            Assert.Equal(("https://drive.example.com/plan", null), (Evaluation(Maya).Remark.PerformanceCloudFilePath, Evaluation(Lucas).Remark.PerformanceCloudFilePath));
         }
 
         [Fact]
