@@ -38,6 +38,7 @@ namespace Tests.TriggerDroid
 
         public void Dispose()
         {
+            Host.SetConnectivity(true);
             app.Dispose();
         }
 
@@ -141,6 +142,18 @@ namespace Tests.TriggerDroid
         }
 
         [Fact]
+        public void BackFromTheQuestionsReturnsToTheChoiceOfEmployee()
+        {
+            StartEvaluation(Maya);
+            Host.TapRow("answerRecyclerView", 0);
+            Host.Tap("backAssessmentTextView");
+
+            var employees = Host.Find<Spinner>("employeesSpinner");
+            Assert.Equal((0, true), (employees.SelectedItemPosition, employees.Enabled));
+            Assert.Equal("#1", Host.Find<TextView>("questionNoTextView").Text);
+        }
+
+        [Fact]
         public void CloudUrlOfACommentIsChecked()
         {
             StartEvaluation(Maya);
@@ -157,6 +170,37 @@ namespace Tests.TriggerDroid
             Host.Type("CloudUrlEditText", "https://drive.example.com/plan");
             Host.Tap("SubmitCloudUrlFrameLayout");
             Assert.Equal("https://drive.example.com/plan", Host.Find<TextView>("FileNameTextView").Text);
+        }
+
+        [Fact]
+        public void OfflineEvaluationsReachTheServerEachWithItsOwnCloudLink()
+        {
+            app.OpenTab("Trigger Employee");
+            Host.SetConnectivity(false);
+            foreach (int empId in new[] { Maya, Lucas })
+            {
+                StartEvaluation(empId);
+                while (Host.Find<ViewFlipper>("QuesAnsViewFlipper").DisplayedChild == 0)
+                {
+                    Host.TapRow("answerRecyclerView", 0);
+                }
+                Assert.Equal("", Host.Find<TextView>("FileNameTextView").Text);
+                if (empId == Maya)
+                {
+                    Host.Tap("AttachmentImageView");
+                    Host.Type("CloudUrlEditText", "https://drive.example.com/plan");
+                    Host.Tap("SubmitCloudUrlFrameLayout");
+                }
+                AnswerAll("Kept offline");
+                Host.Tap("submitFrameLayout");
+                Host.Press("\"OK\"");
+            }
+            Host.SetConnectivity(true);
+            app.OpenTab("Menu");
+            Host.Tap("offlineSyncLinearLayout");
+            Host.Tap("SyncImageview");
+
+            Assert.Equal(("https://drive.example.com/plan", null), (Evaluation(Maya).Remark.PerformanceCloudFilePath, Evaluation(Lucas).Remark.PerformanceCloudFilePath));
         }
 
         [Fact]
@@ -217,6 +261,7 @@ namespace Tests.TriggerDroid
             Host.Select("evaluationOptionsSpinner", "\"" + DraftEvaluation.SubmitDontSendEmailNotification + "\"");
             Host.Tap("sendEmailButton");
             Host.Press("positive");
+            Assert.DoesNotContain("submitFrameLayout", Host.Show());
 
             Host.Tap("\"Very useful\"");
             Host.Tap("saveButton");
