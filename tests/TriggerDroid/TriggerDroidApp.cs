@@ -24,8 +24,6 @@ namespace Tests.TriggerDroid
         public const string ManagerPassword = "Daniel@2025";
         public const string Report = "maya.singh@northwind.example";
         public const string ReportPassword = "MayaSingh@2025";
-        public const string Admin = "grace.hall@northwind.example";
-        public const string AdminPassword = "GraceHall@2025";
 
         // ActivityThread.Start also moves HOME and XDG_CONFIG_HOME into the data folder.
         static readonly string[] Variables = { "ANDROID_DATA_DIR", "HOME", "XDG_CONFIG_HOME" };
