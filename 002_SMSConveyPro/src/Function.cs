@@ -66,18 +66,23 @@ namespace SMSConveyPro
             {
                 Intent resultIntent = new Intent(context, type);
 
-                // OneShot makes the pending intent usable only once. After one tap, the
-                // notification's click may do nothing until this method posts it again.
-                PendingIntent pendingIntent = PendingIntent.GetActivity(context, 0, resultIntent, PendingIntentFlags.OneShot);
+                // UpdateCurrent keeps the pending intent usable for every tap on the
+                // notification.
+                PendingIntent pendingIntent = PendingIntent.GetActivity(context, 0, resultIntent, PendingIntentFlags.UpdateCurrent);
                 NotificationManager notificationManager = context.GetSystemService(Context.NotificationService) as NotificationManager;
 
-                // channelId and channelName are declared but never attached to the builder.
+                // channelId and channelName identify the channel used on Android 8 and newer.
                 string channelId = "smsconvey";
                 string channelName = "bravelin";
 
                 Notification.Builder notification = null;
 
                 notification = new Notification.Builder(context);
+                if (Build.VERSION.SdkInt >= BuildVersionCodes.O)
+                {
+                    notificationManager.CreateNotificationChannel(new NotificationChannel(channelId, channelName, NotificationImportance.Default));
+                    notification.SetChannelId(channelId);
+                }
                 notification.SetSmallIcon(Resource.Drawable.conveysmsicon);
                 notification.SetContentIntent(pendingIntent);
                 notification.SetAutoCancel(false);

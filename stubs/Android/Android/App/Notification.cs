@@ -1,5 +1,5 @@
-// Stand-in for Mono.Android's notifications (Notification and its Builder, NotificationManager,
-// PendingIntent) and ActivityManager: a posted notification is kept in
+// Stand-in for Mono.Android's notifications (Notification and its Builder, NotificationChannel,
+// NotificationManager, PendingIntent) and ActivityManager: a posted notification is kept in
 // ActivityThread.Notifications (by tag and id) for the host to show.
 using System;
 using System.Collections.Generic;
@@ -44,6 +44,7 @@ namespace Android.App
             public Builder SetContentIntent(PendingIntent intent) { n.ContentIntent = intent; return this; }
             public Builder SetSmallIcon(int icon) { return this; }
             public Builder SetDefaults(NotificationDefaults defaults) { return this; }
+            public Builder SetChannelId(string channelId) { n.ChannelId = channelId; return this; }
 
             public Notification Build()
             {
@@ -67,8 +68,41 @@ namespace Android.App
         Lights = 4,
     }
 
+    public enum NotificationImportance
+    {
+        Default = 3,
+    }
+
+    public class NotificationChannel : Java.Lang.Object
+    {
+        public NotificationChannel(string id, string name, NotificationImportance importance)
+        {
+            Id = id;
+            Name = name;
+            Importance = importance;
+        }
+
+        public string Id { get; }
+
+        public string Name { get; }
+
+        public NotificationImportance Importance { get; }
+    }
+
     public class NotificationManager : Java.Lang.Object
     {
+        /// <summary>
+        /// The app's notification channels by id; creating one again with the same id keeps the
+        /// first, as on Android.
+        /// </summary>
+        static readonly Dictionary<string, NotificationChannel> channels = new Dictionary<string, NotificationChannel>();
+
+        public void CreateNotificationChannel(NotificationChannel channel)
+        {
+            lock (channels)
+                channels.TryAdd(channel.Id, channel);
+        }
+
         /// <summary>
         /// Posts (or replaces, for the same tag and id) a notification.
         /// </summary>
@@ -104,6 +138,7 @@ namespace Android.App
     [Flags]
     public enum PendingIntentFlags
     {
+        UpdateCurrent = 134217728,
         OneShot = 1073741824,
     }
 

@@ -20,6 +20,7 @@ namespace Android.OS
     public enum BuildVersionCodes
     {
         N = 24,
+        O = 26,
         P = 28,
     }
 
