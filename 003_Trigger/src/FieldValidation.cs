@@ -7,7 +7,7 @@ namespace Trigger
     {
         public static bool IsEmailValid(string param)
         {
-            return Regex.IsMatch(param, @"^([\w\.\-]+)@([\w\-]+)((\.([\w]){2,3})+)$", RegexOptions.IgnoreCase);
+            return Regex.IsMatch(param, @"^([\w\.\-]+)@([\w\-]+)((\.([\w]){2,})+)$", RegexOptions.IgnoreCase);
         }
 
         /// <summary>
