@@ -44,8 +44,9 @@ namespace Trigger
 
             StringBuilder evaluationBuilder = new StringBuilder();
 
-            // Runs before the null check further down, so a null EvaluationDetails, CommentDetails
-            // or SparkDetails list throws here and not at the later guard.
+            // A null EvaluationDetails, CommentDetails or SparkDetails list is skipped here, and
+            // the later guard leaves its section out.
+            if (annualReportData.EvaluationDetails != null)
             foreach (var evaluationDetail in annualReportData.EvaluationDetails)
             {
                 evaluationBuilder.Append("<div style =\"padding: 10px 10px;border-bottom: 1px solid #ebecf1; display: inline-flex;\">" +
@@ -60,6 +61,7 @@ namespace Trigger
 
             StringBuilder commentBuilder = new StringBuilder();
 
+            if (annualReportData.CommentDetails != null)
             foreach (var comment in annualReportData.CommentDetails)
             {
                 // Each comment block opens a div that stays open for the four category lines and
@@ -89,6 +91,7 @@ namespace Trigger
 
             StringBuilder sparkBuilder = new StringBuilder();
 
+            if (annualReportData.SparkDetails != null)
             foreach (var spark in annualReportData.SparkDetails)
             {
                 var sparks = "";
@@ -200,7 +203,8 @@ namespace Trigger
 
             StringBuilder evaluationBuilder = new StringBuilder();
 
-            // A null list throws here, the same as in the light theme.
+            // A null list is skipped here, the same as in the light theme.
+            if (annualReportData.EvaluationDetails != null)
             foreach (var evaluationDetail in annualReportData.EvaluationDetails)
             {
                 evaluationBuilder.Append("<div style =\"color:#fff; padding: 10px 10px;border-bottom: 1px solid #ebecf1; display: inline-flex;\">" +
@@ -215,6 +219,7 @@ namespace Trigger
 
             StringBuilder commentBuilder = new StringBuilder();
 
+            if (annualReportData.CommentDetails != null)
             foreach (var comment in annualReportData.CommentDetails)
             {
                 var comments = "<div style =\"color:#fff; padding: 10px 10px;border-bottom: 1px solid #ebecf1;\"> <div style =\"font-size: 13px;\">" + Encode(comment.CommentDate) + " | "
@@ -239,6 +244,7 @@ namespace Trigger
 
             StringBuilder sparkBuilder = new StringBuilder();
 
+            if (annualReportData.SparkDetails != null)
             foreach (var spark in annualReportData.SparkDetails)
             {
                 var sparks = "";
