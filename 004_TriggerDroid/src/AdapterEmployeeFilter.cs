@@ -64,9 +64,10 @@ namespace Trigger.Droid
             _position = position;
             AdapterEmployeeFilter.ViewHolderFilter ViewHolder = holder as AdapterEmployeeFilter.ViewHolderFilter;
             ViewHolder.textviewTitle.Text = _dimensionElementList[position].DimensionName;
-            // Inserts a "Select" placeholder at index 0 on every bind, so rebinding the same row
-            // adds another one and shifts the real elements down.
-            _dimensionElementList[position].DimensionElementList.Insert(0, new DimensionElement { ElementId = 0, ElementName = "Select" });
+            // Inserts a "Select" placeholder at index 0 unless the row already has one.
+            var elements = _dimensionElementList[position].DimensionElementList;
+            if (elements.Count == 0 || elements[0].ElementId != 0 || elements[0].ElementName != "Select")
+                elements.Insert(0, new DimensionElement { ElementId = 0, ElementName = "Select" });
             FilterCustomSpinnerAdapter customAdapater_Sprt = new FilterCustomSpinnerAdapter(_conext, Resource.Layout.SpinnerCustomView, _dimensionElementList[position].DimensionElementList, false);
             customAdapater_Sprt.SetDropDownViewResource(Resource.Layout.SpinnerAgendaCustomStyle);
             ViewHolder.SpinnerDimension.Adapter = customAdapater_Sprt;
