@@ -43,13 +43,15 @@ namespace Trigger.Droid
 
             var viewHolder = holder as AdapteMyWallViewHolder;
 
-            // Both names must be non-empty, because Substring(0, 1) throws on an empty string.
-            viewHolder.EmployeeNameTextView.Text = list.FirstName.Substring(0, 1) + list.LastName.Substring(0, 1);
+            // An empty name contributes no initial.
+            viewHolder.EmployeeNameTextView.Text = (string.IsNullOrEmpty(list.FirstName) ? "" : list.FirstName.Substring(0, 1)) + (string.IsNullOrEmpty(list.LastName) ? "" : list.LastName.Substring(0, 1));
 
             // The initials show only when there is no photo. If the row was recycled, the old
-            // photo stays in EmployeeImageView because it is not cleared here.
+            // photo is cleared from EmployeeImageView here.
             if (string.IsNullOrEmpty(list.ReactByImgPath))
             {
+                Picasso.With(_context).CancelRequest(viewHolder.EmployeeImageView);
+                viewHolder.EmployeeImageView.SetImageDrawable(null);
                 viewHolder.EmployeeNameTextView.Visibility = ViewStates.Visible;
             }
             else

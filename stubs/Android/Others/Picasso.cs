@@ -23,6 +23,13 @@ namespace Square.Picasso
                 throw new ArgumentException("Path must not be empty.");
             return new RequestCreator(path);
         }
+
+        /// <summary>
+        /// Into loads at once, so no request is left to cancel.
+        /// </summary>
+        public void CancelRequest(ImageView view)
+        {
+        }
     }
 
     public class RequestCreator : Java.Lang.Object

@@ -173,6 +173,11 @@ namespace Android.Widget
             Drawable = resId == 0 ? null : new Android.Graphics.Drawables.Drawable(resId);
         }
 
+        public void SetImageDrawable(Android.Graphics.Drawables.Drawable drawable)
+        {
+            SetImageResource(drawable?.ResourceId ?? 0);
+        }
+
         internal override void ApplyAttributes(XmlAttributeSet attrs)
         {
             base.ApplyAttributes(attrs);
