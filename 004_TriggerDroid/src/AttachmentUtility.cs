@@ -53,7 +53,7 @@ namespace Trigger.Droid
             // The extension comes from the provider's MIME type, not the file name, so a renamed
             // file is judged by its reported type.
             var fileExtension = mime.GetExtensionFromMimeType(contentResolver.GetType(uri));
-            return FileExtensionList().Any(x => x == fileExtension.ToLower());
+            return FileExtensionList().Any(x => x == fileExtension?.ToLower());
         }
 
         public static bool IsValidFileSize(long fileSize)
