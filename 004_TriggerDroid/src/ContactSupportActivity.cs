@@ -86,7 +86,7 @@ namespace Trigger.Droid
 
         private void UIReferenceToolBar()
         {
-            var toolbar = FindViewById<Toolbar>(Resource.Id.mToolbar);
+            var toolbar = FindViewById<AndroidX.AppCompat.Widget.Toolbar>(Resource.Id.mToolbar);
             SetSupportActionBar(toolbar);
             // These views are looked up on the activity, not on the toolbar, and are recoloured
             // white and black for this screen.
