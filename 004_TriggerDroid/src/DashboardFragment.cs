@@ -70,6 +70,7 @@ namespace Trigger.Droid
                 else
                 {
                     ToastWrapper.ShowToast(Activity, "Please check your network connection!");
+                    SetDashboard(_selectedPosition);
                 }
             }
             catch (System.Exception e)
