@@ -90,14 +90,14 @@ namespace Trigger.Droid
             {
                 // Sorted by rank so slice order, customColors and mScoreRankList all follow one
                 // sequence.
-                var mDirectDataListSort = mDirectDataList.OrderBy(o => o.TodayDirectRptRank).ToList();
+                var mDirectDataListSort = mDirectDataList.Where(o => SelectedYear < 2020 || o.TodayDirectRptRank != "IP").OrderBy(o => o.TodayDirectRptRank).ToList();
                 List<Android.Graphics.Color> customColors = new List<Android.Graphics.Color>();
 
                 mScoreRankList = new List<string>();
                 foreach (var item in mDirectDataListSort)
                 {
                     // Exact equality here, unlike the bar charts' Contains. A rank matching none
-                    // of these, or IP from 2020 on, gets no color or list entry while its slice
+                    // of these gets no color or list entry while its slice
                     // still draws, so colors and tap indexes move out of step with slices after
                     // it.
                     if (item.TodayDirectRptRank == "A")
