@@ -149,8 +149,8 @@ namespace Trigger.Droid
                     {
                         // IP gets a color and a rank entry only for years before 2020 (and for
                         // "Last 12 Months", where SelectedYear is 0). Otherwise the IP row is
-                        // still plotted, so the lists after it are one shorter than mList and
-                        // later slices shift onto the wrong color and grade.
+                        // left out of the plotted items, so the lists stay aligned with the
+                        // slices.
                         if (SelectedYear < 2020)
                         {
                             colors.Add(new Color(ContextCompat.GetColor(Activity, Resource.Color.doughnutChartRed)));
@@ -166,7 +166,7 @@ namespace Trigger.Droid
                 SfChart chart = new SfChart(Activity);
                 DoughnutSeries series = new DoughnutSeries
                 {
-                    ItemsSource = mList,
+                    ItemsSource = mList.Where(o => SelectedYear < 2020 || o.TodayOrgRptRank != "IP").ToList(),
                     XBindingPath = "TodayOrgRptRank",
                     YBindingPath = "TodayOrgRptCnt",
                     DataMarker =
