@@ -53,9 +53,9 @@ namespace Trigger.Droid
                 connection.Connect();
                 int lengthOfFile = connection.ContentLength;
 
-                // Buffer is sized to the reported content length; a server that sends no length
-                // gives -1 here.
-                InputStream input = new BufferedInputStream(url.OpenStream(), lengthOfFile);
+                // The reported content length is not used to size the buffer; a server that sends
+                // no length gives -1 here.
+                InputStream input = new BufferedInputStream(url.OpenStream());
 
                 // From API 29 public Downloads is written through MediaStore; older versions write
                 // the file path directly.

@@ -24,6 +24,23 @@ namespace Java.IO
         {
         }
 
+        static IntPtr id_ctor_Ljava_io_InputStream_;
+        [Register (".ctor", "(Ljava/io/InputStream;)V", "")]
+        public unsafe BufferedInputStream (System.IO.Stream @in) : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
+        {
+            IntPtr native_in = InputStreamAdapter.ToLocalJniHandle (@in);
+            try {
+                JValue* __args = stackalloc JValue [1];
+                __args [0] = new JValue (native_in);
+                if (id_ctor_Ljava_io_InputStream_ == IntPtr.Zero)
+                    id_ctor_Ljava_io_InputStream_ = JNIEnv.GetMethodID (class_ref, "<init>", "(Ljava/io/InputStream;)V");
+                SetHandle (JNIEnv.StartCreateInstance (class_ref, id_ctor_Ljava_io_InputStream_, __args), JniHandleOwnership.TransferLocalRef);
+                JNIEnv.FinishCreateInstance (Handle, class_ref, id_ctor_Ljava_io_InputStream_, __args);
+            } finally {
+                JNIEnv.DeleteLocalRef (native_in);
+            }
+        }
+
         static IntPtr id_ctor_Ljava_io_InputStream_I;
         [Register (".ctor", "(Ljava/io/InputStream;I)V", "")]
         public unsafe BufferedInputStream (System.IO.Stream @in, int size) : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
