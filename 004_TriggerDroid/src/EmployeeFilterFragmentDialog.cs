@@ -93,6 +93,11 @@ namespace Trigger.Droid
             _trendingId = trendingId;
         }
 
+        public EmployeeFilterFragmentDialog()
+        {
+            _context = Application.Context;
+        }
+
         #region Override Methods
         public override void OnCreate(Bundle savedInstanceState)
         {
@@ -336,10 +341,9 @@ namespace Trigger.Droid
         /// </summary>
         private async void SetDimensionAdapter()
         {
-            // The list is replaced at the start of the method, but the adapter is rebuilt only
-            // after all the awaits finish. If the table is empty, the recycler view keeps whatever
-            // adapter it had before.
-            _dimensionValueList = new List<DimensionData>();
+            // The list is replaced together with the adapter, after all the awaits finish. If the
+            // table is empty, the recycler view keeps whatever adapter and list it had before.
+            var dimensionValueList = new List<DimensionData>();
             List<DimensionData> dimensionDataList = await App.Database.GetAllRecord<DimensionData>();
             if (dimensionDataList != null && dimensionDataList.Count > 0)
             {
@@ -357,9 +361,10 @@ namespace Trigger.Droid
                         dimensionData.SelectedDimensionId = _dimensionIdBeforeSelect;
                         dimensionData.SelectedElementId = _elementIdBeforeSelect;
                     }
-                    _dimensionValueList.Add(dimensionData);
+                    dimensionValueList.Add(dimensionData);
                 }
 
+                _dimensionValueList = dimensionValueList;
                 adapterEmployeeFilter = new AdapterEmployeeFilter(Activity, _dimensionValueList, this);
                 recyclerViewEmployeeFilter.SetLayoutManager(new LinearLayoutManager(Activity));
                 recyclerViewEmployeeFilter.SetItemAnimator(new DefaultItemAnimator());
