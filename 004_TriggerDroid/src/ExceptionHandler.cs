@@ -29,10 +29,12 @@ namespace Trigger.Droid
             intent.SetType("message/rfc822");
             intent.PutExtra(Intent.ExtraEmail, new string[] { "bugreports@mail.example" });
             intent.PutExtra(Intent.ExtraSubject, "Bug Report");
-            intent.PutExtra(Intent.ExtraText, e.ToString());
+            intent.PutExtra(Intent.ExtraText, global::Android.Util.Log.GetStackTraceString(e));
             // NewTask lets the activity start even while the app is crashing.
             intent.SetFlags(ActivityFlags.NewTask);
             mContext.StartActivity(intent);
+            global::Android.OS.Process.KillProcess(global::Android.OS.Process.MyPid());
+            JavaSystem.Exit(10);
            
         }
     }

@@ -229,6 +229,19 @@ namespace Android.App
             AppAssembly = null;
         }
 
+        /// <summary>
+        /// The app's process ends: its activities, dialogs and queued work are gone with no
+        /// lifecycle call, as on a device; what the host reads (crashes, started intents,
+        /// notifications) stays.
+        /// </summary>
+        internal static void KillProcess()
+        {
+            Looper.MainLooper.Queue.Clear();
+            lock (activities)
+                activities.Clear();
+            Dialogs.Clear();
+        }
+
         internal static Type[] AppTypes()
         {
             try

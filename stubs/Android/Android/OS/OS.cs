@@ -50,5 +50,14 @@ namespace Android.OS
         {
             return System.Environment.ProcessId;
         }
+
+        /// <summary>
+        /// Killing the app's own process ends the app (see ActivityThread.KillProcess).
+        /// </summary>
+        public static void KillProcess(int pid)
+        {
+            if (pid == MyPid())
+                ActivityThread.KillProcess();
+        }
     }
 }

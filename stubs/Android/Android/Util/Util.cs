@@ -1,5 +1,5 @@
 // Stand-in for Mono.Android's Android.Util: the screen's display metrics (a fixed 1080x1920
-// phone at density 3) and dimension conversion.
+// phone at density 3), dimension conversion and Log's stack trace text.
 using System;
 
 namespace Android.Util
@@ -39,6 +39,17 @@ namespace Android.Util
                 case ComplexUnitType.Mm: return value * metrics.Xdpi / 25.4f;
                 default: return value;
             }
+        }
+    }
+
+    public sealed class Log : Java.Lang.Object
+    {
+        /// <summary>
+        /// The throwable's type, message and stack trace.
+        /// </summary>
+        public static string GetStackTraceString(Java.Lang.Throwable tr)
+        {
+            return tr?.ToString() ?? "";
         }
     }
 }
