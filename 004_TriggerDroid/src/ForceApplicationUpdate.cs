@@ -52,6 +52,14 @@ namespace Trigger.Droid
                 // jsoup's failures (off-line, time-out, HTTP errors) are Java exceptions.
                 System.Console.WriteLine(e.Message);
             }
+            catch (Java.Lang.IndexOutOfBoundsException e)
+            {
+                System.Console.WriteLine(e.Message);
+            }
+            catch (ArgumentOutOfRangeException e)
+            {
+                System.Console.WriteLine(e.Message);
+            }
             return newVersion;
             
         }
