@@ -144,6 +144,10 @@ namespace Trigger.Droid
         {
             // Walks the full list, not the filtered one, so members hidden by a search are still
             // saved or deleted according to their stored check state.
+            if (_sparkTeamMemberData == null)
+            {
+                return;
+            }
             foreach (var item in _sparkTeamMemberData)
             {
                 if (item.IsChecked)
