@@ -149,6 +149,16 @@ namespace Trigger.Droid
 					bitmap = Bitmap.CreateBitmap(bitmap, 0, 0, bitmap.Width, bitmap.Height, matrix, false);
 					matrix.Dispose();
 					break;
+				case "3":
+					matrix.PreRotate(180);
+					bitmap = Bitmap.CreateBitmap(bitmap, 0, 0, bitmap.Width, bitmap.Height, matrix, false);
+					matrix.Dispose();
+					break;
+				case "8":
+					matrix.PreRotate(270);
+					bitmap = Bitmap.CreateBitmap(bitmap, 0, 0, bitmap.Width, bitmap.Height, matrix, false);
+					matrix.Dispose();
+					break;
 				case "1":
 					break;
 				default:
