@@ -613,13 +613,13 @@ namespace Trigger.Droid
 
         /// <summary>
         /// Cancelling the selection stops the chart from keeping the segment highlighted; the tap
-        /// only navigates. The data point index picks the month from _directMonthList, so the
-        /// chart's category order must match that list's order.
+        /// only navigates. The data point index picks the month from _directMonthList in month id
+        /// order, the order of the chart's categories.
         /// </summary>
         private void DirectChart_SelectionChanging(object sender, SfChart.SelectionChangingEventArgs e)
         {
             e.P1.Cancel = true;
-            (Activity as MainActivity).SetEmployeeListFragment(selectedYearApi, _employeeId, _directMonthList[e.P1.SelectedDataPointIndex].MonthName, GetGradeColor(e.P1.SelectedSegment.Color));
+            (Activity as MainActivity).SetEmployeeListFragment(selectedYearApi, _employeeId, _directMonthList.OrderBy(m => m.MonthId).ToList()[e.P1.SelectedDataPointIndex].MonthName, GetGradeColor(e.P1.SelectedSegment.Color));
         }
 
         /// <summary>
@@ -1222,6 +1222,7 @@ namespace Trigger.Droid
             }
             catch (Exception ex)
             {
+                Progress.Dismiss();
                 ToastWrapper.ShowToast(Activity, "Sorry, please try again. If the issue continues please contact support@helpdesk.example");
                 Console.WriteLine(ex.Message);
             }
