@@ -109,10 +109,10 @@ namespace Trigger.Droid
                 {
                     x1.isShownCommentBox = true;
                     x1.MyWallcommentData.IsChildCommentShown = true;
-                    commentChild.ParentCommentPosition++;
-                    // The card index is the child's stored parent position plus the parent's reply
-                    // count. It is only computed when the parent is found in the list.
-                    edittextAddPosition = commentChild.ParentCommentPosition + x1.MyWallcommentData.LstChildComments.Count;
+                    int parentPosition = commentChild.ParentCommentPosition + 1;
+                    // The card index is one past the child's stored parent position plus the parent's
+                    // reply count. It is only computed when the parent is found in the list.
+                    edittextAddPosition = parentPosition + x1.MyWallcommentData.LstChildComments.Count;
                     break;
                 }
             }
@@ -142,6 +142,7 @@ namespace Trigger.Droid
         public async void OnActionDoneClick(int position, EditText ChildCommentEditText)
         {
             AddComment addCommentObj = (AddComment)CommentListItems[position];
+            edittextAddPosition = position;
 
             KeyboardUtility.HideKeyBoard(this);
 
