@@ -81,11 +81,11 @@ namespace Trigger.Droid
                     //commnet by
                     vh.EmployeeNameTextView.Text = item.MyWallcommentData.FirstName.Substring(0, 1) + item.MyWallcommentData.LastName.Substring(0, 1);
 
-                    // With no photo path, the initials text is shown. The image view is left as it
-                    // is, so a recycled holder can still show the last photo loaded into it.
+                    // With no photo path, the initials text is shown and the image view is hidden,
+                    // so a recycled holder does not show the last photo loaded into it.
                     if (string.IsNullOrEmpty(item.MyWallcommentData.CommentByImgPath))
                     {
-
+                        vh.EmployeeImageView.Visibility = ViewStates.Gone;
                         vh.EmployeeNameTextView.Visibility = ViewStates.Visible;
 
                     }
@@ -93,6 +93,7 @@ namespace Trigger.Droid
                     {
                         //Load Image
                         vh.EmployeeNameTextView.Visibility = ViewStates.Gone;
+                        vh.EmployeeImageView.Visibility = ViewStates.Visible;
 
                         Picasso.With(_context).Load(item.MyWallcommentData.CommentByImgPath).Resize(300, 300)
                      .CenterCrop()
@@ -102,6 +103,7 @@ namespace Trigger.Droid
 
                     // comment by name
                     vh.NameTextView.Text = item.MyWallcommentData.FirstName + " " + item.MyWallcommentData.LastName;
+                    vh.ReplyTextView.Clickable = true;
 
                     // date 
                     string date = "";
@@ -558,8 +560,8 @@ namespace Trigger.Droid
 
             private void ReplyTextView_Click(object sender, EventArgs e)
             {
-                // Replying turns off clicks on this view, and nothing in this adapter turns them
-                // back on. Only a newly created holder starts out clickable again.
+                // Replying turns off clicks on this view until the holder is bound to a row
+                // again.
                 ReplyTextView.Clickable = false;
                 if (_wallCommentActioClickListener != null)
                 {
