@@ -804,8 +804,8 @@ namespace Trigger.Droid
                 .Into(myWallViewHolder.ReceiverImageView);
             }
             // The initials are the first letter of the first and last names. An empty or null name
-            // makes Substring throw, and this applies even when an image is shown.
-            myWallViewHolder.ReceiverTextView.Text = sparkReceiver.FirstName.Substring(0,1) + sparkReceiver.LastName.Substring(0, 1);
+            // contributes no letter, and this applies even when an image is shown.
+            myWallViewHolder.ReceiverTextView.Text = (string.IsNullOrEmpty(sparkReceiver.FirstName) ? string.Empty : sparkReceiver.FirstName.Substring(0, 1)) + (string.IsNullOrEmpty(sparkReceiver.LastName) ? string.Empty : sparkReceiver.LastName.Substring(0, 1));
             myWallViewHolder.ReceiverNameTextView.Text = sparkReceiver.FirstName + " " + sparkReceiver.LastName;    
         }
 
@@ -926,6 +926,8 @@ namespace Trigger.Droid
                     // this dialog must be shown as a child of MyWallFragment under that tag.
                     MyWallFragment myWallFragment = (MyWallFragment)this.ParentFragment;
                     await myWallFragment.GetSparkReceiverServiceCall(_groupId, _pageNumber);
+                    _progressBar.Visibility = ViewStates.Gone;
+                    _userScrolled = true;
                 }
             }
         }
