@@ -85,6 +85,8 @@ namespace Trigger.Droid
                     // Sorted newest first; adapter positions and _selectedPosition index this
                     // order.
                     sparkOfflineList = sparkOfflineList.OrderByDescending(o => o.SparkDate).ToList();
+                    SparksLinearLayout.Visibility = ViewStates.Visible;
+                    NoDataTextView.Visibility = ViewStates.Gone;
 
                     if (_offlineSparkAdapter == null)
                     {
