@@ -263,6 +263,7 @@ namespace Trigger.Droid
                 QuesAnsViewFlipper.DisplayedChild = _quesAns;
             }
             _selectedQuestionId = questionID;
+            _questionId = questionID;
             // The back button is hidden on the first question, position 0.
             _backFrameLayout.Visibility = position == 0 ? ViewStates.Gone : ViewStates.Visible;
 
@@ -273,9 +274,8 @@ namespace Trigger.Droid
             {
                 _remarkType = _generalComment;
                 _cloudUrl = question.CloudFilePath;
-                _showHideImageView.Visibility = ViewStates.Gone;
-                // The arrow is hidden for question 13 too; only the icon is reset to the collapsed
-                // state.
+                _showHideImageView.Visibility = ViewStates.Visible;
+                // The arrow is shown for question 13; the icon is reset to the collapsed state.
                 _showHideImageView.SetImageResource(Resource.Drawable.ic_down_arrow);
             }
             else
@@ -318,8 +318,7 @@ namespace Trigger.Droid
             }
             if (mAdapterAnswer is not null)
             {
-                // Uses _questionId from the arguments, which may differ from _selectedQuestionId
-                // once SetAdapter has been called again.
+                // Uses _questionId, the question last shown by SetAdapter.
                 List<Answer> answers = await App.Database.GetAllAnswersAsync(_questionId);
                 mAdapterAnswer.mAnswerList = answers;
                 mAdapterAnswer.NotifyDataSetChanged();
