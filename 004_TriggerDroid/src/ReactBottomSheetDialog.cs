@@ -166,8 +166,8 @@ namespace Trigger.Droid
         }
 
         /// <summary>
-        /// Shows one tab per distinct reaction type; the arrays have five slots, so a sixth
-        /// distinct type would index past the end.
+        /// Shows one tab per distinct reaction type; the arrays have five slots, so only the
+        /// first five distinct types get a tab.
         /// </summary>
         async void SetUpData()
         {
@@ -177,11 +177,14 @@ namespace Trigger.Droid
 
             textViewAllReact.Text = AllReactDataList.Count.ToString();
 
-            for (int i = 0; i < allReact.Count; i++)
+            for (int i = 0; i < Math.Min(allReact.Count, linearLayoutReact.Length); i++)
             {
                 // The database lookup supplies the icon path for this type; the count comes from
                 // the local list below.
                 var data = await App.Database.GetReactTypeAsync(allReact[i]);
+
+                if (Activity == null)
+                    return;
 
                 var data2 = AllReactDataList.Where(r => r.ReactType == allReact[i]).ToList();
 
