@@ -508,6 +508,8 @@ namespace Trigger.Droid
             if (commentEmpty)
             {
                 remarkTextView.Visibility = ViewStates.Gone;
+                readMoreTextView.Visibility = ViewStates.Gone;
+                moreTextView.Visibility = ViewStates.Gone;
                 fileLinearLayout.Visibility = ViewStates.Gone;
                 divider.Visibility = ViewStates.Gone;
                 return;
@@ -551,6 +553,8 @@ namespace Trigger.Droid
             else
             {
                 remarkTextView.Visibility = ViewStates.Gone;
+                readMoreTextView.Visibility = ViewStates.Gone;
+                moreTextView.Visibility = ViewStates.Gone;
             }
 
             divider.Visibility = ViewStates.Visible;
@@ -630,8 +634,8 @@ namespace Trigger.Droid
 
         /// <summary>
         /// This is async void. The two permission lookups complete after OnBindViewHolder has
-        /// already returned. If the row has been recycled for another remark by then, the late
-        /// result enables edit or delete on whichever remark the holder now shows.
+        /// already returned. A late result is applied only while the holder still shows the same
+        /// remark.
         /// </summary>
         private async void CommentPermission(AdapterDashboardCommentsViewHolder viewHolder, int empRelation, int departmentId, int teamType, Remark remark)
         {
@@ -668,14 +672,14 @@ namespace Trigger.Droid
                 }
 
                 bool isEditComment = await ActionPermissionOperation.IsEditComment(App.Database, empRelation, employeeDepartment, teamType, _protectionLevel);
-                if (isEditComment)
+                if (isEditComment && IsBoundTo(viewHolder, remark))
                 {
                     viewHolder.EditLinearLayout.Selected = true;
                     viewHolder.EditLinearLayout.Enabled = true;
                 }
 
                 bool isDeleteComment = await ActionPermissionOperation.IsDeleteComment(App.Database, empRelation, employeeDepartment, teamType, _protectionLevel);
-                if (isDeleteComment)
+                if (isDeleteComment && IsBoundTo(viewHolder, remark))
                 {
                     if (!inputs.All(x => string.IsNullOrEmpty(x)))
                     {
@@ -684,6 +688,12 @@ namespace Trigger.Droid
                     }
                 }
             }
+        }
+
+        private bool IsBoundTo(AdapterDashboardCommentsViewHolder viewHolder, Remark remark)
+        {
+            int position = viewHolder.AbsoluteAdapterPosition;
+            return position >= 0 && position < RemarkList.Count && ReferenceEquals(RemarkList[position], remark);
         }
 
         private void HandleSendCommentVisibility(AdapterDashboardCommentsViewHolder viewHolder)
