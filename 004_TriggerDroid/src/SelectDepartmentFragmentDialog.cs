@@ -35,6 +35,10 @@ namespace Trigger.Droid
                                             int departmentCount);
         }
 
+        public SelectDepartmentFragmentDialog()
+        {
+        }
+
         public SelectDepartmentFragmentDialog(IDialogButtonApplyClickListener dialogButtonApplyClickListener)
         {
             mDialogButtonApplyClickListener = dialogButtonApplyClickListener;
