@@ -76,7 +76,7 @@ namespace Trigger.Droid
         {
             // SetAdapter is async void and runs after OnCreateView returns, so until the records
             // load _managerAdapter is null and the select-all, deselect-all and apply handlers
-            // would fail if tapped.
+            // do nothing if tapped.
             _managerDataList = await App.Database.GetAllRecord<ManagerData>();
             _managerDataList = _managerDataList.OrderBy(o => o.FirstName).ToList();
 
@@ -125,6 +125,7 @@ namespace Trigger.Droid
 
         private void ActionSelectAllTextViewClick(object sender, System.EventArgs e)
         {
+            if (_managerAdapter == null) return;
             // Acts on the adapter's current list, so with a search active only the visible
             // managers are checked.
             foreach (var item in _managerAdapter.ManagerDataList)
@@ -136,6 +137,7 @@ namespace Trigger.Droid
 
         private void ActionDeselectAllTextViewClick(object sender, System.EventArgs e)
         {
+            if (_managerAdapter == null) return;
             foreach (var item in _managerAdapter.ManagerDataList)
             {
                 item.IsChecked = false;
@@ -150,6 +152,7 @@ namespace Trigger.Droid
 
         private void ActionApplyButtonClick(object sender, System.EventArgs e)
         {
+            if (_managerDataList == null) return;
             List<string> empIdList = new List<string>();
             // Selection is read from the full list, not the filtered one, so managers hidden by
             // the search still count.
