@@ -76,7 +76,7 @@ namespace Trigger.Droid
         private async void SetAdapter()
         {
             // Async void: the adapter stays null until the records load, so the select-all,
-            // deselect-all and apply handlers would fail if tapped before then.
+            // deselect-all and apply handlers do nothing if tapped before then.
             _managerDataList = await App.Database.GetAllRecord<ManagerData>();
             _managerDataList = _managerDataList.OrderBy(o => o.FirstName).ToList();
 
@@ -131,6 +131,8 @@ namespace Trigger.Droid
         {
             // Works on the adapter's list, so only the managers that match the current search are
             // changed.
+            if (_managerAdapter == null)
+                return;
             foreach (var item in _managerAdapter.ManagerDataList)
             {
                 item.IsChecked = true;
@@ -140,6 +142,8 @@ namespace Trigger.Droid
 
         private void ActionDeselectAllTextViewClick(object sender, System.EventArgs e)
         {
+            if (_managerAdapter == null)
+                return;
             foreach (var item in _managerAdapter.ManagerDataList)
             {
                 item.IsChecked = false;
@@ -154,6 +158,8 @@ namespace Trigger.Droid
 
         private void ActionApplyButtonClick(object sender, System.EventArgs e)
         {
+            if (_managerDataList == null)
+                return;
             List<string> empIdList = new List<string>();
             // The check runs over the full list, so selections hidden by the search are still
             // submitted.
