@@ -28,6 +28,10 @@ namespace Trigger.Droid
         /// </summary>
         private int _selectedWorkLocationId;
 
+        public SelectWorkLocationDialogFragment()
+        {
+        }
+
         public SelectWorkLocationDialogFragment(List<WorkLocationModel> workLocationModels)
         {
             workLocationList = workLocationModels;
@@ -36,6 +40,11 @@ namespace Trigger.Droid
         public override void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
+            if (workLocationList == null)
+            {
+                workLocationList = new List<WorkLocationModel>();
+                DismissAllowingStateLoss();
+            }
         }
 
         public override Android.App.Dialog OnCreateDialog(Bundle savedInstanceState)

@@ -35,6 +35,11 @@ namespace AndroidX.Fragment.App
             DismissInternal();
         }
 
+        public void DismissAllowingStateLoss()
+        {
+            DismissInternal();
+        }
+
         void DismissInternal()
         {
             if (dismissed)
