@@ -148,8 +148,8 @@ namespace Trigger.Droid
 
 
             // SparkPermission is async void and is not awaited, so edit and delete can become
-            // enabled after this method returns, and if the holder is rebound before the lookups
-            // finish the result lands on the newer row.
+            // enabled after this method returns; if the holder is rebound before the lookups
+            // finish, the older result is discarded.
             SparkPermission(viewHolder, sparkData.SparkBy, _empRelation, _departmentId, _teamType);
 
             // The latest reply is shown only for sent entries that are not private; the star at
@@ -265,6 +265,7 @@ namespace Trigger.Droid
         private async void SparkPermission(SparkAdapterViewHolder viewHolder, int sparkBy, int empRelation,
             int departmentId, int teamType)
         {
+            var request = ++viewHolder.PermissionRequest;
             var isAdmin = SharedPreference.GetBoolean(_context, "admin");
             if (isAdmin)
             {
@@ -296,6 +297,10 @@ namespace Trigger.Droid
 
                 var isEdit = await ActionPermissionOperation.IsEditSpark(App.Database, empRelation,
                     employeeDepartment, teamType, _protectionLevel);
+                if (request != viewHolder.PermissionRequest)
+                {
+                    return;
+                }
                 if (isEdit)
                 {
                     viewHolder.EditLinearLayout.Selected = true;
@@ -304,6 +309,10 @@ namespace Trigger.Droid
 
                 var isDelete = await ActionPermissionOperation.IsDeleteSpark(App.Database, empRelation,
                     employeeDepartment, teamType, _protectionLevel);
+                if (request != viewHolder.PermissionRequest)
+                {
+                    return;
+                }
                 if (isDelete)
                 {
                     viewHolder.DeleteLinearLayout.Selected = true;
@@ -361,6 +370,7 @@ namespace Trigger.Droid
             public ImageView ImageViewStar { get; set; }
             public LinearLayout FileLinearLayout { get; set; }
             public TextView FileTextView { get; set; }
+            internal int PermissionRequest;
 
             public SparkAdapterViewHolder(View itemView) : base(itemView)
             {
