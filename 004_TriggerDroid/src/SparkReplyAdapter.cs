@@ -78,9 +78,9 @@ namespace Trigger.Droid
             {
                 var viewHolderLeft = holder as AdapterSparkReplyLeftViewHolder;
 
-                // Throws if either reply name is empty or null, since Substring(0, 1) needs at
-                // least one character.
-                viewHolderLeft.EmployeeNameTextView.Text = sparkReplyData.ReplyByFirstName.Substring(0, 1) + sparkReplyData.ReplyByLastName.Substring(0, 1);
+                // Takes the first character of each reply name; an empty or null name adds
+                // nothing.
+                viewHolderLeft.EmployeeNameTextView.Text = (string.IsNullOrEmpty(sparkReplyData.ReplyByFirstName) ? "" : sparkReplyData.ReplyByFirstName.Substring(0, 1)) + (string.IsNullOrEmpty(sparkReplyData.ReplyByLastName) ? "" : sparkReplyData.ReplyByLastName.Substring(0, 1));
                 if (string.IsNullOrEmpty(sparkReplyData.ReplyByImgPath))
                 {
                     viewHolderLeft.EmployeeNameTextView.Visibility = ViewStates.Visible;
@@ -140,7 +140,7 @@ namespace Trigger.Droid
                 // Mirrors the left branch exactly; change both together so the two sides stay
                 // consistent.
                 var viewHolderRight = holder as AdapterSparkReplyRightViewHolder;
-                viewHolderRight.EmployeeNameTextView.Text = sparkReplyData.ReplyByFirstName.Substring(0, 1) + sparkReplyData.ReplyByLastName.Substring(0, 1);
+                viewHolderRight.EmployeeNameTextView.Text = (string.IsNullOrEmpty(sparkReplyData.ReplyByFirstName) ? "" : sparkReplyData.ReplyByFirstName.Substring(0, 1)) + (string.IsNullOrEmpty(sparkReplyData.ReplyByLastName) ? "" : sparkReplyData.ReplyByLastName.Substring(0, 1));
                 if (string.IsNullOrEmpty(sparkReplyData.ReplyByImgPath))
                 {
                     viewHolderRight.EmployeeNameTextView.Visibility = ViewStates.Visible;
