@@ -28,6 +28,7 @@ namespace Trigger.Droid
         public class AdapterSurveyAnswerViewHolder : RecyclerView.ViewHolder
         {
             public EditText EditTextComment { get; set; }
+            public bool IsBinding { get; set; }
             public AdapterSurveyAnswerViewHolder(View itemView) : base(itemView)
             {
                 EditTextComment = itemView.FindViewById<EditText>(Resource.Id.editText_comment);
@@ -41,18 +42,13 @@ namespace Trigger.Droid
             var id = Resource.Layout.layout_emplyee_answer_free_form_item;
             itemView = LayoutInflater.From(parent.Context).Inflate(id, parent, false);
             AdapterSurveyAnswerViewHolder viewHolder = new AdapterSurveyAnswerViewHolder(itemView);
-            return viewHolder;
-        }
-
-        public override void OnBindViewHolder(RecyclerView.ViewHolder holder, int position)
-        {
-            var Item = mAnswerList[position];
-            var viewHolder = holder as AdapterSurveyAnswerViewHolder;
-            viewHolder.EditTextComment.Text = Item.Remark;
-            // A new handler is added on every bind and earlier ones are never removed, so a
-            // recycled view fires once per bind it has had.
+            // The handler is added once per view holder; text set while binding is not forwarded.
             viewHolder.EditTextComment.AfterTextChanged += (sender, args) =>
             {
+                if (viewHolder.IsBinding)
+                {
+                    return;
+                }
                 if (_adapterTextChangedListener != null)
                 {
                     // Text starting with a space is cleared instead of forwarded; setting Text
@@ -68,6 +64,16 @@ namespace Trigger.Droid
                     }
                 }
             };
+            return viewHolder;
+        }
+
+        public override void OnBindViewHolder(RecyclerView.ViewHolder holder, int position)
+        {
+            var Item = mAnswerList[position];
+            var viewHolder = holder as AdapterSurveyAnswerViewHolder;
+            viewHolder.IsBinding = true;
+            viewHolder.EditTextComment.Text = Item.Remark;
+            viewHolder.IsBinding = false;
         }
 
         public override int ItemCount
