@@ -68,6 +68,10 @@ namespace Trigger.Droid
                             // The team list request uses _selectedYear, which SetYear just set.
                             await GetTeamListServiceCall();
                         }
+                        else
+                        {
+                            Progress.Dismiss();
+                        }
                     }
                     else if (response.Status == 401)
                     {
@@ -181,6 +185,10 @@ namespace Trigger.Droid
                             }
 
                             await GetTeamDashboardDataServiceCall();
+                        }
+                        else
+                        {
+                            Progress.Dismiss();
                         }
                     } else if (response.Status == 401) {
                         await RefreshToken(_teamListCall);
