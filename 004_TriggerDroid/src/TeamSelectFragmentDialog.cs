@@ -78,6 +78,7 @@ namespace Trigger.Droid
 
         public async void OnItemClick(int position)
         {
+            var fragmentParent = (TeamDashboardFragment)ParentFragment;
             // Every row is rewritten so exactly one team is marked selected; each update is
             // awaited in turn, so this costs one database write per team.
             for (int i = 0; i < _teamDataList.Count; i++)
@@ -87,8 +88,8 @@ namespace Trigger.Droid
             }
             // Dismiss comes before the parent calls, and the parent must be a
             // TeamDashboardFragment since it is cast directly.
-            Dismiss();
-            var fragmentParent = (TeamDashboardFragment)ParentFragment;
+            if (IsAdded)
+                Dismiss();
             fragmentParent.SetTeamName(_teamDataList[position].TeamId, _teamDataList[position].Team);
             await fragmentParent.GetTeamDashboardDataServiceCall();
         }

@@ -58,6 +58,8 @@ namespace AndroidX.Fragment.App
 
         public bool IsDetached { get; internal set; }
 
+        public bool IsAdded => Manager != null;
+
         public string GetString(int resId)
         {
             return Resources.GetString(resId);
