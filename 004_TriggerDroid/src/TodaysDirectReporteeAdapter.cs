@@ -44,8 +44,8 @@ namespace Trigger.Droid
             AdapterNotificationViewHolder customHolder = holder as TodaysDirectReporteeAdapter.AdapterNotificationViewHolder;
 
             // Initials avatar, e.g. "Jane" and "Doe" give "JD"; an empty or null first or last
-            // name throws here.
-            customHolder.EmployeeNameTextView.Text = item.FirstName.Substring(0, 1) + item.LastName.Substring(0, 1);
+            // name adds no letter.
+            customHolder.EmployeeNameTextView.Text = (string.IsNullOrEmpty(item.FirstName) ? "" : item.FirstName.Substring(0, 1)) + (string.IsNullOrEmpty(item.LastName) ? "" : item.LastName.Substring(0, 1));
             // With no image path the initials cover the photo; the image view is not cleared, so a
             // recycled holder may still hold an earlier photo underneath.
             if (string.IsNullOrEmpty(item.EmpImagePath))
