@@ -38,11 +38,15 @@ namespace Trigger.Droid
         {
             var item = mAssessmentYearList[position];
             var viewHolder = holder as AdapterYearViewHolder;
-            // Selected is only ever set to true here, so a recycled row that once showed the
-            // selected year keeps the highlight on other years.
+            // Selected is set on every bind, so a recycled row only shows the highlight for the
+            // selected year.
             if(item.IsSelectedYear)
             {
                 viewHolder.mTextViewYearName.Selected = true;
+            }
+            else
+            {
+                viewHolder.mTextViewYearName.Selected = false;
             }
             viewHolder.mTextViewYearName.Text = item.AssessedYear;
         }
