@@ -59,7 +59,7 @@ namespace Trigger.Droid
             _isViewSummary = Intent.Extras.GetBoolean("IsViewSummary");
             _joiningDate = Intent.Extras.GetString("JoiningDate");
 
-            SetSupportActionBar(FindViewById<Toolbar>(Resource.Id.mToolbar));
+            SetSupportActionBar(FindViewById<AndroidX.AppCompat.Widget.Toolbar>(Resource.Id.mToolbar));
             UIReference();
             FindViewById<TextView>(Resource.Id.textViewEmpName).Text = Intent.Extras.GetString("employeeFirstName") + " " + Intent.Extras.GetString("employeeLastName");
             UIClickEvents();

@@ -97,7 +97,7 @@ namespace Trigger.Droid
         private void UIReferenceToolBar()
         {
 
-            var mToolbar = FindViewById<Toolbar>(Resource.Id.mToolbar);
+            var mToolbar = FindViewById<AndroidX.AppCompat.Widget.Toolbar>(Resource.Id.mToolbar);
             SetSupportActionBar(mToolbar);
             // Hides the toolbar's custom layout, so only the back arrow shows on this screen.
             var mRelativeLayoutToolbarMain = mToolbar.FindViewById<RelativeLayout>(Resource.Id.mRelativeLayoutToolbarMain);

@@ -48,7 +48,7 @@ namespace Trigger.Droid
 
         private void UIReferenceToolBar()
         {
-            var toolbar = FindViewById<Toolbar>(Resource.Id.mToolbar);
+            var toolbar = FindViewById<AndroidX.AppCompat.Widget.Toolbar>(Resource.Id.mToolbar);
             SetSupportActionBar(toolbar);
             _backArrowImageView = FindViewById<ImageView>(Resource.Id.mImageViewToolbarLeftSide);
             _backArrowImageView.Click += (sender, e) =>

@@ -66,7 +66,7 @@ namespace Trigger.Droid
 
         private void UIReferenceToolBar()
         {
-            var toolbar = FindViewById<Toolbar>(Resource.Id.mToolbar);
+            var toolbar = FindViewById<AndroidX.AppCompat.Widget.Toolbar>(Resource.Id.mToolbar);
             SetSupportActionBar(toolbar);
             _backArrowImageView = FindViewById<ImageView>(Resource.Id.mImageViewToolbarLeftSide);
         }

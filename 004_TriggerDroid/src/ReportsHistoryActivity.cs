@@ -29,7 +29,7 @@ namespace Trigger.Droid
             SetContentView(Resource.Layout.activity_reports_history);
             _empId = Intent.Extras.GetInt("empId");
 
-            SetSupportActionBar(FindViewById<Toolbar>(Resource.Id.mToolbar));
+            SetSupportActionBar(FindViewById<AndroidX.AppCompat.Widget.Toolbar>(Resource.Id.mToolbar));
             FindViewById<ImageView>(Resource.Id.mImageViewToolbarLeftSide).Click += (s, e) => OnBackPressed();
             _reportsHistoryExpandableListView = FindViewById<ExpandableListView>(Resource.Id.reportsHistoryExpandableListView);
             _noReportTextView = FindViewById<TextView>(Resource.Id.textViewNoReport);

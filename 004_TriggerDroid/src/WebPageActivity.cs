@@ -25,7 +25,7 @@ namespace Trigger.Droid
             base.OnCreate(savedInstanceState);
 
             SetContentView(Resource.Layout.activity_webview);
-            SetSupportActionBar(FindViewById<Toolbar>(Resource.Id.mToolbar));
+            SetSupportActionBar(FindViewById<AndroidX.AppCompat.Widget.Toolbar>(Resource.Id.mToolbar));
             FindViewById<TextView>(Resource.Id.mTextViewToolbar).Text = _title;
             FindViewById<ImageView>(Resource.Id.mImageViewToolbarLeftSide).Click += (s, e) => OnBackPressed();
 
