@@ -659,7 +659,7 @@ namespace Trigger.Droid
         private void OrganizationChart_SelectionChanging(object sender, SfChart.SelectionChangingEventArgs e)
         {
             e.P1.Cancel = true;
-            (Activity as MainActivity).SetEmployeeListFragment(selectedYearApi, 0, _orgMonthList[e.P1.SelectedDataPointIndex].MonthName, GetGradeColor(e.P1.SelectedSegment.Color));
+            (Activity as MainActivity).SetEmployeeListFragment(selectedYearApi, 0, _orgMonthList.OrderBy(m => m.MonthId).ToList()[e.P1.SelectedDataPointIndex].MonthName, GetGradeColor(e.P1.SelectedSegment.Color));
         }
 
         /// <summary>
