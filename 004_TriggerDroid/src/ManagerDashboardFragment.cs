@@ -994,6 +994,10 @@ namespace Trigger.Droid
 
                             ServiceCallGetDepartmentData();
                         }
+                        else
+                        {
+                            Progress.Dismiss();
+                        }
                     }
                     else if (response.status == 401)
                     {
