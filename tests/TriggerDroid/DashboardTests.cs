@@ -28,6 +28,7 @@ namespace Tests.TriggerDroid
 
         public void Dispose()
         {
+            app.Host.SetConnectivity(true);
             app.Dispose();
         }
 
@@ -89,6 +90,16 @@ namespace Tests.TriggerDroid
             app.Host.Tap("buttonApply");
             Assert.Equal(Expected(await Server(lastYear, "1"), beforeDepartments), Boxes());
             Assert.Equal(("3", "+ 1"), (Text("reportsNumberTextView"), Text("departmentCountTextView")));
+        }
+
+        [Fact]
+        public void DashboardShowsWhenTheAppStartsOffline()
+        {
+            app.Host.SetConnectivity(false);
+            app.Start();
+
+            Assert.Equal("Please check your network connection!", app.LastToast);
+            Assert.NotNull(app.Host.Find("selectYearRelativeLayout"));
         }
 
         [Fact]

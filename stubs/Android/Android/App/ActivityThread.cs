@@ -37,6 +37,11 @@ namespace Android.App
         public static Application Application { get; private set; }
 
         /// <summary>
+        /// The app process's id: each start is a new process, as on a device.
+        /// </summary>
+        internal static int ProcessId { get; private set; } = System.Environment.ProcessId;
+
+        /// <summary>
         /// The manifest's package, else the app assembly's name.
         /// </summary>
         public static string PackageName => (string)ResourceTable.Manifest?.Attribute("package") ?? AppAssembly?.GetName().Name.ToLowerInvariant();
@@ -153,6 +158,7 @@ namespace Android.App
         public static void Start(Assembly appAssembly, string resourcesDir = null)
         {
             Stop();
+            ProcessId++;
             AppAssembly = appAssembly;
             ResourceTable.Load(appAssembly, resourcesDir);
             DataDir = System.Environment.GetEnvironmentVariable("ANDROID_DATA_DIR");

@@ -48,7 +48,7 @@ namespace Android.OS
     {
         public static int MyPid()
         {
-            return System.Environment.ProcessId;
+            return ActivityThread.ProcessId;
         }
 
         /// <summary>
