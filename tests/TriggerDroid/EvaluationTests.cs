@@ -67,9 +67,11 @@ namespace Tests.TriggerDroid
         /// <summary>
         /// Picks each question's first answer and writes each category's comment, then the
         /// general comment, which opens the review. A question's answers load after it shows, so
-        /// each tap waits for the next question's answers.
+        /// each tap waits for the next question's answers. A conduct remark is written in the
+        /// remark box that question 13's arrow opens; the Maintenance comment page opens with it
+        /// and keeps it.
         /// </summary>
-        void AnswerAll(string generalComment)
+        void AnswerAll(string generalComment, string conductRemark = null)
         {
             var flipper = Host.Find<ViewFlipper>("QuesAnsViewFlipper");
             var answers = Host.Find<RecyclerView>("answerRecyclerView");
@@ -82,11 +84,19 @@ namespace Tests.TriggerDroid
                 {
                     app.Until(() => shown() != 0 && shown() != answered);
                     answered = shown();
+                    if (answered == 13 && conductRemark != null)
+                    {
+                        Host.Tap("showHideImageView");
+                        Host.Type("FrustrationRemarkEditText", conductRemark);
+                    }
                     Host.TapRow("answerRecyclerView", 0);
                 }
                 else
                 {
-                    Host.Type("CommentEditText", Host.Find<TextView>("RemarkTitleTextView").Text + " is fine");
+                    if (Host.Find<TextView>("CommentEditText").Text == "")
+                    {
+                        Host.Type("CommentEditText", Host.Find<TextView>("RemarkTitleTextView").Text + " is fine");
+                    }
                     Host.Tap("NextButton");
                 }
             }
@@ -139,6 +149,16 @@ namespace Tests.TriggerDroid
 
             Assert.False(Evaluation(Maya).Draft);
             Assert.Contains("EmailContentFragmentDialog", Host.Show());
+        }
+
+        [Fact]
+        public void ConductRemarkJoinsTheMaintenanceComment()
+        {
+            StartEvaluation(Maya);
+            AnswerAll("Good work", "Needs a calmer tone");
+            Host.Tap("submitFrameLayout");
+
+            Assert.Equal("Needs a calmer tone", Evaluation(Maya).Remark.Maintenance);
         }
 
         [Fact]
