@@ -527,9 +527,15 @@ namespace Trigger.Droid
             // AssessmentDetail rows.
             questionneryList.RemoveAll(x=>x.IsCategory);
             // The local assessment key is derived from the clock as day, hour, minute and second.
-            // For example, the 7th at 14:05:09 gives 7140509. Two submissions in the same second
-            // produce the same key. The same key recurs each month.
+            // For example, the 7th at 14:05:09 gives 7140509. A key that stored answer rows already
+            // use (a submission in the same second, or the same time a month before) is moved on by
+            // one, so no evaluation is sent with another's answers.
             int assessmentId = int.Parse(DateTime.Now.ToString("ddHHmmss"));
+            List<AssessmentDetail> storedDetails = await App.Database.GetAllRecord<AssessmentDetail>();
+            while (storedDetails.Any(d => d.AssessmentId == assessmentId))
+            {
+                assessmentId++;
+            }
 
             _modelAssessmentRequest = new ModelAssessmentRequest()
             {
