@@ -170,6 +170,23 @@ namespace Tests.TriggerDroid
         }
 
         [Fact]
+        public async Task ReplyInTheEarlierOfTwoOpenReplyBoxesShowsUnderItsComment()
+        {
+            await Post("Closed the deal", 3);
+            OpenWall();
+            OpenThread();
+
+            app.Host.Type("parentCommentEditText", "First\\n");
+            app.Host.Type("parentCommentEditText", "Second\\n");
+            app.Host.TapRow("recyclerViewWallComments", 0, "ReplyTextView");
+            app.Host.TapRow("recyclerViewWallComments", 2, "ReplyTextView");
+            Assert.StartsWith("ok", app.Host.Execute("row recyclerViewWallComments 1 type ChildCommentEditText Thanks\\n"));
+
+            Assert.Equal(new[] { "First", "Thanks", null, "Second", null },
+                Enumerable.Range(0, CommentList.ChildCount).Select(i => CommentList.GetChildAt(i).FindViewById<TextView>(Resource.Id.RemarksTextView)?.Text));
+        }
+
+        [Fact]
         public async Task EmptyCommentIsNotSent()
         {
             var sparkIds = await Post("Kept the lights on", 3);
