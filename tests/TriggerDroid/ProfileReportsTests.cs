@@ -227,7 +227,7 @@ namespace Tests.TriggerDroid
         }
 
         [Fact]
-        public void CrashOpensTheBugReportEmail()
+        public void CrashOpensTheBugReportEmailAndEndsTheApp()
         {
             app.SignInAs(Sofia, SofiaPassword);
             int started = ActivityThread.ExternalIntents.Count;
@@ -238,6 +238,7 @@ namespace Tests.TriggerDroid
             Assert.Equal(Intent.ActionSend, email.Action);
             Assert.Equal(new[] { "bugreports@mail.example" }, email.GetStringArrayExtra(Intent.ExtraEmail));
             Assert.Contains("tab state lost", email.GetStringExtra(Intent.ExtraText));
+            Assert.Null(app.Current);
             // The crash was the test's own; the fixture fails a test in which the app crashed.
             ActivityThread.Crashes.Clear();
         }
