@@ -314,6 +314,13 @@ namespace Tests.TriggerDroid
             {
                 Host.TapRow("answerRecyclerView", 0);
             }
+            string unknownType = Path.Combine(app.DataDir, "plan.xyz");
+            File.WriteAllText(unknownType, "Quarter plan");
+            Host.Tap("AttachmentImageView");
+            Host.Tap("localStorageTextView");
+            Host.Pick(unknownType);
+            Assert.Equal("Invalid File Format.", app.LastToast);
+
             Host.Tap("AttachmentImageView");
             Host.Tap("localStorageTextView");
             Host.Pick(file);
