@@ -46,7 +46,7 @@ namespace Tests.Trigger
         }
 
         [Fact]
-        public void EmptySectionsAreLeftOut()
+        public void EmptyAndMissingSectionsAreLeftOut()
         {
             var data = new AnnualReportData
             {
@@ -55,12 +55,16 @@ namespace Tests.Trigger
                 CommentDetails = new List<CommentDetail>(),
                 SparkDetails = new List<SparkDetail>()
             };
-            var html = GenerateAnnualReport.CreateAnnualReportContentLightTheme(data, "logo.png", "Raj");
-            foreach (var text in new[] { "EVALUATOR REMARKS", "OVERALL YEARLY SCORE", "LIST OF EVALUATION", "COMMENTS", "SPARKS", "SIGNATURE" })
+            var missing = new AnnualReportData { EmployeeFirstName = "Ann" };
+            foreach (var html in new[] { GenerateAnnualReport.CreateAnnualReportContentLightTheme(data, "logo.png", "Raj"),
+                GenerateAnnualReport.CreateAnnualReportContentLightTheme(missing, "logo.png", "Raj"), GenerateAnnualReport.CreateAnnualReportContentDarkTheme(missing, "logo.png", "Raj") })
             {
-                Assert.DoesNotContain(text, html);
+                foreach (var text in new[] { "EVALUATOR REMARKS", "OVERALL YEARLY SCORE", "LIST OF EVALUATION", "COMMENTS", "SPARKS", "SIGNATURE" })
+                {
+                    Assert.DoesNotContain(text, html);
+                }
+                Assert.Contains("Team Member Name", html);
             }
-            Assert.Contains("Team Member Name", html);
         }
 
         [Fact]
