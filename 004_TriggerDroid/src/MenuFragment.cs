@@ -272,9 +272,8 @@ namespace Trigger.Droid
             _nameTextView.Text = profileData.firstName + " " + profileData.lastName;
             _emailTextView.Text = profileData.email;
 
-            // Substring(0, 1) throws if either name is empty, so both names must have at least one
-            // character. Example: "Ann Lee" becomes "AL".
-            _profileNameMenuTextview.Text = profileData.firstName.Substring(0, 1) + profileData.lastName.Substring(0, 1);
+            // An empty first or last name adds no letter. Example: "Ann Lee" becomes "AL".
+            _profileNameMenuTextview.Text = (string.IsNullOrEmpty(profileData.firstName) ? "" : profileData.firstName.Substring(0, 1)) + (string.IsNullOrEmpty(profileData.lastName) ? "" : profileData.lastName.Substring(0, 1));
 
             // With no image path the initials stay visible as a placeholder; with a path they are
             // hidden in OnSuccess after the load.

@@ -50,11 +50,11 @@ namespace Trigger.Droid
             var viewHolder = holder as OfflineEvaluateAdapterViewHolder;
 
             // The user's own name and image come from shared preferences, not the item. Every row
-            // shows the same avatar. Substring throws if either name is empty.
+            // shows the same avatar. An empty name adds no letter.
             var firstName = SharedPreference.GetString(_context, "firstname");
             var lastName = SharedPreference.GetString(_context, "lastname");
             var employeeImagePath = SharedPreference.GetString(_context, "empImagePath");
-            viewHolder.EmployeeNameTextView.Text = firstName.Substring(0, 1) + lastName.Substring(0, 1);
+            viewHolder.EmployeeNameTextView.Text = (string.IsNullOrEmpty(firstName) ? "" : firstName.Substring(0, 1)) + (string.IsNullOrEmpty(lastName) ? "" : lastName.Substring(0, 1));
 
             if (string.IsNullOrEmpty(employeeImagePath))
             {

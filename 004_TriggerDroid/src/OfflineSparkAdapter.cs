@@ -62,9 +62,9 @@ namespace Trigger.Droid
         {
             var sparkData = SparkDataList[position];
             OfflineSparkAdapterViewHolder viewHolder = holder as OfflineSparkAdapterViewHolder;
-            // Initials need at least one character in both the first and last name. An empty
-            // string makes Substring throw.
-            viewHolder.EmployeeNameTextView.Text = sparkData.SparkByFirstName.Substring(0, 1) + sparkData.SparkByLastName.Substring(0, 1);
+            // Initials take the first character of the first and last name; an empty name adds
+            // no letter.
+            viewHolder.EmployeeNameTextView.Text = (string.IsNullOrEmpty(sparkData.SparkByFirstName) ? "" : sparkData.SparkByFirstName.Substring(0, 1)) + (string.IsNullOrEmpty(sparkData.SparkByLastName) ? "" : sparkData.SparkByLastName.Substring(0, 1));
 
             if (string.IsNullOrEmpty(sparkData.SparkByImagePath))
             {

@@ -460,8 +460,8 @@ namespace Trigger.Droid
         private void SetProfileData(AdapterDashboardCommentsViewHolder viewHolder, string firstName, string lastName, string imagePath)
         {
             // Initials take the first character of each name. An empty or null first or last name
-            // throws here.
-            viewHolder.EmployeeNameTextView.Text = firstName.Substring(0, 1) + lastName.Substring(0, 1);
+            // adds no letter.
+            viewHolder.EmployeeNameTextView.Text = (string.IsNullOrEmpty(firstName) ? "" : firstName.Substring(0, 1)) + (string.IsNullOrEmpty(lastName) ? "" : lastName.Substring(0, 1));
             if (string.IsNullOrEmpty(imagePath))
             {
                 viewHolder.EmployeeNameTextView.Visibility = ViewStates.Visible;

@@ -946,8 +946,8 @@ namespace Trigger.Droid
             FrameLayout frameLayout = FindViewById<FrameLayout>(Resource.Id.profileLinearLayout);
             frameLayout.Visibility = ViewStates.Visible;
             ProfileName2TextView = FindViewById<TextView>(Resource.Id.TextViewProfileName);
-            // Initials take the first character of each name. An empty or null name throws here.
-            ProfileName2TextView.Text = _employeeFirstName.Substring(0, 1) + _employeeLastName.Substring(0, 1);
+            // Initials take the first character of each name. An empty or null name adds no letter.
+            ProfileName2TextView.Text = (string.IsNullOrEmpty(_employeeFirstName) ? "" : _employeeFirstName.Substring(0, 1)) + (string.IsNullOrEmpty(_employeeLastName) ? "" : _employeeLastName.Substring(0, 1));
             if (_isFromScore)
             {
                 _backArrowImageView.SetImageResource(Resource.Drawable.info_back_arrow);
@@ -1397,7 +1397,7 @@ namespace Trigger.Droid
                     isFind = true;
                     _empId = employeeData.EmpId;
                     TitleTextView.Text = employeeData.FirstName + " " + employeeData.LastName;
-                    ProfileName2TextView.Text = employeeData.FirstName.Substring(0, 1) + employeeData.LastName.Substring(0, 1);
+                    ProfileName2TextView.Text = (string.IsNullOrEmpty(employeeData.FirstName) ? "" : employeeData.FirstName.Substring(0, 1)) + (string.IsNullOrEmpty(employeeData.LastName) ? "" : employeeData.LastName.Substring(0, 1));
                     _employeeAutoCompleteTextView.Text = string.Empty;
                     if (string.IsNullOrEmpty(employeeData.RatingCompleted))
                     {
