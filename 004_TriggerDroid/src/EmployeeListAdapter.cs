@@ -58,6 +58,8 @@ namespace Trigger.Droid
                 groupHolder.InitialsTextView.Text = (string.IsNullOrEmpty(group.FirstName) ? "" : group.FirstName.Substring(0, 1)) + (string.IsNullOrEmpty(group.LastName) ? "" : group.LastName.Substring(0, 1));
                 if (string.IsNullOrEmpty(group.EmpImgPath))
                 {
+                    Picasso.With(_context).CancelRequest(groupHolder.ProfileImageView);
+                    groupHolder.ProfileImageView.SetImageDrawable(null);
                     groupHolder.InitialsTextView.Visibility = ViewStates.Visible;
                 }
                 else

@@ -68,6 +68,8 @@ namespace Trigger.Droid
 
             if (string.IsNullOrEmpty(sparkData.SparkByImagePath))
             {
+                Picasso.With(_context).CancelRequest(viewHolder.EmployeeImageView);
+                viewHolder.EmployeeImageView.SetImageDrawable(null);
                 viewHolder.EmployeeNameTextView.Visibility = ViewStates.Visible;
             }
             else

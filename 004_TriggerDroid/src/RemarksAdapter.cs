@@ -464,13 +464,15 @@ namespace Trigger.Droid
             viewHolder.EmployeeNameTextView.Text = (string.IsNullOrEmpty(firstName) ? "" : firstName.Substring(0, 1)) + (string.IsNullOrEmpty(lastName) ? "" : lastName.Substring(0, 1));
             if (string.IsNullOrEmpty(imagePath))
             {
+                Picasso.With(_context).CancelRequest(viewHolder.EmployeeImageView);
+                viewHolder.EmployeeImageView.SetImageDrawable(null);
                 viewHolder.EmployeeNameTextView.Visibility = ViewStates.Visible;
             }
             else
             {
                 viewHolder.EmployeeNameTextView.Visibility = ViewStates.Gone;
                 // The image is only loaded when a path exists. With no path, the previous row's
-                // image may stay in EmployeeImageView behind the initials.
+                // image is cleared from EmployeeImageView.
                 Picasso.With(_context).Load(imagePath).Resize(300,300)
                    .CenterCrop().Into(viewHolder.EmployeeImageView);
             }

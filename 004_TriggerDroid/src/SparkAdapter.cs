@@ -74,8 +74,8 @@ namespace Trigger.Droid
 
 
             // With an image path the initials are hidden and Picasso fills the image view; without
-            // one the view is not cleared, so a recycled row can still show an earlier entry's
-            // picture under the initials.
+            // one the view is cleared, so a recycled row does not show an earlier entry's picture
+            // under the initials.
             if (!string.IsNullOrEmpty(sparkData.SparkByImgPath))
             {
                 viewHolder.EmployeeNameTextView.Visibility = ViewStates.Gone;
@@ -83,6 +83,8 @@ namespace Trigger.Droid
             }
             else
             {
+                Picasso.With(_context).CancelRequest(viewHolder.EmployeeImageView);
+                viewHolder.EmployeeImageView.SetImageDrawable(null);
                 viewHolder.EmployeeNameTextView.Visibility = ViewStates.Visible;
             }
 
@@ -196,6 +198,8 @@ namespace Trigger.Droid
                 }
                 if (string.IsNullOrEmpty(list[0].ReplyByImgPath))
                 {
+                    Picasso.With(_context).CancelRequest(viewHolder.EmployeeReplyImageView);
+                    viewHolder.EmployeeReplyImageView.SetImageDrawable(null);
                     viewHolder.EmployeeNameReplyTextView.Visibility = ViewStates.Visible;
                 }
                 else

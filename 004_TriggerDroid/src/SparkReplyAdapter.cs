@@ -83,13 +83,15 @@ namespace Trigger.Droid
                 viewHolderLeft.EmployeeNameTextView.Text = (string.IsNullOrEmpty(sparkReplyData.ReplyByFirstName) ? "" : sparkReplyData.ReplyByFirstName.Substring(0, 1)) + (string.IsNullOrEmpty(sparkReplyData.ReplyByLastName) ? "" : sparkReplyData.ReplyByLastName.Substring(0, 1));
                 if (string.IsNullOrEmpty(sparkReplyData.ReplyByImgPath))
                 {
+                    Picasso.With(_context).CancelRequest(viewHolderLeft.EmployeeImageView);
+                    viewHolderLeft.EmployeeImageView.SetImageDrawable(null);
                     viewHolderLeft.EmployeeNameTextView.Visibility = ViewStates.Visible;
                 }
                 else
                 {
                     viewHolderLeft.EmployeeNameTextView.Visibility = ViewStates.Gone;
                     // Loads the photo asynchronously at 300x300; with no path the initials show
-                    // instead and the old photo stays underneath.
+                    // instead and the old photo is cleared.
                     Picasso.With(_context).Load(sparkReplyData.ReplyByImgPath).Resize(300, 300).CenterCrop().Into(viewHolderLeft.EmployeeImageView);
                 }
                 viewHolderLeft.NameTextView.Text = sparkReplyData.ReplyByFirstName + " " + sparkReplyData.ReplyByLastName;
@@ -143,6 +145,8 @@ namespace Trigger.Droid
                 viewHolderRight.EmployeeNameTextView.Text = (string.IsNullOrEmpty(sparkReplyData.ReplyByFirstName) ? "" : sparkReplyData.ReplyByFirstName.Substring(0, 1)) + (string.IsNullOrEmpty(sparkReplyData.ReplyByLastName) ? "" : sparkReplyData.ReplyByLastName.Substring(0, 1));
                 if (string.IsNullOrEmpty(sparkReplyData.ReplyByImgPath))
                 {
+                    Picasso.With(_context).CancelRequest(viewHolderRight.EmployeeImageView);
+                    viewHolderRight.EmployeeImageView.SetImageDrawable(null);
                     viewHolderRight.EmployeeNameTextView.Visibility = ViewStates.Visible;
                 }
                 else
