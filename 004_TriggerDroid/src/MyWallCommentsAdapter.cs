@@ -79,13 +79,13 @@ namespace Trigger.Droid
                     var vh = holder as AdapterWallParentCommentsViewHolder;
 
                     //commnet by
-                    vh.EmployeeNameTextView.Text = item.MyWallcommentData.FirstName.Substring(0, 1) + item.MyWallcommentData.LastName.Substring(0, 1);
+                    vh.EmployeeNameTextView.Text = (string.IsNullOrEmpty(item.MyWallcommentData.FirstName) ? "" : item.MyWallcommentData.FirstName.Substring(0, 1)) + (string.IsNullOrEmpty(item.MyWallcommentData.LastName) ? "" : item.MyWallcommentData.LastName.Substring(0, 1));
 
-                    // With no photo path, the initials text is shown. The image view is left as it
-                    // is, so a recycled holder can still show the last photo loaded into it.
+                    // With no photo path, the initials text is shown and the image view is hidden,
+                    // so a recycled holder does not show the last photo loaded into it.
                     if (string.IsNullOrEmpty(item.MyWallcommentData.CommentByImgPath))
                     {
-
+                        vh.EmployeeImageView.Visibility = ViewStates.Gone;
                         vh.EmployeeNameTextView.Visibility = ViewStates.Visible;
 
                     }
@@ -93,6 +93,7 @@ namespace Trigger.Droid
                     {
                         //Load Image
                         vh.EmployeeNameTextView.Visibility = ViewStates.Gone;
+                        vh.EmployeeImageView.Visibility = ViewStates.Visible;
 
                         Picasso.With(_context).Load(item.MyWallcommentData.CommentByImgPath).Resize(300, 300)
                      .CenterCrop()
@@ -102,6 +103,7 @@ namespace Trigger.Droid
 
                     // comment by name
                     vh.NameTextView.Text = item.MyWallcommentData.FirstName + " " + item.MyWallcommentData.LastName;
+                    vh.ReplyTextView.Clickable = true;
 
                     // date 
                     string date = "";
@@ -137,7 +139,7 @@ namespace Trigger.Droid
                             var repliData = item.MyWallcommentData.LstChildComments[0];
                             vh.MoreReplyLinearLayout.Visibility = ViewStates.Visible;
 
-                            vh.ReplyNameTextView.Text = repliData.FirstName.Substring(0, 1) + repliData.LastName.Substring(0, 1);
+                            vh.ReplyNameTextView.Text = (string.IsNullOrEmpty(repliData.FirstName) ? "" : repliData.FirstName.Substring(0, 1)) + (string.IsNullOrEmpty(repliData.LastName) ? "" : repliData.LastName.Substring(0, 1));
 
                             if (string.IsNullOrEmpty(repliData.CommentByImgPath))
                             {
@@ -179,7 +181,7 @@ namespace Trigger.Droid
 
                     //commnet by
 
-                    vhChlid.EmployeeNameTextView.Text = itemChild.ChildComments.FirstName.Substring(0, 1) + itemChild.ChildComments.LastName.Substring(0, 1);
+                    vhChlid.EmployeeNameTextView.Text = (string.IsNullOrEmpty(itemChild.ChildComments.FirstName) ? "" : itemChild.ChildComments.FirstName.Substring(0, 1)) + (string.IsNullOrEmpty(itemChild.ChildComments.LastName) ? "" : itemChild.ChildComments.LastName.Substring(0, 1));
 
                     if (string.IsNullOrEmpty(itemChild.ChildComments.CommentByImgPath))
                     {
@@ -226,8 +228,8 @@ namespace Trigger.Droid
                     var vhAddComment = holder as AdapterWallAddCommentViewHolder;
 
                     // The current user's initials come from the saved first and last names. An
-                    // empty saved name throws on Substring.
-                    vhAddComment.EmployeeNameTextView.Text = SharedPreference.GetString(_context, "firstname").Substring(0, 1) + SharedPreference.GetString(_context, "lastname").Substring(0, 1);
+                    // empty saved name adds no letter.
+                    vhAddComment.EmployeeNameTextView.Text = (string.IsNullOrEmpty(SharedPreference.GetString(_context, "firstname")) ? "" : SharedPreference.GetString(_context, "firstname").Substring(0, 1)) + (string.IsNullOrEmpty(SharedPreference.GetString(_context, "lastname")) ? "" : SharedPreference.GetString(_context, "lastname").Substring(0, 1));
 
 
                     var imagePath = SharedPreference.GetString(_context, "empImagePath");
@@ -558,8 +560,8 @@ namespace Trigger.Droid
 
             private void ReplyTextView_Click(object sender, EventArgs e)
             {
-                // Replying turns off clicks on this view, and nothing in this adapter turns them
-                // back on. Only a newly created holder starts out clickable again.
+                // Replying turns off clicks on this view until the holder is bound to a row
+                // again.
                 ReplyTextView.Clickable = false;
                 if (_wallCommentActioClickListener != null)
                 {

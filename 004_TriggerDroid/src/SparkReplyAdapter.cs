@@ -78,18 +78,20 @@ namespace Trigger.Droid
             {
                 var viewHolderLeft = holder as AdapterSparkReplyLeftViewHolder;
 
-                // Throws if either reply name is empty or null, since Substring(0, 1) needs at
-                // least one character.
-                viewHolderLeft.EmployeeNameTextView.Text = sparkReplyData.ReplyByFirstName.Substring(0, 1) + sparkReplyData.ReplyByLastName.Substring(0, 1);
+                // Takes the first character of each reply name; an empty or null name adds
+                // nothing.
+                viewHolderLeft.EmployeeNameTextView.Text = (string.IsNullOrEmpty(sparkReplyData.ReplyByFirstName) ? "" : sparkReplyData.ReplyByFirstName.Substring(0, 1)) + (string.IsNullOrEmpty(sparkReplyData.ReplyByLastName) ? "" : sparkReplyData.ReplyByLastName.Substring(0, 1));
                 if (string.IsNullOrEmpty(sparkReplyData.ReplyByImgPath))
                 {
+                    Picasso.With(_context).CancelRequest(viewHolderLeft.EmployeeImageView);
+                    viewHolderLeft.EmployeeImageView.SetImageDrawable(null);
                     viewHolderLeft.EmployeeNameTextView.Visibility = ViewStates.Visible;
                 }
                 else
                 {
                     viewHolderLeft.EmployeeNameTextView.Visibility = ViewStates.Gone;
                     // Loads the photo asynchronously at 300x300; with no path the initials show
-                    // instead and the old photo stays underneath.
+                    // instead and the old photo is cleared.
                     Picasso.With(_context).Load(sparkReplyData.ReplyByImgPath).Resize(300, 300).CenterCrop().Into(viewHolderLeft.EmployeeImageView);
                 }
                 viewHolderLeft.NameTextView.Text = sparkReplyData.ReplyByFirstName + " " + sparkReplyData.ReplyByLastName;
@@ -140,9 +142,11 @@ namespace Trigger.Droid
                 // Mirrors the left branch exactly; change both together so the two sides stay
                 // consistent.
                 var viewHolderRight = holder as AdapterSparkReplyRightViewHolder;
-                viewHolderRight.EmployeeNameTextView.Text = sparkReplyData.ReplyByFirstName.Substring(0, 1) + sparkReplyData.ReplyByLastName.Substring(0, 1);
+                viewHolderRight.EmployeeNameTextView.Text = (string.IsNullOrEmpty(sparkReplyData.ReplyByFirstName) ? "" : sparkReplyData.ReplyByFirstName.Substring(0, 1)) + (string.IsNullOrEmpty(sparkReplyData.ReplyByLastName) ? "" : sparkReplyData.ReplyByLastName.Substring(0, 1));
                 if (string.IsNullOrEmpty(sparkReplyData.ReplyByImgPath))
                 {
+                    Picasso.With(_context).CancelRequest(viewHolderRight.EmployeeImageView);
+                    viewHolderRight.EmployeeImageView.SetImageDrawable(null);
                     viewHolderRight.EmployeeNameTextView.Visibility = ViewStates.Visible;
                 }
                 else

@@ -20,6 +20,7 @@ namespace Android.OS
     public enum BuildVersionCodes
     {
         N = 24,
+        O = 26,
         P = 28,
     }
 
@@ -47,7 +48,16 @@ namespace Android.OS
     {
         public static int MyPid()
         {
-            return System.Environment.ProcessId;
+            return ActivityThread.ProcessId;
+        }
+
+        /// <summary>
+        /// Killing the app's own process ends the app (see ActivityThread.KillProcess).
+        /// </summary>
+        public static void KillProcess(int pid)
+        {
+            if (pid == MyPid())
+                ActivityThread.KillProcess();
         }
     }
 }
