@@ -137,7 +137,7 @@ namespace Trigger.Droid
                     #region "Set Total Organization Emp"
                     // Pending = organization total minus evaluated, clamped at 0 when evaluated
                     // counts exceed the total.
-                    var totalOrgEmp = ((ManagerDashboardFragment)ParentFragment).GetOrganizationScore();
+                    var totalOrgEmp = ((ManagerDashboardFragment)ParentFragment).GetOrganizationCount();
                     totalOrgEmpCnt = totalOrgEmp - totalEmp;
                     if (totalOrgEmpCnt < 0)
                     {

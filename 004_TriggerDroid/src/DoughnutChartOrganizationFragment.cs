@@ -191,7 +191,7 @@ namespace Trigger.Droid
                 ManagerDashboardFragment mManagerDashboardFragment = (ManagerDashboardFragment)this.ParentFragment;
                 // Pending = organization total minus evaluated rows, floored at zero. Example:
                 // total 40, counted 45 gives 0, not -5.
-                tempIndValue = (mManagerDashboardFragment.GetOrganizationScore() - count);
+                tempIndValue = (mManagerDashboardFragment.GetOrganizationCount() - count);
 
                 if (tempIndValue < 0)
                     tempIndValue = 0;

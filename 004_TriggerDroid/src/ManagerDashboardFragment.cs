@@ -44,7 +44,7 @@ namespace Trigger.Droid
         private List<MonthDetail> _orgMonthList;
 
         private int _employeeId;
-        private int organizationScore;
+        private int organizationCount;
         private string mDepartmentIds;
         private TextView NoDataTextView;
         private TextView DepartmentCountTextView;
@@ -504,9 +504,7 @@ namespace Trigger.Droid
                     OrganizationScoreTextView.SetTextColor(ScoreUtility.SetGradeColor(managerDashBoardData.orgRptAvgScoreRank));
                     OrganizationScoreLinearLayout.Background = ScoreUtility.SetGradeColorDrawable(managerDashBoardData.orgRptAvgScoreRank);
                 }
-                // organizationScore holds the organization count, not a score;
-                // GetOrganizationScore returns this count.
-                organizationScore = managerDashBoardData.orgRptCnt;
+                organizationCount = managerDashBoardData.orgRptCnt;
 
                 _belratixTips = managerDashBoardData.MobileBelratixTips;
                 // Without tips text the four tooltip buttons are hidden, since their click
@@ -768,18 +766,18 @@ namespace Trigger.Droid
         {
             selectedYear = mSelectedYear;
             YearTextView.Text = selectedYear;
-            var andraSurveyDate = YearSuffix.GetYearToday(mSelectedYear);
-            var todaySurveyDate = YearSuffix.GetYearToDate(mSelectedYear);
+            var yearTodaySuffix = YearSuffix.GetYearToday(mSelectedYear);
+            var yearToDateSuffix = YearSuffix.GetYearToDate(mSelectedYear);
 
-            ReportsNumberLabelTextView.Text = "Total Number Of Direct Reports " + andraSurveyDate;
-            ReportsScoreLabelTextView.Text = "Average Score Of My Direct Reports " + andraSurveyDate;
+            ReportsNumberLabelTextView.Text = "Total Number Of Direct Reports " + yearTodaySuffix;
+            ReportsScoreLabelTextView.Text = "Average Score Of My Direct Reports " + yearTodaySuffix;
 
-            OrganizationNumberLabelTextView.Text = "Total Number Of My Organization " + andraSurveyDate;
-            OrganizationScoreLabelTextView.Text = "Average Score Of My Organization " + andraSurveyDate;
-            MyDirectReportsToDateLabelTextView.Text = "My Direct Reports " + todaySurveyDate;
-            MyOrganizationToDateLabelTextView.Text = "My Organization " + todaySurveyDate;
-            DirectReportsByAverageScoreLabelTextView.Text = "My Direct Reports By Average Score " + todaySurveyDate;
-            OrganizationByAverageScoreLabelTextView.Text = "My Organization By Average Score " + todaySurveyDate;
+            OrganizationNumberLabelTextView.Text = "Total Number Of My Organization " + yearTodaySuffix;
+            OrganizationScoreLabelTextView.Text = "Average Score Of My Organization " + yearTodaySuffix;
+            MyDirectReportsToDateLabelTextView.Text = "My Direct Reports " + yearToDateSuffix;
+            MyOrganizationToDateLabelTextView.Text = "My Organization " + yearToDateSuffix;
+            DirectReportsByAverageScoreLabelTextView.Text = "My Direct Reports By Average Score " + yearToDateSuffix;
+            OrganizationByAverageScoreLabelTextView.Text = "My Organization By Average Score " + yearToDateSuffix;
             ShowIPGrade(selectedYear);
         }
 
@@ -862,9 +860,9 @@ namespace Trigger.Droid
             }
         }
 
-        public int GetOrganizationScore()
+        public int GetOrganizationCount()
         {
-            return organizationScore;
+            return organizationCount;
         }
 
         public string GetSelectedYear()
