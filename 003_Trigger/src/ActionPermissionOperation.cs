@@ -208,8 +208,8 @@ namespace Trigger
         {
             var actionPermissionList = await database.GetActionPermissionListAsync(Action.Comment);
             var protectionLevelList = actionPermissionList.Where(x => x.DimensionId == 5).ToList();
-            var canViewComment = protectionLevelList.Any(x=>x.CanEdit && x.DimensionValueId == protectionLevel);
-            if(canViewComment)
+            var canEditComment = protectionLevelList.Any(x=>x.CanEdit && x.DimensionValueId == protectionLevel);
+            if(canEditComment)
             {
                 var isEditCommentByRelation =
                      await PermissionOperation.Instance.IsPermissionGranted(ActionOperation.Edit,
@@ -224,18 +224,18 @@ namespace Trigger
                      new PermissionCheckerModel(database, Action.Comment, Dimension.Team, teamType));
                 // Unlike the report checks there is no manager rule; the result is simply whether
                 // any dimension grants.
-                canViewComment = isEditCommentByRelation || isEditCommentByDepartment || isEditCommentByTeamType;
+                canEditComment = isEditCommentByRelation || isEditCommentByDepartment || isEditCommentByTeamType;
 
                 // Relation 1 still gets edit when no dimension 2, 3 or 4 rows exist, so an
                 // unconfigured action falls back to relation 1 only.
-                if (!canViewComment && !IsConfiguredAnyDefaultPermission(actionPermissionList) && empRelation == 1)
+                if (!canEditComment && !IsConfiguredAnyDefaultPermission(actionPermissionList) && empRelation == 1)
                 {
-                    canViewComment = true;
+                    canEditComment = true;
                 }
             }
             
 
-            return canViewComment;
+            return canEditComment;
         }
 
         /// <summary>
@@ -245,30 +245,30 @@ namespace Trigger
         {
             var actionPermissionList = await database.GetActionPermissionListAsync(Action.Comment);
             var protectionLevelList = actionPermissionList.Where(x => x.DimensionId == 5).ToList();
-            var canViewComment = protectionLevelList.Any(x =>x.CanDelete && x.DimensionValueId == protectionLevel);
-            if(canViewComment)
+            var canDeleteComment = protectionLevelList.Any(x =>x.CanDelete && x.DimensionValueId == protectionLevel);
+            if(canDeleteComment)
             {
-                var isEditCommentByRelation =
+                var isDeleteCommentByRelation =
                      await PermissionOperation.Instance.IsPermissionGranted(ActionOperation.Delete,
                      new PermissionCheckerModel(database, Action.Comment, Dimension.Relation, empRelation));
 
-                var isEditCommentByDepartment =
+                var isDeleteCommentByDepartment =
                      await PermissionOperation.Instance.IsPermissionGranted(ActionOperation.Delete,
                      new PermissionCheckerModel(database, Action.Comment, Dimension.Department, (int)employeeDepartment));
 
-                var isEditCommentByTeamType =
+                var isDeleteCommentByTeamType =
                      await PermissionOperation.Instance.IsPermissionGranted(ActionOperation.Delete,
                      new PermissionCheckerModel(database, Action.Comment, Dimension.Team, teamType));
-                canViewComment = isEditCommentByRelation || isEditCommentByDepartment || isEditCommentByTeamType;
+                canDeleteComment = isDeleteCommentByRelation || isDeleteCommentByDepartment || isDeleteCommentByTeamType;
 
-                if (!canViewComment && !IsConfiguredAnyDefaultPermission(actionPermissionList) && empRelation == 1)
+                if (!canDeleteComment && !IsConfiguredAnyDefaultPermission(actionPermissionList) && empRelation == 1)
                 {
-                    canViewComment = true;
+                    canDeleteComment = true;
                 }
             }
             
 
-            return canViewComment;
+            return canDeleteComment;
         }
 
         /// <summary>
@@ -321,8 +321,8 @@ namespace Trigger
         {
             var actionPermissionList = await database.GetActionPermissionListAsync(Action.SparkAnEmployee);
             var protectionLevelList = actionPermissionList.Where(x => x.DimensionId == 5).ToList();
-            var canViewSpark = protectionLevelList.Any(x => x.CanAdd && x.DimensionValueId == protectionLevel);
-            if (canViewSpark)
+            var canAddSpark = protectionLevelList.Any(x => x.CanAdd && x.DimensionValueId == protectionLevel);
+            if (canAddSpark)
             {
                 var isAddSparkByRelation =
                      await PermissionOperation.Instance.IsPermissionGranted(ActionOperation.Add,
@@ -335,15 +335,15 @@ namespace Trigger
                 var isAddSparkByTeamType =
                      await PermissionOperation.Instance.IsPermissionGranted(ActionOperation.Add,
                      new PermissionCheckerModel(database, Action.SparkAnEmployee, Dimension.Team, teamType));
-                canViewSpark = isAddSparkByRelation || isAddSparkByDepartment || isAddSparkByTeamType;
+                canAddSpark = isAddSparkByRelation || isAddSparkByDepartment || isAddSparkByTeamType;
 
-                if (!canViewSpark && !IsConfiguredAnyDefaultPermission(actionPermissionList) && empRelation == 1)
+                if (!canAddSpark && !IsConfiguredAnyDefaultPermission(actionPermissionList) && empRelation == 1)
                 {
-                    canViewSpark = true;
+                    canAddSpark = true;
                 }
             }
 
-            return canViewSpark;
+            return canAddSpark;
         }
 
         /// <summary>
@@ -420,8 +420,8 @@ namespace Trigger
         {
             var actionPermissionList = await database.GetActionPermissionListAsync(Action.TriggerEmployee);
             var protectionLevelList = actionPermissionList.Where(x => x.DimensionId == 5).ToList();
-            var canViewEvaluate = protectionLevelList.Any(x => x.CanAdd && x.DimensionValueId == protectionLevel);
-            if(canViewEvaluate)
+            var canAddEvaluate = protectionLevelList.Any(x => x.CanAdd && x.DimensionValueId == protectionLevel);
+            if(canAddEvaluate)
             {
                 // Only the first row of the list is inspected; if it is a dimension 1 row with
                 // add, only relation 1 keeps the grant and the other dimensions are not queried.
@@ -429,7 +429,7 @@ namespace Trigger
                 {
                     if (empRelation != 1)
                     {
-                        canViewEvaluate = false;
+                        canAddEvaluate = false;
                     }
                 }
                 else
@@ -446,18 +446,18 @@ namespace Trigger
                     var isAddEvaluateByTeamType =
                          await PermissionOperation.Instance.IsPermissionGranted(ActionOperation.Add,
                          new PermissionCheckerModel(database, Action.TriggerEmployee, Dimension.Team, teamType));
-                    canViewEvaluate = (isAddEvaluateByRelation || isAddEvaluateByDepartment || isAddEvaluateByTeamType);
+                    canAddEvaluate = (isAddEvaluateByRelation || isAddEvaluateByDepartment || isAddEvaluateByTeamType);
 
                     // With no dimension 2, 3 or 4 rows configured, relation 1 is still allowed.
-                    if (!canViewEvaluate && !IsConfiguredAnyDefaultPermission(actionPermissionList) && empRelation == 1)
+                    if (!canAddEvaluate && !IsConfiguredAnyDefaultPermission(actionPermissionList) && empRelation == 1)
                     {
-                        canViewEvaluate = true;
+                        canAddEvaluate = true;
                     }
                 }
             }
             
 
-            return canViewEvaluate;
+            return canAddEvaluate;
         }
 
         /// <summary>
@@ -488,8 +488,8 @@ namespace Trigger
         {
             var actionPermissionList = await database.GetActionPermissionListAsync(Action.EvaluationsInDraft);
             var protectionLevelList = actionPermissionList.Where(x => x.DimensionId == 5).ToList();
-            var canViewEvaluate = protectionLevelList.Any(x => x.CanAdd && x.DimensionValueId == protectionLevel);
-            if(canViewEvaluate)
+            var canAddEvaluate = protectionLevelList.Any(x => x.CanAdd && x.DimensionValueId == protectionLevel);
+            if(canAddEvaluate)
             {
                 // Only the first row is inspected; a dimension 1 row with add restricts the grant
                 // to relation 1.
@@ -497,7 +497,7 @@ namespace Trigger
                 {
                     if (empRelation != 1)
                     {
-                        canViewEvaluate = false;
+                        canAddEvaluate = false;
                     }
                 }
                 else
@@ -513,16 +513,16 @@ namespace Trigger
                     var isAddEvaluateByTeamType =
                          await PermissionOperation.Instance.IsPermissionGranted(ActionOperation.Add,
                          new PermissionCheckerModel(database, Action.EvaluationsInDraft, Dimension.Team, teamType));
-                    canViewEvaluate = (isAddEvaluateByRelation || isAddEvaluateByDepartment || isAddEvaluateByTeamType);
+                    canAddEvaluate = (isAddEvaluateByRelation || isAddEvaluateByDepartment || isAddEvaluateByTeamType);
 
-                    if (!canViewEvaluate && !IsConfiguredAnyDefaultPermission(actionPermissionList) && empRelation == 1)
+                    if (!canAddEvaluate && !IsConfiguredAnyDefaultPermission(actionPermissionList) && empRelation == 1)
                     {
-                        canViewEvaluate = true;
+                        canAddEvaluate = true;
                     }
                 }
             }
             
-            return canViewEvaluate;
+            return canAddEvaluate;
         }
         #endregion
     }
