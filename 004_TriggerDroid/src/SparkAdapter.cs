@@ -103,8 +103,8 @@ namespace Trigger.Droid
             // The length test counts the "Spark - " prefix that Remarks adds, so remarks of 143
             // characters or more (8 + 143 = 151 > 150) get the read-more toggle; the count is of
             // raw text, HTML tags included.
-            var strSparkByLastName = "Spark - " + sparkData.Remarks;
-            if (strSparkByLastName.Length > 150)
+            var prefixedRemarks = "Spark - " + sparkData.Remarks;
+            if (prefixedRemarks.Length > 150)
             {
                 viewHolder.ReadMoreTextView.Visibility = ViewStates.Visible;
                 viewHolder.RemarksMoreTextView.SetText(Remarks(sparkData.Remarks), TextView.BufferType.Spannable);

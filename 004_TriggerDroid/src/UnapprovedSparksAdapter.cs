@@ -46,8 +46,7 @@ namespace Trigger.Droid
 
             // Unlike SparkAdapter there is no prefix here, so the toggle appears for remarks over
             // 150 characters; null remarks throw here.
-            var strPrankByLastName = adapterData.Remarks;
-            if (strPrankByLastName.Length > 150)
+            if (adapterData.Remarks.Length > 150)
             {
                 viewHolder.ReadMoreTextView.Visibility = ViewStates.Visible;
                 viewHolder.RemarksMoreTextView.Text = adapterData.Remarks;
