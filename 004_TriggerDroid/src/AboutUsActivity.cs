@@ -83,10 +83,9 @@ namespace Trigger.Droid
                 // back button.
                 OnBackPressed();
             };
-            // Although the variable is named btnBack and the id is btnLogin, this button opens the
-            // assessment process screen rather than going back.
-            var btnBack = FindViewById<MaterialButton>(Resource.Id.btnLogin);
-            btnBack.Click += (s, e) => {
+            // Although the id is btnLogin, this button opens the assessment process screen.
+            var processButton = FindViewById<MaterialButton>(Resource.Id.btnLogin);
+            processButton.Click += (s, e) => {
                 // This starts a new screen and keeps this one on the back stack, so pressing back
                 // from there returns here.
                 StartActivity(new Intent(this, typeof(TriggerProcessActivity)));

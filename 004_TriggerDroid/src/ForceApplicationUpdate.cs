@@ -14,12 +14,9 @@ namespace Trigger.Droid
         private string PackageName;
         private string newVersion;
 
-        /// <summary>
-        /// The parameter holds the package name despite its name.
-        /// </summary>
-        public ForceApplicationUpdate(string context)
+        public ForceApplicationUpdate(string packageName)
         {
-            this.PackageName = context;
+            this.PackageName = packageName;
         }
     
         protected override string RunInBackground(params string[] @params)

@@ -462,10 +462,9 @@ namespace Trigger.Droid
         #endregion
 
         /// <summary>
-        /// Despite the name, this applies whatever state is passed; it is called with Visible on
-        /// data and Gone on no data.
+        /// Called with Visible on data and Gone on no data.
         /// </summary>
-        private void WidgetVisibilityGone(ViewStates viewStates)
+        private void SetWidgetVisibility(ViewStates viewStates)
         {
             FourBoxesLinearLayout.Visibility = viewStates;
             DirectCountLinearLayout.Visibility = viewStates;
@@ -1168,7 +1167,7 @@ namespace Trigger.Droid
                             // The analytics event is logged only when dashboard data comes back.
                             AnalyticsDashboard();
 
-                            WidgetVisibilityGone(ViewStates.Visible);
+                            SetWidgetVisibility(ViewStates.Visible);
                             NoDataTextView.Visibility = ViewStates.Gone;
                             ((DashboardFragment)ParentFragment).HandleTeamDashboardButton(response.DashboardData[0].TeamListCount);
 
@@ -1211,7 +1210,7 @@ namespace Trigger.Droid
                         {
                             DepartmentCountTextView.Text = string.Empty;
                         }
-                        WidgetVisibilityGone(ViewStates.Gone);
+                        SetWidgetVisibility(ViewStates.Gone);
                         NoDataTextView.Visibility = ViewStates.Visible;
                         ToastWrapper.ShowToast(Activity, response.Message);
                         ServiceCallDirectRepoteeTeamMemberForLocation();

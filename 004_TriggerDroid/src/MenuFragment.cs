@@ -94,9 +94,9 @@ namespace Trigger.Droid
                 // Opening notifications clears the stored badge count; OnResume then hides the
                 // badge on return.
                 SharedPreference.SetInt(Activity, "badgeCount", 0);
-                Intent aboutUsIntent = new Intent(Activity, typeof(NotificationActivity));
+                Intent notificationIntent = new Intent(Activity, typeof(NotificationActivity));
                 // Request code 222 makes a successful return switch MainActivity to the Track tab.
-                StartActivityForResult(aboutUsIntent, 222);
+                StartActivityForResult(notificationIntent, 222);
             };
 
             //New features

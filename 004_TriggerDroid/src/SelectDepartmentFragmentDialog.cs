@@ -186,9 +186,9 @@ namespace Trigger.Droid
 
             // The match is case-insensitive and runs over the full sorted list, not the currently
             // shown subset. An empty term matches every department.
-            var cityListFiltered = mDepartmentDataList.Where(x => x.department.ToLower()
+            var filteredDepartments = mDepartmentDataList.Where(x => x.department.ToLower()
                                                                     .Contains(e.Editable.ToString().ToLower())).ToList();
-            mAdapterDepartment.FilterList(cityListFiltered);
+            mAdapterDepartment.FilterList(filteredDepartments);
         }
         #endregion
 

@@ -40,20 +40,20 @@ namespace Trigger.Droid
                 {
                     Progress.Show(Activity, null);
 
-                    var employeesByManagerResponse =
+                    var surveyListResponse =
                         await App.ApiCallHelper.GetSurveyList(SharedPreference.GetString(Activity, "authorizationKey")
                             , SharedPreference.GetInt(Activity, "employeeId"));
                     // 200 with data fills the list; 200 without data and 204 both show the empty
                     // message; 401 refreshes the token and retries; 402 signs the user out with
                     // the server's message.
-                    if (employeesByManagerResponse.Status == 200)
+                    if (surveyListResponse.Status == 200)
                     {
                         // A survey the employee has already submitted is not offered again.
-                        employeesByManagerResponse.SurveyListData?.RemoveAll(s => s.IsSubmitted);
-                        if (employeesByManagerResponse.SurveyListData != null &&
-                            employeesByManagerResponse.SurveyListData.Count > 0)
+                        surveyListResponse.SurveyListData?.RemoveAll(s => s.IsSubmitted);
+                        if (surveyListResponse.SurveyListData != null &&
+                            surveyListResponse.SurveyListData.Count > 0)
                         {
-                            SetSurveyAdapter(employeesByManagerResponse.SurveyListData);
+                            SetSurveyAdapter(surveyListResponse.SurveyListData);
                         }
                         else
                         {
@@ -61,24 +61,24 @@ namespace Trigger.Droid
                             NoDataTextView.Visibility = ViewStates.Visible;
                         }
                     }
-                    else if (employeesByManagerResponse.Status == 401)
+                    else if (surveyListResponse.Status == 401)
                     {
                         // The retry runs inside this call's try, so its own finally dismisses the
                         // progress first and the outer finally dismisses it again.
                         await RefreshToken(_surveyListCall);
                     }
-                    else if (employeesByManagerResponse.Status == 402)
+                    else if (surveyListResponse.Status == 402)
                     {
-                        new SignOut(Activity).ShowAlert(employeesByManagerResponse.Message);
+                        new SignOut(Activity).ShowAlert(surveyListResponse.Message);
                     }
-                    else if (employeesByManagerResponse.Status == 204)
+                    else if (surveyListResponse.Status == 204)
                     {
                         SurveyExpandableListView.Visibility = ViewStates.Gone;
                         NoDataTextView.Visibility = ViewStates.Visible;
                     }
                     else
                     {
-                        ToastWrapper.ShowToast(Activity, employeesByManagerResponse.Message);
+                        ToastWrapper.ShowToast(Activity, surveyListResponse.Message);
                     }
                 }
                 else
