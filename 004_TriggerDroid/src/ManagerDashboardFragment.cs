@@ -64,13 +64,13 @@ namespace Trigger.Droid
             Dictionary<string, List<LstGraphOrgRptPct>> mOrganizationList = new Dictionary<string, List<LstGraphOrgRptPct>>();
             if (graphOrgRptPctList != null && graphOrgRptPctList.Count > 0)
             {
-                foreach (LstGraphOrgRptPct graphDirectRptPct in graphOrgRptPctList)
+                foreach (LstGraphOrgRptPct graphOrgRptPct in graphOrgRptPctList)
                 {
                     // Months are matched by substring, so a month name that contains another
                     // month's name counts as already present and is not added again.
-                    if (!_orgMonthList.Any(o => o.MonthName.Contains(graphDirectRptPct.orgMonYr)))
+                    if (!_orgMonthList.Any(o => o.MonthName.Contains(graphOrgRptPct.orgMonYr)))
                     {
-                        _orgMonthList.Add(new MonthDetail(graphDirectRptPct.orgMonYrId, graphDirectRptPct.orgMonYr));
+                        _orgMonthList.Add(new MonthDetail(graphOrgRptPct.orgMonYrId, graphOrgRptPct.orgMonYr));
                     }
                 }
 
@@ -168,14 +168,14 @@ namespace Trigger.Droid
                 // lists its categories in the same order.
                 graph = graph.OrderBy(s => s.orgMonYrId).ToList();
 
-                var scatter = new StackingColumnSeries
+                var columnSeries = new StackingColumnSeries
                 {
                     ItemsSource = graph,
                     XBindingPath = "orgMonYr",
                     YBindingPath = "orgRptEmpCnt"
                 };
-                organizationChart.Series.Add(scatter);
-                scatter.DataPointSelectionEnabled = true;
+                organizationChart.Series.Add(columnSeries);
+                columnSeries.DataPointSelectionEnabled = true;
                 // Colors are added in the same order as the series. The custom palette gives the
                 // nth color to the nth series, so each grade keeps its grade color.
                 colorCollection.Add(ScoreUtility.SetGradeColor(graphCategory));
@@ -323,15 +323,15 @@ namespace Trigger.Droid
                 var graph = mDirectReportList[graphCategory];
                 graph = graph.OrderBy(s => s.directMonYrId).ToList();
 
-                var scatter = new StackingColumnSeries
+                var columnSeries = new StackingColumnSeries
                 {
                     ItemsSource = graph,
                     XBindingPath = "directMonYr",
 
                     YBindingPath = "directRptEmpCnt"
                 };
-                reportChart.Series.Add(scatter);
-                scatter.DataPointSelectionEnabled = true;
+                reportChart.Series.Add(columnSeries);
+                columnSeries.DataPointSelectionEnabled = true;
                 colorCollection.Add(ScoreUtility.SetGradeColor(graphCategory));
             }
 
@@ -560,14 +560,14 @@ namespace Trigger.Droid
 
             public override void InstantiateUnderlayButton(RecyclerView.ViewHolder viewHolder, List<UnderlayButton> buttonList)
             {
-                var d = GetBitmapFromVectorDrawable(_activity, Resource.Drawable.ic_track_location_green);
+                var locationIcon = GetBitmapFromVectorDrawable(_activity, Resource.Drawable.ic_track_location_green);
                 var imageSize = (int)_activity.Resources.GetDimension(Resource.Dimension.order_and_approval_margin_top_bottom_width_height);
 
                 buttonList.Add(new UnderlayButton(_activity,
                     string.Empty,
                     0,
                         0,
-                    Bitmap.CreateScaledBitmap(d, imageSize, imageSize, false),
+                    Bitmap.CreateScaledBitmap(locationIcon, imageSize, imageSize, false),
                     ContextCompat.GetColor(_activity, Resource.Color.white),
                     new LocationHistoryButtonClick(_activity, _todaysDirectReporteeList)
                 ));
@@ -665,18 +665,18 @@ namespace Trigger.Droid
         /// </summary>
         private void SetSplineSeries(System.Collections.IEnumerable graphCategories, string xBinding, string yBinding, LinearLayout mLinearLayout)
         {
-            var mSaleChart = new SfChart(Activity);
+            var averageScoreChart = new SfChart(Activity);
             CategoryAxis primaryAxis = new CategoryAxis();
             primaryAxis.LabelStyle.TextColor = Colors.GetColor(Activity, Resource.Color.textBlackColor);
 
-            mSaleChart.PrimaryAxis = primaryAxis;
+            averageScoreChart.PrimaryAxis = primaryAxis;
             primaryAxis.LabelPlacement = LabelPlacement.BetweenTicks;
-            mSaleChart.PrimaryAxis.EdgeLabelsDrawingMode = EdgeLabelsDrawingMode.Shift;
-            mSaleChart.PrimaryAxis.LabelStyle.Typeface = ResourcesCompat.GetFont(Activity, Resource.Font.Montserrat_Regular);
+            averageScoreChart.PrimaryAxis.EdgeLabelsDrawingMode = EdgeLabelsDrawingMode.Shift;
+            averageScoreChart.PrimaryAxis.LabelStyle.Typeface = ResourcesCompat.GetFont(Activity, Resource.Font.Montserrat_Regular);
 
             ChartZoomPanBehavior zoompan = new ChartZoomPanBehavior();
-            mSaleChart.Behaviors.Add(zoompan);
-            mSaleChart.HorizontalScrollBarEnabled = true;
+            averageScoreChart.Behaviors.Add(zoompan);
+            averageScoreChart.HorizontalScrollBarEnabled = true;
 
             // Values outside 0–50 are clipped by the fixed range, so the mapped scores must stay
             // inside it.
@@ -685,10 +685,10 @@ namespace Trigger.Droid
             secondaryAxis.MajorTickStyle.TickSize = 1f;
             secondaryAxis.MajorTickStyle.StrokeWidth = 3f;
             secondaryAxis.MajorTickStyle.StrokeColor = Android.Graphics.Color.White;
-            mSaleChart.SecondaryAxis = secondaryAxis;
-            mSaleChart.SecondaryAxis.OpposedPosition = true;
-            mSaleChart.SecondaryAxis.MaximumLabels = 5;
-            mSaleChart.SecondaryAxis.Visibility = Visibility.Visible;
+            averageScoreChart.SecondaryAxis = secondaryAxis;
+            averageScoreChart.SecondaryAxis.OpposedPosition = true;
+            averageScoreChart.SecondaryAxis.MaximumLabels = 5;
+            averageScoreChart.SecondaryAxis.Visibility = Visibility.Visible;
 
             LineSeries lineSeries = new LineSeries()
             {
@@ -707,10 +707,10 @@ namespace Trigger.Droid
                 }
             };
 
-            mSaleChart.Series.Add(lineSeries);
+            averageScoreChart.Series.Add(lineSeries);
             mLinearLayout.HorizontalScrollBarEnabled = true;
             mLinearLayout.RemoveAllViews();
-            mLinearLayout.AddView(mSaleChart);
+            mLinearLayout.AddView(averageScoreChart);
         }
 
         private void UIClickEvents()

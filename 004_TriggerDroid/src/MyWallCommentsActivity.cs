@@ -104,15 +104,15 @@ namespace Trigger.Droid
 
             foreach (var x in tempList)
             {
-                var x1 = (CommentParent)x;
-                if ((x1.MyWallcommentData.CommentId == pId)) //parent position found in list
+                var parentComment = (CommentParent)x;
+                if ((parentComment.MyWallcommentData.CommentId == pId)) //parent position found in list
                 {
-                    x1.isShownCommentBox = true;
-                    x1.MyWallcommentData.IsChildCommentShown = true;
+                    parentComment.isShownCommentBox = true;
+                    parentComment.MyWallcommentData.IsChildCommentShown = true;
                     int parentPosition = commentChild.ParentCommentPosition + 1;
                     // The card index is one past the child's stored parent position plus the parent's
                     // reply count. It is only computed when the parent is found in the list.
-                    edittextAddPosition = parentPosition + x1.MyWallcommentData.LstChildComments.Count;
+                    edittextAddPosition = parentPosition + parentComment.MyWallcommentData.LstChildComments.Count;
                     break;
                 }
             }
@@ -549,11 +549,11 @@ namespace Trigger.Droid
                                 // round-tripping through JSON. Only properties with matching JSON
                                 // names carry over.
                                 string convertedVal = JsonConvert.SerializeObject(response.AddCommentData);
-                                LstChildComment _temp1 = JsonConvert.DeserializeObject<LstChildComment>(convertedVal);
+                                LstChildComment childCommentData = JsonConvert.DeserializeObject<LstChildComment>(convertedVal);
 
                                 CommentChild _comment = new CommentChild()
                                 {
-                                    ChildComments = _temp1
+                                    ChildComments = childCommentData
                                 };
                                 // edittextAddPosition is the index of the open reply card.
                                 // Inserting the new reply there puts it just above the card and
@@ -574,11 +574,11 @@ namespace Trigger.Droid
                                     // The same JSON round-trip is used to get the parent comment
                                     // type.
                                     string convertedVal = JsonConvert.SerializeObject(response.AddCommentData);
-                                    MyWallcommentData _temp1 = JsonConvert.DeserializeObject<MyWallcommentData>(convertedVal);
+                                    MyWallcommentData commentData = JsonConvert.DeserializeObject<MyWallcommentData>(convertedVal);
 
                                     CommentParent _comment = new CommentParent()
                                     {
-                                        MyWallcommentData = _temp1
+                                        MyWallcommentData = commentData
                                     };
 
                                     CommentListItems.Add(_comment);
