@@ -280,8 +280,8 @@ namespace SMSConveyPro
 
         private void SmsAddressButton_Click(object sender, EventArgs e)
         {
-            var activity = new Intent(this, typeof(SmsActivity));
-            StartActivityForResult(activity, 0);
+            var intent = new Intent(this, typeof(SmsActivity));
+            StartActivityForResult(intent, 0);
         }
 
         /// <summary>
@@ -427,8 +427,8 @@ namespace SMSConveyPro
 
         private void AdvanceImageButton_Click(object sender, EventArgs e)
         {
-            var activity = new Intent(this, typeof(AdvanceActivity));
-            StartActivityForResult(activity, 0);
+            var intent = new Intent(this, typeof(AdvanceActivity));
+            StartActivityForResult(intent, 0);
         }
     }
 }

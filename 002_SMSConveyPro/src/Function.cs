@@ -367,9 +367,9 @@ namespace SMSConveyPro
                     .Text();
 
                     // Takes the first word after the first "Current Version" text on the page. If
-                    // the marker is absent, temp[1] throws and the result is "N".
-                    var temp = doc.Split(new string[] { "Current Version" }, StringSplitOptions.None);
-                    var latestVersion = temp[1].Trim().Split(' ')[0];
+                    // the marker is absent, parts[1] throws and the result is "N".
+                    var parts = doc.Split(new string[] { "Current Version" }, StringSplitOptions.None);
+                    var latestVersion = parts[1].Trim().Split(' ')[0];
 
                     var packageInfo = activity.PackageManager.GetPackageInfo(activity.PackageName, Android.Content.PM.PackageInfoFlags.Activities);
                     var currentVersion = packageInfo.VersionName;

@@ -246,7 +246,7 @@ namespace Trigger.Droid
         /// text is joined into HTML unescaped, so names containing '&lt;' or '&amp;' are parsed as
         /// markup.
         /// </summary>
-        private ISpanned Names(string sparkTo, string remark, string sparkBy)
+        private ISpanned Names(string sparkTo, string connector, string sparkBy)
         {
             ISpanned spanned;
             // The two branches differ only in padding spaces around the names. HTML collapses runs
@@ -255,7 +255,7 @@ namespace Trigger.Droid
             {
                 spanned = Android.Text.Html.FromHtml(
                     "<font color=\"#3C9AEF\">" + sparkTo + "</font>" +
-                    remark +
+                    connector +
                     "<font color=\"#3C9AEF\"> " + sparkBy + " </font> "
                     , FromHtmlOptions.ModeLegacy);
             }
@@ -263,13 +263,13 @@ namespace Trigger.Droid
             {
                 spanned = Android.Text.Html.FromHtml(
                     "<font color=\"#3C9AEF\"> " + sparkTo + " </font> "
-                    + remark +
+                    + connector +
                     " <font color=\"#3C9AEF\"> " + sparkBy + " </font>");
             }
             return spanned;
         }
 
-        private ISpanned Names(string sparkToFirst,string and,string sparkToSecond, string remark, string sparkBy)
+        private ISpanned Names(string sparkToFirst,string and,string sparkToSecond, string connector, string sparkBy)
         {
             ISpanned spanned;
             if ((int)Build.VERSION.SdkInt >= 24)
@@ -278,7 +278,7 @@ namespace Trigger.Droid
                     "<font color=\"#3C9AEF\">" + sparkToFirst + "</font>" +
                     and 
                     + "<font color=\"#3C9AEF\">" + sparkToSecond  + "</font>" +
-                    remark +
+                    connector +
                     "<font color=\"#3C9AEF\"> " + sparkBy + " </font>"
                     , FromHtmlOptions.ModeLegacy);
             }
@@ -288,7 +288,7 @@ namespace Trigger.Droid
                     "<font color=\"#3C9AEF\">" + sparkToFirst + "</font>" +
                     and
                     + "<font color=\"#3C9AEF\">" + sparkToSecond + "</font>" +
-                    remark +
+                    connector +
                     "<font color=\"#3C9AEF\"> " + sparkBy + " </font>");
             }
             return spanned;

@@ -31,11 +31,11 @@ namespace Trigger.Droid
 
         public override void OnBindViewHolder(RecyclerView.ViewHolder viewHolder, int position)
         {
-            var evalm = _evaluationDetails[position];
+            var evaluationDetail = _evaluationDetails[position];
             var holder = viewHolder as AdapterDetailedScoreViewHolder;
-            holder.DateTextView.Text = evalm.EvaluationDate;
-            holder.EvaluatorTextView.Text = evalm.Evaluator;
-            holder.EvalutionScoreTextView.Text = evalm.ScoreSummary;
+            holder.DateTextView.Text = evaluationDetail.EvaluationDate;
+            holder.EvaluatorTextView.Text = evaluationDetail.Evaluator;
+            holder.EvalutionScoreTextView.Text = evaluationDetail.ScoreSummary;
         }
 
         public override int ItemCount => _evaluationDetails.Count;

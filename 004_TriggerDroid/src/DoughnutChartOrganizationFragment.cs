@@ -120,7 +120,7 @@ namespace Trigger.Droid
                 var mList = mLstGraphTodayOrgRpt.OrderBy(o => o.TodayOrgRptRank).ToList();
 
                 int count = 0;
-                int tempIndValue = 0;
+                int pendingCount = 0;
                 var colors = new System.Collections.Generic.List<Color>();
                 mScoreRankList = new System.Collections.Generic.List<string>();
 
@@ -191,12 +191,12 @@ namespace Trigger.Droid
                 ManagerDashboardFragment mManagerDashboardFragment = (ManagerDashboardFragment)this.ParentFragment;
                 // Pending = organization total minus evaluated rows, floored at zero. Example:
                 // total 40, counted 45 gives 0, not -5.
-                tempIndValue = (mManagerDashboardFragment.GetOrganizationCount() - count);
+                pendingCount = (mManagerDashboardFragment.GetOrganizationCount() - count);
 
-                if (tempIndValue < 0)
-                    tempIndValue = 0;
+                if (pendingCount < 0)
+                    pendingCount = 0;
 
-                mTextViewTriggerCompleted.Text = "Evaluation Completed: " + count + " | Yet to Evaluate: " + tempIndValue;
+                mTextViewTriggerCompleted.Text = "Evaluation Completed: " + count + " | Yet to Evaluate: " + pendingCount;
             }
         }
 

@@ -54,13 +54,13 @@ namespace Trigger.Droid
             if (!string.IsNullOrEmpty(salary))
             {
 
-                var res = int.Parse(salary);
+                var salaryAmount = int.Parse(salary);
                 // "C0" in en-US gives, for example, 52000 as "$52,000"; stripping "$" leaves
                 // "52,000". A negative value formats with its own currency sign form and is not
                 // otherwise handled.
-                string z = res.ToString("C0", new CultureInfo("en-US"));
+                string formattedSalary = salaryAmount.ToString("C0", new CultureInfo("en-US"));
 
-                mEditTextSalary.Text = z.Replace("$", "");
+                mEditTextSalary.Text = formattedSalary.Replace("$", "");
                 // A zero salary shows as an empty field instead of "0".
                 if (mEditTextSalary.Text.ToString().StartsWith("0"))
                 {

@@ -91,8 +91,8 @@ namespace Trigger.Droid
         {
             Dismiss();
             // The cast throws if the dialog is hosted by any activity other than ProfileActivity.
-            ProfileActivity editPersonalDataActivity = (ProfileActivity)Activity;
-            editPersonalDataActivity.SetCountryCode(mCountryCodeList[position].Code);
+            ProfileActivity profileActivity = (ProfileActivity)Activity;
+            profileActivity.SetCountryCode(mCountryCodeList[position].Code);
         }
 
         private void UIReference()

@@ -292,18 +292,18 @@ namespace Trigger.Droid
                         {
                             List<SparkTeamMember> sparkTeamMemberList = response.SparkTeamMemberData;
 
-                            var groupSparkTeamMemberList2 = await App.Database.GetAllRecord<GroupSparkTeamMember>();
-                            if (groupSparkTeamMemberList2 != null && groupSparkTeamMemberList2.Count > 0)
+                            var selectedGroupMembers = await App.Database.GetAllRecord<GroupSparkTeamMember>();
+                            if (selectedGroupMembers != null && selectedGroupMembers.Count > 0)
                             {
                                 // Members already held in GroupSparkTeamMemberDetail are
                                 // pre-checked, so reopening the selection dialog keeps the earlier
                                 // picks. Matching is by EmpId.
-                                var intersectionList = from groupSparkTeamMember in groupSparkTeamMemberList2
+                                var intersectionList = from groupSparkTeamMember in selectedGroupMembers
                                                        from sparkTeamMember in sparkTeamMemberList
                                                        where groupSparkTeamMember.EmpId == sparkTeamMember.EmpId
                                                        select sparkTeamMember;
 
-                                foreach (SparkTeamMember sparkTeamMember1 in intersectionList) sparkTeamMember1.IsChecked = true;
+                                foreach (SparkTeamMember selectedMember in intersectionList) selectedMember.IsChecked = true;
                             }
 
                             // SparkTeamMemberDetail is cleared and refilled on every open, so the

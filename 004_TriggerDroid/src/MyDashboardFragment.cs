@@ -117,14 +117,14 @@ namespace Trigger.Droid
                     Progress.Show(Activity);
                     // The dashboard id goes as its decimal number, because format "D" prints an
                     // enum's underlying value.
-                    Dictionary<string, string> jsonValues = new Dictionary<string, string>
+                    Dictionary<string, string> queryParams = new Dictionary<string, string>
                     {
                         { "fromdate", _fromDate },
                         { "toDate", _toDate },
                         { "dashboardId", ((DashboardId)DashboardId.MyDashboard).ToString("D") }
                     };
                     DateWiseEvaluationScoreResponseModel response = await App.ApiCallHelper.GetDateWiseEvaluationScoreV2(SharedPreference.GetString(Activity, "authorizationKey"),
-                                                                                                                SharedPreference.GetInt(Activity, "employeeId"), jsonValues);
+                                                                                                                SharedPreference.GetInt(Activity, "employeeId"), queryParams);
 
                     LinearLayoutChartCurrentMonth.RemoveAllViews();
                     if (response.Status == AppConstant.SuccessStatusCode)
@@ -1216,17 +1216,17 @@ namespace Trigger.Droid
             // Drops the first three characters of the colour resource string before putting it
             // after "#". For a nine-character value such as #FF1A2B3C this leaves 1A2B3C, the
             // six-digit RGB form the font tag expects. Any other length gives a different slice.
-            string newStr = colorString.Substring(3, colorString.Length - 3);
+            string rgbHex = colorString.Substring(3, colorString.Length - 3);
 
             // Html.FromHtml with a flags argument exists only from API 24, so older devices use
             // the single-argument overload. Legacy mode keeps the same spacing on both paths.
             if ((int)Build.VERSION.SdkInt >= 24)
             {
-                return Html.FromHtml("<font color=#" + newStr + ">" + status + " - " + "</font>" + description, FromHtmlOptions.ModeLegacy);
+                return Html.FromHtml("<font color=#" + rgbHex + ">" + status + " - " + "</font>" + description, FromHtmlOptions.ModeLegacy);
             }
             else
             {
-                return Html.FromHtml("<font color=#" + newStr + ">" + status + " - " + "</font>" + description);
+                return Html.FromHtml("<font color=#" + rgbHex + ">" + status + " - " + "</font>" + description);
             }
         }
 
@@ -1237,15 +1237,15 @@ namespace Trigger.Droid
         private ISpanned SetDate(string status, string description)
         {
             var colorString = Resources.GetString(Resource.Color.CardBgColor);
-            string newStr = colorString.Substring(3, colorString.Length - 3);
+            string rgbHex = colorString.Substring(3, colorString.Length - 3);
 
             if ((int)Build.VERSION.SdkInt >= 24)
             {
-                return Html.FromHtml("<font color=#" + newStr + ">" + status + ": " + "</font>" + description, FromHtmlOptions.ModeLegacy);
+                return Html.FromHtml("<font color=#" + rgbHex + ">" + status + ": " + "</font>" + description, FromHtmlOptions.ModeLegacy);
             }
             else
             {
-                return Html.FromHtml("<font color=#" + newStr + ">" + status + ": " + "</font>" + description);
+                return Html.FromHtml("<font color=#" + rgbHex + ">" + status + ": " + "</font>" + description);
             }
         }
 

@@ -126,14 +126,14 @@ namespace Trigger.Droid
         /// <summary>
         /// Same API-24 split as elsewhere. Names are joined into HTML unescaped.
         /// </summary>
-        private ISpanned Names(string sparkBy, string remark, string sparkTo)
+        private ISpanned Names(string sparkBy, string connector, string sparkTo)
         {
             ISpanned spanned;
             if ((int)Build.VERSION.SdkInt >= 24)
             {
                 spanned = Android.Text.Html.FromHtml(
                     "<b>" + sparkBy + "</b>" +
-                    remark +
+                    connector +
                     "<b> " + sparkTo + " </b> "
                     , FromHtmlOptions.ModeLegacy);
             }
@@ -141,7 +141,7 @@ namespace Trigger.Droid
             {
                 spanned = Android.Text.Html.FromHtml(
                     "<b> " + sparkBy + " </b> "
-                    + remark +
+                    + connector +
                     " <b> " + sparkTo + " </b>");
             }
             return spanned;

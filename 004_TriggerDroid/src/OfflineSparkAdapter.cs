@@ -191,17 +191,17 @@ namespace Trigger.Droid
         /// When and and sparkToSecond are null, string concatenation turns them into empty strings.
         /// The one-recipient case then leaves only empty bold tags and spaces.
         /// </summary>
-        private ISpanned Names(string sparkBy, string remark, string sparkToFirst, string and = null, string sparkToSecond = null)
+        private ISpanned Names(string sparkBy, string connector, string sparkToFirst, string and = null, string sparkToSecond = null)
         {
             if (Android.OS.Build.VERSION.SdkInt < BuildVersionCodes.N)
             {
-                var namesTextView = "<b>" + sparkBy + "</b>" + remark + "<b>" + " " + sparkToFirst + " " + "</b>" + " " + and + "<b>" + " " + sparkToSecond + " " + "</b>" + " ";
+                var namesTextView = "<b>" + sparkBy + "</b>" + connector + "<b>" + " " + sparkToFirst + " " + "</b>" + " " + and + "<b>" + " " + sparkToSecond + " " + "</b>" + " ";
 
                 return Html.FromHtml(namesTextView);
             }
             else
             {
-                var namesTextView = "<b>" + sparkBy + "</b>" + remark + "<b>" + " " + sparkToFirst + " " + "</b>" + " " + and + "<b>" + " " + sparkToSecond + " " + "</b>" + " ";
+                var namesTextView = "<b>" + sparkBy + "</b>" + connector + "<b>" + " " + sparkToFirst + " " + "</b>" + " " + and + "<b>" + " " + sparkToSecond + " " + "</b>" + " ";
 
                 return Html.FromHtml(namesTextView, FromHtmlOptions.ModeLegacy);
             }

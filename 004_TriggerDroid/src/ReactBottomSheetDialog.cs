@@ -181,25 +181,25 @@ namespace Trigger.Droid
             {
                 // The database lookup supplies the icon path for this type; the count comes from
                 // the local list below.
-                var data = await App.Database.GetReactTypeAsync(allReact[i]);
+                var reactType = await App.Database.GetReactTypeAsync(allReact[i]);
 
                 if (Activity == null)
                     return;
 
-                var data2 = AllReactDataList.Where(r => r.ReactType == allReact[i]).ToList();
+                var reactsOfType = AllReactDataList.Where(r => r.ReactType == allReact[i]).ToList();
 
                 // A tab clicked before this loop finishes its awaits can find fewer entries here
                 // than its index needs.
-                reactTypeWiseList.Add(allReact[i], data2);
+                reactTypeWiseList.Add(allReact[i], reactsOfType);
 
                 linearLayoutReact[i].Visibility = ViewStates.Visible;
                 textViewReact[i].Visibility = ViewStates.Visible;
                 imageViewReact[i].Visibility = ViewStates.Visible;
 
-                textViewReact[i].Text = data2.Count.ToString();
+                textViewReact[i].Text = reactsOfType.Count.ToString();
 
                 // Icons are cropped to 300x300 to fill the tab image whatever the source size.
-                Picasso.With(Activity).Load(data.ReactTypeImgPath).Resize(300, 300).CenterCrop().Into(imageViewReact[i]);
+                Picasso.With(Activity).Load(reactType.ReactTypeImgPath).Resize(300, 300).CenterCrop().Into(imageViewReact[i]);
             }
         }
 

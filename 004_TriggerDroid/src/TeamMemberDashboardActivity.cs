@@ -56,7 +56,7 @@ namespace Trigger.Droid
         private TextView mTextViewMonthly;
         private List<GraphCategory> mGraphCategories;
         private TextView TitleTextView;
-        private TextView ProfileName2TextView;
+        private TextView ProfileInitialsTextView;
         private LinearLayout MainLinearLayout;
         private LinearLayout mLinearLayoutChart;
         private LinearLayout mLinearLayoutChartYearly;
@@ -945,9 +945,9 @@ namespace Trigger.Droid
             _backArrowImageView = FindViewById<ImageView>(Resource.Id.BackArrowImageView);
             FrameLayout frameLayout = FindViewById<FrameLayout>(Resource.Id.profileLinearLayout);
             frameLayout.Visibility = ViewStates.Visible;
-            ProfileName2TextView = FindViewById<TextView>(Resource.Id.TextViewProfileName);
+            ProfileInitialsTextView = FindViewById<TextView>(Resource.Id.TextViewProfileName);
             // Initials take the first character of each name. An empty or null name adds no letter.
-            ProfileName2TextView.Text = (string.IsNullOrEmpty(_employeeFirstName) ? "" : _employeeFirstName.Substring(0, 1)) + (string.IsNullOrEmpty(_employeeLastName) ? "" : _employeeLastName.Substring(0, 1));
+            ProfileInitialsTextView.Text = (string.IsNullOrEmpty(_employeeFirstName) ? "" : _employeeFirstName.Substring(0, 1)) + (string.IsNullOrEmpty(_employeeLastName) ? "" : _employeeLastName.Substring(0, 1));
             if (_isFromScore)
             {
                 _backArrowImageView.SetImageResource(Resource.Drawable.info_back_arrow);
@@ -1397,7 +1397,7 @@ namespace Trigger.Droid
                     isFind = true;
                     _empId = employeeData.EmpId;
                     TitleTextView.Text = employeeData.FirstName + " " + employeeData.LastName;
-                    ProfileName2TextView.Text = (string.IsNullOrEmpty(employeeData.FirstName) ? "" : employeeData.FirstName.Substring(0, 1)) + (string.IsNullOrEmpty(employeeData.LastName) ? "" : employeeData.LastName.Substring(0, 1));
+                    ProfileInitialsTextView.Text = (string.IsNullOrEmpty(employeeData.FirstName) ? "" : employeeData.FirstName.Substring(0, 1)) + (string.IsNullOrEmpty(employeeData.LastName) ? "" : employeeData.LastName.Substring(0, 1));
                     _employeeAutoCompleteTextView.Text = string.Empty;
                     if (string.IsNullOrEmpty(employeeData.RatingCompleted))
                     {
