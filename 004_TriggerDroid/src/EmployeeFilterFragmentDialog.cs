@@ -106,7 +106,7 @@ namespace Trigger.Droid
 
         public override Dialog OnCreateDialog(Bundle savedInstanceState)
         {
-            var dialog = base.OnCreateDialog((Bundle)savedInstanceState);
+            var dialog = base.OnCreateDialog(savedInstanceState);
             dialog.Window.RequestFeature(Android.Views.WindowFeatures.NoTitle);
             dialog.SetCanceledOnTouchOutside(false);
 

@@ -19,7 +19,7 @@ namespace Trigger.Droid
 		{
 			if (source.Length() > 0 && Character.IsWhitespace(source.CharAt(0)))
 			{
-				return (ICharSequence)new Java.Lang.String(string.Empty);
+				return new Java.Lang.String(string.Empty);
 			}
 
 			return source;

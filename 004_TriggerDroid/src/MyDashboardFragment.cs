@@ -121,7 +121,7 @@ namespace Trigger.Droid
                     {
                         { "fromdate", _fromDate },
                         { "toDate", _toDate },
-                        { "dashboardId", ((DashboardId)DashboardId.MyDashboard).ToString("D") }
+                        { "dashboardId", DashboardId.MyDashboard.ToString("D") }
                     };
                     DateWiseEvaluationScoreResponseModel response = await App.ApiCallHelper.GetDateWiseEvaluationScoreV2(SharedPreference.GetString(Activity, "authorizationKey"),
                                                                                                                 SharedPreference.GetInt(Activity, "employeeId"), queryParams);

@@ -100,7 +100,7 @@ namespace Trigger.Droid
             int pId = commentChild.ChildComments.ParentCommentId;
 
             // Only parent rows are searched to find the reply's parent by CommentId.
-            List<MyWallListitems> tempList = CommentListItems.Where(r => r.Type == (int)MyWallListitems.TYPE_PARENT).ToList();
+            List<MyWallListitems> tempList = CommentListItems.Where(r => r.Type == MyWallListitems.TYPE_PARENT).ToList();
 
             foreach (var x in tempList)
             {
@@ -369,7 +369,7 @@ namespace Trigger.Droid
         {
             // Reply cards are removed before counting so the result holds only comments: parents
             // plus any replies that are expanded.
-            CommentListItems.RemoveAll(s => s.Type == (int)MyWallListitems.TYPE_ADD_COMMENT);
+            CommentListItems.RemoveAll(s => s.Type == MyWallListitems.TYPE_ADD_COMMENT);
             int comCount = CommentListItems.Count;
             Intent intent = new Intent();
             intent.PutExtra("MyWallCommentCount", comCount);

@@ -42,20 +42,20 @@ namespace Trigger.Droid
             // The view types are 1 = parent comment, 2 = reply, and 3 = the add-comment row. They
             // must match the Type values in MyWallCommentList, because any other value returns
             // null.
-            if (viewType == 1)
+            if (viewType == MyWallListitems.TYPE_PARENT)
             {
                 View itemView = LayoutInflater.From(parent.Context).Inflate(Resource.Layout.my_wall_parent_comment_list, parent, false);
                 AdapterWallParentCommentsViewHolder vh = new AdapterWallParentCommentsViewHolder(itemView);
                 return vh;
             }
-            else if (viewType == 2)
+            else if (viewType == MyWallListitems.TYPE_CHILD)
             {
                 View itemView = LayoutInflater.From(parent.Context).Inflate(Resource.Layout.my_wall_child_comment_list, parent, false);
 
                 AdapterWallChildCommentsViewHolder vh = new AdapterWallChildCommentsViewHolder(itemView);
                 return vh;
             }
-            else if (viewType == 3)
+            else if (viewType == MyWallListitems.TYPE_ADD_COMMENT)
             {
                 View itemView = LayoutInflater.From(parent.Context).Inflate(Resource.Layout.my_wall_add_comment_layout, parent, false);
 
@@ -73,7 +73,7 @@ namespace Trigger.Droid
 
             switch (type)
             {
-                case 1:
+                case MyWallListitems.TYPE_PARENT:
                     var item = (CommentParent)MyWallCommentList[position];
 
                     var vh = holder as AdapterWallParentCommentsViewHolder;
@@ -174,7 +174,7 @@ namespace Trigger.Droid
                     }
 
                     break;
-                case 2:
+                case MyWallListitems.TYPE_CHILD:
                     var itemChild = (CommentChild)MyWallCommentList[position];
 
                     var vhChlid = holder as AdapterWallChildCommentsViewHolder;
@@ -223,7 +223,7 @@ namespace Trigger.Droid
                     SetLikeDataChild(vhChlid, itemChild.ChildComments);
 
                     break;
-                case 3:
+                case MyWallListitems.TYPE_ADD_COMMENT:
 
                     var vhAddComment = holder as AdapterWallAddCommentViewHolder;
 

@@ -86,11 +86,11 @@ namespace Trigger.Droid
         {
             if (SharedPreference.GetBoolean(this, "DarkMode"))
             {
-                DefaultNightMode = (int)AppCompatDelegate.ModeNightYes;
+                DefaultNightMode = AppCompatDelegate.ModeNightYes;
             }
             else
             {
-                DefaultNightMode = (int)AppCompatDelegate.ModeNightNo;
+                DefaultNightMode = AppCompatDelegate.ModeNightNo;
             }
         }
 

@@ -104,7 +104,7 @@ namespace Trigger.Droid
         private void UIReferences(View view)
         {
             recyclerViewOfflineEvaluation = view.FindViewById<RecyclerView>(Resource.Id.recyclerViewOfflineEvaluation);
-            SparksLinearLayout = (Android.Widget.LinearLayout)view.FindViewById<Android.Widget.LinearLayout>(Resource.Id.SparksLinearLayout);
+            SparksLinearLayout = view.FindViewById<Android.Widget.LinearLayout>(Resource.Id.SparksLinearLayout);
             NoDataTextView = view.FindViewById<Android.Widget.TextView>(Resource.Id.SparksNoDataTextView);
         }
 

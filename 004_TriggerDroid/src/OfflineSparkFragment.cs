@@ -72,7 +72,7 @@ namespace Trigger.Droid
         {
             recyclerViewOfflineSpark = _view.FindViewById<RecyclerView>(Resource.Id.recyclerViewOfflineSpark);
             NoDataTextView = _view.FindViewById<Android.Widget.TextView>(Resource.Id.SparksNoDataTextView);
-            SparksLinearLayout = (Android.Widget.LinearLayout)_view.FindViewById<Android.Widget.LinearLayout>(Resource.Id.SparksLinearLayout);
+            SparksLinearLayout = _view.FindViewById<Android.Widget.LinearLayout>(Resource.Id.SparksLinearLayout);
         }
 
         public async void SetAdapter()

@@ -596,23 +596,22 @@ namespace Trigger.Droid
             };
             primaryAxis.LabelStyle.TextColor = Colors.GetColor(this, Resource.Color.app_color_black);
             sfChart.PrimaryAxis = primaryAxis;
-            var categorizedAxis = (CategoryAxis)sfChart.PrimaryAxis;
-            categorizedAxis.LabelPlacement = LabelPlacement.BetweenTicks;
+            primaryAxis.LabelPlacement = LabelPlacement.BetweenTicks;
             sfChart.PrimaryAxis.EdgeLabelsDrawingMode = EdgeLabelsDrawingMode.Center;
             sfChart.PrimaryAxis.LabelStyle.Typeface = ResourcesCompat.GetFont(this, Resource.Font.muli_bold);
             var behavior = new ChartZoomPanBehavior();
             sfChart.Behaviors.Add(behavior);
             sfChart.HorizontalScrollBarEnabled = true;
-            RangeAxisBase rangeAxisBase = new NumericalAxis
+            var secondaryAxis = new NumericalAxis
             {
             };
-            rangeAxisBase.LabelStyle.TextColor = Colors.GetColor(this, Resource.Color.app_color_black);
-            ((NumericalAxis)rangeAxisBase).Minimum = 0;
-            ((NumericalAxis)rangeAxisBase).Maximum = 60;
-            rangeAxisBase.MajorTickStyle.TickSize = 1;
-            rangeAxisBase.MajorTickStyle.StrokeWidth = 3;
-            rangeAxisBase.MajorTickStyle.StrokeColor = Android.Graphics.Color.Blue;
-            sfChart.SecondaryAxis = rangeAxisBase;
+            secondaryAxis.LabelStyle.TextColor = Colors.GetColor(this, Resource.Color.app_color_black);
+            secondaryAxis.Minimum = 0;
+            secondaryAxis.Maximum = 60;
+            secondaryAxis.MajorTickStyle.TickSize = 1;
+            secondaryAxis.MajorTickStyle.StrokeWidth = 3;
+            secondaryAxis.MajorTickStyle.StrokeColor = Android.Graphics.Color.Blue;
+            sfChart.SecondaryAxis = secondaryAxis;
             sfChart.SecondaryAxis.OpposedPosition = true;
             sfChart.SecondaryAxis.MaximumLabels = 5;
             sfChart.SecondaryAxis.Visibility = Com.Syncfusion.Charts.Visibility.Collapsed;
