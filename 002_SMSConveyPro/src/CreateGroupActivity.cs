@@ -117,14 +117,12 @@ namespace SMSConveyPro
 
                     var isActive = Intent.GetStringExtra("ISActive");
 
-                    var filterString = Intent.GetStringExtra("FilterString");
-
                     // isActive must not be null in edit mode. Any value other than exactly "Y"
                     // leaves the switch off.
                     activeGroupSwitch.Checked = isActive.Equals("Y");
 
                     groupName.Text = Intent.GetStringExtra("GroupName");
-                    this.filterString.Text = Intent.GetStringExtra("FilterString");
+                    filterString.Text = Intent.GetStringExtra("FilterString");
 
                     receivedPhoneNo.Text = receivedNo;
                     sendPhoneNo.Text = sendNo;
@@ -220,9 +218,7 @@ namespace SMSConveyPro
                 if (uri != null)
                 {
                     ContentResolver cr = this.ContentResolver;
-                    string[] projection = { "data1", "vnd.android.cursor.dir/phone_v2" };
-                    // The projection array is built but not passed, so the query returns every
-                    // column.
+                    // No projection is passed, so the query returns every column.
                     Android.Database.ICursor cur = cr.Query(uri, null, null, null, null);
 
                     // Assumes the picked contact row exists. If the cursor is empty, the following

@@ -75,9 +75,7 @@ namespace SMSConveyPro
                 string channelId = "smsconvey";
                 string channelName = "bravelin";
 
-                Notification.Builder notification = null;
-
-                notification = new Notification.Builder(context);
+                Notification.Builder notification = new Notification.Builder(context);
                 if (Build.VERSION.SdkInt >= BuildVersionCodes.O)
                 {
                     notificationManager.CreateNotificationChannel(new NotificationChannel(channelId, channelName, NotificationImportance.Default));

@@ -107,10 +107,7 @@ namespace Trigger.Droid
 
             mTextViewMyOrganizationtoDate.Text = "My Organization " + YearSuffix.GetYearToDate(((ManagerDashboardFragment)ParentFragment).GetSelectedYear());
 
-            System.Collections.Generic.List<LstGraphTodayOrgRpt> mLstGraphTodayOrgRpt;
-            
-            System.Collections.Generic.List<LstGraphTodayOrgRpt> mResultLstGraphTodayOrgRpt = await App.Database.GetAllRecord<LstGraphTodayOrgRpt>();
-            mLstGraphTodayOrgRpt = mResultLstGraphTodayOrgRpt;
+            System.Collections.Generic.List<LstGraphTodayOrgRpt> mLstGraphTodayOrgRpt = await App.Database.GetAllRecord<LstGraphTodayOrgRpt>();
 
             // An empty or null table leaves the chart area and the completed/pending text unset.
             if (mLstGraphTodayOrgRpt != null && mLstGraphTodayOrgRpt.Count > 0)
