@@ -15,7 +15,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Process = Android.OS.Process;
 using AndroidX.Core.Content;
-using AndroidX.Core.Content.Res;
+using AndroidX.Core.Content.Resources;
 using Android.Content;
 using Xamarin.Essentials;
 using ImageViews.Rounded;

@@ -29,7 +29,7 @@ namespace AndroidX.Core.Content
     }
 }
 
-namespace AndroidX.Core.Content.Res
+namespace AndroidX.Core.Content.Resources
 {
     public class ResourcesCompat : Java.Lang.Object
     {
@@ -37,16 +37,6 @@ namespace AndroidX.Core.Content.Res
         {
             return Typeface.Default;
         }
-    }
-}
-
-namespace AndroidX.Core.Content.Resources
-{
-    /// <summary>
-    /// The same helper under the namespace some callers use.
-    /// </summary>
-    public class ResourcesCompat : AndroidX.Core.Content.Res.ResourcesCompat
-    {
     }
 }
 
