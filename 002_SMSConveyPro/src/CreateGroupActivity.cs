@@ -291,16 +291,16 @@ namespace SMSConveyPro
             EditText edit = new EditText(this);
             edit.InputType = InputTypes.ClassPhone;
             edit.LayoutParameters = lp;
-            edit.Click += Test_Click;
+            edit.Click += AddedPhoneEdit_Click;
             linear.AddView(edit, 5);
         }
 
-        private void Test_Click(object sender, EventArgs e)
+        private void AddedPhoneEdit_Click(object sender, EventArgs e)
         {
 
         }
 
-        private void Test_Touch(object sender, View.TouchEventArgs e)
+        private void AddedPhoneEdit_Touch(object sender, View.TouchEventArgs e)
         {
 
         }
