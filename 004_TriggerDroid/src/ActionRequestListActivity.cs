@@ -82,7 +82,7 @@ namespace Trigger.Droid
                 {
                     Progress.Show(this);
                     var response = await GetRequests(SharedPreference.GetString(this, "authorizationKey"));
-                    if (response.Status == 401)
+                    if (response.Status == AppConstant.UnAuthorizedStatusCode)
                     {
                         // After a successful refresh the same call runs again.
                         if (await App.RefreshAuthorityToken.RefreshToken(this))
@@ -91,13 +91,13 @@ namespace Trigger.Droid
                         }
                         return;
                     }
-                    else if (response.Status == 402)
+                    else if (response.Status == AppConstant.UnAuthorizedAccessStatusCode)
                     {
                         new SignOut(this).ShowAlert(response.Message);
                         return;
                     }
                     // Any other status means no request yet.
-                    _requestList = response.Status == 200 && response.Requests != null ? response.Requests : new List<T>();
+                    _requestList = response.Status == AppConstant.SuccessStatusCode && response.Requests != null ? response.Requests : new List<T>();
                     ShowRequests(true);
                 }
                 else

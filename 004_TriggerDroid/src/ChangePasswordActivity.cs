@@ -139,19 +139,19 @@ namespace Trigger.Droid
 
                     // On success the server message is shown and analytics are recorded. The user
                     // is then sent to sign-in, because the password has changed.
-                    if (response.Status == 200)
+                    if (response.Status == AppConstant.SuccessStatusCode)
                     {
                         ToastWrapper.ShowToast(this, response.Message);
                         await AnalyticsChangePassword();
                         await LoginRoute.GoToLogin(this);
                     }
-                    else if (response.Status == 401)
+                    else if (response.Status == AppConstant.UnAuthorizedStatusCode)
                     {
                         // A 401 means the token has expired. RefreshToken sends this same model
                         // again after a successful refresh.
                         RefreshToken();
                     }
-                    else if (response.Status == 402)
+                    else if (response.Status == AppConstant.UnAuthorizedAccessStatusCode)
                     {
                         // A 402 means the server forces a sign-out. The alert shows the server's
                         // message.

@@ -152,20 +152,20 @@ namespace Trigger.Droid
                     var response = await App.ApiCallHelper.ContactSupportApiCall(SharedPreference.GetString(this, "authorizationKey"),
                        _contactSupportRequestModel);
 
-                    if (response.Status == 200)
+                    if (response.Status == AppConstant.SuccessStatusCode)
                     {
                         ToastWrapper.ShowToast(this, response.Message);
                         // On success the screen closes and the user returns to the previous
                         // screen.
                         Finish();
                     }
-                    else if (response.Status == 401)
+                    else if (response.Status == AppConstant.UnAuthorizedStatusCode)
                     {
                         // A 401 means the token has expired. RefreshToken sends the same request
                         // again after a successful refresh.
                         RefreshToken();
                     }
-                    else if (response.Status == 402)
+                    else if (response.Status == AppConstant.UnAuthorizedAccessStatusCode)
                     {
                         // A 402 means the server forces a sign-out, with its message shown in the
                         // alert.

@@ -127,7 +127,7 @@ namespace Trigger.Droid
                     Progress.Show(this);
                     GetDraftedEvaluationResponseModel response = await App.ApiCallHelper.GetDraftedEvaluation(SharedPreference.GetString(this, "authorizationKey"), SharedPreference.GetInt(this, "userId"));
                     await App.Database.ClearTable("CommentDetail");
-                    if (response.Status == 200)
+                    if (response.Status == AppConstant.SuccessStatusCode)
                     {
                         List<EvaluationEmployeeData> employees = await App.Database.GetAllRecord<EvaluationEmployeeData>();
                         foreach (PublishAssessmentRequestModel draft in response.DraftedEvaluationList)
@@ -154,7 +154,7 @@ namespace Trigger.Droid
                             await App.Database.InsertAsync(remark);
                         }
                     }
-                    else if (response.Status == 401)
+                    else if (response.Status == AppConstant.UnAuthorizedStatusCode)
                     {
                         if (await App.RefreshAuthorityToken.RefreshToken(this))
                         {
@@ -162,7 +162,7 @@ namespace Trigger.Droid
                         }
                         return;
                     }
-                    else if (response.Status == 402 || response.Status == 403)
+                    else if (response.Status == AppConstant.UnAuthorizedAccessStatusCode || response.Status == AppConstant.PermissionChangedStatusCode)
                     {
                         SignOut signOut = new SignOut(this);
                         signOut.ShowAlert(response.Message);
@@ -261,7 +261,7 @@ namespace Trigger.Droid
                 {
                     Progress.Show(this);
                     ModelDeleteAttachmentResponse response = await App.ApiCallHelper.EditCommentApiCall(SharedPreference.GetString(this, "authorizationKey"), modelEditCommentRequest);
-                    if (response.Status == 200)
+                    if (response.Status == AppConstant.SuccessStatusCode)
                     {
                         // The stored comment takes the server's copy; the relation to the viewer
                         // is known only here.
@@ -275,14 +275,14 @@ namespace Trigger.Droid
                         ToastWrapper.ShowToast(this, response.Message);
                         SetAdapter();
                     }
-                    else if (response.Status == 401)
+                    else if (response.Status == AppConstant.UnAuthorizedStatusCode)
                     {
                         if (await App.RefreshAuthorityToken.RefreshToken(this))
                         {
                             await EditComment(modelEditCommentRequest);
                         }
                     }
-                    else if (response.Status == 402 || response.Status == 403)
+                    else if (response.Status == AppConstant.UnAuthorizedAccessStatusCode || response.Status == AppConstant.PermissionChangedStatusCode)
                     {
                         SignOut signOut = new SignOut(this);
                         signOut.ShowAlert(response.Message);
@@ -329,7 +329,7 @@ namespace Trigger.Droid
                             RemarkId = remarkId,
                             UpdatedBy = SharedPreference.GetInt(this, "userId")
                         });
-                        if (response.Status != 200)
+                        if (response.Status != AppConstant.SuccessStatusCode)
                         {
                             break;
                         }
@@ -338,7 +338,7 @@ namespace Trigger.Droid
                     {
                         return;
                     }
-                    if (response.Status == 200)
+                    if (response.Status == AppConstant.SuccessStatusCode)
                     {
                         remark.Performance = remark.PerformanceDocumentName = remark.PerformanceCloudFilePath = null;
                         remark.Attitude = remark.AttitudeDocumentName = remark.AttitudeCloudFilePath = null;
@@ -348,14 +348,14 @@ namespace Trigger.Droid
                         ToastWrapper.ShowToast(this, response.Message);
                         SetAdapter();
                     }
-                    else if (response.Status == 401)
+                    else if (response.Status == AppConstant.UnAuthorizedStatusCode)
                     {
                         if (await App.RefreshAuthorityToken.RefreshToken(this))
                         {
                             ServiceCallDeleteComment(remark);
                         }
                     }
-                    else if (response.Status == 402 || response.Status == 403)
+                    else if (response.Status == AppConstant.UnAuthorizedAccessStatusCode || response.Status == AppConstant.PermissionChangedStatusCode)
                     {
                         SignOut signOut = new SignOut(this);
                         signOut.ShowAlert(response.Message);
@@ -405,7 +405,7 @@ namespace Trigger.Droid
                         UpdatedBy = SharedPreference.GetInt(this, "userId")
                     };
                     ModelCommonResponse response = await App.ApiCallHelper.SendEvaluationComment(SharedPreference.GetString(this, "authorizationKey"), request);
-                    if (response.Status == 200)
+                    if (response.Status == AppConstant.SuccessStatusCode)
                     {
                         switch (comment)
                         {
@@ -418,14 +418,14 @@ namespace Trigger.Droid
                         ToastWrapper.ShowToast(this, response.Message);
                         SetAdapter();
                     }
-                    else if (response.Status == 401)
+                    else if (response.Status == AppConstant.UnAuthorizedStatusCode)
                     {
                         if (await App.RefreshAuthorityToken.RefreshToken(this))
                         {
                             ServiceCallSendComment(remark, comment);
                         }
                     }
-                    else if (response.Status == 402 || response.Status == 403)
+                    else if (response.Status == AppConstant.UnAuthorizedAccessStatusCode || response.Status == AppConstant.PermissionChangedStatusCode)
                     {
                         SignOut signOut = new SignOut(this);
                         signOut.ShowAlert(response.Message);
@@ -465,7 +465,7 @@ namespace Trigger.Droid
                 {
                     Progress.Show(this);
                     ModelAssessmentResponse response = await App.ApiCallHelper.GetEmailPreview(SharedPreference.GetString(this, "authorizationKey"), _selectedRemark.AssessmentId, _selectedRemark.EmpId);
-                    if (response.Status == 200)
+                    if (response.Status == AppConstant.SuccessStatusCode)
                     {
                         _scoreCardData = response.ScoreCardDataList[0];
                         if (_scoreCardData.SendTrigger)
@@ -479,14 +479,14 @@ namespace Trigger.Droid
                             ServiceCallPublishAssessment((int)IsEmailSentForSparkEvaluation.NotSent);
                         }
                     }
-                    else if (response.Status == 401)
+                    else if (response.Status == AppConstant.UnAuthorizedStatusCode)
                     {
                         if (await App.RefreshAuthorityToken.RefreshToken(this))
                         {
                             ServiceCallEmailPreview();
                         }
                     }
-                    else if (response.Status == 402 || response.Status == 403)
+                    else if (response.Status == AppConstant.UnAuthorizedAccessStatusCode || response.Status == AppConstant.PermissionChangedStatusCode)
                     {
                         SignOut signOut = new SignOut(this);
                         signOut.ShowAlert(response.Message);
@@ -538,7 +538,7 @@ namespace Trigger.Droid
                     request.AssessmentDate = DateTime.Now.ToString("MM-dd-yyyy HH:mm:ss", new CultureInfo("en-US"));
                     request.IsTriggerSent = isTriggerSent;
                     ModelAssessmentResponse response = await App.ApiCallHelper.PublishAssessment(SharedPreference.GetString(this, "authorizationKey"), request);
-                    if (response.Status == 200)
+                    if (response.Status == AppConstant.SuccessStatusCode)
                     {
                         await App.Database.ClearTable("ScoreCardDetail");
                         ScoreCardData scoreCardData = response.ScoreCardDataList[0];
@@ -556,14 +556,14 @@ namespace Trigger.Droid
                         ToastWrapper.ShowToast(this, response.Message);
                         OpenSurveyScreen(scoreCardData.IsSurveyActive, scoreCardData.IsSurveyMandatory);
                     }
-                    else if (response.Status == 401)
+                    else if (response.Status == AppConstant.UnAuthorizedStatusCode)
                     {
                         if (await App.RefreshAuthorityToken.RefreshToken(this))
                         {
                             ServiceCallPublishAssessment(isTriggerSent);
                         }
                     }
-                    else if (response.Status == 402 || response.Status == 403)
+                    else if (response.Status == AppConstant.UnAuthorizedAccessStatusCode || response.Status == AppConstant.PermissionChangedStatusCode)
                     {
                         SignOut signOut = new SignOut(this);
                         signOut.ShowAlert(response.Message);
@@ -620,7 +620,7 @@ namespace Trigger.Droid
                 {
                     Progress.Show(this);
                     SurveyResponseModel response = await App.ApiCallHelper.GetCurrentActiveSurvey(SharedPreference.GetString(this, "authorizationKey"));
-                    if (response.Status == 200 && response.SurveyData != null)
+                    if (response.Status == AppConstant.SuccessStatusCode && response.SurveyData != null)
                     {
                         _surveyId = response.SurveyData.SurveyId;
                         _commentsRecyclerView.Visibility = ViewStates.Gone;
@@ -631,14 +631,14 @@ namespace Trigger.Droid
                             response.SurveyData.Description, isSurveyMandatory, true);
                         SupportFragmentManager.BeginTransaction().Replace(Resource.Id.surveyFrameLayout, surveyFragment, "fragmentSurvey").Commit();
                     }
-                    else if (response.Status == 401)
+                    else if (response.Status == AppConstant.UnAuthorizedStatusCode)
                     {
                         if (await App.RefreshAuthorityToken.RefreshToken(this))
                         {
                             ServiceCallGetSurvey(isSurveyMandatory);
                         }
                     }
-                    else if (response.Status == 402 || response.Status == 403)
+                    else if (response.Status == AppConstant.UnAuthorizedAccessStatusCode || response.Status == AppConstant.PermissionChangedStatusCode)
                     {
                         SignOut signOut = new SignOut(this);
                         signOut.ShowAlert(response.Message);
@@ -686,19 +686,19 @@ namespace Trigger.Droid
                 {
                     Progress.Show(this);
                     ModelCommonResponse response = await App.ApiCallHelper.SubmitSurveyForm(SharedPreference.GetString(this, "authorizationKey"), _surveyFormRequest);
-                    if (response.Status == 200)
+                    if (response.Status == AppConstant.SuccessStatusCode)
                     {
                         ToastWrapper.ShowToast(this, response.Message);
                         GoToScoreScreen();
                     }
-                    else if (response.Status == 401)
+                    else if (response.Status == AppConstant.UnAuthorizedStatusCode)
                     {
                         if (await App.RefreshAuthorityToken.RefreshToken(this))
                         {
                             ServiceCallSubmitSurveyForm();
                         }
                     }
-                    else if (response.Status == 402 || response.Status == 403)
+                    else if (response.Status == AppConstant.UnAuthorizedAccessStatusCode || response.Status == AppConstant.PermissionChangedStatusCode)
                     {
                         SignOut signOut = new SignOut(this);
                         signOut.ShowAlert(response.Message);

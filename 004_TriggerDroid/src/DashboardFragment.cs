@@ -33,7 +33,7 @@ namespace Trigger.Droid
                     queryParams.Add("rowsOfPage", 20.ToString());
 
                     var response = await App.ApiCallHelper.GetNotificationDataApiCall(SharedPreference.GetString(Activity, "authorizationKey"), SharedPreference.GetInt(Activity, "employeeId"), queryParams);
-                    if (response.status == 200)
+                    if (response.status == AppConstant.SuccessStatusCode)
                     {
                         if (response.notificationData != null && response.notificationData.Count > 0)
                         {
@@ -52,13 +52,13 @@ namespace Trigger.Droid
                         // list is empty or null.
                         SetDashboard(_selectedPosition);
                     }
-                    else if (response.status == 401)
+                    else if (response.status == AppConstant.UnAuthorizedStatusCode)
                     {
                         // On success, the token refresh calls this method again, and that call
                         // then shows the dashboard. If the refresh fails, no dashboard is set.
                         RefreshToken();
                     }
-                    else if (response.status == 402)
+                    else if (response.status == AppConstant.UnAuthorizedAccessStatusCode)
                     {
                         new SignOut(Activity).ShowAlert(response.message);
                     }

@@ -123,20 +123,20 @@ namespace Trigger.Droid
                         (status, message) = await DeleteSparkAttachment();
                     }
 
-                    if (status == 200)
+                    if (status == AppConstant.SuccessStatusCode)
                     {
                         ToastWrapper.ShowToast(Activity, message);
                         Dismiss();
                         _deleteAttachmentListener.OnDeleteAttachment();
                     }
-                    else if (status == 401)
+                    else if (status == AppConstant.UnAuthorizedStatusCode)
                     {
                         if (await App.RefreshAuthorityToken.RefreshToken(Activity))
                         {
                             await DeleteAttachmentServiceCall();
                         }
                     }
-                    else if (status == 402 || status == 403)
+                    else if (status == AppConstant.UnAuthorizedAccessStatusCode || status == AppConstant.PermissionChangedStatusCode)
                     {
                         SignOut signOut = new SignOut(Activity);
                         signOut.ShowAlert(message);
@@ -181,7 +181,7 @@ namespace Trigger.Droid
                 UpdatedBy = SharedPreference.GetInt(Activity, "userId")
             };
             ModelDeleteAttachmentResponse response = await App.ApiCallHelper.DeleteAttachmentApiCall(SharedPreference.GetString(Activity, "authorizationKey"), request);
-            if (response.Status == 200)
+            if (response.Status == AppConstant.SuccessStatusCode)
             {
                 if (remark.PerformanceDocumentName == _documentName) remark.PerformanceDocumentName = null;
                 if (remark.AttitudeDocumentName == _documentName) remark.AttitudeDocumentName = null;
@@ -203,7 +203,7 @@ namespace Trigger.Droid
                 UpdatedBy = SharedPreference.GetInt(Activity, "userId")
             };
             SparkDeleteAttachmentResponseModel response = await App.ApiCallHelper.SparkDeleteAttachmentApiCall(SharedPreference.GetString(Activity, "authorizationKey"), request);
-            if (response.Status == 200)
+            if (response.Status == AppConstant.SuccessStatusCode)
             {
                 sparkData.DocumentName = null;
                 await App.Database.UpdateAsync(sparkData);

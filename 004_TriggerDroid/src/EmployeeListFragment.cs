@@ -262,7 +262,7 @@ namespace Trigger.Droid
                 {
                     Progress.Show(Activity);
                     TeamMemberFilterResponseModel response = await App.ApiCallHelper.GetTeamMemberFilter(SharedPreference.GetString(Activity, "authorizationKey"));
-                    if (response.Status == 200)
+                    if (response.Status == AppConstant.SuccessStatusCode)
                     {
                         if (response.FilterData != null)
                         {
@@ -293,11 +293,11 @@ namespace Trigger.Droid
                         }
                         await GetColumnConfigServiceCall();
                     }
-                    else if (response.Status == 401)
+                    else if (response.Status == AppConstant.UnAuthorizedStatusCode)
                     {
                         await RefreshToken(_filterDataCall);
                     }
-                    else if (response.Status == 402)
+                    else if (response.Status == AppConstant.UnAuthorizedAccessStatusCode)
                     {
                         new SignOut(Activity).ShowAlert(response.Message);
                     }
@@ -332,12 +332,12 @@ namespace Trigger.Droid
                     Progress.Show(Activity);
                     ColumnConfigResponseModel response = await App.ApiCallHelper.GetColumnConfigEmployeeWise(SharedPreference.GetString(Activity, "authorizationKey"),
                         SharedPreference.GetInt(Activity, "companyId"), SharedPreference.GetInt(Activity, "employeeId"));
-                    if (response.Status == 401)
+                    if (response.Status == AppConstant.UnAuthorizedStatusCode)
                     {
                         await RefreshToken(_columnConfigCall);
                         return;
                     }
-                    else if (response.Status == 402)
+                    else if (response.Status == AppConstant.UnAuthorizedAccessStatusCode)
                     {
                         new SignOut(Activity).ShowAlert(response.Message);
                         return;
@@ -413,15 +413,15 @@ namespace Trigger.Droid
                             _employeeListConfig.Month, _employeeListConfig.Grade, _employeeListConfig.PageNumber, searchText, departmentIds);
                     }
 
-                    if (response.Status == 200)
+                    if (response.Status == AppConstant.SuccessStatusCode)
                     {
                         SetEmployeeList(response.EmployeeData ?? new List<EmployeeData>());
                     }
-                    else if (response.Status == 401)
+                    else if (response.Status == AppConstant.UnAuthorizedStatusCode)
                     {
                         await RefreshToken(_employeeListCall);
                     }
-                    else if (response.Status == 402)
+                    else if (response.Status == AppConstant.UnAuthorizedAccessStatusCode)
                     {
                         new SignOut(Activity).ShowAlert(response.Message);
                     }
@@ -553,18 +553,18 @@ namespace Trigger.Droid
                     };
                     ModelCommonResponse response = await App.ApiCallHelper.ChangeSalaryApiCall(SharedPreference.GetString(Activity, "authorizationKey"),
                         SharedPreference.GetInt(Activity, "userId"), request);
-                    if (response.Status == 200)
+                    if (response.Status == AppConstant.SuccessStatusCode)
                     {
                         _salaryEmployee.CurrentSalary = request.CurrentSalary;
                         ((EmployeeDataChild)_salaryEmployee.items).CurrentSalary = request.CurrentSalary;
                         _employeeListAdapter.NotifyDataSetChanged();
                         ToastWrapper.ShowToast(Activity, response.Message);
                     }
-                    else if (response.Status == 401)
+                    else if (response.Status == AppConstant.UnAuthorizedStatusCode)
                     {
                         await RefreshToken(_changeSalaryCall);
                     }
-                    else if (response.Status == 402)
+                    else if (response.Status == AppConstant.UnAuthorizedAccessStatusCode)
                     {
                         new SignOut(Activity).ShowAlert(response.Message);
                     }

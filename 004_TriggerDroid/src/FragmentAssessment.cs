@@ -103,16 +103,16 @@ namespace Trigger.Droid
                     Progress.Show(Activity);
                     ModelAssessmentResponse modelAssessmentResponse =
                         await App.ApiCallHelper.DraftEvalutionAssessmentApiCall(SharedPreference.GetString(Activity, "authorizationKey"), _modelAssessmentRequest, _assessmentId);
-                    if (modelAssessmentResponse.Status == 200)
+                    if (modelAssessmentResponse.Status == AppConstant.SuccessStatusCode)
                     {
                         ToastWrapper.ShowToast(Activity, modelAssessmentResponse.Message);
                         MainActivity parentActivity = (MainActivity)Activity;
                         parentActivity.RedirectToDashboard();
                     }
-                    else if (modelAssessmentResponse.Status == 401)
+                    else if (modelAssessmentResponse.Status == AppConstant.UnAuthorizedStatusCode)
                     {
                         await RefreshToken(_saveDraft);
-                    }else if (modelAssessmentResponse.Status == 402 || modelAssessmentResponse.Status == 403)
+                    }else if (modelAssessmentResponse.Status == AppConstant.UnAuthorizedAccessStatusCode || modelAssessmentResponse.Status == AppConstant.PermissionChangedStatusCode)
                     {
                         SignOut signOut = new SignOut(Activity);
                         signOut.ShowAlert(modelAssessmentResponse.Message);
@@ -983,16 +983,16 @@ namespace Trigger.Droid
                     ModelCommonResponse modelCommonResponse =
                         await App.ApiCallHelper.SendEvaluationEmail(SharedPreference.GetString(Activity, "authorizationKey"),
                                                                      _sendEmailActionWiseRequest);
-                    if (modelCommonResponse.Status == 200)
+                    if (modelCommonResponse.Status == AppConstant.SuccessStatusCode)
                     {
                         ToastWrapper.ShowToast(Activity, modelCommonResponse.Message);
                         OpenSurveyScreen();
                     }
-                    else if (modelCommonResponse.Status == 401)
+                    else if (modelCommonResponse.Status == AppConstant.UnAuthorizedStatusCode)
                     {
                         RefreshToken();
                     }
-                    else if (modelCommonResponse.Status == 402)
+                    else if (modelCommonResponse.Status == AppConstant.UnAuthorizedAccessStatusCode)
                     {
                         SignOut signOut = new SignOut(Activity);
                         signOut.ShowAlert(modelCommonResponse.Message);
@@ -1031,7 +1031,7 @@ namespace Trigger.Droid
                     await App.Database.ClearTable("ScoreCardDetail");
                     SharedPreference.SetString(Activity, "Comment", string.Empty);
                     SharedPreference.SetString(Activity, "Remark", string.Empty);
-                    if (modelAssessmentResponse.Status == 200)
+                    if (modelAssessmentResponse.Status == AppConstant.SuccessStatusCode)
                     {
                         isAssessmentCall = false;
                         // The local copy is removed only after a 200. On any other status it stays
@@ -1092,11 +1092,11 @@ namespace Trigger.Droid
                     }
                     else
                     {
-                        if (modelAssessmentResponse.Status == 401)
+                        if (modelAssessmentResponse.Status == AppConstant.UnAuthorizedStatusCode)
                         {
                             RefreshToken();
                         }
-                        else if (modelAssessmentResponse.Status == 402 || modelAssessmentResponse.Status == 403)
+                        else if (modelAssessmentResponse.Status == AppConstant.UnAuthorizedAccessStatusCode || modelAssessmentResponse.Status == AppConstant.PermissionChangedStatusCode)
                         {
                             SignOut signOut = new SignOut(Activity);
                             signOut.ShowAlert(modelAssessmentResponse.Message);
@@ -1191,7 +1191,7 @@ namespace Trigger.Droid
                     ModelEvaluatioEmployeesResponse modelEvaluatioEmployeesResponse =
                         await App.ApiCallHelper.GetAssessmentEmployeeListApiCall(SharedPreference.GetString(Activity, "authorizationKey"), 
                         SharedPreference.GetInt(Activity,"companyId"), SharedPreference.GetInt(Activity, "employeeId"));
-                    if (modelEvaluatioEmployeesResponse.Status == 200)
+                    if (modelEvaluatioEmployeesResponse.Status == AppConstant.SuccessStatusCode)
                     {
                         await App.Database.ClearTable("EvaluationEmployeeListDetail");
                         // The cached employee list is replaced only when the server answers 200,
@@ -1206,11 +1206,11 @@ namespace Trigger.Droid
                     }
                     else
                     {
-                        if (modelEvaluatioEmployeesResponse.Status == 401)
+                        if (modelEvaluatioEmployeesResponse.Status == AppConstant.UnAuthorizedStatusCode)
                         {
                             await RefreshToken(_employeeCall);
                         }
-                        else if (modelEvaluatioEmployeesResponse.Status == 402 || modelEvaluatioEmployeesResponse.Status == 403)
+                        else if (modelEvaluatioEmployeesResponse.Status == AppConstant.UnAuthorizedAccessStatusCode || modelEvaluatioEmployeesResponse.Status == AppConstant.PermissionChangedStatusCode)
                         {
                             SignOut signOut = new SignOut(Activity);
                             signOut.ShowAlert(modelEvaluatioEmployeesResponse.Message);
@@ -1345,7 +1345,7 @@ namespace Trigger.Droid
                     // reply still leaves the local question and answer store empty.
                     await App.Database.ClearTable("QuestionDetail");
                     await App.Database.ClearTable("AnswerDetail");
-                    if (modelQuestionListResponse.Status == 200)
+                    if (modelQuestionListResponse.Status == AppConstant.SuccessStatusCode)
                     {
                         _totalQuestionCount = 0;
                         foreach (CategoryData categoryData in modelQuestionListResponse.CategoryDataList)
@@ -1414,11 +1414,11 @@ namespace Trigger.Droid
                     }
                     else
                     {
-                        if (modelQuestionListResponse.Status == 401)
+                        if (modelQuestionListResponse.Status == AppConstant.UnAuthorizedStatusCode)
                         {
                             await RefreshToken(_questionCall);
                         }
-                        else if (modelQuestionListResponse.Status == 402)
+                        else if (modelQuestionListResponse.Status == AppConstant.UnAuthorizedAccessStatusCode)
                         {
                             SignOut signOut = new SignOut(Activity);
                             signOut.ShowAlert(modelQuestionListResponse.Message);
@@ -1454,7 +1454,7 @@ namespace Trigger.Droid
                     Progress.Show(Activity);
                     SurveyResponseModel surveyResponseModel = await App.ApiCallHelper.GetCurrentActiveSurvey
                             (SharedPreference.GetString(Activity, "authorizationKey"));
-                    if (surveyResponseModel.Status == 200)
+                    if (surveyResponseModel.Status == AppConstant.SuccessStatusCode)
                     {
                         // A 200 with no survey data leaves the user on this screen with no
                         // navigation.
@@ -1467,11 +1467,11 @@ namespace Trigger.Droid
                     }
                     else
                     {
-                        if (surveyResponseModel.Status == 401)
+                        if (surveyResponseModel.Status == AppConstant.UnAuthorizedStatusCode)
                         {
                             await RefreshToken(_getSurvey);
                         }
-                        else if (surveyResponseModel.Status == 402 || surveyResponseModel.Status == 403)
+                        else if (surveyResponseModel.Status == AppConstant.UnAuthorizedAccessStatusCode || surveyResponseModel.Status == AppConstant.PermissionChangedStatusCode)
                         {
                             SignOut signOut = new SignOut(Activity);
                             signOut.ShowAlert(surveyResponseModel.Message);
@@ -1510,18 +1510,18 @@ namespace Trigger.Droid
                     Progress.Show(Activity);
                     ModelCommonResponse modelCommonResponse = await App.ApiCallHelper.SubmitSurveyForm
                             (SharedPreference.GetString(Activity, "authorizationKey"), _surveyFormRequest);
-                    if (modelCommonResponse.Status == 200)
+                    if (modelCommonResponse.Status == AppConstant.SuccessStatusCode)
                     {
                         ToastWrapper.ShowToast(Activity, modelCommonResponse.Message);
                         GoToScoreScreen();
                     }
                     else
                     {
-                        if (modelCommonResponse.Status == 401)
+                        if (modelCommonResponse.Status == AppConstant.UnAuthorizedStatusCode)
                         {
                             await RefreshToken(_submitSurvey);
                         }
-                        else if (modelCommonResponse.Status == 402 || modelCommonResponse.Status == 403)
+                        else if (modelCommonResponse.Status == AppConstant.UnAuthorizedAccessStatusCode || modelCommonResponse.Status == AppConstant.PermissionChangedStatusCode)
                         {
                             SignOut signOut = new SignOut(Activity);
                             signOut.ShowAlert(modelCommonResponse.Message);

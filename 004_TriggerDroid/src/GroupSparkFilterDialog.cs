@@ -100,7 +100,7 @@ namespace Trigger.Droid
 
                     SparkTeamMemberResponseModel apiResponse = await App.ApiCallHelper.GetGroupSparkFilterTeamMember(SharedPreference.GetString(Activity, "authorizationKey"), request);
 
-                    if (apiResponse.Status == 200)
+                    if (apiResponse.Status == AppConstant.SuccessStatusCode)
                     {
                         if (apiResponse.SparkTeamMemberData != null &&
                             apiResponse.SparkTeamMemberData.Count > 0)
@@ -135,14 +135,14 @@ namespace Trigger.Droid
                             ToastWrapper.ShowToast(Activity, "No Record Found");
                         }
                     }
-                    else if (apiResponse.Status == 401)
+                    else if (apiResponse.Status == AppConstant.UnAuthorizedStatusCode)
                     {
                         // After a successful refresh the same call runs again through the stored
                         // delegate, which rebuilds the request from the current _dimensionValues.
                         await RefreshToken(_getTeamMembersCall);
                     }
-                    else if (apiResponse.Status == 402 ||
-                             apiResponse.Status == 403)
+                    else if (apiResponse.Status == AppConstant.UnAuthorizedAccessStatusCode ||
+                             apiResponse.Status == AppConstant.PermissionChangedStatusCode)
                     {
                         // Status 402 and 403 both end the session through the sign-out alert.
                         new SignOut(Activity).ShowAlert(apiResponse.Message);

@@ -95,7 +95,7 @@ namespace Trigger.Droid
                     await App.Database.ClearTable("SparkClassificationDetail");
                     await App.Database.ClearTable("GroupSparkTeamMemberDetail");
 
-                    if (response.Status == 200)
+                    if (response.Status == AppConstant.SuccessStatusCode)
                     {
                         if (response.SparkCategoryDataList != null && response.SparkCategoryDataList.Count > 0)
                         {
@@ -108,11 +108,11 @@ namespace Trigger.Droid
                             await ClassificationServiceCall().ConfigureAwait(true);
                         }
                     }
-                    else if (response.Status == 401)
+                    else if (response.Status == AppConstant.UnAuthorizedStatusCode)
                     {
                         await RefreshToken(_sparkCategoryCall).ConfigureAwait(true);
                     }
-                    else if (response.Status == 402 || response.Status == 403)
+                    else if (response.Status == AppConstant.UnAuthorizedAccessStatusCode || response.Status == AppConstant.PermissionChangedStatusCode)
                     {
                         new SignOut(Activity).ShowAlert(response.Message);
                     }
@@ -157,7 +157,7 @@ namespace Trigger.Droid
                 if (CrossConnectivity.Current.IsConnected)
                 {
                     SparkClassificationListResponseModel response = await App.ApiCallHelper.GetSparkClassificationListApiCall(SharedPreference.GetString(Activity, "authorizationKey"), SharedPreference.GetInt(Activity, "companyId")).ConfigureAwait(true);
-                    if (response.Status == 200)
+                    if (response.Status == AppConstant.SuccessStatusCode)
                     {
                         if (response.SparkClassificationDataList != null && response.SparkClassificationDataList.Count > 0)
                         {
@@ -167,11 +167,11 @@ namespace Trigger.Droid
                             await AddNewSparkSetup().ConfigureAwait(true);
                         }
                     }
-                    else if (response.Status == 401)
+                    else if (response.Status == AppConstant.UnAuthorizedStatusCode)
                     {
                         await RefreshToken(_sparkClassifcationCall).ConfigureAwait(true);
                     }
-                    else if (response.Status == 402 || response.Status == 403)
+                    else if (response.Status == AppConstant.UnAuthorizedAccessStatusCode || response.Status == AppConstant.PermissionChangedStatusCode)
                     {
                         new SignOut(Activity).ShowAlert(response.Message);
                     }
@@ -207,7 +207,7 @@ namespace Trigger.Droid
 
                     await App.Database.ClearTable("GroupSparkFilterDetail").ConfigureAwait(true);
 
-                    if (response.Status == 200)
+                    if (response.Status == AppConstant.SuccessStatusCode)
                     {
                         if (response.GroupSparkFilterDataResponse != null)
                         {
@@ -225,11 +225,11 @@ namespace Trigger.Droid
                             OpenFilterDialog();
                         }
                     }
-                    else if (response.Status == 401)
+                    else if (response.Status == AppConstant.UnAuthorizedStatusCode)
                     {
                         await RefreshToken(_filterData).ConfigureAwait(true);
                     }
-                    else if (response.Status == 402 || response.Status == 403)
+                    else if (response.Status == AppConstant.UnAuthorizedAccessStatusCode || response.Status == AppConstant.PermissionChangedStatusCode)
                     {
                         new SignOut(Activity).ShowAlert(response.Message);
                     }
@@ -286,7 +286,7 @@ namespace Trigger.Droid
 
                     await App.Database.ClearTable("SparkTeamMemberDetail").ConfigureAwait(true);
 
-                    if (response.Status == 200)
+                    if (response.Status == AppConstant.SuccessStatusCode)
                     {
                         if (response.SparkTeamMemberData != null && response.SparkTeamMemberData.Count > 0)
                         {
@@ -316,11 +316,11 @@ namespace Trigger.Droid
                             groupSparkSelectionDialog.Show(ChildFragmentManager, "groupSparkSelectionDialog");
                         }
                     }
-                    else if (response.Status == 401)
+                    else if (response.Status == AppConstant.UnAuthorizedStatusCode)
                     {
                         await RefreshToken(_allTeamMembersCall).ConfigureAwait(true);
                     }
-                    else if (response.Status == 402 || response.Status == 403)
+                    else if (response.Status == AppConstant.UnAuthorizedAccessStatusCode || response.Status == AppConstant.PermissionChangedStatusCode)
                     {
                         new SignOut(Activity).ShowAlert(response.Message);
                     }
@@ -1003,7 +1003,7 @@ namespace Trigger.Droid
                 {
                     Progress.Show(Activity);
                     SparkDeleteAttachmentResponseModel response = await App.ApiCallHelper.AddNewSparkApiCall(SharedPreference.GetString(Activity, "authorizationKey"), _addNewSparkRequestModel).ConfigureAwait(true);
-                    if (response.Status == 200)
+                    if (response.Status == AppConstant.SuccessStatusCode)
                     {
                         _responseMessage = response.Message;
                         _addedSparkData = response.SparkData;
@@ -1026,11 +1026,11 @@ namespace Trigger.Droid
                         // is cleared even while the email dialog is still open.
                         ResetAddNewSparkData();
                     }
-                    else if (response.Status == 401)
+                    else if (response.Status == AppConstant.UnAuthorizedStatusCode)
                     {
                         await RefreshToken(_newSparkCall).ConfigureAwait(true);
                     }
-                    else if (response.Status == 402 || response.Status == 403)
+                    else if (response.Status == AppConstant.UnAuthorizedAccessStatusCode || response.Status == AppConstant.PermissionChangedStatusCode)
                     {
                         new SignOut(Activity).ShowAlert(response.Message);
                     }
@@ -1074,18 +1074,18 @@ namespace Trigger.Droid
                 {
                     Progress.Show(Activity);
                     ModelCommonResponse response = await App.ApiCallHelper.SendActionWiseEmail(SharedPreference.GetString(Activity, "authorizationKey"), _sendEmailActionWiseRequest).ConfigureAwait(true);
-                    if (response.Status == 200)
+                    if (response.Status == AppConstant.SuccessStatusCode)
                     {
                         // On success the form is reset again, which has no effect if it was
                         // already cleared.
                         ResetAddNewSparkData();
                         ToastWrapper.ShowToast(Activity, response.Message);
                     }
-                    else if (response.Status == 401)
+                    else if (response.Status == AppConstant.UnAuthorizedStatusCode)
                     {
                         await RefreshToken(_sendEmailStatus).ConfigureAwait(true);
                     }
-                    else if (response.Status == 402)
+                    else if (response.Status == AppConstant.UnAuthorizedAccessStatusCode)
                     {
                         new SignOut(Activity).ShowAlert(response.Message);
                     }

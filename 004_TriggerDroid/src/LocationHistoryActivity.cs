@@ -84,18 +84,18 @@ namespace Trigger.Droid
                     Progress.Show(this);
                     var response = await App.ApiCallHelper.GetTeamMemberWorkLocationHistory(SharedPreference.GetString(this, "authorizationKey"),
                         _empId, DateTime.Now.ToString("MM-dd-yyyy"));
-                    if (response.Status == 200)
+                    if (response.Status == AppConstant.SuccessStatusCode)
                     {
                         _teamMemberHistoryList.Clear();
                         _teamMemberHistoryList.AddRange(response.TeamMemberHistoryData ?? new List<GetTeamMemberHistoryData>());
                         LocationHistoryRecyclerView.GetAdapter().NotifyDataSetChanged();
                         NoDataTextView.Visibility = _teamMemberHistoryList.Count == 0 ? ViewStates.Visible : ViewStates.Gone;
                     }
-                    else if (response.Status == 401)
+                    else if (response.Status == AppConstant.UnAuthorizedStatusCode)
                     {
                         RefreshToken(_locationHistoryCall);
                     }
-                    else if (response.Status == 402)
+                    else if (response.Status == AppConstant.UnAuthorizedAccessStatusCode)
                     {
                         new SignOut(this).ShowAlert(response.Message);
                     }
@@ -138,7 +138,7 @@ namespace Trigger.Droid
                     Progress.Show(this);
                     var history = _teamMemberHistoryList[_surveyPosition];
                     var response = await App.ApiCallHelper.GetSubmitedSurveyDetail(SharedPreference.GetString(this, "authorizationKey"), history.SurveyId, history.SurveySubmissionId);
-                    if (response.Status == 200)
+                    if (response.Status == AppConstant.SuccessStatusCode)
                     {
                         if (response.SurveyData != null)
                         {
@@ -147,11 +147,11 @@ namespace Trigger.Droid
                             surveyFragmentDialog.Show(SupportFragmentManager, "dialogSurvey");
                         }
                     }
-                    else if (response.Status == 401)
+                    else if (response.Status == AppConstant.UnAuthorizedStatusCode)
                     {
                         RefreshToken(_surveyDetailCall);
                     }
-                    else if (response.Status == 402)
+                    else if (response.Status == AppConstant.UnAuthorizedAccessStatusCode)
                     {
                         new SignOut(this).ShowAlert(response.Message);
                     }

@@ -104,7 +104,7 @@ namespace Trigger.Droid
                     // No one is signed in yet, so the call carries an empty key.
                     var response = await App.ApiCallHelper.LoginApiCall(string.Empty, _modelLoginRequest);
 
-                    if (response.Status == 200)
+                    if (response.Status == AppConstant.SuccessStatusCode)
                     {
                         await SaveSession(response.LoginData[0]);
                         OpenMainActivity();

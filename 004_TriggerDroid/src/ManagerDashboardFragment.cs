@@ -964,7 +964,7 @@ namespace Trigger.Droid
                         SharedPreference.GetInt(Activity, "companyId"),
                         SharedPreference.GetInt(Activity, "employeeId"));
 
-                    if (response.status == 200)
+                    if (response.status == AppConstant.SuccessStatusCode)
                     {
                         if (response.assessmentYearData != null && response.assessmentYearData.Count > 0)
                         {
@@ -996,13 +996,13 @@ namespace Trigger.Droid
                             Progress.Dismiss();
                         }
                     }
-                    else if (response.status == 401)
+                    else if (response.status == AppConstant.UnAuthorizedStatusCode)
                     {
                         // A 401 refreshes the token and then retries this same call, as handled in
                         // RefreshToken.
                         RefreshToken(AssessmentYearCall);
                     }
-                    else if (response.status == 402)
+                    else if (response.status == AppConstant.UnAuthorizedAccessStatusCode)
                     {
                         new SignOut(Activity).ShowAlert(response.message);
                     }
@@ -1044,7 +1044,7 @@ namespace Trigger.Droid
                         SharedPreference.GetInt(Activity, "companyId"),
                         selectedYearApi);
 
-                    if (response.status == 200)
+                    if (response.status == AppConstant.SuccessStatusCode)
                     {
                         if (response.departmentData != null && response.departmentData.Count > 0)
                         {
@@ -1098,11 +1098,11 @@ namespace Trigger.Droid
                             ServiceCallGetDashboardData();
                         }
                     }
-                    else if (response.status == 401)
+                    else if (response.status == AppConstant.UnAuthorizedStatusCode)
                     {
                         RefreshToken(DepartmentCall);
                     }
-                    else if (response.status == 402)
+                    else if (response.status == AppConstant.UnAuthorizedAccessStatusCode)
                     {
                         new SignOut(Activity).ShowAlert(response.message);
                     }
@@ -1160,7 +1160,7 @@ namespace Trigger.Droid
                     await App.Database.ClearTable("DirectReportsDetail");
                     await App.Database.ClearTable("OrganizationDetail");
 
-                    if (response.Status == 200)
+                    if (response.Status == AppConstant.SuccessStatusCode)
                     {
                         if (response.DashboardData != null && response.DashboardData.Count > 0)
                         {
@@ -1195,11 +1195,11 @@ namespace Trigger.Droid
                             ServiceCallDirectRepoteeTeamMemberForLocation();
                         }
                     }
-                    else if (response.Status == 401)
+                    else if (response.Status == AppConstant.UnAuthorizedStatusCode)
                     {
                         RefreshToken(DashboardCall);
                     }
-                    else if (response.Status == 402)
+                    else if (response.Status == AppConstant.UnAuthorizedAccessStatusCode)
                     {
                         new SignOut(Activity).ShowAlert(response.Message);
                     }
@@ -1281,7 +1281,7 @@ namespace Trigger.Droid
                         SharedPreference.GetString(Activity, "authorizationKey"),
                         SharedPreference.GetInt(Activity, "employeeId"), DateTime.Now.ToString("MM-dd-yyyy"));
 
-                    if (response.Status == 200)
+                    if (response.Status == AppConstant.SuccessStatusCode)
                     {
                         if (response.TodaysDirectReportees != null && response.TodaysDirectReportees.Count > 0)
                         {
@@ -1289,11 +1289,11 @@ namespace Trigger.Droid
                             SetDirectReporteeAdapter();
                         }
                     }
-                    else if (response.Status == 401)
+                    else if (response.Status == AppConstant.UnAuthorizedStatusCode)
                     {
                         RefreshToken(GetDirectReportee);
                     }
-                    else if (response.Status == 402)
+                    else if (response.Status == AppConstant.UnAuthorizedAccessStatusCode)
                     {
                         new SignOut(Activity).ShowAlert(response.Message);
                     }

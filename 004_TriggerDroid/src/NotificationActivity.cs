@@ -106,22 +106,22 @@ namespace Trigger.Droid
                     };
                     var response = await App.ApiCallHelper.GetNotificationDataApiCall(SharedPreference.GetString(this, "authorizationKey"), SharedPreference.GetInt(this, "employeeId"), queryParams);
 
-                    if (response.status == 200 && response.notificationData != null && response.notificationData.Count > 0)
+                    if (response.status == AppConstant.SuccessStatusCode && response.notificationData != null && response.notificationData.Count > 0)
                     {
                         _totalRows = response.notificationData[0].TotalRows;
                         _notificationList.AddRange(response.notificationData);
                         _notificationAdapter.NotifyDataSetChanged();
                     }
-                    else if (response.status == 200 || response.status == 204)
+                    else if (response.status == AppConstant.SuccessStatusCode || response.status == AppConstant.NoRecordStatusCode)
                     {
                         // No rows: the empty message shows only when nothing was listed before.
                         _totalRows = _notificationList.Count;
                     }
-                    else if (response.status == 401)
+                    else if (response.status == AppConstant.UnAuthorizedStatusCode)
                     {
                         RefreshToken(_getNotificationCall);
                     }
-                    else if (response.status == 402 || response.status == 403)
+                    else if (response.status == AppConstant.UnAuthorizedAccessStatusCode || response.status == AppConstant.PermissionChangedStatusCode)
                     {
                         new SignOut(this).ShowAlert(response.message);
                     }
@@ -178,18 +178,18 @@ namespace Trigger.Droid
 
                     var response = await App.ApiCallHelper.ReadNotificationDataApiCall(SharedPreference.GetString(this, "authorizationKey"), _selectedNotification.ID);
 
-                    if (response.Status == 200)
+                    if (response.Status == AppConstant.SuccessStatusCode)
                     {
                         _selectedNotification.MarkAs = true;
                         _notificationAdapter.NotifyDataSetChanged();
                         Progress.Dismiss();
                         OpenNotification(_selectedNotification);
                     }
-                    else if (response.Status == 401)
+                    else if (response.Status == AppConstant.UnAuthorizedStatusCode)
                     {
                         RefreshToken(_readNotificationCall);
                     }
-                    else if (response.Status == 402 || response.Status == 403)
+                    else if (response.Status == AppConstant.UnAuthorizedAccessStatusCode || response.Status == AppConstant.PermissionChangedStatusCode)
                     {
                         new SignOut(this).ShowAlert(response.Message);
                     }

@@ -185,7 +185,7 @@ namespace Trigger.Droid
                         // after the refresh starts the cycle again, with no limit on retries.
                         RefreshToken(_getGlobalSurvey);
                     }
-                    else if (responseModel.Status == 402 || responseModel.Status == 403)
+                    else if (responseModel.Status == AppConstant.UnAuthorizedAccessStatusCode || responseModel.Status == AppConstant.PermissionChangedStatusCode)
                     { //Sign Out
                         SignOut signOut = new SignOut(this);
                         signOut.ShowAlert(responseModel.Message);
@@ -278,7 +278,7 @@ namespace Trigger.Droid
                     { //Refresh token
                         RefreshToken(_getWorkLocation);
                     }
-                    else if (responseModel.Status == 402 || responseModel.Status == 403)
+                    else if (responseModel.Status == AppConstant.UnAuthorizedAccessStatusCode || responseModel.Status == AppConstant.PermissionChangedStatusCode)
                     { //Sign Out
                         SignOut signOut = new SignOut(this);
                         signOut.ShowAlert(responseModel.Message);
@@ -337,7 +337,7 @@ namespace Trigger.Droid
                     { //Refresh token
                         RefreshToken(_getWorkStatusSurvey);
                     }
-                    else if (responseModel.Status == 402 || responseModel.Status == 403)
+                    else if (responseModel.Status == AppConstant.UnAuthorizedAccessStatusCode || responseModel.Status == AppConstant.PermissionChangedStatusCode)
                     { //Sign Out
                         SignOut signOut = new SignOut(this);
                         signOut.ShowAlert(responseModel.Message);
@@ -390,7 +390,7 @@ namespace Trigger.Droid
                     { //Refresh token
                         RefreshToken(_submitSurvey);
                     }
-                    else if (responseModel.Status == 402 || responseModel.Status == 403)
+                    else if (responseModel.Status == AppConstant.UnAuthorizedAccessStatusCode || responseModel.Status == AppConstant.PermissionChangedStatusCode)
                     { //Sign Out
                         SignOut signOut = new SignOut(this);
                         signOut.ShowAlert(responseModel.Message);
@@ -441,7 +441,7 @@ namespace Trigger.Droid
                     { //Refresh token
                         RefreshToken(_submitWorkLocationApi);
                     }
-                    else if (responseModel.Status == 402 || responseModel.Status == 403)
+                    else if (responseModel.Status == AppConstant.UnAuthorizedAccessStatusCode || responseModel.Status == AppConstant.PermissionChangedStatusCode)
                     { //Sign Out
                         SignOut signOut = new SignOut(this);
                         signOut.ShowAlert(responseModel.Message);

@@ -129,7 +129,7 @@ namespace Trigger.Droid
                 if (CrossConnectivity.Current.IsConnected)
                 {
                     ScoreListResponseModel scoreListResponseModel = await App.ApiCallHelper.GetScoreListApiCall(SharedPreference.GetString(this, "authorizationKey"));
-                    if (scoreListResponseModel.Status == 200)
+                    if (scoreListResponseModel.Status == AppConstant.SuccessStatusCode)
                     {
                         _scoreDataList = scoreListResponseModel.ScoreDataList;
                         List<string> scoreRanks = _scoreDataList.Select(s => s.ScoreRank).ToList();
@@ -138,14 +138,14 @@ namespace Trigger.Droid
                         adapter.SetDropDownViewResource(Resource.Layout.row_spinner_drop_down);
                         _expectedScoreSpinner.Adapter = adapter;
                     }
-                    else if (scoreListResponseModel.Status == 401)
+                    else if (scoreListResponseModel.Status == AppConstant.UnAuthorizedStatusCode)
                     {
                         if (await App.RefreshAuthorityToken.RefreshToken(this))
                         {
                             ServiceCallGetScoreList();
                         }
                     }
-                    else if (scoreListResponseModel.Status == 402 || scoreListResponseModel.Status == 403)
+                    else if (scoreListResponseModel.Status == AppConstant.UnAuthorizedAccessStatusCode || scoreListResponseModel.Status == AppConstant.PermissionChangedStatusCode)
                     {
                         SignOut signOut = new SignOut(this);
                         signOut.ShowAlert(scoreListResponseModel.Message);
@@ -188,19 +188,19 @@ namespace Trigger.Droid
                     Progress.Show(this);
                     KeyboardUtility.HideKeyBoard(this);
                     ModelCommonResponse modelCommonResponse = await App.ApiCallHelper.ScoreFeedbackApiCall(SharedPreference.GetString(this, "authorizationKey"), scoreFeedbackModel);
-                    if (modelCommonResponse.Status == 200)
+                    if (modelCommonResponse.Status == AppConstant.SuccessStatusCode)
                     {
                         ToastWrapper.ShowToast(this, modelCommonResponse.Message);
                         _sendFeedbackButton.Enabled = false;
                     }
-                    else if (modelCommonResponse.Status == 401)
+                    else if (modelCommonResponse.Status == AppConstant.UnAuthorizedStatusCode)
                     {
                         if (await App.RefreshAuthorityToken.RefreshToken(this))
                         {
                             ServiceCallScoreFeedback();
                         }
                     }
-                    else if (modelCommonResponse.Status == 402 || modelCommonResponse.Status == 403)
+                    else if (modelCommonResponse.Status == AppConstant.UnAuthorizedAccessStatusCode || modelCommonResponse.Status == AppConstant.PermissionChangedStatusCode)
                     {
                         SignOut signOut = new SignOut(this);
                         signOut.ShowAlert(modelCommonResponse.Message);

@@ -46,7 +46,7 @@ namespace Trigger.Droid
                     // 200 with data fills the list; 200 without data and 204 both show the empty
                     // message; 401 refreshes the token and retries; 402 signs the user out with
                     // the server's message.
-                    if (surveyListResponse.Status == 200)
+                    if (surveyListResponse.Status == AppConstant.SuccessStatusCode)
                     {
                         // A survey the employee has already submitted is not offered again.
                         surveyListResponse.SurveyListData?.RemoveAll(s => s.IsSubmitted);
@@ -61,17 +61,17 @@ namespace Trigger.Droid
                             NoDataTextView.Visibility = ViewStates.Visible;
                         }
                     }
-                    else if (surveyListResponse.Status == 401)
+                    else if (surveyListResponse.Status == AppConstant.UnAuthorizedStatusCode)
                     {
                         // The retry runs inside this call's try, so its own finally dismisses the
                         // progress first and the outer finally dismisses it again.
                         await RefreshToken(_surveyListCall);
                     }
-                    else if (surveyListResponse.Status == 402)
+                    else if (surveyListResponse.Status == AppConstant.UnAuthorizedAccessStatusCode)
                     {
                         new SignOut(Activity).ShowAlert(surveyListResponse.Message);
                     }
-                    else if (surveyListResponse.Status == 204)
+                    else if (surveyListResponse.Status == AppConstant.NoRecordStatusCode)
                     {
                         SurveyExpandableListView.Visibility = ViewStates.Gone;
                         NoDataTextView.Visibility = ViewStates.Visible;

@@ -50,7 +50,7 @@ namespace Trigger.Droid
                     // checked.
                     await App.Database.ClearTable("TeamAssessmentYearDetail");
 
-                    if (response.Status == 200)
+                    if (response.Status == AppConstant.SuccessStatusCode)
                     {
                         if (response.TeamAssessmentYearList != null && response.TeamAssessmentYearList.Count > 0)
                         {
@@ -73,13 +73,13 @@ namespace Trigger.Droid
                             Progress.Dismiss();
                         }
                     }
-                    else if (response.Status == 401)
+                    else if (response.Status == AppConstant.UnAuthorizedStatusCode)
                     {
                         // After a successful refresh the same call runs again. If the refresh
                         // fails, nothing more is loaded.
                         await RefreshToken(_teamAssessmentYearCall);
                     }
-                    else if (response.Status == 402)
+                    else if (response.Status == AppConstant.UnAuthorizedAccessStatusCode)
                     {
                         new SignOut(Activity).ShowAlert(response.Message);
                     }
@@ -124,7 +124,7 @@ namespace Trigger.Droid
                     TeamDashboardResponseModel response = await App.ApiCallHelper.GetTeamDashboardApiCall(SharedPreference.GetString(Activity, "authorizationKey"), SharedPreference.GetInt(Activity, "companyId"), _selectedYear, _teamId);
 
                     // A 200 response with null data leaves the widgets as they were.
-                    if(response.Status == 200) {
+                    if(response.Status == AppConstant.SuccessStatusCode) {
                         if (response.TeamDashboardData != null)
                         {
                             WidgetLinearLayout.Visibility = ViewStates.Visible;
@@ -132,11 +132,11 @@ namespace Trigger.Droid
                             SetTeamDashboardData(response.TeamDashboardData);
                         }
                     } 
-                    else if (response.Status == 401)
+                    else if (response.Status == AppConstant.UnAuthorizedStatusCode)
                     {
                         await RefreshToken(_teamDashboardDataCall);
                     }
-                    else if (response.Status == 402)
+                    else if (response.Status == AppConstant.UnAuthorizedAccessStatusCode)
                     {
                         new SignOut(Activity).ShowAlert(response.Message);
                     } 
@@ -169,7 +169,7 @@ namespace Trigger.Droid
                     TeamListResponseModel response = await App.ApiCallHelper.GetTeamListApiCall(SharedPreference.GetString(Activity, "authorizationKey"), SharedPreference.GetInt(Activity, "companyId"), _selectedYear);
                     await App.Database.ClearTable("TeamDetail");
 
-                    if (response.Status == 200)
+                    if (response.Status == AppConstant.SuccessStatusCode)
                     {
                         if (response.TeamDataList != null && response.TeamDataList.Count > 0)
                         {
@@ -190,9 +190,9 @@ namespace Trigger.Droid
                         {
                             Progress.Dismiss();
                         }
-                    } else if (response.Status == 401) {
+                    } else if (response.Status == AppConstant.UnAuthorizedStatusCode) {
                         await RefreshToken(_teamListCall);
-                    } else if (response.Status == 402) {
+                    } else if (response.Status == AppConstant.UnAuthorizedAccessStatusCode) {
                         new SignOut(Activity).ShowAlert(response.Message);
                     } else {
                         Progress.Dismiss();

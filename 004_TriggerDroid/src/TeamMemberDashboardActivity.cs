@@ -210,20 +210,20 @@ namespace Trigger.Droid
                     // whenever _currentMonth changes, before this call.
                     var response = await App.ApiCallHelper.GetDateWiseEvaluationScoreV2(SharedPreference.GetString(this, "authorizationKey"), _empId, parameters);
                     LinearLayoutChartCurrentMonth.RemoveAllViews();
-                    if (response.Status == 200)
+                    if (response.Status == AppConstant.SuccessStatusCode)
                     {
                         if (response.DateWiseEvaluationScoreData != null)
                         {
                             CurrentMonthDataGraph currentMonthDataGraph = new CurrentMonthDataGraph(this, LinearLayoutChartCurrentMonth, response.DateWiseEvaluationScoreData, _firstDayOfMonth, _lastDayOfMonth);
                         }
                     }
-                    else if (response.Status == 401)
+                    else if (response.Status == AppConstant.UnAuthorizedStatusCode)
                     {
                         // After a token renewal the same month range is requested again, because
                         // the fields it reads have not changed in the meantime.
                         await RefreshToken(_getDateWiseEvaluationScoreCall);
                     }
-                    else if (response.Status == 402 || response.Status == 403)
+                    else if (response.Status == AppConstant.UnAuthorizedAccessStatusCode || response.Status == AppConstant.PermissionChangedStatusCode)
                     {
                         new SignOut(this).ShowAlert(response.Message);
                     }
@@ -1517,7 +1517,7 @@ namespace Trigger.Droid
                     // employee just loaded, and a failed load leaves no stale comments behind.
                     await App.Database.ClearTable("CommentDetail");
 
-                    if (response.Status == 200)
+                    if (response.Status == AppConstant.SuccessStatusCode)
                     {
                         if (response.DashboardData != null && response.DashboardData.Count > 0)
                         {
@@ -1537,11 +1537,11 @@ namespace Trigger.Droid
                             }
                         }
                     }
-                    else if (response.Status == 401)
+                    else if (response.Status == AppConstant.UnAuthorizedStatusCode)
                     {
                         await RefreshToken(_getDashboardDataCall);
                     }
-                    else if (response.Status == 402 || response.Status == 403)
+                    else if (response.Status == AppConstant.UnAuthorizedAccessStatusCode || response.Status == AppConstant.PermissionChangedStatusCode)
                     {
                         new SignOut(this).ShowAlert(response.Message);
                     }
