@@ -649,7 +649,7 @@ namespace Trigger.Droid
                         {
                             Android.Manifest.Permission.ReadExternalStorage,
                             Android.Manifest.Permission.WriteExternalStorage
-                        }, 555);
+                        }, (int)RequestCode.Storage);
                 }
                 else
                 {
@@ -667,7 +667,7 @@ namespace Trigger.Droid
         {
             // 555 must match the request code passed in CheckStoragePermission. A grant of either
             // read or write is enough to open the picker.
-            if (requestCode == 555)
+            if (requestCode == (int)RequestCode.Storage)
             {
                 if (grantResults.Length == 2 &&
                     (grantResults[0] == Permission.Granted || grantResults[1] == Permission.Granted))
@@ -684,7 +684,7 @@ namespace Trigger.Droid
         public void FindFiles()
         {
             // 444 must match the request code checked in OnActivityResult.
-            StartActivityForResult(AttachmentUtility.OpenDocumentIntent(), 444);
+            StartActivityForResult(AttachmentUtility.OpenDocumentIntent(), (int)RequestCode.Attachment);
         }
 
         public override void OnActivityResult(int requestCode, int resultCode, Intent data)
@@ -695,7 +695,7 @@ namespace Trigger.Droid
             {
                 // A cancelled picker returns null data and is ignored, leaving the current
                 // attachment unchanged.
-                if (requestCode == 444 && data is not null)
+                if (requestCode == (int)RequestCode.Attachment && data is not null)
                 {
                     Android.Net.Uri uri = data.Data;
 

@@ -484,7 +484,7 @@ namespace Trigger.Droid
                     {
                         Manifest.Permission.ReadExternalStorage,
                         Manifest.Permission.WriteExternalStorage
-                    }, 555);
+                    }, (int)RequestCode.Storage);
                 }
                 else
                 {
@@ -499,7 +499,7 @@ namespace Trigger.Droid
 
         public override void OnRequestPermissionsResult(int requestCode, string[] permissions, Permission[] grantResults)
         {
-            if (requestCode == 555)
+            if (requestCode == (int)RequestCode.Storage)
             {
                 // Opens the picker if either read or write was granted. Any other result from this
                 // request does nothing and does not reach base.
@@ -518,7 +518,7 @@ namespace Trigger.Droid
         public void FindFiles()
         {
             // Request code 444 is matched in OnActivityResult.
-            StartActivityForResult(AttachmentUtility.OpenDocumentIntent(), 444);
+            StartActivityForResult(AttachmentUtility.OpenDocumentIntent(), (int)RequestCode.Attachment);
         }
 
         public override void OnActivityResult(int requestCode, int resultCode, Intent data)
@@ -528,7 +528,7 @@ namespace Trigger.Droid
             {
                 // resultCode is not checked, so a cancelled pick is skipped only when it returns
                 // null data.
-                if (requestCode == 444 && data != null)
+                if (requestCode == (int)RequestCode.Attachment && data != null)
                 {
                     Android.Net.Uri? filePath = data.Data;
                     if (AttachmentUtility.IsValidFile(Activity, filePath))

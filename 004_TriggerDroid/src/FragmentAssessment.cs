@@ -862,7 +862,7 @@ namespace Trigger.Droid
                     {
                         Android.Manifest.Permission.ReadExternalStorage,
                         Android.Manifest.Permission.WriteExternalStorage,
-                    }, 555);
+                    }, (int)RequestCode.Storage);
                 }
                 else
                 {
@@ -877,7 +877,7 @@ namespace Trigger.Droid
 
         public override void OnRequestPermissionsResult(int requestCode, string[] permissions, [GeneratedEnum] Permission[] grantResults)
         {
-            if (requestCode == 555)
+            if (requestCode == (int)RequestCode.Storage)
             {
                 // Either read or write being granted is enough to open the picker.
                 if (grantResults.Length == 2 && (grantResults[0] == Permission.Granted || grantResults[1] == Permission.Granted))
@@ -895,7 +895,7 @@ namespace Trigger.Droid
         {
             // The picker is started on the activity with code 444. That result has to reach this
             // fragment's OnActivityResult for the attachment to be stored.
-            Activity.StartActivityForResult(AttachmentUtility.OpenDocumentIntent(), 444);
+            Activity.StartActivityForResult(AttachmentUtility.OpenDocumentIntent(), (int)RequestCode.Attachment);
         }
 
         public override async void OnActivityResult(int requestCode, int resultCode, Intent data)
@@ -903,7 +903,7 @@ namespace Trigger.Droid
             base.OnActivityResult(requestCode, resultCode, data);
             try
             {
-                if (requestCode == 444)
+                if (requestCode == (int)RequestCode.Attachment)
                 {
                     if (data != null)
                     {

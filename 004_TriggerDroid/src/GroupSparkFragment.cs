@@ -668,7 +668,7 @@ namespace Trigger.Droid
                 {
                     // The request code 555 must match the one checked in
                     // OnRequestPermissionsResult.
-                    RequestPermissions(new string[] { Android.Manifest.Permission.ReadExternalStorage, Android.Manifest.Permission.WriteExternalStorage }, 555);
+                    RequestPermissions(new string[] { Android.Manifest.Permission.ReadExternalStorage, Android.Manifest.Permission.WriteExternalStorage }, (int)RequestCode.Storage);
                 }
                 else
                 {
@@ -683,7 +683,7 @@ namespace Trigger.Droid
 
         public override void OnRequestPermissionsResult(int requestCode, string[] permissions, [GeneratedEnum] Permission[] grantResults)
         {
-            if (requestCode == 555)
+            if (requestCode == (int)RequestCode.Storage)
             {
                 if (grantResults.Length == 2)
                 {
@@ -703,7 +703,7 @@ namespace Trigger.Droid
         public void FindFiles()
         {
             // The request code 444 must match the one checked in OnActivityResult.
-            StartActivityForResult(AttachmentUtility.OpenDocumentIntent(), 444);
+            StartActivityForResult(AttachmentUtility.OpenDocumentIntent(), (int)RequestCode.Attachment);
         }
 
         public override void OnActivityResult(int requestCode, int resultCode, Intent data)
@@ -712,7 +712,7 @@ namespace Trigger.Droid
 
             try
             {
-                if (requestCode == 444)
+                if (requestCode == (int)RequestCode.Attachment)
                 {
                     // A null result, as when the picker is cancelled, leaves the current
                     // attachment unchanged.

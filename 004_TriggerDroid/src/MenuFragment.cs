@@ -78,7 +78,7 @@ namespace Trigger.Droid
                 Intent intent = new Intent(Activity, typeof(ProfileActivity));
                 // Request code 111 is checked in OnActivityResult to pick up a new profile image
                 // path.
-                StartActivityForResult(intent, 111);
+                StartActivityForResult(intent, (int)RequestCode.MenuProfilePicture);
             };
                         
             //About us
@@ -96,7 +96,7 @@ namespace Trigger.Droid
                 SharedPreference.SetInt(Activity, "badgeCount", 0);
                 Intent notificationIntent = new Intent(Activity, typeof(NotificationActivity));
                 // Request code 222 makes a successful return switch MainActivity to the Track tab.
-                StartActivityForResult(notificationIntent, 222);
+                StartActivityForResult(notificationIntent, (int)RequestCode.Notification);
             };
 
             //New features
@@ -245,7 +245,7 @@ namespace Trigger.Droid
             base.OnActivityResult(requestCode, resultCode, data);
             
             // Only the profile screen's OK result (request 111) can carry a new image path.
-            if(requestCode == 111 && resultCode == (int)Result.Ok)
+            if(requestCode == (int)RequestCode.MenuProfilePicture && resultCode == (int)Result.Ok)
             {                
                 if (data != null && !string.IsNullOrEmpty(data.Extras.GetString("ImagePath")))
                 {
@@ -256,7 +256,7 @@ namespace Trigger.Droid
                 }
             }
 
-            if (requestCode == 222 && resultCode == (int) Result.Ok)
+            if (requestCode == (int)RequestCode.Notification && resultCode == (int) Result.Ok)
             {
                 ((MainActivity)Activity).MainTabLayout.GetTabAt((int)MainActivity.Tabs.Track).Select();
             }

@@ -248,7 +248,7 @@ namespace Trigger.Droid
             intent.PutExtra("SparkIds", JsonConvert.SerializeObject(_myWallGroupDataList[position].SparkIds));
             intent.PutExtra("SparkId", selectedMyWallSpark[0].SparkId);
             intent.PutExtra("ParentCommentCount", selectedMyWallSpark[0].ParentCommentCount);
-            StartActivityForResult(intent, 777);
+            StartActivityForResult(intent, (int)RequestCode.MyWallComment);
         }
 
         public async void OnAllReactClick(int position)
@@ -283,7 +283,7 @@ namespace Trigger.Droid
         public override void OnActivityResult(int requestCode, Result resultCode, Intent data)
         {
             base.OnActivityResult(requestCode, resultCode, data);
-            if (requestCode == 777 && resultCode == Result.Ok)
+            if (requestCode == (int)RequestCode.MyWallComment && resultCode == Result.Ok)
             {
                 if (data != null && data.Extras.GetInt("MyWallCommentCount") != 0)
                 {
