@@ -19,7 +19,7 @@ namespace Trigger.Droid
             else
             {
                 intent = new Intent(context, typeof(MainActivity));
-                intent.PutExtra("notificationType", 2);
+                intent.PutExtra("notificationType", (int)NotificationType.Trigger);
             }
             
             intent.PutExtra("empId", empId);

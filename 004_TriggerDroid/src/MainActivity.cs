@@ -124,7 +124,7 @@ namespace Trigger.Droid
             // A tab selected again shows its fragment anew, as a first selection does.
             MainTabLayout.TabReselected += (s, e) => ShowTab((Tab)e.Tab.Position);
 
-            var startTab = Intent.GetIntExtra("notificationType", 0) == 2 ? Tab.TriggerEmployee : Tab.Dashboard;
+            var startTab = Intent.GetIntExtra("notificationType", 0) == (int)NotificationType.Trigger ? Tab.TriggerEmployee : Tab.Dashboard;
             MainTabLayout.GetTabAt((int)startTab).Select();
         }
 

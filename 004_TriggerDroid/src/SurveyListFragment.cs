@@ -197,7 +197,7 @@ namespace Trigger.Droid
         public void OnParticipateClick(int position)
         {
             var notificationHandlerIntent = new Intent(Activity, typeof(NotificationHandlerActivity));
-            notificationHandlerIntent.PutExtra("notificationType", 8);
+            notificationHandlerIntent.PutExtra("notificationType", (int)NotificationType.GlobalAssessment);
             notificationHandlerIntent.PutExtra("empId", SharedPreference.GetInt(Activity, "employeeId"));
             // The position is the tapped row's group, so it indexes the stored survey list in the
             // same order the groups were built.
