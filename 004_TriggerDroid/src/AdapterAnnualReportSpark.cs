@@ -183,7 +183,7 @@ namespace Trigger.Droid
             ISpanned spannableString;
             // From API 24 the overload with flags is used; older versions only have the
             // single-argument FromHtml.
-            if ((int)Android.OS.Build.VERSION.SdkInt >= 24)
+            if (Android.OS.Build.VERSION.SdkInt >= Android.OS.BuildVersionCodes.N)
             {
                 // Prefixes the remark with a coloured "Spark - " label; the remark is parsed as
                 // HTML too.

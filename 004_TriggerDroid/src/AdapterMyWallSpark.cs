@@ -251,7 +251,7 @@ namespace Trigger.Droid
             ISpanned spanned;
             // The two branches differ only in padding spaces around the names. HTML collapses runs
             // of whitespace, so the visible result is nearly the same.
-            if ((int)Build.VERSION.SdkInt >= 24)
+            if (Build.VERSION.SdkInt >= BuildVersionCodes.N)
             {
                 spanned = Android.Text.Html.FromHtml(
                     "<font color=\"#3C9AEF\">" + sparkTo + "</font>" +
@@ -272,7 +272,7 @@ namespace Trigger.Droid
         private ISpanned Names(string sparkToFirst,string and,string sparkToSecond, string connector, string sparkBy)
         {
             ISpanned spanned;
-            if ((int)Build.VERSION.SdkInt >= 24)
+            if (Build.VERSION.SdkInt >= BuildVersionCodes.N)
             {
                 spanned = Android.Text.Html.FromHtml(
                     "<font color=\"#3C9AEF\">" + sparkToFirst + "</font>" +

@@ -15,7 +15,7 @@ namespace Trigger.Droid
 
 
             ISpanned htmlText;
-            if ((int)Build.VERSION.SdkInt >= 24)
+            if (Build.VERSION.SdkInt >= BuildVersionCodes.N)
             {
                 // From API 24 the two-argument overload with legacy mode is used. Older versions
                 // only have the single-argument form.

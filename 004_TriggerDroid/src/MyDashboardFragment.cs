@@ -1220,7 +1220,7 @@ namespace Trigger.Droid
 
             // Html.FromHtml with a flags argument exists only from API 24, so older devices use
             // the single-argument overload. Legacy mode keeps the same spacing on both paths.
-            if ((int)Build.VERSION.SdkInt >= 24)
+            if (Build.VERSION.SdkInt >= BuildVersionCodes.N)
             {
                 return Html.FromHtml("<font color=#" + rgbHex + ">" + status + " - " + "</font>" + description, FromHtmlOptions.ModeLegacy);
             }
@@ -1239,7 +1239,7 @@ namespace Trigger.Droid
             var colorString = Resources.GetString(Resource.Color.CardBgColor);
             string rgbHex = colorString.Substring(3, colorString.Length - 3);
 
-            if ((int)Build.VERSION.SdkInt >= 24)
+            if (Build.VERSION.SdkInt >= BuildVersionCodes.N)
             {
                 return Html.FromHtml("<font color=#" + rgbHex + ">" + status + ": " + "</font>" + description, FromHtmlOptions.ModeLegacy);
             }

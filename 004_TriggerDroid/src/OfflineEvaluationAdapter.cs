@@ -107,7 +107,7 @@ namespace Trigger.Droid
         private ISpanned Remarks(string remark)
         {
             ISpanned spanned;
-            if ((int)Build.VERSION.SdkInt >= 24)
+            if (Build.VERSION.SdkInt >= BuildVersionCodes.N)
             {
                 spanned = Android.Text.Html.FromHtml(
                     "<font color=\"#3C9AEF\">Spark - </font>" +
@@ -129,7 +129,7 @@ namespace Trigger.Droid
         private ISpanned Names(string sparkBy, string connector, string sparkTo)
         {
             ISpanned spanned;
-            if ((int)Build.VERSION.SdkInt >= 24)
+            if (Build.VERSION.SdkInt >= BuildVersionCodes.N)
             {
                 spanned = Android.Text.Html.FromHtml(
                     "<b>" + sparkBy + "</b>" +

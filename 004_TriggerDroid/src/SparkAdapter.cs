@@ -470,7 +470,7 @@ namespace Trigger.Droid
             ISpanned data;
             // API level 24 added the flags argument to Html.FromHtml; ModeLegacy matches the older
             // single-argument behaviour.
-            if ((int)Build.VERSION.SdkInt >= 24)
+            if (Build.VERSION.SdkInt >= BuildVersionCodes.N)
             {
                 // The remark is joined to the markup as is, so any HTML in it is interpreted, not
                 // shown literally.
