@@ -693,21 +693,21 @@ namespace Trigger.Droid
         /// </summary>
         private async Task SetAdapter()
         {
-            List<ListItem> performanceListItemList = await ListGeneration(1);
+            List<ListItem> performanceListItemList = await ListGeneration(AppConstant.PerformanceCategory);
             _performanceAdapter = new PerformanceAdapter(performanceListItemList);
             _performanceRecyclerView.SetLayoutManager(new LinearLayoutManager(Activity));
             _performanceRecyclerView.SetItemAnimator(new DefaultItemAnimator());
             _performanceRecyclerView.SetAdapter(_performanceAdapter);
             _performanceAdapter.ItemClick += AdapterPerformance_ItemClick;
 
-            List<ListItem> attitudeListItemList = await ListGeneration(2);
+            List<ListItem> attitudeListItemList = await ListGeneration(AppConstant.AttitudeCategory);
             _attitudeAdapter = new AttitudeAdapter(attitudeListItemList);
             _attitudeRecyclerView.SetLayoutManager(new LinearLayoutManager(Activity));
             _attitudeRecyclerView.SetItemAnimator(new DefaultItemAnimator());
             _attitudeRecyclerView.SetAdapter(_attitudeAdapter);
             _attitudeAdapter.ItemClick += AdapterAttitude_ItemClick;
 
-            List<ListItem> maintenanceListItemList = await ListGeneration(3);
+            List<ListItem> maintenanceListItemList = await ListGeneration(AppConstant.MaintenanceCategory);
             _maintenanceAdapter = new MaintenanceAdapter(maintenanceListItemList);
             _maintenanceRecyclerView.SetLayoutManager(new LinearLayoutManager(Activity));
             _maintenanceRecyclerView.SetItemAnimator(new DefaultItemAnimator());
