@@ -117,7 +117,7 @@ namespace Trigger.Droid
             int classificationId = _categoryList[e.Position - 1].CategoryId == _categoryId ? _classificationId : 0;
             _categoryId = _categoryList[e.Position - 1].CategoryId;
             // Category 5 has its own classifications, every other one those of type 1.
-            int categoryType = _categoryId == 5 ? 5 : 1;
+            int categoryType = _categoryId == (int)CategoryType.RecognitionWall ? (int)CategoryType.RecognitionWall : (int)CategoryType.Other;
             _classificationList = _allClassificationList.Where(s => s.CategoryId == 0 || s.CategoryId == categoryType).OrderBy(s => s.Sequence).ToList();
 
             List<string> names = new List<string> { "Select Classification" };

@@ -165,15 +165,15 @@ namespace Trigger.Droid
             _classificationList = new List<SparkClassificationData>();
             // Category 5 gets its own classification set; every other category shares the type-1
             // set. Entries with CategoryId 0 appear under both.
-            if (_categoryList[e.Position - 1].CategoryId == 5)
+            if (_categoryList[e.Position - 1].CategoryId == (int)CategoryType.RecognitionWall)
             {
-                FilterClassificationList(5);
+                FilterClassificationList((int)CategoryType.RecognitionWall);
 
                 SetClassificationSpinnerData();
             }
             else
             {
-                FilterClassificationList(1);
+                FilterClassificationList((int)CategoryType.Other);
 
                 SetClassificationSpinnerData();
             }

@@ -477,9 +477,9 @@ namespace Trigger.Droid
                 // Category 5 uses classification group 5 and reveals the privacy choice, starting
                 // as 1 to match the Public button checked in UIReference. Every other category
                 // uses group 1 and sends privacy 0.
-                if (_categoryList[e.Position - 1].CategoryId == 5)
+                if (_categoryList[e.Position - 1].CategoryId == (int)CategoryType.RecognitionWall)
                 {
-                    FilterClassificationList(5);
+                    FilterClassificationList((int)CategoryType.RecognitionWall);
 
                     SetClassificationSpinnerData();
 
@@ -488,7 +488,7 @@ namespace Trigger.Droid
                 }
                 else
                 {
-                    FilterClassificationList(1);
+                    FilterClassificationList((int)CategoryType.Other);
 
                     SetClassificationSpinnerData();
 
