@@ -18,7 +18,7 @@ namespace Trigger
         public static async Task<bool> IsTriggerEmployee(DbSqliteAsync database)
         {
             var actionPermissionList = await database.GetActionPermissionListAsync(Action.TriggerEmployee);
-            return actionPermissionList.Any(x => x.CanAdd && x.DimensionId == 5);
+            return actionPermissionList.Any(x => x.CanAdd && x.DimensionId == (int)Dimension.Protection);
         }
         /// <summary>
         /// Grants view only if a dimension 5 row with CanView matches protectionLevel; that gate is
@@ -29,7 +29,7 @@ namespace Trigger
             var actionPermissionList = await database.GetActionPermissionListAsync(Action.ContextualReporting);
             // Rows with DimensionId 5 are the protection level rows; the same filter is used by
             // every per-level check in this class.
-            var protectionLevelList = actionPermissionList.Where(x => x.DimensionId == 5).ToList();
+            var protectionLevelList = actionPermissionList.Where(x => x.DimensionId == (int)Dimension.Protection).ToList();
             var canViewContextualReport = protectionLevelList.Any(x => x.CanView && x.DimensionValueId == protectionLevel);
             if (canViewContextualReport)
             {
@@ -79,7 +79,7 @@ namespace Trigger
         public static async Task<bool> CanViewDetailReport(DbSqliteAsync database, int empRelation, EmployeeDepartment employeeDepartment, int teamType, bool isManager, int protectionLevel)
         {
             var actionPermissionList = await database.GetActionPermissionListAsync(Action.DetailReporting);
-            var protectionLevelList = actionPermissionList.Where(x => x.DimensionId == 5).ToList();
+            var protectionLevelList = actionPermissionList.Where(x => x.DimensionId == (int)Dimension.Protection).ToList();
             var canViewDetailReport = protectionLevelList.Any(x=>x.CanView && x.DimensionValueId == protectionLevel);
             if(canViewDetailReport)
             {
@@ -126,7 +126,7 @@ namespace Trigger
         public static async Task<bool> CanViewScoreReport(DbSqliteAsync database, int empRelation, EmployeeDepartment employeeDepartment, int teamType, bool isManager, int protectionLevel)
         {
             var actionPermissions = await database.GetActionPermissionListAsync(Action.ScoreReporting);
-            var protectionLevelList = actionPermissions.Where(x => x.DimensionId == 5).ToList();
+            var protectionLevelList = actionPermissions.Where(x => x.DimensionId == (int)Dimension.Protection).ToList();
             var canViewScoreReporting = protectionLevelList.Any(s=>s.CanView && s.DimensionValueId == protectionLevel);
             if(canViewScoreReporting)
             {
@@ -166,7 +166,7 @@ namespace Trigger
         public static async Task<bool> CanViewSummeryReport(DbSqliteAsync database, int empRelation, EmployeeDepartment employeeDepartment, int teamType, bool isManager, int protectionLevel)
         {
             var actionPermissions = await database.GetActionPermissionListAsync(Action.SummeryReporting);
-            var protectionLevelList = actionPermissions.Where(x => x.DimensionId == 5).ToList();
+            var protectionLevelList = actionPermissions.Where(x => x.DimensionId == (int)Dimension.Protection).ToList();
             var canViewSummeryReporting = protectionLevelList.Any(s=>s.CanView && s.DimensionValueId == protectionLevel);
             if(canViewSummeryReporting)
             {
@@ -207,7 +207,7 @@ namespace Trigger
         public static async Task<bool> IsEditComment(DbSqliteAsync database, int empRelation, EmployeeDepartment employeeDepartment, int teamType, int protectionLevel)
         {
             var actionPermissionList = await database.GetActionPermissionListAsync(Action.Comment);
-            var protectionLevelList = actionPermissionList.Where(x => x.DimensionId == 5).ToList();
+            var protectionLevelList = actionPermissionList.Where(x => x.DimensionId == (int)Dimension.Protection).ToList();
             var canEditComment = protectionLevelList.Any(x=>x.CanEdit && x.DimensionValueId == protectionLevel);
             if(canEditComment)
             {
@@ -244,7 +244,7 @@ namespace Trigger
         public static async Task<bool> IsDeleteComment(DbSqliteAsync database, int empRelation, EmployeeDepartment employeeDepartment, int teamType, int protectionLevel)
         {
             var actionPermissionList = await database.GetActionPermissionListAsync(Action.Comment);
-            var protectionLevelList = actionPermissionList.Where(x => x.DimensionId == 5).ToList();
+            var protectionLevelList = actionPermissionList.Where(x => x.DimensionId == (int)Dimension.Protection).ToList();
             var canDeleteComment = protectionLevelList.Any(x =>x.CanDelete && x.DimensionValueId == protectionLevel);
             if(canDeleteComment)
             {
@@ -288,7 +288,7 @@ namespace Trigger
         public static async Task<bool> IsViewSpark(DbSqliteAsync database, int empRelation, EmployeeDepartment employeeDepartment, int teamType, int protectionLevel)
         {
             var actionPermissionList = await database.GetActionPermissionListAsync(Action.SparkAnEmployee);
-            var protectionLevelList = actionPermissionList.Where(x => x.DimensionId == 5).ToList();
+            var protectionLevelList = actionPermissionList.Where(x => x.DimensionId == (int)Dimension.Protection).ToList();
             var canViewSpark = protectionLevelList.Any(x => x.CanView && x.DimensionValueId == protectionLevel);
             if (canViewSpark)
             {
@@ -320,7 +320,7 @@ namespace Trigger
         public static async Task<bool> IsAddSpark(DbSqliteAsync database, int empRelation, EmployeeDepartment employeeDepartment, int teamType, int protectionLevel)
         {
             var actionPermissionList = await database.GetActionPermissionListAsync(Action.SparkAnEmployee);
-            var protectionLevelList = actionPermissionList.Where(x => x.DimensionId == 5).ToList();
+            var protectionLevelList = actionPermissionList.Where(x => x.DimensionId == (int)Dimension.Protection).ToList();
             var canAddSpark = protectionLevelList.Any(x => x.CanAdd && x.DimensionValueId == protectionLevel);
             if (canAddSpark)
             {
@@ -352,7 +352,7 @@ namespace Trigger
         public static async Task<bool> IsEditSpark(DbSqliteAsync database, int empRelation, EmployeeDepartment employeeDepartment, int teamType, int protectionLevel)
         {
             var actionPermissionList = await database.GetActionPermissionListAsync(Action.SparkAnEmployee);
-            var protectionLevelList = actionPermissionList.Where(x => x.DimensionId == 5).ToList();
+            var protectionLevelList = actionPermissionList.Where(x => x.DimensionId == (int)Dimension.Protection).ToList();
             var canEditSpark = protectionLevelList.Any(x => x.CanEdit && x.DimensionValueId == protectionLevel);
             if(canEditSpark)
             {
@@ -385,7 +385,7 @@ namespace Trigger
         public static async Task<bool> IsDeleteSpark(DbSqliteAsync database, int empRelation, EmployeeDepartment employeeDepartment, int teamType, int protectionLevel)
         {
             var actionPermissionList = await database.GetActionPermissionListAsync(Action.SparkAnEmployee);
-            var protectionLevelList = actionPermissionList.Where(x => x.DimensionId == 5).ToList();
+            var protectionLevelList = actionPermissionList.Where(x => x.DimensionId == (int)Dimension.Protection).ToList();
             var deleteSpark = protectionLevelList.Any(x => x.CanDelete && x.DimensionValueId == protectionLevel);
             if(deleteSpark)
             {
@@ -419,13 +419,13 @@ namespace Trigger
         public static async Task<bool> IsAddEvaluate(DbSqliteAsync database, int empRelation, EmployeeDepartment employeeDepartment, int teamType, int protectionLevel)
         {
             var actionPermissionList = await database.GetActionPermissionListAsync(Action.TriggerEmployee);
-            var protectionLevelList = actionPermissionList.Where(x => x.DimensionId == 5).ToList();
+            var protectionLevelList = actionPermissionList.Where(x => x.DimensionId == (int)Dimension.Protection).ToList();
             var canAddEvaluate = protectionLevelList.Any(x => x.CanAdd && x.DimensionValueId == protectionLevel);
             if(canAddEvaluate)
             {
                 // Only the first row of the list is inspected; if it is a dimension 1 row with
                 // add, only relation 1 keeps the grant and the other dimensions are not queried.
-                if (actionPermissionList[0].DimensionId == 1 && actionPermissionList[0].CanAdd)
+                if (actionPermissionList[0].DimensionId == (int)Dimension.Role && actionPermissionList[0].CanAdd)
                 {
                     if (empRelation != 1)
                     {
@@ -466,7 +466,7 @@ namespace Trigger
         /// </summary>
         private static bool IsConfiguredAnyDefaultPermission(List<ActionPermission> actionPermissionList)
         {
-            return actionPermissionList.Any(x => x.DimensionId == 2 || x.DimensionId == 3 || x.DimensionId == 4);
+            return actionPermissionList.Any(x => x.DimensionId == (int)Dimension.Relation || x.DimensionId == (int)Dimension.Department || x.DimensionId == (int)Dimension.Team);
         }
 
         #region Draft
@@ -487,13 +487,13 @@ namespace Trigger
         public static async Task<bool> IsAddEvaluationsInDraft(DbSqliteAsync database, int empRelation, EmployeeDepartment employeeDepartment, int teamType, int protectionLevel)
         {
             var actionPermissionList = await database.GetActionPermissionListAsync(Action.EvaluationsInDraft);
-            var protectionLevelList = actionPermissionList.Where(x => x.DimensionId == 5).ToList();
+            var protectionLevelList = actionPermissionList.Where(x => x.DimensionId == (int)Dimension.Protection).ToList();
             var canAddEvaluate = protectionLevelList.Any(x => x.CanAdd && x.DimensionValueId == protectionLevel);
             if(canAddEvaluate)
             {
                 // Only the first row is inspected; a dimension 1 row with add restricts the grant
                 // to relation 1.
-                if (actionPermissionList[0].DimensionId == 1 && actionPermissionList[0].CanAdd)
+                if (actionPermissionList[0].DimensionId == (int)Dimension.Role && actionPermissionList[0].CanAdd)
                 {
                     if (empRelation != 1)
                     {
