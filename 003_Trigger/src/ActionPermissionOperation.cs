@@ -53,7 +53,7 @@ namespace Trigger
                 {
                     // With no rows on dimensions 2, 3 or 4, a manager with relation 1 still gets
                     // view, e.g. manager, relation 1, protection level allowed: true.
-                    if (!IsConfiguredAnyDefaultPermission(actionPermissionList) && (isManager && empRelation == 1))
+                    if (!IsConfiguredAnyDefaultPermission(actionPermissionList) && (isManager && empRelation == (int)EmployeeRelation.Direct))
                     {
                         canViewContextualReport = true;
                     }
@@ -99,7 +99,7 @@ namespace Trigger
                 {
                     // Manager with relation 1 passes only when no dimension 2, 3 or 4 rows are
                     // configured.
-                    if (!IsConfiguredAnyDefaultPermission(actionPermissionList) && (isManager && empRelation == 1))
+                    if (!IsConfiguredAnyDefaultPermission(actionPermissionList) && (isManager && empRelation == (int)EmployeeRelation.Direct))
                     {
                         canViewDetailReport = true;
                     }
@@ -141,7 +141,7 @@ namespace Trigger
 
                 if (!(canViewScoreReportingbyRelation || canViewScoreReportingbyDepartment || canViewScoreReportingbyTeamType))
                 {
-                    if (!IsConfiguredAnyDefaultPermission(actionPermissions) && (isManager && empRelation == 1))
+                    if (!IsConfiguredAnyDefaultPermission(actionPermissions) && (isManager && empRelation == (int)EmployeeRelation.Direct))
                     {
                         canViewScoreReporting = true;
                     }
@@ -181,7 +181,7 @@ namespace Trigger
 
                 if (!(canViewSummeryReportingbyRelation || canViewSummeryReportingbyDepartment || canViewSummeryReportingbyTeamType))
                 {
-                    if (!IsConfiguredAnyDefaultPermission(actionPermissions) && (isManager && empRelation == 1))
+                    if (!IsConfiguredAnyDefaultPermission(actionPermissions) && (isManager && empRelation == (int)EmployeeRelation.Direct))
                     {
                         canViewSummeryReporting = true;
                     }
@@ -228,7 +228,7 @@ namespace Trigger
 
                 // Relation 1 still gets edit when no dimension 2, 3 or 4 rows exist, so an
                 // unconfigured action falls back to relation 1 only.
-                if (!canEditComment && !IsConfiguredAnyDefaultPermission(actionPermissionList) && empRelation == 1)
+                if (!canEditComment && !IsConfiguredAnyDefaultPermission(actionPermissionList) && empRelation == (int)EmployeeRelation.Direct)
                 {
                     canEditComment = true;
                 }
@@ -261,7 +261,7 @@ namespace Trigger
                      new PermissionCheckerModel(database, Action.Comment, Dimension.Team, teamType));
                 canDeleteComment = isDeleteCommentByRelation || isDeleteCommentByDepartment || isDeleteCommentByTeamType;
 
-                if (!canDeleteComment && !IsConfiguredAnyDefaultPermission(actionPermissionList) && empRelation == 1)
+                if (!canDeleteComment && !IsConfiguredAnyDefaultPermission(actionPermissionList) && empRelation == (int)EmployeeRelation.Direct)
                 {
                     canDeleteComment = true;
                 }
@@ -305,7 +305,7 @@ namespace Trigger
                      new PermissionCheckerModel(database, Action.SparkAnEmployee, Dimension.Team, teamType));
                 canViewSpark = isViewSparkByRelation || isViewSparkByDepartment || isViewSparkByTeamType;
 
-                if (!canViewSpark && !IsConfiguredAnyDefaultPermission(actionPermissionList) && empRelation == 1)
+                if (!canViewSpark && !IsConfiguredAnyDefaultPermission(actionPermissionList) && empRelation == (int)EmployeeRelation.Direct)
                 {
                     canViewSpark = true;
                 }
@@ -337,7 +337,7 @@ namespace Trigger
                      new PermissionCheckerModel(database, Action.SparkAnEmployee, Dimension.Team, teamType));
                 canAddSpark = isAddSparkByRelation || isAddSparkByDepartment || isAddSparkByTeamType;
 
-                if (!canAddSpark && !IsConfiguredAnyDefaultPermission(actionPermissionList) && empRelation == 1)
+                if (!canAddSpark && !IsConfiguredAnyDefaultPermission(actionPermissionList) && empRelation == (int)EmployeeRelation.Direct)
                 {
                     canAddSpark = true;
                 }
@@ -369,7 +369,7 @@ namespace Trigger
                      new PermissionCheckerModel(database, Action.SparkAnEmployee, Dimension.Team, teamType));
                 canEditSpark = isEditSparkByRelation || isEditSparkByDepartment || isEditSparkByTeamType;
 
-                if (!canEditSpark && !IsConfiguredAnyDefaultPermission(actionPermissionList) && empRelation == 1)
+                if (!canEditSpark && !IsConfiguredAnyDefaultPermission(actionPermissionList) && empRelation == (int)EmployeeRelation.Direct)
                 {
                     canEditSpark = true;
                 }
@@ -402,7 +402,7 @@ namespace Trigger
                      new PermissionCheckerModel(database, Action.SparkAnEmployee, Dimension.Team, teamType));
                 deleteSpark = isDeleteSparkByRelation || isDeleteSparkByDepartment || isDeleteSparkByTeamType;
 
-                if (!deleteSpark && !IsConfiguredAnyDefaultPermission(actionPermissionList) && empRelation == 1)
+                if (!deleteSpark && !IsConfiguredAnyDefaultPermission(actionPermissionList) && empRelation == (int)EmployeeRelation.Direct)
                 {
                     deleteSpark = true;
                 }
@@ -427,7 +427,7 @@ namespace Trigger
                 // add, only relation 1 keeps the grant and the other dimensions are not queried.
                 if (actionPermissionList[0].DimensionId == (int)Dimension.Role && actionPermissionList[0].CanAdd)
                 {
-                    if (empRelation != 1)
+                    if (empRelation != (int)EmployeeRelation.Direct)
                     {
                         canAddEvaluate = false;
                     }
@@ -449,7 +449,7 @@ namespace Trigger
                     canAddEvaluate = (isAddEvaluateByRelation || isAddEvaluateByDepartment || isAddEvaluateByTeamType);
 
                     // With no dimension 2, 3 or 4 rows configured, relation 1 is still allowed.
-                    if (!canAddEvaluate && !IsConfiguredAnyDefaultPermission(actionPermissionList) && empRelation == 1)
+                    if (!canAddEvaluate && !IsConfiguredAnyDefaultPermission(actionPermissionList) && empRelation == (int)EmployeeRelation.Direct)
                     {
                         canAddEvaluate = true;
                     }
@@ -495,7 +495,7 @@ namespace Trigger
                 // to relation 1.
                 if (actionPermissionList[0].DimensionId == (int)Dimension.Role && actionPermissionList[0].CanAdd)
                 {
-                    if (empRelation != 1)
+                    if (empRelation != (int)EmployeeRelation.Direct)
                     {
                         canAddEvaluate = false;
                     }
@@ -515,7 +515,7 @@ namespace Trigger
                          new PermissionCheckerModel(database, Action.EvaluationsInDraft, Dimension.Team, teamType));
                     canAddEvaluate = (isAddEvaluateByRelation || isAddEvaluateByDepartment || isAddEvaluateByTeamType);
 
-                    if (!canAddEvaluate && !IsConfiguredAnyDefaultPermission(actionPermissionList) && empRelation == 1)
+                    if (!canAddEvaluate && !IsConfiguredAnyDefaultPermission(actionPermissionList) && empRelation == (int)EmployeeRelation.Direct)
                     {
                         canAddEvaluate = true;
                     }
