@@ -117,14 +117,12 @@ namespace SMSConveyPro
 
                     var isActive = Intent.GetStringExtra("ISActive");
 
-                    var filterString = Intent.GetStringExtra("FilterString");
-
                     // isActive must not be null in edit mode. Any value other than exactly "Y"
                     // leaves the switch off.
                     activeGroupSwitch.Checked = isActive.Equals("Y");
 
                     groupName.Text = Intent.GetStringExtra("GroupName");
-                    this.filterString.Text = Intent.GetStringExtra("FilterString");
+                    filterString.Text = Intent.GetStringExtra("FilterString");
 
                     receivedPhoneNo.Text = receivedNo;
                     sendPhoneNo.Text = sendNo;
@@ -220,9 +218,7 @@ namespace SMSConveyPro
                 if (uri != null)
                 {
                     ContentResolver cr = this.ContentResolver;
-                    string[] projection = { "data1", "vnd.android.cursor.dir/phone_v2" };
-                    // The projection array is built but not passed, so the query returns every
-                    // column.
+                    // No projection is passed, so the query returns every column.
                     Android.Database.ICursor cur = cr.Query(uri, null, null, null, null);
 
                     // Assumes the picked contact row exists. If the cursor is empty, the following
@@ -280,8 +276,8 @@ namespace SMSConveyPro
 
         private void SmsAddressButton_Click(object sender, EventArgs e)
         {
-            var activity = new Intent(this, typeof(SmsActivity));
-            StartActivityForResult(activity, 0);
+            var intent = new Intent(this, typeof(SmsActivity));
+            StartActivityForResult(intent, 0);
         }
 
         /// <summary>
@@ -295,16 +291,16 @@ namespace SMSConveyPro
             EditText edit = new EditText(this);
             edit.InputType = InputTypes.ClassPhone;
             edit.LayoutParameters = lp;
-            edit.Click += Test_Click;
+            edit.Click += AddedPhoneEdit_Click;
             linear.AddView(edit, 5);
         }
 
-        private void Test_Click(object sender, EventArgs e)
+        private void AddedPhoneEdit_Click(object sender, EventArgs e)
         {
 
         }
 
-        private void Test_Touch(object sender, View.TouchEventArgs e)
+        private void AddedPhoneEdit_Touch(object sender, View.TouchEventArgs e)
         {
 
         }
@@ -427,8 +423,8 @@ namespace SMSConveyPro
 
         private void AdvanceImageButton_Click(object sender, EventArgs e)
         {
-            var activity = new Intent(this, typeof(AdvanceActivity));
-            StartActivityForResult(activity, 0);
+            var intent = new Intent(this, typeof(AdvanceActivity));
+            StartActivityForResult(intent, 0);
         }
     }
 }

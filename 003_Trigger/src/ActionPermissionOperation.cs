@@ -18,7 +18,7 @@ namespace Trigger
         public static async Task<bool> IsTriggerEmployee(DbSqliteAsync database)
         {
             var actionPermissionList = await database.GetActionPermissionListAsync(Action.TriggerEmployee);
-            return actionPermissionList.Any(x => x.CanAdd && x.DimensionId == 5);
+            return actionPermissionList.Any(x => x.CanAdd && x.DimensionId == (int)Dimension.Protection);
         }
         /// <summary>
         /// Grants view only if a dimension 5 row with CanView matches protectionLevel; that gate is
@@ -29,7 +29,7 @@ namespace Trigger
             var actionPermissionList = await database.GetActionPermissionListAsync(Action.ContextualReporting);
             // Rows with DimensionId 5 are the protection level rows; the same filter is used by
             // every per-level check in this class.
-            var protectionLevelList = actionPermissionList.Where(x => x.DimensionId == 5).ToList();
+            var protectionLevelList = actionPermissionList.Where(x => x.DimensionId == (int)Dimension.Protection).ToList();
             var canViewContextualReport = protectionLevelList.Any(x => x.CanView && x.DimensionValueId == protectionLevel);
             if (canViewContextualReport)
             {
@@ -53,7 +53,7 @@ namespace Trigger
                 {
                     // With no rows on dimensions 2, 3 or 4, a manager with relation 1 still gets
                     // view, e.g. manager, relation 1, protection level allowed: true.
-                    if (!IsConfiguredAnyDefaultPermission(actionPermissionList) && (isManager && empRelation == 1))
+                    if (!IsConfiguredAnyDefaultPermission(actionPermissionList) && (isManager && empRelation == (int)EmployeeRelation.Direct))
                     {
                         canViewContextualReport = true;
                     }
@@ -79,7 +79,7 @@ namespace Trigger
         public static async Task<bool> CanViewDetailReport(DbSqliteAsync database, int empRelation, EmployeeDepartment employeeDepartment, int teamType, bool isManager, int protectionLevel)
         {
             var actionPermissionList = await database.GetActionPermissionListAsync(Action.DetailReporting);
-            var protectionLevelList = actionPermissionList.Where(x => x.DimensionId == 5).ToList();
+            var protectionLevelList = actionPermissionList.Where(x => x.DimensionId == (int)Dimension.Protection).ToList();
             var canViewDetailReport = protectionLevelList.Any(x=>x.CanView && x.DimensionValueId == protectionLevel);
             if(canViewDetailReport)
             {
@@ -99,7 +99,7 @@ namespace Trigger
                 {
                     // Manager with relation 1 passes only when no dimension 2, 3 or 4 rows are
                     // configured.
-                    if (!IsConfiguredAnyDefaultPermission(actionPermissionList) && (isManager && empRelation == 1))
+                    if (!IsConfiguredAnyDefaultPermission(actionPermissionList) && (isManager && empRelation == (int)EmployeeRelation.Direct))
                     {
                         canViewDetailReport = true;
                     }
@@ -126,7 +126,7 @@ namespace Trigger
         public static async Task<bool> CanViewScoreReport(DbSqliteAsync database, int empRelation, EmployeeDepartment employeeDepartment, int teamType, bool isManager, int protectionLevel)
         {
             var actionPermissions = await database.GetActionPermissionListAsync(Action.ScoreReporting);
-            var protectionLevelList = actionPermissions.Where(x => x.DimensionId == 5).ToList();
+            var protectionLevelList = actionPermissions.Where(x => x.DimensionId == (int)Dimension.Protection).ToList();
             var canViewScoreReporting = protectionLevelList.Any(s=>s.CanView && s.DimensionValueId == protectionLevel);
             if(canViewScoreReporting)
             {
@@ -141,7 +141,7 @@ namespace Trigger
 
                 if (!(canViewScoreReportingbyRelation || canViewScoreReportingbyDepartment || canViewScoreReportingbyTeamType))
                 {
-                    if (!IsConfiguredAnyDefaultPermission(actionPermissions) && (isManager && empRelation == 1))
+                    if (!IsConfiguredAnyDefaultPermission(actionPermissions) && (isManager && empRelation == (int)EmployeeRelation.Direct))
                     {
                         canViewScoreReporting = true;
                     }
@@ -166,7 +166,7 @@ namespace Trigger
         public static async Task<bool> CanViewSummeryReport(DbSqliteAsync database, int empRelation, EmployeeDepartment employeeDepartment, int teamType, bool isManager, int protectionLevel)
         {
             var actionPermissions = await database.GetActionPermissionListAsync(Action.SummeryReporting);
-            var protectionLevelList = actionPermissions.Where(x => x.DimensionId == 5).ToList();
+            var protectionLevelList = actionPermissions.Where(x => x.DimensionId == (int)Dimension.Protection).ToList();
             var canViewSummeryReporting = protectionLevelList.Any(s=>s.CanView && s.DimensionValueId == protectionLevel);
             if(canViewSummeryReporting)
             {
@@ -181,7 +181,7 @@ namespace Trigger
 
                 if (!(canViewSummeryReportingbyRelation || canViewSummeryReportingbyDepartment || canViewSummeryReportingbyTeamType))
                 {
-                    if (!IsConfiguredAnyDefaultPermission(actionPermissions) && (isManager && empRelation == 1))
+                    if (!IsConfiguredAnyDefaultPermission(actionPermissions) && (isManager && empRelation == (int)EmployeeRelation.Direct))
                     {
                         canViewSummeryReporting = true;
                     }
@@ -207,9 +207,9 @@ namespace Trigger
         public static async Task<bool> IsEditComment(DbSqliteAsync database, int empRelation, EmployeeDepartment employeeDepartment, int teamType, int protectionLevel)
         {
             var actionPermissionList = await database.GetActionPermissionListAsync(Action.Comment);
-            var protectionLevelList = actionPermissionList.Where(x => x.DimensionId == 5).ToList();
-            var canViewComment = protectionLevelList.Any(x=>x.CanEdit && x.DimensionValueId == protectionLevel);
-            if(canViewComment)
+            var protectionLevelList = actionPermissionList.Where(x => x.DimensionId == (int)Dimension.Protection).ToList();
+            var canEditComment = protectionLevelList.Any(x=>x.CanEdit && x.DimensionValueId == protectionLevel);
+            if(canEditComment)
             {
                 var isEditCommentByRelation =
                      await PermissionOperation.Instance.IsPermissionGranted(ActionOperation.Edit,
@@ -224,18 +224,18 @@ namespace Trigger
                      new PermissionCheckerModel(database, Action.Comment, Dimension.Team, teamType));
                 // Unlike the report checks there is no manager rule; the result is simply whether
                 // any dimension grants.
-                canViewComment = isEditCommentByRelation || isEditCommentByDepartment || isEditCommentByTeamType;
+                canEditComment = isEditCommentByRelation || isEditCommentByDepartment || isEditCommentByTeamType;
 
                 // Relation 1 still gets edit when no dimension 2, 3 or 4 rows exist, so an
                 // unconfigured action falls back to relation 1 only.
-                if (!canViewComment && !IsConfiguredAnyDefaultPermission(actionPermissionList) && empRelation == 1)
+                if (!canEditComment && !IsConfiguredAnyDefaultPermission(actionPermissionList) && empRelation == (int)EmployeeRelation.Direct)
                 {
-                    canViewComment = true;
+                    canEditComment = true;
                 }
             }
             
 
-            return canViewComment;
+            return canEditComment;
         }
 
         /// <summary>
@@ -244,31 +244,31 @@ namespace Trigger
         public static async Task<bool> IsDeleteComment(DbSqliteAsync database, int empRelation, EmployeeDepartment employeeDepartment, int teamType, int protectionLevel)
         {
             var actionPermissionList = await database.GetActionPermissionListAsync(Action.Comment);
-            var protectionLevelList = actionPermissionList.Where(x => x.DimensionId == 5).ToList();
-            var canViewComment = protectionLevelList.Any(x =>x.CanDelete && x.DimensionValueId == protectionLevel);
-            if(canViewComment)
+            var protectionLevelList = actionPermissionList.Where(x => x.DimensionId == (int)Dimension.Protection).ToList();
+            var canDeleteComment = protectionLevelList.Any(x =>x.CanDelete && x.DimensionValueId == protectionLevel);
+            if(canDeleteComment)
             {
-                var isEditCommentByRelation =
+                var isDeleteCommentByRelation =
                      await PermissionOperation.Instance.IsPermissionGranted(ActionOperation.Delete,
                      new PermissionCheckerModel(database, Action.Comment, Dimension.Relation, empRelation));
 
-                var isEditCommentByDepartment =
+                var isDeleteCommentByDepartment =
                      await PermissionOperation.Instance.IsPermissionGranted(ActionOperation.Delete,
                      new PermissionCheckerModel(database, Action.Comment, Dimension.Department, (int)employeeDepartment));
 
-                var isEditCommentByTeamType =
+                var isDeleteCommentByTeamType =
                      await PermissionOperation.Instance.IsPermissionGranted(ActionOperation.Delete,
                      new PermissionCheckerModel(database, Action.Comment, Dimension.Team, teamType));
-                canViewComment = isEditCommentByRelation || isEditCommentByDepartment || isEditCommentByTeamType;
+                canDeleteComment = isDeleteCommentByRelation || isDeleteCommentByDepartment || isDeleteCommentByTeamType;
 
-                if (!canViewComment && !IsConfiguredAnyDefaultPermission(actionPermissionList) && empRelation == 1)
+                if (!canDeleteComment && !IsConfiguredAnyDefaultPermission(actionPermissionList) && empRelation == (int)EmployeeRelation.Direct)
                 {
-                    canViewComment = true;
+                    canDeleteComment = true;
                 }
             }
             
 
-            return canViewComment;
+            return canDeleteComment;
         }
 
         /// <summary>
@@ -288,7 +288,7 @@ namespace Trigger
         public static async Task<bool> IsViewSpark(DbSqliteAsync database, int empRelation, EmployeeDepartment employeeDepartment, int teamType, int protectionLevel)
         {
             var actionPermissionList = await database.GetActionPermissionListAsync(Action.SparkAnEmployee);
-            var protectionLevelList = actionPermissionList.Where(x => x.DimensionId == 5).ToList();
+            var protectionLevelList = actionPermissionList.Where(x => x.DimensionId == (int)Dimension.Protection).ToList();
             var canViewSpark = protectionLevelList.Any(x => x.CanView && x.DimensionValueId == protectionLevel);
             if (canViewSpark)
             {
@@ -305,7 +305,7 @@ namespace Trigger
                      new PermissionCheckerModel(database, Action.SparkAnEmployee, Dimension.Team, teamType));
                 canViewSpark = isViewSparkByRelation || isViewSparkByDepartment || isViewSparkByTeamType;
 
-                if (!canViewSpark && !IsConfiguredAnyDefaultPermission(actionPermissionList) && empRelation == 1)
+                if (!canViewSpark && !IsConfiguredAnyDefaultPermission(actionPermissionList) && empRelation == (int)EmployeeRelation.Direct)
                 {
                     canViewSpark = true;
                 }
@@ -320,9 +320,9 @@ namespace Trigger
         public static async Task<bool> IsAddSpark(DbSqliteAsync database, int empRelation, EmployeeDepartment employeeDepartment, int teamType, int protectionLevel)
         {
             var actionPermissionList = await database.GetActionPermissionListAsync(Action.SparkAnEmployee);
-            var protectionLevelList = actionPermissionList.Where(x => x.DimensionId == 5).ToList();
-            var canViewSpark = protectionLevelList.Any(x => x.CanAdd && x.DimensionValueId == protectionLevel);
-            if (canViewSpark)
+            var protectionLevelList = actionPermissionList.Where(x => x.DimensionId == (int)Dimension.Protection).ToList();
+            var canAddSpark = protectionLevelList.Any(x => x.CanAdd && x.DimensionValueId == protectionLevel);
+            if (canAddSpark)
             {
                 var isAddSparkByRelation =
                      await PermissionOperation.Instance.IsPermissionGranted(ActionOperation.Add,
@@ -335,15 +335,15 @@ namespace Trigger
                 var isAddSparkByTeamType =
                      await PermissionOperation.Instance.IsPermissionGranted(ActionOperation.Add,
                      new PermissionCheckerModel(database, Action.SparkAnEmployee, Dimension.Team, teamType));
-                canViewSpark = isAddSparkByRelation || isAddSparkByDepartment || isAddSparkByTeamType;
+                canAddSpark = isAddSparkByRelation || isAddSparkByDepartment || isAddSparkByTeamType;
 
-                if (!canViewSpark && !IsConfiguredAnyDefaultPermission(actionPermissionList) && empRelation == 1)
+                if (!canAddSpark && !IsConfiguredAnyDefaultPermission(actionPermissionList) && empRelation == (int)EmployeeRelation.Direct)
                 {
-                    canViewSpark = true;
+                    canAddSpark = true;
                 }
             }
 
-            return canViewSpark;
+            return canAddSpark;
         }
 
         /// <summary>
@@ -352,7 +352,7 @@ namespace Trigger
         public static async Task<bool> IsEditSpark(DbSqliteAsync database, int empRelation, EmployeeDepartment employeeDepartment, int teamType, int protectionLevel)
         {
             var actionPermissionList = await database.GetActionPermissionListAsync(Action.SparkAnEmployee);
-            var protectionLevelList = actionPermissionList.Where(x => x.DimensionId == 5).ToList();
+            var protectionLevelList = actionPermissionList.Where(x => x.DimensionId == (int)Dimension.Protection).ToList();
             var canEditSpark = protectionLevelList.Any(x => x.CanEdit && x.DimensionValueId == protectionLevel);
             if(canEditSpark)
             {
@@ -369,7 +369,7 @@ namespace Trigger
                      new PermissionCheckerModel(database, Action.SparkAnEmployee, Dimension.Team, teamType));
                 canEditSpark = isEditSparkByRelation || isEditSparkByDepartment || isEditSparkByTeamType;
 
-                if (!canEditSpark && !IsConfiguredAnyDefaultPermission(actionPermissionList) && empRelation == 1)
+                if (!canEditSpark && !IsConfiguredAnyDefaultPermission(actionPermissionList) && empRelation == (int)EmployeeRelation.Direct)
                 {
                     canEditSpark = true;
                 }
@@ -385,7 +385,7 @@ namespace Trigger
         public static async Task<bool> IsDeleteSpark(DbSqliteAsync database, int empRelation, EmployeeDepartment employeeDepartment, int teamType, int protectionLevel)
         {
             var actionPermissionList = await database.GetActionPermissionListAsync(Action.SparkAnEmployee);
-            var protectionLevelList = actionPermissionList.Where(x => x.DimensionId == 5).ToList();
+            var protectionLevelList = actionPermissionList.Where(x => x.DimensionId == (int)Dimension.Protection).ToList();
             var deleteSpark = protectionLevelList.Any(x => x.CanDelete && x.DimensionValueId == protectionLevel);
             if(deleteSpark)
             {
@@ -402,7 +402,7 @@ namespace Trigger
                      new PermissionCheckerModel(database, Action.SparkAnEmployee, Dimension.Team, teamType));
                 deleteSpark = isDeleteSparkByRelation || isDeleteSparkByDepartment || isDeleteSparkByTeamType;
 
-                if (!deleteSpark && !IsConfiguredAnyDefaultPermission(actionPermissionList) && empRelation == 1)
+                if (!deleteSpark && !IsConfiguredAnyDefaultPermission(actionPermissionList) && empRelation == (int)EmployeeRelation.Direct)
                 {
                     deleteSpark = true;
                 }
@@ -419,17 +419,17 @@ namespace Trigger
         public static async Task<bool> IsAddEvaluate(DbSqliteAsync database, int empRelation, EmployeeDepartment employeeDepartment, int teamType, int protectionLevel)
         {
             var actionPermissionList = await database.GetActionPermissionListAsync(Action.TriggerEmployee);
-            var protectionLevelList = actionPermissionList.Where(x => x.DimensionId == 5).ToList();
-            var canViewEvaluate = protectionLevelList.Any(x => x.CanAdd && x.DimensionValueId == protectionLevel);
-            if(canViewEvaluate)
+            var protectionLevelList = actionPermissionList.Where(x => x.DimensionId == (int)Dimension.Protection).ToList();
+            var canAddEvaluate = protectionLevelList.Any(x => x.CanAdd && x.DimensionValueId == protectionLevel);
+            if(canAddEvaluate)
             {
                 // Only the first row of the list is inspected; if it is a dimension 1 row with
                 // add, only relation 1 keeps the grant and the other dimensions are not queried.
-                if (actionPermissionList[0].DimensionId == 1 && actionPermissionList[0].CanAdd)
+                if (actionPermissionList[0].DimensionId == (int)Dimension.Role && actionPermissionList[0].CanAdd)
                 {
-                    if (empRelation != 1)
+                    if (empRelation != (int)EmployeeRelation.Direct)
                     {
-                        canViewEvaluate = false;
+                        canAddEvaluate = false;
                     }
                 }
                 else
@@ -446,18 +446,18 @@ namespace Trigger
                     var isAddEvaluateByTeamType =
                          await PermissionOperation.Instance.IsPermissionGranted(ActionOperation.Add,
                          new PermissionCheckerModel(database, Action.TriggerEmployee, Dimension.Team, teamType));
-                    canViewEvaluate = (isAddEvaluateByRelation || isAddEvaluateByDepartment || isAddEvaluateByTeamType);
+                    canAddEvaluate = (isAddEvaluateByRelation || isAddEvaluateByDepartment || isAddEvaluateByTeamType);
 
                     // With no dimension 2, 3 or 4 rows configured, relation 1 is still allowed.
-                    if (!canViewEvaluate && !IsConfiguredAnyDefaultPermission(actionPermissionList) && empRelation == 1)
+                    if (!canAddEvaluate && !IsConfiguredAnyDefaultPermission(actionPermissionList) && empRelation == (int)EmployeeRelation.Direct)
                     {
-                        canViewEvaluate = true;
+                        canAddEvaluate = true;
                     }
                 }
             }
             
 
-            return canViewEvaluate;
+            return canAddEvaluate;
         }
 
         /// <summary>
@@ -466,7 +466,7 @@ namespace Trigger
         /// </summary>
         private static bool IsConfiguredAnyDefaultPermission(List<ActionPermission> actionPermissionList)
         {
-            return actionPermissionList.Any(x => x.DimensionId == 2 || x.DimensionId == 3 || x.DimensionId == 4);
+            return actionPermissionList.Any(x => x.DimensionId == (int)Dimension.Relation || x.DimensionId == (int)Dimension.Department || x.DimensionId == (int)Dimension.Team);
         }
 
         #region Draft
@@ -487,17 +487,17 @@ namespace Trigger
         public static async Task<bool> IsAddEvaluationsInDraft(DbSqliteAsync database, int empRelation, EmployeeDepartment employeeDepartment, int teamType, int protectionLevel)
         {
             var actionPermissionList = await database.GetActionPermissionListAsync(Action.EvaluationsInDraft);
-            var protectionLevelList = actionPermissionList.Where(x => x.DimensionId == 5).ToList();
-            var canViewEvaluate = protectionLevelList.Any(x => x.CanAdd && x.DimensionValueId == protectionLevel);
-            if(canViewEvaluate)
+            var protectionLevelList = actionPermissionList.Where(x => x.DimensionId == (int)Dimension.Protection).ToList();
+            var canAddEvaluate = protectionLevelList.Any(x => x.CanAdd && x.DimensionValueId == protectionLevel);
+            if(canAddEvaluate)
             {
                 // Only the first row is inspected; a dimension 1 row with add restricts the grant
                 // to relation 1.
-                if (actionPermissionList[0].DimensionId == 1 && actionPermissionList[0].CanAdd)
+                if (actionPermissionList[0].DimensionId == (int)Dimension.Role && actionPermissionList[0].CanAdd)
                 {
-                    if (empRelation != 1)
+                    if (empRelation != (int)EmployeeRelation.Direct)
                     {
-                        canViewEvaluate = false;
+                        canAddEvaluate = false;
                     }
                 }
                 else
@@ -513,16 +513,16 @@ namespace Trigger
                     var isAddEvaluateByTeamType =
                          await PermissionOperation.Instance.IsPermissionGranted(ActionOperation.Add,
                          new PermissionCheckerModel(database, Action.EvaluationsInDraft, Dimension.Team, teamType));
-                    canViewEvaluate = (isAddEvaluateByRelation || isAddEvaluateByDepartment || isAddEvaluateByTeamType);
+                    canAddEvaluate = (isAddEvaluateByRelation || isAddEvaluateByDepartment || isAddEvaluateByTeamType);
 
-                    if (!canViewEvaluate && !IsConfiguredAnyDefaultPermission(actionPermissionList) && empRelation == 1)
+                    if (!canAddEvaluate && !IsConfiguredAnyDefaultPermission(actionPermissionList) && empRelation == (int)EmployeeRelation.Direct)
                     {
-                        canViewEvaluate = true;
+                        canAddEvaluate = true;
                     }
                 }
             }
             
-            return canViewEvaluate;
+            return canAddEvaluate;
         }
         #endregion
     }

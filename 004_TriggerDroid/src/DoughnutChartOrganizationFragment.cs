@@ -107,10 +107,7 @@ namespace Trigger.Droid
 
             mTextViewMyOrganizationtoDate.Text = "My Organization " + YearSuffix.GetYearToDate(((ManagerDashboardFragment)ParentFragment).GetSelectedYear());
 
-            System.Collections.Generic.List<LstGraphTodayOrgRpt> mLstGraphTodayOrgRpt;
-            
-            System.Collections.Generic.List<LstGraphTodayOrgRpt> mResultLstGraphTodayOrgRpt = await App.Database.GetAllRecord<LstGraphTodayOrgRpt>();
-            mLstGraphTodayOrgRpt = mResultLstGraphTodayOrgRpt;
+            System.Collections.Generic.List<LstGraphTodayOrgRpt> mLstGraphTodayOrgRpt = await App.Database.GetAllRecord<LstGraphTodayOrgRpt>();
 
             // An empty or null table leaves the chart area and the completed/pending text unset.
             if (mLstGraphTodayOrgRpt != null && mLstGraphTodayOrgRpt.Count > 0)
@@ -120,7 +117,7 @@ namespace Trigger.Droid
                 var mList = mLstGraphTodayOrgRpt.OrderBy(o => o.TodayOrgRptRank).ToList();
 
                 int count = 0;
-                int tempIndValue = 0;
+                int pendingCount = 0;
                 var colors = new System.Collections.Generic.List<Color>();
                 mScoreRankList = new System.Collections.Generic.List<string>();
 
@@ -191,12 +188,12 @@ namespace Trigger.Droid
                 ManagerDashboardFragment mManagerDashboardFragment = (ManagerDashboardFragment)this.ParentFragment;
                 // Pending = organization total minus evaluated rows, floored at zero. Example:
                 // total 40, counted 45 gives 0, not -5.
-                tempIndValue = (mManagerDashboardFragment.GetOrganizationScore() - count);
+                pendingCount = (mManagerDashboardFragment.GetOrganizationCount() - count);
 
-                if (tempIndValue < 0)
-                    tempIndValue = 0;
+                if (pendingCount < 0)
+                    pendingCount = 0;
 
-                mTextViewTriggerCompleted.Text = "Evaluation Completed: " + count + " | Yet to Evaluate: " + tempIndValue;
+                mTextViewTriggerCompleted.Text = "Evaluation Completed: " + count + " | Yet to Evaluate: " + pendingCount;
             }
         }
 

@@ -95,7 +95,7 @@ namespace Trigger.Droid
                     await App.Database.ClearTable("SparkClassificationDetail");
                     await App.Database.ClearTable("GroupSparkTeamMemberDetail");
 
-                    if (response.Status == 200)
+                    if (response.Status == AppConstant.SuccessStatusCode)
                     {
                         if (response.SparkCategoryDataList != null && response.SparkCategoryDataList.Count > 0)
                         {
@@ -108,11 +108,11 @@ namespace Trigger.Droid
                             await ClassificationServiceCall().ConfigureAwait(true);
                         }
                     }
-                    else if (response.Status == 401)
+                    else if (response.Status == AppConstant.UnAuthorizedStatusCode)
                     {
                         await RefreshToken(_sparkCategoryCall).ConfigureAwait(true);
                     }
-                    else if (response.Status == 402 || response.Status == 403)
+                    else if (response.Status == AppConstant.UnAuthorizedAccessStatusCode || response.Status == AppConstant.PermissionChangedStatusCode)
                     {
                         new SignOut(Activity).ShowAlert(response.Message);
                     }
@@ -157,7 +157,7 @@ namespace Trigger.Droid
                 if (CrossConnectivity.Current.IsConnected)
                 {
                     SparkClassificationListResponseModel response = await App.ApiCallHelper.GetSparkClassificationListApiCall(SharedPreference.GetString(Activity, "authorizationKey"), SharedPreference.GetInt(Activity, "companyId")).ConfigureAwait(true);
-                    if (response.Status == 200)
+                    if (response.Status == AppConstant.SuccessStatusCode)
                     {
                         if (response.SparkClassificationDataList != null && response.SparkClassificationDataList.Count > 0)
                         {
@@ -167,11 +167,11 @@ namespace Trigger.Droid
                             await AddNewSparkSetup().ConfigureAwait(true);
                         }
                     }
-                    else if (response.Status == 401)
+                    else if (response.Status == AppConstant.UnAuthorizedStatusCode)
                     {
                         await RefreshToken(_sparkClassifcationCall).ConfigureAwait(true);
                     }
-                    else if (response.Status == 402 || response.Status == 403)
+                    else if (response.Status == AppConstant.UnAuthorizedAccessStatusCode || response.Status == AppConstant.PermissionChangedStatusCode)
                     {
                         new SignOut(Activity).ShowAlert(response.Message);
                     }
@@ -207,7 +207,7 @@ namespace Trigger.Droid
 
                     await App.Database.ClearTable("GroupSparkFilterDetail").ConfigureAwait(true);
 
-                    if (response.Status == 200)
+                    if (response.Status == AppConstant.SuccessStatusCode)
                     {
                         if (response.GroupSparkFilterDataResponse != null)
                         {
@@ -225,11 +225,11 @@ namespace Trigger.Droid
                             OpenFilterDialog();
                         }
                     }
-                    else if (response.Status == 401)
+                    else if (response.Status == AppConstant.UnAuthorizedStatusCode)
                     {
                         await RefreshToken(_filterData).ConfigureAwait(true);
                     }
-                    else if (response.Status == 402 || response.Status == 403)
+                    else if (response.Status == AppConstant.UnAuthorizedAccessStatusCode || response.Status == AppConstant.PermissionChangedStatusCode)
                     {
                         new SignOut(Activity).ShowAlert(response.Message);
                     }
@@ -286,24 +286,24 @@ namespace Trigger.Droid
 
                     await App.Database.ClearTable("SparkTeamMemberDetail").ConfigureAwait(true);
 
-                    if (response.Status == 200)
+                    if (response.Status == AppConstant.SuccessStatusCode)
                     {
                         if (response.SparkTeamMemberData != null && response.SparkTeamMemberData.Count > 0)
                         {
                             List<SparkTeamMember> sparkTeamMemberList = response.SparkTeamMemberData;
 
-                            var groupSparkTeamMemberList2 = await App.Database.GetAllRecord<GroupSparkTeamMember>();
-                            if (groupSparkTeamMemberList2 != null && groupSparkTeamMemberList2.Count > 0)
+                            var selectedGroupMembers = await App.Database.GetAllRecord<GroupSparkTeamMember>();
+                            if (selectedGroupMembers != null && selectedGroupMembers.Count > 0)
                             {
                                 // Members already held in GroupSparkTeamMemberDetail are
                                 // pre-checked, so reopening the selection dialog keeps the earlier
                                 // picks. Matching is by EmpId.
-                                var intersectionList = from groupSparkTeamMember in groupSparkTeamMemberList2
+                                var intersectionList = from groupSparkTeamMember in selectedGroupMembers
                                                        from sparkTeamMember in sparkTeamMemberList
                                                        where groupSparkTeamMember.EmpId == sparkTeamMember.EmpId
                                                        select sparkTeamMember;
 
-                                foreach (SparkTeamMember sparkTeamMember1 in intersectionList) sparkTeamMember1.IsChecked = true;
+                                foreach (SparkTeamMember selectedMember in intersectionList) selectedMember.IsChecked = true;
                             }
 
                             // SparkTeamMemberDetail is cleared and refilled on every open, so the
@@ -316,11 +316,11 @@ namespace Trigger.Droid
                             groupSparkSelectionDialog.Show(ChildFragmentManager, "groupSparkSelectionDialog");
                         }
                     }
-                    else if (response.Status == 401)
+                    else if (response.Status == AppConstant.UnAuthorizedStatusCode)
                     {
                         await RefreshToken(_allTeamMembersCall).ConfigureAwait(true);
                     }
-                    else if (response.Status == 402 || response.Status == 403)
+                    else if (response.Status == AppConstant.UnAuthorizedAccessStatusCode || response.Status == AppConstant.PermissionChangedStatusCode)
                     {
                         new SignOut(Activity).ShowAlert(response.Message);
                     }
@@ -477,9 +477,9 @@ namespace Trigger.Droid
                 // Category 5 uses classification group 5 and reveals the privacy choice, starting
                 // as 1 to match the Public button checked in UIReference. Every other category
                 // uses group 1 and sends privacy 0.
-                if (_categoryList[e.Position - 1].CategoryId == 5)
+                if (_categoryList[e.Position - 1].CategoryId == (int)CategoryType.RecognitionWall)
                 {
-                    FilterClassificationList(5);
+                    FilterClassificationList((int)CategoryType.RecognitionWall);
 
                     SetClassificationSpinnerData();
 
@@ -488,7 +488,7 @@ namespace Trigger.Droid
                 }
                 else
                 {
-                    FilterClassificationList(1);
+                    FilterClassificationList((int)CategoryType.Other);
 
                     SetClassificationSpinnerData();
 
@@ -668,7 +668,7 @@ namespace Trigger.Droid
                 {
                     // The request code 555 must match the one checked in
                     // OnRequestPermissionsResult.
-                    RequestPermissions(new string[] { Android.Manifest.Permission.ReadExternalStorage, Android.Manifest.Permission.WriteExternalStorage }, 555);
+                    RequestPermissions(new string[] { Android.Manifest.Permission.ReadExternalStorage, Android.Manifest.Permission.WriteExternalStorage }, (int)RequestCode.Storage);
                 }
                 else
                 {
@@ -683,7 +683,7 @@ namespace Trigger.Droid
 
         public override void OnRequestPermissionsResult(int requestCode, string[] permissions, [GeneratedEnum] Permission[] grantResults)
         {
-            if (requestCode == 555)
+            if (requestCode == (int)RequestCode.Storage)
             {
                 if (grantResults.Length == 2)
                 {
@@ -703,7 +703,7 @@ namespace Trigger.Droid
         public void FindFiles()
         {
             // The request code 444 must match the one checked in OnActivityResult.
-            StartActivityForResult(AttachmentUtility.OpenDocumentIntent(), 444);
+            StartActivityForResult(AttachmentUtility.OpenDocumentIntent(), (int)RequestCode.Attachment);
         }
 
         public override void OnActivityResult(int requestCode, int resultCode, Intent data)
@@ -712,7 +712,7 @@ namespace Trigger.Droid
 
             try
             {
-                if (requestCode == 444)
+                if (requestCode == (int)RequestCode.Attachment)
                 {
                     // A null result, as when the picker is cancelled, leaves the current
                     // attachment unchanged.
@@ -1003,7 +1003,7 @@ namespace Trigger.Droid
                 {
                     Progress.Show(Activity);
                     SparkDeleteAttachmentResponseModel response = await App.ApiCallHelper.AddNewSparkApiCall(SharedPreference.GetString(Activity, "authorizationKey"), _addNewSparkRequestModel).ConfigureAwait(true);
-                    if (response.Status == 200)
+                    if (response.Status == AppConstant.SuccessStatusCode)
                     {
                         _responseMessage = response.Message;
                         _addedSparkData = response.SparkData;
@@ -1026,11 +1026,11 @@ namespace Trigger.Droid
                         // is cleared even while the email dialog is still open.
                         ResetAddNewSparkData();
                     }
-                    else if (response.Status == 401)
+                    else if (response.Status == AppConstant.UnAuthorizedStatusCode)
                     {
                         await RefreshToken(_newSparkCall).ConfigureAwait(true);
                     }
-                    else if (response.Status == 402 || response.Status == 403)
+                    else if (response.Status == AppConstant.UnAuthorizedAccessStatusCode || response.Status == AppConstant.PermissionChangedStatusCode)
                     {
                         new SignOut(Activity).ShowAlert(response.Message);
                     }
@@ -1074,18 +1074,18 @@ namespace Trigger.Droid
                 {
                     Progress.Show(Activity);
                     ModelCommonResponse response = await App.ApiCallHelper.SendActionWiseEmail(SharedPreference.GetString(Activity, "authorizationKey"), _sendEmailActionWiseRequest).ConfigureAwait(true);
-                    if (response.Status == 200)
+                    if (response.Status == AppConstant.SuccessStatusCode)
                     {
                         // On success the form is reset again, which has no effect if it was
                         // already cleared.
                         ResetAddNewSparkData();
                         ToastWrapper.ShowToast(Activity, response.Message);
                     }
-                    else if (response.Status == 401)
+                    else if (response.Status == AppConstant.UnAuthorizedStatusCode)
                     {
                         await RefreshToken(_sendEmailStatus).ConfigureAwait(true);
                     }
-                    else if (response.Status == 402)
+                    else if (response.Status == AppConstant.UnAuthorizedAccessStatusCode)
                     {
                         new SignOut(Activity).ShowAlert(response.Message);
                     }

@@ -15,7 +15,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Process = Android.OS.Process;
 using AndroidX.Core.Content;
-using AndroidX.Core.Content.Res;
+using AndroidX.Core.Content.Resources;
 using Android.Content;
 using Xamarin.Essentials;
 using ImageViews.Rounded;
@@ -44,7 +44,7 @@ namespace Trigger.Droid
         private List<MonthDetail> _orgMonthList;
 
         private int _employeeId;
-        private int organizationScore;
+        private int organizationCount;
         private string mDepartmentIds;
         private TextView NoDataTextView;
         private TextView DepartmentCountTextView;
@@ -64,13 +64,13 @@ namespace Trigger.Droid
             Dictionary<string, List<LstGraphOrgRptPct>> mOrganizationList = new Dictionary<string, List<LstGraphOrgRptPct>>();
             if (graphOrgRptPctList != null && graphOrgRptPctList.Count > 0)
             {
-                foreach (LstGraphOrgRptPct graphDirectRptPct in graphOrgRptPctList)
+                foreach (LstGraphOrgRptPct graphOrgRptPct in graphOrgRptPctList)
                 {
                     // Months are matched by substring, so a month name that contains another
                     // month's name counts as already present and is not added again.
-                    if (!_orgMonthList.Any(o => o.MonthName.Contains(graphDirectRptPct.orgMonYr)))
+                    if (!_orgMonthList.Any(o => o.MonthName.Contains(graphOrgRptPct.orgMonYr)))
                     {
-                        _orgMonthList.Add(new MonthDetail(graphDirectRptPct.orgMonYrId, graphDirectRptPct.orgMonYr));
+                        _orgMonthList.Add(new MonthDetail(graphOrgRptPct.orgMonYrId, graphOrgRptPct.orgMonYr));
                     }
                 }
 
@@ -168,14 +168,14 @@ namespace Trigger.Droid
                 // lists its categories in the same order.
                 graph = graph.OrderBy(s => s.orgMonYrId).ToList();
 
-                var scatter = new StackingColumnSeries
+                var columnSeries = new StackingColumnSeries
                 {
                     ItemsSource = graph,
                     XBindingPath = "orgMonYr",
                     YBindingPath = "orgRptEmpCnt"
                 };
-                organizationChart.Series.Add(scatter);
-                scatter.DataPointSelectionEnabled = true;
+                organizationChart.Series.Add(columnSeries);
+                columnSeries.DataPointSelectionEnabled = true;
                 // Colors are added in the same order as the series. The custom palette gives the
                 // nth color to the nth series, so each grade keeps its grade color.
                 colorCollection.Add(ScoreUtility.SetGradeColor(graphCategory));
@@ -323,15 +323,15 @@ namespace Trigger.Droid
                 var graph = mDirectReportList[graphCategory];
                 graph = graph.OrderBy(s => s.directMonYrId).ToList();
 
-                var scatter = new StackingColumnSeries
+                var columnSeries = new StackingColumnSeries
                 {
                     ItemsSource = graph,
                     XBindingPath = "directMonYr",
 
                     YBindingPath = "directRptEmpCnt"
                 };
-                reportChart.Series.Add(scatter);
-                scatter.DataPointSelectionEnabled = true;
+                reportChart.Series.Add(columnSeries);
+                columnSeries.DataPointSelectionEnabled = true;
                 colorCollection.Add(ScoreUtility.SetGradeColor(graphCategory));
             }
 
@@ -462,10 +462,9 @@ namespace Trigger.Droid
         #endregion
 
         /// <summary>
-        /// Despite the name, this applies whatever state is passed; it is called with Visible on
-        /// data and Gone on no data.
+        /// Called with Visible on data and Gone on no data.
         /// </summary>
-        private void WidgetVisibilityGone(ViewStates viewStates)
+        private void SetWidgetVisibility(ViewStates viewStates)
         {
             FourBoxesLinearLayout.Visibility = viewStates;
             DirectCountLinearLayout.Visibility = viewStates;
@@ -504,9 +503,7 @@ namespace Trigger.Droid
                     OrganizationScoreTextView.SetTextColor(ScoreUtility.SetGradeColor(managerDashBoardData.orgRptAvgScoreRank));
                     OrganizationScoreLinearLayout.Background = ScoreUtility.SetGradeColorDrawable(managerDashBoardData.orgRptAvgScoreRank);
                 }
-                // organizationScore holds the organization count, not a score;
-                // GetOrganizationScore returns this count.
-                organizationScore = managerDashBoardData.orgRptCnt;
+                organizationCount = managerDashBoardData.orgRptCnt;
 
                 _belratixTips = managerDashBoardData.MobileBelratixTips;
                 // Without tips text the four tooltip buttons are hidden, since their click
@@ -563,14 +560,14 @@ namespace Trigger.Droid
 
             public override void InstantiateUnderlayButton(RecyclerView.ViewHolder viewHolder, List<UnderlayButton> buttonList)
             {
-                var d = GetBitmapFromVectorDrawable(_activity, Resource.Drawable.ic_track_location_green);
+                var locationIcon = GetBitmapFromVectorDrawable(_activity, Resource.Drawable.ic_track_location_green);
                 var imageSize = (int)_activity.Resources.GetDimension(Resource.Dimension.order_and_approval_margin_top_bottom_width_height);
 
                 buttonList.Add(new UnderlayButton(_activity,
                     string.Empty,
                     0,
                         0,
-                    Bitmap.CreateScaledBitmap(d, imageSize, imageSize, false),
+                    Bitmap.CreateScaledBitmap(locationIcon, imageSize, imageSize, false),
                     ContextCompat.GetColor(_activity, Resource.Color.white),
                     new LocationHistoryButtonClick(_activity, _todaysDirectReporteeList)
                 ));
@@ -668,18 +665,18 @@ namespace Trigger.Droid
         /// </summary>
         private void SetSplineSeries(System.Collections.IEnumerable graphCategories, string xBinding, string yBinding, LinearLayout mLinearLayout)
         {
-            var mSaleChart = new SfChart(Activity);
+            var averageScoreChart = new SfChart(Activity);
             CategoryAxis primaryAxis = new CategoryAxis();
             primaryAxis.LabelStyle.TextColor = Colors.GetColor(Activity, Resource.Color.textBlackColor);
 
-            mSaleChart.PrimaryAxis = primaryAxis;
+            averageScoreChart.PrimaryAxis = primaryAxis;
             primaryAxis.LabelPlacement = LabelPlacement.BetweenTicks;
-            mSaleChart.PrimaryAxis.EdgeLabelsDrawingMode = EdgeLabelsDrawingMode.Shift;
-            mSaleChart.PrimaryAxis.LabelStyle.Typeface = ResourcesCompat.GetFont(Activity, Resource.Font.Montserrat_Regular);
+            averageScoreChart.PrimaryAxis.EdgeLabelsDrawingMode = EdgeLabelsDrawingMode.Shift;
+            averageScoreChart.PrimaryAxis.LabelStyle.Typeface = ResourcesCompat.GetFont(Activity, Resource.Font.Montserrat_Regular);
 
             ChartZoomPanBehavior zoompan = new ChartZoomPanBehavior();
-            mSaleChart.Behaviors.Add(zoompan);
-            mSaleChart.HorizontalScrollBarEnabled = true;
+            averageScoreChart.Behaviors.Add(zoompan);
+            averageScoreChart.HorizontalScrollBarEnabled = true;
 
             // Values outside 0–50 are clipped by the fixed range, so the mapped scores must stay
             // inside it.
@@ -688,10 +685,10 @@ namespace Trigger.Droid
             secondaryAxis.MajorTickStyle.TickSize = 1f;
             secondaryAxis.MajorTickStyle.StrokeWidth = 3f;
             secondaryAxis.MajorTickStyle.StrokeColor = Android.Graphics.Color.White;
-            mSaleChart.SecondaryAxis = secondaryAxis;
-            mSaleChart.SecondaryAxis.OpposedPosition = true;
-            mSaleChart.SecondaryAxis.MaximumLabels = 5;
-            mSaleChart.SecondaryAxis.Visibility = Visibility.Visible;
+            averageScoreChart.SecondaryAxis = secondaryAxis;
+            averageScoreChart.SecondaryAxis.OpposedPosition = true;
+            averageScoreChart.SecondaryAxis.MaximumLabels = 5;
+            averageScoreChart.SecondaryAxis.Visibility = Visibility.Visible;
 
             LineSeries lineSeries = new LineSeries()
             {
@@ -710,10 +707,10 @@ namespace Trigger.Droid
                 }
             };
 
-            mSaleChart.Series.Add(lineSeries);
+            averageScoreChart.Series.Add(lineSeries);
             mLinearLayout.HorizontalScrollBarEnabled = true;
             mLinearLayout.RemoveAllViews();
-            mLinearLayout.AddView(mSaleChart);
+            mLinearLayout.AddView(averageScoreChart);
         }
 
         private void UIClickEvents()
@@ -768,18 +765,18 @@ namespace Trigger.Droid
         {
             selectedYear = mSelectedYear;
             YearTextView.Text = selectedYear;
-            var andraSurveyDate = YearSuffix.GetYearToday(mSelectedYear);
-            var todaySurveyDate = YearSuffix.GetYearToDate(mSelectedYear);
+            var yearTodaySuffix = YearSuffix.GetYearToday(mSelectedYear);
+            var yearToDateSuffix = YearSuffix.GetYearToDate(mSelectedYear);
 
-            ReportsNumberLabelTextView.Text = "Total Number Of Direct Reports " + andraSurveyDate;
-            ReportsScoreLabelTextView.Text = "Average Score Of My Direct Reports " + andraSurveyDate;
+            ReportsNumberLabelTextView.Text = "Total Number Of Direct Reports " + yearTodaySuffix;
+            ReportsScoreLabelTextView.Text = "Average Score Of My Direct Reports " + yearTodaySuffix;
 
-            OrganizationNumberLabelTextView.Text = "Total Number Of My Organization " + andraSurveyDate;
-            OrganizationScoreLabelTextView.Text = "Average Score Of My Organization " + andraSurveyDate;
-            MyDirectReportsToDateLabelTextView.Text = "My Direct Reports " + todaySurveyDate;
-            MyOrganizationToDateLabelTextView.Text = "My Organization " + todaySurveyDate;
-            DirectReportsByAverageScoreLabelTextView.Text = "My Direct Reports By Average Score " + todaySurveyDate;
-            OrganizationByAverageScoreLabelTextView.Text = "My Organization By Average Score " + todaySurveyDate;
+            OrganizationNumberLabelTextView.Text = "Total Number Of My Organization " + yearTodaySuffix;
+            OrganizationScoreLabelTextView.Text = "Average Score Of My Organization " + yearTodaySuffix;
+            MyDirectReportsToDateLabelTextView.Text = "My Direct Reports " + yearToDateSuffix;
+            MyOrganizationToDateLabelTextView.Text = "My Organization " + yearToDateSuffix;
+            DirectReportsByAverageScoreLabelTextView.Text = "My Direct Reports By Average Score " + yearToDateSuffix;
+            OrganizationByAverageScoreLabelTextView.Text = "My Organization By Average Score " + yearToDateSuffix;
             ShowIPGrade(selectedYear);
         }
 
@@ -862,9 +859,9 @@ namespace Trigger.Droid
             }
         }
 
-        public int GetOrganizationScore()
+        public int GetOrganizationCount()
         {
-            return organizationScore;
+            return organizationCount;
         }
 
         public string GetSelectedYear()
@@ -967,7 +964,7 @@ namespace Trigger.Droid
                         SharedPreference.GetInt(Activity, "companyId"),
                         SharedPreference.GetInt(Activity, "employeeId"));
 
-                    if (response.status == 200)
+                    if (response.status == AppConstant.SuccessStatusCode)
                     {
                         if (response.assessmentYearData != null && response.assessmentYearData.Count > 0)
                         {
@@ -999,13 +996,13 @@ namespace Trigger.Droid
                             Progress.Dismiss();
                         }
                     }
-                    else if (response.status == 401)
+                    else if (response.status == AppConstant.UnAuthorizedStatusCode)
                     {
                         // A 401 refreshes the token and then retries this same call, as handled in
                         // RefreshToken.
                         RefreshToken(AssessmentYearCall);
                     }
-                    else if (response.status == 402)
+                    else if (response.status == AppConstant.UnAuthorizedAccessStatusCode)
                     {
                         new SignOut(Activity).ShowAlert(response.message);
                     }
@@ -1047,7 +1044,7 @@ namespace Trigger.Droid
                         SharedPreference.GetInt(Activity, "companyId"),
                         selectedYearApi);
 
-                    if (response.status == 200)
+                    if (response.status == AppConstant.SuccessStatusCode)
                     {
                         if (response.departmentData != null && response.departmentData.Count > 0)
                         {
@@ -1101,11 +1098,11 @@ namespace Trigger.Droid
                             ServiceCallGetDashboardData();
                         }
                     }
-                    else if (response.status == 401)
+                    else if (response.status == AppConstant.UnAuthorizedStatusCode)
                     {
                         RefreshToken(DepartmentCall);
                     }
-                    else if (response.status == 402)
+                    else if (response.status == AppConstant.UnAuthorizedAccessStatusCode)
                     {
                         new SignOut(Activity).ShowAlert(response.message);
                     }
@@ -1163,14 +1160,14 @@ namespace Trigger.Droid
                     await App.Database.ClearTable("DirectReportsDetail");
                     await App.Database.ClearTable("OrganizationDetail");
 
-                    if (response.Status == 200)
+                    if (response.Status == AppConstant.SuccessStatusCode)
                     {
                         if (response.DashboardData != null && response.DashboardData.Count > 0)
                         {
                             // The analytics event is logged only when dashboard data comes back.
                             AnalyticsDashboard();
 
-                            WidgetVisibilityGone(ViewStates.Visible);
+                            SetWidgetVisibility(ViewStates.Visible);
                             NoDataTextView.Visibility = ViewStates.Gone;
                             ((DashboardFragment)ParentFragment).HandleTeamDashboardButton(response.DashboardData[0].TeamListCount);
 
@@ -1198,11 +1195,11 @@ namespace Trigger.Droid
                             ServiceCallDirectRepoteeTeamMemberForLocation();
                         }
                     }
-                    else if (response.Status == 401)
+                    else if (response.Status == AppConstant.UnAuthorizedStatusCode)
                     {
                         RefreshToken(DashboardCall);
                     }
-                    else if (response.Status == 402)
+                    else if (response.Status == AppConstant.UnAuthorizedAccessStatusCode)
                     {
                         new SignOut(Activity).ShowAlert(response.Message);
                     }
@@ -1213,7 +1210,7 @@ namespace Trigger.Droid
                         {
                             DepartmentCountTextView.Text = string.Empty;
                         }
-                        WidgetVisibilityGone(ViewStates.Gone);
+                        SetWidgetVisibility(ViewStates.Gone);
                         NoDataTextView.Visibility = ViewStates.Visible;
                         ToastWrapper.ShowToast(Activity, response.Message);
                         ServiceCallDirectRepoteeTeamMemberForLocation();
@@ -1284,7 +1281,7 @@ namespace Trigger.Droid
                         SharedPreference.GetString(Activity, "authorizationKey"),
                         SharedPreference.GetInt(Activity, "employeeId"), DateTime.Now.ToString("MM-dd-yyyy"));
 
-                    if (response.Status == 200)
+                    if (response.Status == AppConstant.SuccessStatusCode)
                     {
                         if (response.TodaysDirectReportees != null && response.TodaysDirectReportees.Count > 0)
                         {
@@ -1292,11 +1289,11 @@ namespace Trigger.Droid
                             SetDirectReporteeAdapter();
                         }
                     }
-                    else if (response.Status == 401)
+                    else if (response.Status == AppConstant.UnAuthorizedStatusCode)
                     {
                         RefreshToken(GetDirectReportee);
                     }
-                    else if (response.Status == 402)
+                    else if (response.Status == AppConstant.UnAuthorizedAccessStatusCode)
                     {
                         new SignOut(Activity).ShowAlert(response.Message);
                     }

@@ -103,8 +103,8 @@ namespace Trigger.Droid
             // The length test counts the "Spark - " prefix that Remarks adds, so remarks of 143
             // characters or more (8 + 143 = 151 > 150) get the read-more toggle; the count is of
             // raw text, HTML tags included.
-            var strSparkByLastName = "Spark - " + sparkData.Remarks;
-            if (strSparkByLastName.Length > 150)
+            var prefixedRemarks = "Spark - " + sparkData.Remarks;
+            if (prefixedRemarks.Length > 150)
             {
                 viewHolder.ReadMoreTextView.Visibility = ViewStates.Visible;
                 viewHolder.RemarksMoreTextView.SetText(Remarks(sparkData.Remarks), TextView.BufferType.Spannable);
@@ -470,7 +470,7 @@ namespace Trigger.Droid
             ISpanned data;
             // API level 24 added the flags argument to Html.FromHtml; ModeLegacy matches the older
             // single-argument behaviour.
-            if ((int)Build.VERSION.SdkInt >= 24)
+            if (Build.VERSION.SdkInt >= BuildVersionCodes.N)
             {
                 // The remark is joined to the markup as is, so any HTML in it is interpreted, not
                 // shown literally.

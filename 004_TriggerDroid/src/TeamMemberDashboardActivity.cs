@@ -56,7 +56,7 @@ namespace Trigger.Droid
         private TextView mTextViewMonthly;
         private List<GraphCategory> mGraphCategories;
         private TextView TitleTextView;
-        private TextView ProfileName2TextView;
+        private TextView ProfileInitialsTextView;
         private LinearLayout MainLinearLayout;
         private LinearLayout mLinearLayoutChart;
         private LinearLayout mLinearLayoutChartYearly;
@@ -210,20 +210,20 @@ namespace Trigger.Droid
                     // whenever _currentMonth changes, before this call.
                     var response = await App.ApiCallHelper.GetDateWiseEvaluationScoreV2(SharedPreference.GetString(this, "authorizationKey"), _empId, parameters);
                     LinearLayoutChartCurrentMonth.RemoveAllViews();
-                    if (response.Status == 200)
+                    if (response.Status == AppConstant.SuccessStatusCode)
                     {
                         if (response.DateWiseEvaluationScoreData != null)
                         {
                             CurrentMonthDataGraph currentMonthDataGraph = new CurrentMonthDataGraph(this, LinearLayoutChartCurrentMonth, response.DateWiseEvaluationScoreData, _firstDayOfMonth, _lastDayOfMonth);
                         }
                     }
-                    else if (response.Status == 401)
+                    else if (response.Status == AppConstant.UnAuthorizedStatusCode)
                     {
                         // After a token renewal the same month range is requested again, because
                         // the fields it reads have not changed in the meantime.
                         await RefreshToken(_getDateWiseEvaluationScoreCall);
                     }
-                    else if (response.Status == 402 || response.Status == 403)
+                    else if (response.Status == AppConstant.UnAuthorizedAccessStatusCode || response.Status == AppConstant.PermissionChangedStatusCode)
                     {
                         new SignOut(this).ShowAlert(response.Message);
                     }
@@ -596,23 +596,22 @@ namespace Trigger.Droid
             };
             primaryAxis.LabelStyle.TextColor = Colors.GetColor(this, Resource.Color.app_color_black);
             sfChart.PrimaryAxis = primaryAxis;
-            var categorizedAxis = (CategoryAxis)sfChart.PrimaryAxis;
-            categorizedAxis.LabelPlacement = LabelPlacement.BetweenTicks;
+            primaryAxis.LabelPlacement = LabelPlacement.BetweenTicks;
             sfChart.PrimaryAxis.EdgeLabelsDrawingMode = EdgeLabelsDrawingMode.Center;
             sfChart.PrimaryAxis.LabelStyle.Typeface = ResourcesCompat.GetFont(this, Resource.Font.muli_bold);
             var behavior = new ChartZoomPanBehavior();
             sfChart.Behaviors.Add(behavior);
             sfChart.HorizontalScrollBarEnabled = true;
-            RangeAxisBase rangeAxisBase = new NumericalAxis
+            var secondaryAxis = new NumericalAxis
             {
             };
-            rangeAxisBase.LabelStyle.TextColor = Colors.GetColor(this, Resource.Color.app_color_black);
-            ((NumericalAxis)rangeAxisBase).Minimum = 0;
-            ((NumericalAxis)rangeAxisBase).Maximum = 60;
-            rangeAxisBase.MajorTickStyle.TickSize = 1;
-            rangeAxisBase.MajorTickStyle.StrokeWidth = 3;
-            rangeAxisBase.MajorTickStyle.StrokeColor = Android.Graphics.Color.Blue;
-            sfChart.SecondaryAxis = rangeAxisBase;
+            secondaryAxis.LabelStyle.TextColor = Colors.GetColor(this, Resource.Color.app_color_black);
+            secondaryAxis.Minimum = 0;
+            secondaryAxis.Maximum = 60;
+            secondaryAxis.MajorTickStyle.TickSize = 1;
+            secondaryAxis.MajorTickStyle.StrokeWidth = 3;
+            secondaryAxis.MajorTickStyle.StrokeColor = Android.Graphics.Color.Blue;
+            sfChart.SecondaryAxis = secondaryAxis;
             sfChart.SecondaryAxis.OpposedPosition = true;
             sfChart.SecondaryAxis.MaximumLabels = 5;
             sfChart.SecondaryAxis.Visibility = Com.Syncfusion.Charts.Visibility.Collapsed;
@@ -945,9 +944,9 @@ namespace Trigger.Droid
             _backArrowImageView = FindViewById<ImageView>(Resource.Id.BackArrowImageView);
             FrameLayout frameLayout = FindViewById<FrameLayout>(Resource.Id.profileLinearLayout);
             frameLayout.Visibility = ViewStates.Visible;
-            ProfileName2TextView = FindViewById<TextView>(Resource.Id.TextViewProfileName);
+            ProfileInitialsTextView = FindViewById<TextView>(Resource.Id.TextViewProfileName);
             // Initials take the first character of each name. An empty or null name adds no letter.
-            ProfileName2TextView.Text = (string.IsNullOrEmpty(_employeeFirstName) ? "" : _employeeFirstName.Substring(0, 1)) + (string.IsNullOrEmpty(_employeeLastName) ? "" : _employeeLastName.Substring(0, 1));
+            ProfileInitialsTextView.Text = (string.IsNullOrEmpty(_employeeFirstName) ? "" : _employeeFirstName.Substring(0, 1)) + (string.IsNullOrEmpty(_employeeLastName) ? "" : _employeeLastName.Substring(0, 1));
             if (_isFromScore)
             {
                 _backArrowImageView.SetImageResource(Resource.Drawable.info_back_arrow);
@@ -1397,7 +1396,7 @@ namespace Trigger.Droid
                     isFind = true;
                     _empId = employeeData.EmpId;
                     TitleTextView.Text = employeeData.FirstName + " " + employeeData.LastName;
-                    ProfileName2TextView.Text = (string.IsNullOrEmpty(employeeData.FirstName) ? "" : employeeData.FirstName.Substring(0, 1)) + (string.IsNullOrEmpty(employeeData.LastName) ? "" : employeeData.LastName.Substring(0, 1));
+                    ProfileInitialsTextView.Text = (string.IsNullOrEmpty(employeeData.FirstName) ? "" : employeeData.FirstName.Substring(0, 1)) + (string.IsNullOrEmpty(employeeData.LastName) ? "" : employeeData.LastName.Substring(0, 1));
                     _employeeAutoCompleteTextView.Text = string.Empty;
                     if (string.IsNullOrEmpty(employeeData.RatingCompleted))
                     {
@@ -1518,7 +1517,7 @@ namespace Trigger.Droid
                     // employee just loaded, and a failed load leaves no stale comments behind.
                     await App.Database.ClearTable("CommentDetail");
 
-                    if (response.Status == 200)
+                    if (response.Status == AppConstant.SuccessStatusCode)
                     {
                         if (response.DashboardData != null && response.DashboardData.Count > 0)
                         {
@@ -1538,11 +1537,11 @@ namespace Trigger.Droid
                             }
                         }
                     }
-                    else if (response.Status == 401)
+                    else if (response.Status == AppConstant.UnAuthorizedStatusCode)
                     {
                         await RefreshToken(_getDashboardDataCall);
                     }
-                    else if (response.Status == 402 || response.Status == 403)
+                    else if (response.Status == AppConstant.UnAuthorizedAccessStatusCode || response.Status == AppConstant.PermissionChangedStatusCode)
                     {
                         new SignOut(this).ShowAlert(response.Message);
                     }
