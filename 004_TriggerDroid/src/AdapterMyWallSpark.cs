@@ -78,7 +78,7 @@ namespace Trigger.Droid
                     Picasso.With(_context).Load(myWallData[0].SparkByImgPath).Resize(300, 300).CenterCrop().Into(viewHolder.EmployeeImageView);
                 }
                 // An empty first or last name adds no initial.
-                viewHolder.EmployeeNameTextView.Text = (string.IsNullOrEmpty(myWallData[0].FirstName) ? "" : myWallData[0].FirstName.Substring(0, 1)) + (string.IsNullOrEmpty(myWallData[0].LastName) ? "" : myWallData[0].LastName.Substring(0, 1));
+                viewHolder.EmployeeNameTextView.Text = NameUtility.Initials(myWallData[0].FirstName, myWallData[0].LastName);
                 foramtedString = Names((myWallData[0].FirstName + " " + myWallData[0].LastName), " received recognition from ", sparkBy);
             }
             else if (myWallData[0].Count == 2)
@@ -237,8 +237,8 @@ namespace Trigger.Droid
                 viewHolder.SecondEmployeeImageView.Visibility = ViewStates.Visible;
                 Picasso.With(_context).Load(myWallData[1].SparkByImgPath).Resize(300, 300).CenterCrop().Into(viewHolder.SecondEmployeeImageView);
             }
-            viewHolder.EmployeeNameTextView.Text = (string.IsNullOrEmpty(myWallData[0].FirstName) ? "" : myWallData[0].FirstName.Substring(0, 1)) + (string.IsNullOrEmpty(myWallData[0].LastName) ? "" : myWallData[0].LastName.Substring(0, 1));
-            viewHolder.SecondEmployeeNameTextView.Text = (string.IsNullOrEmpty(myWallData[1].FirstName) ? "" : myWallData[1].FirstName.Substring(0, 1)) + (string.IsNullOrEmpty(myWallData[1].LastName) ? "" : myWallData[1].LastName.Substring(0, 1));
+            viewHolder.EmployeeNameTextView.Text = NameUtility.Initials(myWallData[0].FirstName, myWallData[0].LastName);
+            viewHolder.SecondEmployeeNameTextView.Text = NameUtility.Initials(myWallData[1].FirstName, myWallData[1].LastName);
         }
 
         /// <summary>

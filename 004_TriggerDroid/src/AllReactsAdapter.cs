@@ -44,7 +44,7 @@ namespace Trigger.Droid
             var viewHolder = holder as AdapteMyWallViewHolder;
 
             // An empty name contributes no initial.
-            viewHolder.EmployeeNameTextView.Text = (string.IsNullOrEmpty(list.FirstName) ? "" : list.FirstName.Substring(0, 1)) + (string.IsNullOrEmpty(list.LastName) ? "" : list.LastName.Substring(0, 1));
+            viewHolder.EmployeeNameTextView.Text = NameUtility.Initials(list.FirstName, list.LastName);
 
             // The initials show only when there is no photo. If the row was recycled, the old
             // photo is cleared from EmployeeImageView here.

@@ -55,7 +55,7 @@ namespace Trigger.Droid
                 groupHolder.NameTextView.Text = string.Join(" ", group.FirstName, group.LastName);
                 groupHolder.DesignationTextView.Text = group.JobTitle;
                 // The initials cover the photo when there is none.
-                groupHolder.InitialsTextView.Text = (string.IsNullOrEmpty(group.FirstName) ? "" : group.FirstName.Substring(0, 1)) + (string.IsNullOrEmpty(group.LastName) ? "" : group.LastName.Substring(0, 1));
+                groupHolder.InitialsTextView.Text = NameUtility.Initials(group.FirstName, group.LastName);
                 if (string.IsNullOrEmpty(group.EmpImgPath))
                 {
                     Picasso.With(_context).CancelRequest(groupHolder.ProfileImageView);

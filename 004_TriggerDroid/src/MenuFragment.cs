@@ -273,7 +273,7 @@ namespace Trigger.Droid
             _emailTextView.Text = profileData.email;
 
             // An empty first or last name adds no letter. Example: "Ann Lee" becomes "AL".
-            _profileNameMenuTextview.Text = (string.IsNullOrEmpty(profileData.firstName) ? "" : profileData.firstName.Substring(0, 1)) + (string.IsNullOrEmpty(profileData.lastName) ? "" : profileData.lastName.Substring(0, 1));
+            _profileNameMenuTextview.Text = NameUtility.Initials(profileData.firstName, profileData.lastName);
 
             // With no image path the initials stay visible as a placeholder; with a path they are
             // hidden in OnSuccess after the load.

@@ -290,7 +290,7 @@ namespace Trigger.Droid
 
             // The initials use the first character of the stored first and last names. They show
             // only when there is no image path.
-            EmployeeNameTextView.Text = (string.IsNullOrEmpty(SharedPreference.GetString(this, "firstname")) ? "" : SharedPreference.GetString(this, "firstname").Substring(0, 1)) + (string.IsNullOrEmpty(SharedPreference.GetString(this, "lastname")) ? "" : SharedPreference.GetString(this, "lastname").Substring(0, 1));
+            EmployeeNameTextView.Text = NameUtility.Initials(SharedPreference.GetString(this, "firstname"), SharedPreference.GetString(this, "lastname"));
             var imgUrl = SharedPreference.GetString(this, "empImagePath");
             if (!string.IsNullOrEmpty(imgUrl))
             {

@@ -79,7 +79,7 @@ namespace Trigger.Droid
                     var vh = holder as AdapterWallParentCommentsViewHolder;
 
                     //commnet by
-                    vh.EmployeeNameTextView.Text = (string.IsNullOrEmpty(item.MyWallcommentData.FirstName) ? "" : item.MyWallcommentData.FirstName.Substring(0, 1)) + (string.IsNullOrEmpty(item.MyWallcommentData.LastName) ? "" : item.MyWallcommentData.LastName.Substring(0, 1));
+                    vh.EmployeeNameTextView.Text = NameUtility.Initials(item.MyWallcommentData.FirstName, item.MyWallcommentData.LastName);
 
                     // With no photo path, the initials text is shown and the image view is hidden,
                     // so a recycled holder does not show the last photo loaded into it.
@@ -139,7 +139,7 @@ namespace Trigger.Droid
                             var repliData = item.MyWallcommentData.LstChildComments[0];
                             vh.MoreReplyLinearLayout.Visibility = ViewStates.Visible;
 
-                            vh.ReplyNameTextView.Text = (string.IsNullOrEmpty(repliData.FirstName) ? "" : repliData.FirstName.Substring(0, 1)) + (string.IsNullOrEmpty(repliData.LastName) ? "" : repliData.LastName.Substring(0, 1));
+                            vh.ReplyNameTextView.Text = NameUtility.Initials(repliData.FirstName, repliData.LastName);
 
                             if (string.IsNullOrEmpty(repliData.CommentByImgPath))
                             {
@@ -181,7 +181,7 @@ namespace Trigger.Droid
 
                     //commnet by
 
-                    vhChlid.EmployeeNameTextView.Text = (string.IsNullOrEmpty(itemChild.ChildComments.FirstName) ? "" : itemChild.ChildComments.FirstName.Substring(0, 1)) + (string.IsNullOrEmpty(itemChild.ChildComments.LastName) ? "" : itemChild.ChildComments.LastName.Substring(0, 1));
+                    vhChlid.EmployeeNameTextView.Text = NameUtility.Initials(itemChild.ChildComments.FirstName, itemChild.ChildComments.LastName);
 
                     if (string.IsNullOrEmpty(itemChild.ChildComments.CommentByImgPath))
                     {
@@ -229,7 +229,7 @@ namespace Trigger.Droid
 
                     // The current user's initials come from the saved first and last names. An
                     // empty saved name adds no letter.
-                    vhAddComment.EmployeeNameTextView.Text = (string.IsNullOrEmpty(SharedPreference.GetString(_context, "firstname")) ? "" : SharedPreference.GetString(_context, "firstname").Substring(0, 1)) + (string.IsNullOrEmpty(SharedPreference.GetString(_context, "lastname")) ? "" : SharedPreference.GetString(_context, "lastname").Substring(0, 1));
+                    vhAddComment.EmployeeNameTextView.Text = NameUtility.Initials(SharedPreference.GetString(_context, "firstname"), SharedPreference.GetString(_context, "lastname"));
 
 
                     var imagePath = SharedPreference.GetString(_context, "empImagePath");

@@ -805,7 +805,7 @@ namespace Trigger.Droid
             }
             // The initials are the first letter of the first and last names. An empty or null name
             // contributes no letter, and this applies even when an image is shown.
-            myWallViewHolder.ReceiverTextView.Text = (string.IsNullOrEmpty(sparkReceiver.FirstName) ? string.Empty : sparkReceiver.FirstName.Substring(0, 1)) + (string.IsNullOrEmpty(sparkReceiver.LastName) ? string.Empty : sparkReceiver.LastName.Substring(0, 1));
+            myWallViewHolder.ReceiverTextView.Text = NameUtility.Initials(sparkReceiver.FirstName, sparkReceiver.LastName);
             myWallViewHolder.ReceiverNameTextView.Text = sparkReceiver.FirstName + " " + sparkReceiver.LastName;    
         }
 

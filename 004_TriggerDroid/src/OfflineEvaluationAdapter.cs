@@ -54,7 +54,7 @@ namespace Trigger.Droid
             var firstName = SharedPreference.GetString(_context, "firstname");
             var lastName = SharedPreference.GetString(_context, "lastname");
             var employeeImagePath = SharedPreference.GetString(_context, "empImagePath");
-            viewHolder.EmployeeNameTextView.Text = (string.IsNullOrEmpty(firstName) ? "" : firstName.Substring(0, 1)) + (string.IsNullOrEmpty(lastName) ? "" : lastName.Substring(0, 1));
+            viewHolder.EmployeeNameTextView.Text = NameUtility.Initials(firstName, lastName);
 
             if (string.IsNullOrEmpty(employeeImagePath))
             {

@@ -64,7 +64,7 @@ namespace Trigger.Droid
             OfflineSparkAdapterViewHolder viewHolder = holder as OfflineSparkAdapterViewHolder;
             // Initials take the first character of the first and last name; an empty name adds
             // no letter.
-            viewHolder.EmployeeNameTextView.Text = (string.IsNullOrEmpty(sparkData.SparkByFirstName) ? "" : sparkData.SparkByFirstName.Substring(0, 1)) + (string.IsNullOrEmpty(sparkData.SparkByLastName) ? "" : sparkData.SparkByLastName.Substring(0, 1));
+            viewHolder.EmployeeNameTextView.Text = NameUtility.Initials(sparkData.SparkByFirstName, sparkData.SparkByLastName);
 
             if (string.IsNullOrEmpty(sparkData.SparkByImagePath))
             {

@@ -461,7 +461,7 @@ namespace Trigger.Droid
         {
             // Initials take the first character of each name. An empty or null first or last name
             // adds no letter.
-            viewHolder.EmployeeNameTextView.Text = (string.IsNullOrEmpty(firstName) ? "" : firstName.Substring(0, 1)) + (string.IsNullOrEmpty(lastName) ? "" : lastName.Substring(0, 1));
+            viewHolder.EmployeeNameTextView.Text = NameUtility.Initials(firstName, lastName);
             if (string.IsNullOrEmpty(imagePath))
             {
                 Picasso.With(_context).CancelRequest(viewHolder.EmployeeImageView);

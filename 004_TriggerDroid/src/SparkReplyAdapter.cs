@@ -80,7 +80,7 @@ namespace Trigger.Droid
 
                 // Takes the first character of each reply name; an empty or null name adds
                 // nothing.
-                viewHolderLeft.EmployeeNameTextView.Text = (string.IsNullOrEmpty(sparkReplyData.ReplyByFirstName) ? "" : sparkReplyData.ReplyByFirstName.Substring(0, 1)) + (string.IsNullOrEmpty(sparkReplyData.ReplyByLastName) ? "" : sparkReplyData.ReplyByLastName.Substring(0, 1));
+                viewHolderLeft.EmployeeNameTextView.Text = NameUtility.Initials(sparkReplyData.ReplyByFirstName, sparkReplyData.ReplyByLastName);
                 if (string.IsNullOrEmpty(sparkReplyData.ReplyByImgPath))
                 {
                     Picasso.With(_context).CancelRequest(viewHolderLeft.EmployeeImageView);
@@ -142,7 +142,7 @@ namespace Trigger.Droid
                 // Mirrors the left branch exactly; change both together so the two sides stay
                 // consistent.
                 var viewHolderRight = holder as AdapterSparkReplyRightViewHolder;
-                viewHolderRight.EmployeeNameTextView.Text = (string.IsNullOrEmpty(sparkReplyData.ReplyByFirstName) ? "" : sparkReplyData.ReplyByFirstName.Substring(0, 1)) + (string.IsNullOrEmpty(sparkReplyData.ReplyByLastName) ? "" : sparkReplyData.ReplyByLastName.Substring(0, 1));
+                viewHolderRight.EmployeeNameTextView.Text = NameUtility.Initials(sparkReplyData.ReplyByFirstName, sparkReplyData.ReplyByLastName);
                 if (string.IsNullOrEmpty(sparkReplyData.ReplyByImgPath))
                 {
                     Picasso.With(_context).CancelRequest(viewHolderRight.EmployeeImageView);

@@ -946,7 +946,7 @@ namespace Trigger.Droid
             frameLayout.Visibility = ViewStates.Visible;
             ProfileInitialsTextView = FindViewById<TextView>(Resource.Id.TextViewProfileName);
             // Initials take the first character of each name. An empty or null name adds no letter.
-            ProfileInitialsTextView.Text = (string.IsNullOrEmpty(_employeeFirstName) ? "" : _employeeFirstName.Substring(0, 1)) + (string.IsNullOrEmpty(_employeeLastName) ? "" : _employeeLastName.Substring(0, 1));
+            ProfileInitialsTextView.Text = NameUtility.Initials(_employeeFirstName, _employeeLastName);
             if (_isFromScore)
             {
                 _backArrowImageView.SetImageResource(Resource.Drawable.info_back_arrow);
@@ -1396,7 +1396,7 @@ namespace Trigger.Droid
                     isFind = true;
                     _empId = employeeData.EmpId;
                     TitleTextView.Text = employeeData.FirstName + " " + employeeData.LastName;
-                    ProfileInitialsTextView.Text = (string.IsNullOrEmpty(employeeData.FirstName) ? "" : employeeData.FirstName.Substring(0, 1)) + (string.IsNullOrEmpty(employeeData.LastName) ? "" : employeeData.LastName.Substring(0, 1));
+                    ProfileInitialsTextView.Text = NameUtility.Initials(employeeData.FirstName, employeeData.LastName);
                     _employeeAutoCompleteTextView.Text = string.Empty;
                     if (string.IsNullOrEmpty(employeeData.RatingCompleted))
                     {

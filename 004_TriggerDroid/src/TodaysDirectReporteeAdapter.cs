@@ -45,7 +45,7 @@ namespace Trigger.Droid
 
             // Initials avatar, e.g. "Jane" and "Doe" give "JD"; an empty or null first or last
             // name adds no letter.
-            customHolder.EmployeeNameTextView.Text = (string.IsNullOrEmpty(item.FirstName) ? "" : item.FirstName.Substring(0, 1)) + (string.IsNullOrEmpty(item.LastName) ? "" : item.LastName.Substring(0, 1));
+            customHolder.EmployeeNameTextView.Text = NameUtility.Initials(item.FirstName, item.LastName);
             // With no image path the initials cover the photo; the image view is cleared, so a
             // recycled holder does not hold an earlier photo underneath.
             if (string.IsNullOrEmpty(item.EmpImagePath))
