@@ -51,10 +51,7 @@ namespace Trigger.Droid
                 URL url = new URL(@params[0]);
                 URLConnection connection = url.OpenConnection();
                 connection.Connect();
-                int lengthOfFile = connection.ContentLength;
 
-                // The reported content length is not used to size the buffer; a server that sends
-                // no length gives -1 here.
                 InputStream input = new BufferedInputStream(url.OpenStream());
 
                 // From API 29 public Downloads is written through MediaStore; older versions write

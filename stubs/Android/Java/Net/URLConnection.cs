@@ -32,15 +32,5 @@ namespace Java.Net
                 id_connect = JNIEnv.GetMethodID (class_ref, "connect", "()V");
             JNIEnv.CallVoidMethod (Handle, id_connect, null);
         }
-
-        static IntPtr id_getContentLength;
-        public virtual unsafe int ContentLength {
-            [Register ("getContentLength", "()I", "")]
-            get {
-                if (id_getContentLength == IntPtr.Zero)
-                    id_getContentLength = JNIEnv.GetMethodID (class_ref, "getContentLength", "()I");
-                return JNIEnv.CallIntMethod (Handle, id_getContentLength, null);
-            }
-        }
     }
 }
