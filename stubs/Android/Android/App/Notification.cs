@@ -77,30 +77,17 @@ namespace Android.App
     {
         public NotificationChannel(string id, string name, NotificationImportance importance)
         {
-            Id = id;
-            Name = name;
-            Importance = importance;
         }
-
-        public string Id { get; }
-
-        public string Name { get; }
-
-        public NotificationImportance Importance { get; }
     }
 
     public class NotificationManager : Java.Lang.Object
     {
         /// <summary>
-        /// The app's notification channels by id; creating one again with the same id keeps the
-        /// first, as on Android.
+        /// Every posted notification is kept and shown here, whatever its channel, so a channel
+        /// changes nothing.
         /// </summary>
-        static readonly Dictionary<string, NotificationChannel> channels = new Dictionary<string, NotificationChannel>();
-
         public void CreateNotificationChannel(NotificationChannel channel)
         {
-            lock (channels)
-                channels.TryAdd(channel.Id, channel);
         }
 
         /// <summary>
