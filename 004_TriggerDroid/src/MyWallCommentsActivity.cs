@@ -109,9 +109,10 @@ namespace Trigger.Droid
                 {
                     parentComment.isShownCommentBox = true;
                     parentComment.MyWallcommentData.IsChildCommentShown = true;
+                    commentChild.ParentCommentPosition = CommentListItems.IndexOf(x);
                     int parentPosition = commentChild.ParentCommentPosition + 1;
-                    // The card index is one past the child's stored parent position plus the parent's
-                    // reply count. It is only computed when the parent is found in the list.
+                    // The card index is one past the parent's position at the time of the tap plus the
+                    // parent's reply count. It is only computed when the parent is found in the list.
                     edittextAddPosition = parentPosition + parentComment.MyWallcommentData.LstChildComments.Count;
                     break;
                 }

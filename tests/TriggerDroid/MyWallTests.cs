@@ -187,6 +187,24 @@ namespace Tests.TriggerDroid
         }
 
         [Fact]
+        public async Task ReplyOnAFreshReplyOpensItsCardUnderTheSameComment()
+        {
+            await Post("Closed the deal", 3);
+            OpenWall();
+            OpenThread();
+
+            app.Host.Type("parentCommentEditText", "First\\n");
+            app.Host.Type("parentCommentEditText", "Second\\n");
+            app.Host.TapRow("recyclerViewWallComments", 1, "ReplyTextView");
+            Assert.StartsWith("ok", app.Host.Execute("row recyclerViewWallComments 2 type ChildCommentEditText Thanks\\n"));
+            app.Host.TapRow("recyclerViewWallComments", 2, "ReplyTextView");
+            Assert.StartsWith("ok", app.Host.Execute("row recyclerViewWallComments 2 type ChildCommentEditText Welcome\\n"));
+
+            Assert.Equal(new[] { "First", "Second", "Welcome", null, "Thanks", null },
+                Enumerable.Range(0, CommentList.ChildCount).Select(i => CommentList.GetChildAt(i).FindViewById<TextView>(Resource.Id.RemarksTextView)?.Text));
+        }
+
+        [Fact]
         public async Task EmptyCommentIsNotSent()
         {
             var sparkIds = await Post("Kept the lights on", 3);
