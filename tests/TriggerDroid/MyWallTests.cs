@@ -42,6 +42,11 @@ namespace Tests.TriggerDroid
         static string Text(RecyclerView list, int row, int id) => list.GetChildAt(row).FindViewById<TextView>(id).Text;
 
         /// <summary>
+        /// The remarks of the thread's rows in order; null for a reply card.
+        /// </summary>
+        IEnumerable<string> ThreadRemarks => Enumerable.Range(0, CommentList.ChildCount).Select(i => CommentList.GetChildAt(i).FindViewById<TextView>(Resource.Id.RemarksTextView)?.Text);
+
+        /// <summary>
         /// Daniel recognizes these employees in one post, the newest on the wall; its spark ids.
         /// </summary>
         async Task<List<int>> Post(string remarks, params int[] empIds)
@@ -182,8 +187,7 @@ namespace Tests.TriggerDroid
             app.Host.TapRow("recyclerViewWallComments", 2, "ReplyTextView");
             Assert.StartsWith("ok", app.Host.Execute("row recyclerViewWallComments 1 type ChildCommentEditText Thanks\\n"));
 
-            Assert.Equal(new[] { "First", "Thanks", null, "Second", null },
-                Enumerable.Range(0, CommentList.ChildCount).Select(i => CommentList.GetChildAt(i).FindViewById<TextView>(Resource.Id.RemarksTextView)?.Text));
+            Assert.Equal(new[] { "First", "Thanks", null, "Second", null }, ThreadRemarks);
         }
 
         [Fact]
@@ -200,8 +204,7 @@ namespace Tests.TriggerDroid
             app.Host.TapRow("recyclerViewWallComments", 2, "ReplyTextView");
             Assert.StartsWith("ok", app.Host.Execute("row recyclerViewWallComments 2 type ChildCommentEditText Welcome\\n"));
 
-            Assert.Equal(new[] { "First", "Second", "Welcome", null, "Thanks", null },
-                Enumerable.Range(0, CommentList.ChildCount).Select(i => CommentList.GetChildAt(i).FindViewById<TextView>(Resource.Id.RemarksTextView)?.Text));
+            Assert.Equal(new[] { "First", "Second", "Welcome", null, "Thanks", null }, ThreadRemarks);
         }
 
         [Fact]
