@@ -243,6 +243,7 @@ namespace Trigger.Droid
                     {
                         _employeesSpinner.SetSelection(0);
                         ToastWrapper.ShowToast(Activity, "Whoops! It looks like you have already evaluated this teammate today, come back tomorrow.");
+                        return;
                     }
                     else
                     {
@@ -260,6 +261,7 @@ namespace Trigger.Droid
                             {
                                 _employeesSpinner.SetSelection(0);
                                 ToastWrapper.ShowToast(Activity, "Whoops! It looks like you have already evaluated this teammate today, come back tomorrow.");
+                                return;
                             }
                         }
                     }
@@ -281,12 +283,13 @@ namespace Trigger.Droid
 
         /// <summary>
         /// Admins may draft only for direct reports. Other users are checked against the
-        /// action-permission rules using department, team type and protection level. The flag stays
-        /// true once set.
+        /// action-permission rules using department, team type and protection level. The flag is
+        /// worked out anew for each teammate.
         /// </summary>
         private async Task EvaluateInDraftPermission()
         {
             _draftFrameLayout.Visibility = ViewStates.Gone;
+            _addEvaluateInDraft = false;
             if (SharedPreference.GetBoolean(Activity, "admin"))
             {
                 if (_empRelation == (int)EmployeeRelation.Direct)

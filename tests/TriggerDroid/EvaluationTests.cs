@@ -245,6 +245,38 @@ namespace Tests.TriggerDroid
         }
 
         [Fact]
+        public async Task DraftIsOfferedOnlyForTheTeammateWhoMayBeDrafted()
+        {
+            // Drafts here go by team alone: Maya and Lucas are in the manager's team, Sofia is not.
+            var permissions = await App.Database.GetAllRecord<ActionPermission>();
+            permissions.RemoveAll(r => r.ActionId == (int)global::Trigger.Action.EvaluationsInDraft && r.DimensionId == (int)Dimension.Relation);
+            await App.Database.ClearTable("ActionPermissionDetail");
+            await App.Database.InsertAllAsync(permissions);
+            app.Store.Evaluations.RemoveAll(e => (e.Employee.EmpId == Maya || e.Employee.EmpId == Lucas) && e.By.UserName == TriggerDroidApp.Manager);
+            var today = new Evaluation { AssessmentId = app.Store.NextId(), Employee = app.Store.Employee(Maya), By = app.Store.Employee(2), Date = DateTime.Now, Remark = new Remark() };
+            app.Store.Evaluations.Add(today);
+            try
+            {
+                StartEvaluation(Sofia);
+                Host.Select("employeesSpinner", "\"Maya Singh\"");
+                Assert.Equal("Whoops! It looks like you have already evaluated this teammate today, come back tomorrow.", app.LastToast);
+                Assert.Equal(ViewStates.Gone, Host.Find("draftFrameLayout").Visibility);
+
+                Host.Select("employeesSpinner", "\"Lucas Brown\"");
+                Assert.Equal(ViewStates.Visible, Host.Find("draftFrameLayout").Visibility);
+                Host.Select("employeesSpinner", "\"Sofia Garcia\"");
+                AnswerAll("No draft");
+                Host.Tap("submitFrameLayout");
+                // The two submit options, without the draft one.
+                Assert.Equal(2, Host.Find<Spinner>("evaluationOptionsSpinner").Adapter.Count);
+            }
+            finally
+            {
+                app.Store.Evaluations.Remove(today);
+            }
+        }
+
+        [Fact]
         public async Task EditedAndDeletedCommentsAreSoOnTheServer()
         {
             app.Store.Evaluations.RemoveAll(e => e.Employee.EmpId == Maya && e.By.UserName == TriggerDroidApp.Manager);
