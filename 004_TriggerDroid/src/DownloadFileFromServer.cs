@@ -33,12 +33,12 @@ namespace Trigger.Droid
         }
 
         /// <summary>
-        /// Runs on the UI thread and reports completion even when the download failed, since
-        /// failures are swallowed.
+        /// Runs on the UI thread and reports completion, and whether the file was saved: a failed
+        /// download gives a null result.
         /// </summary>
         protected override void OnPostExecute(string result)
         {
-            _downloadResponse?.DownloadProcessFinished();
+            _downloadResponse?.DownloadProcessFinished(result != null);
         }
 
         protected override string RunInBackground(params string[] @params)
@@ -65,11 +65,12 @@ namespace Trigger.Droid
                 {
                     SavePDFFileOlderVersion(fileName, input);
                 }
+                return fileName;
             }
             catch (Exception)
             {
             }
-            // Always returns null; callers get no success flag.
+            // Reached only when the download or the save failed.
             return null;
         }
 
@@ -114,6 +115,7 @@ namespace Trigger.Droid
             {
                 // Removes the half-written MediaStore entry so no empty file stays visible.
                 resolver.Delete(itemUri, null, null);
+                throw;
             }
         }
 
@@ -139,12 +141,13 @@ namespace Trigger.Droid
             }
             catch (Exception)
             {
+                throw;
             }
         }
 
         public interface IDownloadResponse
         {
-            void DownloadProcessFinished();
+            void DownloadProcessFinished(bool isDownloaded);
         }
     }
 }

@@ -62,10 +62,10 @@ namespace Trigger.Droid
             new DownloadFileFromServer(this, this).Execute(_reportsHistoryList[position].DocumentFullPath);
         }
 
-        public void DownloadProcessFinished()
+        public void DownloadProcessFinished(bool isDownloaded)
         {
             Progress.Dismiss();
-            ToastWrapper.ShowToast(this, "The report has been downloaded to the Downloads folder.");
+            ToastWrapper.ShowToast(this, isDownloaded ? "The report has been downloaded to the Downloads folder." : "Sorry, please try again. If the issue continues please contact support@helpdesk.example");
         }
 
         private async Task ServiceCallGetReportsHistory()

@@ -215,6 +215,11 @@ namespace Tests.TriggerDroid
             string downloads = Path.Combine(app.DataDir, "external", "Download");
             Assert.Contains("Sent to Sofia", File.ReadAllText(Path.Combine(downloads, app.Store.Reports.Last().History.DocumentName)));
             Assert.Single(Directory.GetFiles(downloads));
+
+            // A report the server no longer holds is not said to be downloaded.
+            app.Store.Reports.Last().History.DocumentName = "Moved.pdf";
+            app.Host.TapRow("reportsHistoryExpandableListView", 1, "btn_export_report");
+            Assert.Equal("Sorry, please try again. If the issue continues please contact support@helpdesk.example", app.LastToast);
         }
 
         [Fact]
