@@ -462,19 +462,22 @@ namespace Trigger.Droid
                     SetRemark(_generalEditText, _remark.General);
                 }
 
-                // File name and cloud URL are reset before the reload so a slot that now has no
-                // attachment is sent as empty. Byte strings are not reset here; only the
-                // document-name branch of SetAttachmentData clears them.
+                // File name, contents and cloud URL are reset before the reload so a slot that now
+                // has no attachment is sent as empty.
                 _performanceFileName = string.Empty;
+                _performanceByteString = string.Empty;
                 _performanceCloudUrl = string.Empty;
                 SetAttachmentData(_performanceFileTextView, _remark.PerformanceDocumentName, _remark.PerformanceCloudFilePath, Comment.Performance);
                 _attitudeFileName = string.Empty;
+                _attitudeByteString = string.Empty;
                 _attitudeCloudUrl = string.Empty;
                 SetAttachmentData(_attitudeFileTextView, _remark.AttitudeDocumentName, _remark.AttitudeCloudFilePath, Comment.Attitude);
                 _maintenanceFileName = string.Empty;
+                _maintenanceByteString = string.Empty;
                 _maintenanceCloudUrl = string.Empty;
                 SetAttachmentData(_maintenanceFileTextView, _remark.MaintenanceDocumentName, _remark.MaintenanceCloudFilePath, Comment.Maintenance);
                 _generalFileName = string.Empty;
+                _generalByteString = string.Empty;
                 _generalCloudUrl = string.Empty;
                 SetAttachmentData(_generalFileTextView, _remark.GeneralDocumentName, _remark.GeneralCloudFilePath, Comment.General);
             }
