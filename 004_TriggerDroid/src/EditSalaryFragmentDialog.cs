@@ -20,6 +20,10 @@ namespace Trigger.Droid
         public IDialogButtonUpdateClickListener mDialogButtonUpdateClickListener { get; set; }
         private readonly string salary;
 
+        public EditSalaryFragmentDialog()
+        {
+        }
+
         public EditSalaryFragmentDialog(IDialogButtonUpdateClickListener dialogButtonUpdateClickListener, int salary)
         {
             mDialogButtonUpdateClickListener = dialogButtonUpdateClickListener;

@@ -78,6 +78,10 @@ namespace Trigger.Droid
         /// </summary>
         private bool _isFirstTime;
 
+        public EditSparkDialogFragment()
+        {
+        }
+
         public EditSparkDialogFragment(int sparkId,
                                        int empRelation,
                                        int departmentId,
