@@ -24,10 +24,10 @@ namespace Trigger.Droid
 
         public List<Remark> RemarkList { get; set; }
         /// <summary>
-        /// Static, so a new adapter replaces the listener for holders created by any earlier
-        /// adapter too.
+        /// Handed to each holder this adapter creates, so a row's clicks reach the listener of the
+        /// list that shows it.
         /// </summary>
-        public static IOnCommentActionClick OnCommentActionClick;
+        public IOnCommentActionClick OnCommentActionClick;
         public const int ReadMore = 0;
         public const int ReadLess = 1;
 
@@ -94,8 +94,11 @@ namespace Trigger.Droid
             public ImageView GeneralDenoteImageView { get; set; }
             public ImageView GeneralSendImageView { get; set; }
 
-            public AdapterDashboardCommentsViewHolder(View itemView) : base(itemView)
+            public IOnCommentActionClick OnCommentActionClick { get; set; }
+
+            public AdapterDashboardCommentsViewHolder(View itemView, IOnCommentActionClick onCommentActionClick) : base(itemView)
             {
+                OnCommentActionClick = onCommentActionClick;
                 EmployeeImageView = itemView.FindViewById<ImageViews.Rounded.RoundedImageView>(Resource.Id.imageViewEmployee);
                 EmployeeNameTextView = itemView.FindViewById<TextView>(Resource.Id.textViewEmployeeName);
                 NameTextView = itemView.FindViewById<TextView>(Resource.Id.textViewName);
@@ -176,8 +179,6 @@ namespace Trigger.Droid
 
             private void GeneralSendImageView_Click(object sender, EventArgs e)
             {
-                // The listener is static and shared by all adapters. The most recently constructed
-                // adapter's listener receives clicks from every holder.
                 if (OnCommentActionClick != null)
                 {
                     // Passes the area as an int, while OnPreviewClick takes the Comment value
@@ -351,7 +352,7 @@ namespace Trigger.Droid
         {
             int layoutId = Resource.Layout.recyclerview_dashboard_comments;
             View itemView = LayoutInflater.From(parent.Context).Inflate(layoutId, parent, false);
-            AdapterDashboardCommentsViewHolder viewHolder = new AdapterDashboardCommentsViewHolder(itemView);
+            AdapterDashboardCommentsViewHolder viewHolder = new AdapterDashboardCommentsViewHolder(itemView, OnCommentActionClick);
             return viewHolder;
         }
 
