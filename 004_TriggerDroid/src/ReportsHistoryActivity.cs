@@ -65,7 +65,7 @@ namespace Trigger.Droid
         public void DownloadProcessFinished(bool isDownloaded)
         {
             Progress.Dismiss();
-            ToastWrapper.ShowToast(this, isDownloaded ? "The report has been downloaded to the Downloads folder." : "Sorry, please try again. If the issue continues please contact support@helpdesk.example");
+            ToastWrapper.ShowToast(this, isDownloaded ? "The report has been downloaded to the Downloads folder." : Messages.PleaseTryAgain);
         }
 
         private async Task ServiceCallGetReportsHistory()
